@@ -1,0 +1,10 @@
+namespace LorbeRio.Common.Lib.Misc
+{
+    public interface IValidateable
+    {
+        /// <summary>
+        /// Checks the object's current state.
+        /// </summary>
+        void Validate();
+    }
+}

@@ -1,0 +1,20 @@
+using System.Drawing.Drawing2D;
+
+using LorbeRio.Common.Lib.Dictionaries;
+using LorbeRio.Common.Lib.Dictionaries.DicomTags;
+using LorbeRio.Display.CLib;
+using LorbeRio.Display.LUT;
+
+namespace LorbeRio.Display.Images
+{
+    /// <summary>
+    /// Units used for pixel statistics.
+    /// </summary>
+    public enum PixelUnits
+    {
+        PX,
+        OD,
+        HU,
+        Unspecified
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Windows.Forms;
+using Reviewer.Common;
+using Reviewer.Common.Activation;
+using Reviewer.Localization;
+using System.ComponentModel;
+
+namespace Reviewer.Controls
+{
+    /// <summary>
+    /// Button shown only when the activation grants RequiredFeature; the check is repeated whenever
+    /// visibility changes.
+    /// </summary>
+    public class ReviewerButton : System.Windows.Forms.Button
+    {
+        private Feature _requiredFeature = Feature.Default;
+        private System.ComponentModel.IContainer components;
+
+        [Description("Feature required for visabilty"), DefaultValue(Feature.Default)]
+        [Category("Misc")]
+        public Feature RequiredFeature
+        {
+            get { return _requiredFeature; }
+            set
+            {
+                _requiredFeature = value;
+                // Visibility is recomputed on every assignment, so setting the feature can hide
+                // the button at once, including at design time.
+                this.Visible = ActivationManager.Activation.HasFeature(RequiredFeature);
+            }
+        }
+
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ReviewerButton()
+        {
+            InitializeComponent();
+        }
+
+
+        /// <summary>
+        /// Ensures we still control the visabilty of the
+        /// button.
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+
+            if (ActivationManager.Activation.HasFeature(RequiredFeature))
+            {
+                base.OnVisibleChanged(e);
+                return;
+            }
+
+
+            this.Visible = false;
+        }
+
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+using Reviewer.Common;
+using Reviewer.Common.Activation;
+using Reviewer.Localization;
+using System.ComponentModel;
+
+namespace Reviewer.Controls
+{
+    /// <summary>
+    /// Drop-down button shown only when the activation grants RequiredFeature.
+    /// </summary>
+    public class ReviewerToolStripDropDownButton : System.Windows.Forms.ToolStripDropDownButton
+    {
+        private Feature _requiredFeature = Feature.Default;
+        private System.ComponentModel.IContainer components;
+
+        [Description("Feature required for visabilty"), DefaultValue(Feature.Default)]
+        [Category("Misc")]
+        public Feature RequiredFeature
+        {
+            get { return _requiredFeature; }
+            set
+            {
+                _requiredFeature = value;
+                // Assigning the feature immediately shows or hides the drop-down button according
+                // to the licence.
+                this.Visible = ActivationManager.Activation.HasFeature(RequiredFeature);
+            }
+        }
+
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ReviewerToolStripDropDownButton()
+        {
+            InitializeComponent();
+        }
+
+
+        /// <summary>
+        /// Ensures we still control the visabilty of the
+        /// button.
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+
+            if (ActivationManager.Activation.HasFeature(RequiredFeature))
+            {
+                base.OnVisibleChanged(e);
+                return;
+            }
+
+
+            this.Visible = false;
+        }
+
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Reviewer.Queue
+{
+    /// <summary>
+    /// Queue item delegate for internal use.
+    /// </summary>
+    public delegate void QueueItemRunDelegate();
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+
+namespace Reviewer.Common.Diagnostics
+{
+	public class IOTracer : Tracer
+	{
+		static IOTracer() 
+		{
+			// The shared Tracer.Switch is set again here, so the last tracer to load decides the
+			// level for all.
+			Switch = new TraceSwitch(TraceSwitchNames.IO, TraceSwitchNames.IO);
+		}
+		public static TraceLevel Level { set { Switch.Level = value; } }
+
+		public static void WriteFormatted(TraceLevel level, string message)
+		{
+			// A message is written only when its level is at or above the switch level in
+			// severity.
+			if (level <= Switch.Level)
+			{
+				ReviewerTrace.WriteLine(TraceFormatter.TraceFormat(Switch.DisplayName, level, message));
+			}
+		}
+
+		public static void WriteFormatted(TraceLevel level, Exception ex)
+		{
+			if (level <= Switch.Level)
+			{
+				ReviewerTrace.WriteLine(TraceFormatter.TraceFormat(ex));
+			}
+		}
+
+		public static void WriteFormatted(TraceLevel level, string message, params object[] args)
+		{
+			if (level <= Switch.Level)
+			{
+				ReviewerTrace.WriteLine(TraceFormatter.TraceFormat(Switch.DisplayName, level, message, args));
+			}
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Reviewer.Common
+{
+	public enum QueryRetrieveLevel
+	{
+		PatientRoot,
+		StudyRoot
+	}
+}
