@@ -1,0 +1,10 @@
+using System.IO;
+using LorbeRio.Logger;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    public class LoggerTests
+    {
+    }
+}
