@@ -122,9 +122,8 @@ namespace LorbeRio.Config.Lib
             string appBase = currDomain.SetupInformation.ApplicationBase;
             appBase = appBase.TrimEnd( '\\' );
             // The license file sits in a Config folder that is a sibling of the application base
-            // directory; a trailing backslash is trimmed first so the path has no doubled
-            // separator.
-            string regPath = string.Format( "{0}\\..\\Config\\{1}", appBase, RegFile );
+            // directory.
+            string regPath = Path.Combine( appBase, "..", "Config", RegFile );
             return regPath;
         } // ConfigPath
 
@@ -196,7 +195,6 @@ namespace LorbeRio.Config.Lib
                                 "<D>...</D>" +
                                 "</RSAKeyValue>";
                             Cryptography crypto = new Cryptography( rsaParms );
-                            RSACryptoServiceProvider rsaParmsProvider = (RSACryptoServiceProvider)crypto.CspParams;
                             doc = crypto.ReadEncryptedXml( inputStream );
                         }
                         else
