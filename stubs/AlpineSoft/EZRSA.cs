@@ -11,7 +11,7 @@ namespace AlpineSoft
 	public class EZRSA
 	{
 		private readonly int m_KeySize;
-		private RSACryptoServiceProvider m_Rsa;
+		private readonly RSACryptoServiceProvider m_Rsa;
 
 		public EZRSA(int keySize)
 		{
@@ -45,7 +45,6 @@ namespace AlpineSoft
 				rp.DP = Bytes(d % (p - 1), half / 8);
 				rp.DQ = Bytes(d % (q - 1), half / 8);
 				rp.InverseQ = Bytes(Inverse(q, p), half / 8);
-				m_Rsa = new RSACryptoServiceProvider(m_KeySize);
 				m_Rsa.ImportParameters(rp);
 			}
 		}
