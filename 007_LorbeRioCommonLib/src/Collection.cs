@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 using LogInfo = LorbeRio.Common.Lib.LogInfo;
 using LorbeRio.Logger;
-using DD = LorbeRio.Common.Lib.DataElement.DataDictionary;
 using
 LorbeRio.Common.Lib.IOD.Module.GeneralEquipmentModule.DeviceSerialNumber;
 using LorbeRio.Config.Lib;

@@ -1,7 +1,6 @@
 using System;
 using LogInfo = LorbeRio.Common.Lib.LogInfo;
 using LorbeRio.Logger;
-using DD = LorbeRio.Common.Lib.DataElement.DataDictionary;
 using LorbeRio.Common.Lib.DataElement;
 using
 LorbeRio.Common.Lib.IOD.Module.GeneralEquipmentModule.DeviceSerialNumber;

@@ -4,7 +4,6 @@ using LorbeRio.Common;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Module.CodeBase;
 #pragma warning disable 1591
 #pragma warning disable 1587
 #pragma warning disable 1571

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using LorbeRio.Logger;
 
-using LorbeRio.Common.Lib.Association.Network;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.DIMSE

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.Misc;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;

@@ -4,7 +4,6 @@ namespace LorbeRio.Common.Lib.IOD
 
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.Misc;
-	using LorbeRio.Common.Lib.SOPClass;
 	using LorbeRio.Common.Lib.IOD;
 	using LorbeRio.Common.Lib.IOD.Module;
 	using System;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.API;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

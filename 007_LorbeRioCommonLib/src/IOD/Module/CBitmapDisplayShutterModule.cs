@@ -4,7 +4,6 @@ namespace LorbeRio.Common.Lib.IOD.Module
     using System.Collections.Generic;
     using System.Text;
     using LorbeRio.Common.Lib.DataElement;
-    using LorbeRio.Common.Lib.Tag;
     using LorbeRio.Logger;
 
     /*

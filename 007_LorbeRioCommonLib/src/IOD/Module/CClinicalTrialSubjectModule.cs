@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DICOM;
-using LorbeRio.Common.Lib.IOD.MacroItems;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module

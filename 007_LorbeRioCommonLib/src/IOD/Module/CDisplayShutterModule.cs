@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using LorbeRio.Common.Lib.CommonMessaging;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.IOD.Module

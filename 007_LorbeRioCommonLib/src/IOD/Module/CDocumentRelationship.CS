@@ -3,6 +3,12 @@ using System.Text;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.DocumentRelationship;
 using LorbeRio.Logger;
+using ConceptCodeSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptCodeSequence;
+using ConceptNameCodeSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptNameCodeSequence;
+using ContentTemplateSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ContentTemplateSequence;
+using MeasuredValueSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.MeasuredValueSequence;
+using NumericValueQualifierCodeSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.NumericValueQualifierCodeSequence;
+using ReferencedSOPSequence = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ReferencedSOPSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module;
 

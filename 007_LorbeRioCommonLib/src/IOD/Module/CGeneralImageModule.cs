@@ -5,6 +5,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using DerivationCodeSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.DerivationCodeSequence;
+using IconImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.IconImageSequence;
+using ReferencedImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSequence;
+using ReferencedInstanceSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedInstanceSequence;
+using SourceImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.SourceImageSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

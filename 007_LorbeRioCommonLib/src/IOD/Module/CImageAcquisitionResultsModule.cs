@@ -1,4 +1,3 @@
-#if (__CS__)
 using System;
 
 using System.Linq;
@@ -342,4 +341,3 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 	}
 }
-#endif

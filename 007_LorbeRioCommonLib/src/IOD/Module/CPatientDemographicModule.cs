@@ -5,9 +5,7 @@ using LorbeRio;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.SqElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.DataElement.SqElement.Util;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

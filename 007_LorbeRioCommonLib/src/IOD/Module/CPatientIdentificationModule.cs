@@ -3,6 +3,7 @@ using System;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.PatientIdentificationModule;
 using LorbeRio.Logger;
+using OtherPatientIDsSequence = LorbeRio.Common.Lib.IOD.Module.PatientIdentificationModule.OtherPatientIDsSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

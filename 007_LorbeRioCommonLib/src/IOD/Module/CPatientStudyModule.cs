@@ -1,11 +1,8 @@
-using LorbeRio.Common.Lib.Class;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Network;
-using LorbeRio.Common.Lib.IOD.MacroItem;
 using AdmittingDiagnosesCodeSequence = LorbeRio.Common.Lib.IOD.Module.PatientStudyModule.AdmittingDiagnosesCodeSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module

@@ -3,6 +3,8 @@ using System.Text;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule;
 using LorbeRio.Logger;
+using ReferencedPatientSequence = LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ReferencedPatientSequence;
+using ScheduledStepAttributesSequence = LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Message;
 using ReferencedSeriesSequence = LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.ReferencedSeriesSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module

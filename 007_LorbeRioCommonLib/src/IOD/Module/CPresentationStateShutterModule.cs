@@ -4,11 +4,8 @@ using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 
-using LorbeRio.Common.Lib.IOD.Module.GeneralImage;
 using LorbeRio.Common.Lib.IOD.Module.DocumentRelationship;
 using LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptNameCodeSequence;
-using LorbeRio.Common.Lib.IOD.Macro;
-using LorbeRio.Common.Lib.IOD.Module.DisplayShutter;
 
 // --------------------------------------------------------------------------------
 // Contains: CPresentationStateShutterModule

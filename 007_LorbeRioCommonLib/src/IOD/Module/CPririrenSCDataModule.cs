@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IOD.Macro;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

@@ -6,7 +6,6 @@ using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Macro;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

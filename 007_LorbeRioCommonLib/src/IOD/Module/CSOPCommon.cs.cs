@@ -1,11 +1,16 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.TransferSyntax;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.IOD.Module.SOPCommon;
 using LorbeRio.Logger;
 using System.Text;
+using CodingSchemeIdentificationSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.CodingSchemeIdentificationSequence;
+using ContributingEquipmentSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.ContributingEquipmentSequence;
+using DigitalSignaturesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.DigitalSignaturesSequence;
+using EncryptedAttributesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.EncryptedAttributesSequence;
+using MACParametersSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.MACParametersSequence;
+using OriginalAttributesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence;
 namespace LorbeRio.Common.Lib.IOD.Module {
   /// <summary>
   /// C# class for SOPCommon

@@ -1,5 +1,4 @@
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dim;
 using LorbeRio.Logger;
 using System;
 using System.Collections.Generic;

@@ -7,8 +7,9 @@ using System.Collections.Generic;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Association;
 using LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule;
+using ContentCreatorsIdentificationCodeSequence = LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsIdentificationCodeSequence;
+using FiducialSetSequence = LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSequence;
 
 #endregion
 

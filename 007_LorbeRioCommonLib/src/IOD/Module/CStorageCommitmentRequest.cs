@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.Config;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.StorageCommitmentRequest.ReferencedSOPSequence;
 using LorbeRio.Logger;

@@ -1,4 +1,3 @@
-using LorbeRio.Common.Lib.IOD.Element;
 namespace LorbeRio.Common.Lib.IOD.Module
 {
 	using System;
@@ -6,12 +5,8 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 	using LorbeRio.Config.Lib;
 	using LorbeRio.Logger;
-	using LorbeRio.Common.Lib.IOD.Macro;
 	using LorbeRio.Common.Lib.IOD;
-	using LorbeRio.Common.Lib.Common;
 	using LorbeRio.Common.Lib.DataElement;
-	using LorbeRio.Common.Lib.IOD.Macro;
-	using LorbeRio.Common.Lib.IOD.Element;
 
 	/// <summary>
 	/// Implements IOD Module Visit Relationship

@@ -5,6 +5,8 @@ using System.Text;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.VisitAdmissionModule;
+using AdmittingDiagnosesCodeSequence = LorbeRio.Common.Lib.IOD.Module.VisitAdmissionModule.AdmittingDiagnosesCodeSequence;
+using ReferringPhysicianIdentificationSequence = LorbeRio.Common.Lib.IOD.Module.VisitAdmissionModule.ReferringPhysicianIdentificationSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

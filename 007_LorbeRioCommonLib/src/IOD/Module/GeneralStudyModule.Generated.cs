@@ -5,6 +5,11 @@ using LorbeRio.Common.Lib.DataElement;	//	Used for all the DataElements: AE, AS,
 using LorbeRio.Common.Lib.IOD;	//	Used for IODModuleBase.
 using LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule;	//	Used for the sequence collections of this module.
 using LorbeRio.Logger;	//	Used for LogMsg and LogLevel.
+using PhysiciansOfRecordIdentificationSequence = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordIdentificationSequence;
+using PhysiciansReadingStudyIdentificationSequence = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStudyIdentificationSequence;
+using ProcedureCodeSequence = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ProcedureCodeSequence;
+using ReferencedStudySequence = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferencedStudySequence;
+using ReferringPhysicianIdentificationSequence = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferringPhysicianIdentificationSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {

@@ -2,9 +2,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 {
 	using System;
 	using System.Reflection;
-	using LorbeRio.Common.Lib.IOD.Macros;
 	using LorbeRio.Common.Lib.DataElement;
-	using LorbeRio.Config.Util;
 	using long_tag = System.UInt32;
 	using tag = System.UInt16;
 	using real = System.Double;

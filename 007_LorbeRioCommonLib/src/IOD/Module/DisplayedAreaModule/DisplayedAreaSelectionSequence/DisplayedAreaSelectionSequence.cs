@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataType;
-using LorbeRio.Common.Lib.Message;
 using System.Collections;
 using LorbeRio.Logger;
 

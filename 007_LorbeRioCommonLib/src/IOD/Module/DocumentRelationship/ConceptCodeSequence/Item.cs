@@ -4,7 +4,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.Factory;
 using LorbeRio.Logger;
 using LorbeRio.Config.Lib;
 

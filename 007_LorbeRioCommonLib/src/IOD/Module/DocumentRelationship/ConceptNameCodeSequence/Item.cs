@@ -8,7 +8,6 @@ using System;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Module.GeneralImage;
 
 // --------------------------------------------------------------------------------
 // Contains: Item

@@ -1,7 +1,6 @@
 using System;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.Factory;
 using LorbeRio.Logger;
 using LorbeRio.Config.Lib;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dicom;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Logger;
 

@@ -3,12 +3,8 @@
 using System;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dicom;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.Modality;
-using LorbeRio.Common.Lib.UID;
-using LorbeRio.Common.Lib.Util;
 
 #endregion
 

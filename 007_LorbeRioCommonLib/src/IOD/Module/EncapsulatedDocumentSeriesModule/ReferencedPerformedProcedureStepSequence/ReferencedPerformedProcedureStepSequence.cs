@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Refere
 using LorbeRio.Common.Lib.DataElement;
     using System;
 	using System.Text;
-	using LorbeRio.Common.Lib.Util;
 	using System.Collections;
 	using LorbeRio.Logger;
 

@@ -10,7 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Util;
 using LorbeRio.Logger;
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.DerivationCodeSequence
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LogInfo = LorbeRio.Common.Lib.Generic.LogInfo;
 using LorbeRio.Logger;
 
 #endregion using

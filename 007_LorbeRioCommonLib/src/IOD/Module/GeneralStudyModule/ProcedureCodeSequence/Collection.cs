@@ -1,9 +1,7 @@
 using System;
 using System.Text;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.CharSet;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Uid;
 using LorbeRio.Logger;
 using LogInfo=LorbeRio.Common.Lib.LogInfo;
 

@@ -1,8 +1,6 @@
 using System;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.CharSet;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Uid;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ProcedureCodeSequence {

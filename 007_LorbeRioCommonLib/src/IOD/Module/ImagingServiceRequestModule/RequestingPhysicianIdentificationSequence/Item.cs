@@ -1,9 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Stream;
-using LorbeRio.Common.Lib.VR;
-using LorbeRio.Common.Lib.Software;
-using LorbeRio.Common.Lib.Shared;
 using LorbeRio.Common.Lib.IOD;
 
 

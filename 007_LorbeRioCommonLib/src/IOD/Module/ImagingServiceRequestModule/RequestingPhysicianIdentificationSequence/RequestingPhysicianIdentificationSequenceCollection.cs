@@ -2,11 +2,7 @@ using System;
 using System.Text;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Stream;
-using LorbeRio.Common.Lib.VR;
-using LorbeRio.Common.Lib.Software;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.Shared;
 
 
 // Do not edit this generated file

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using LorbeRio.Common.Lib.Com;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;

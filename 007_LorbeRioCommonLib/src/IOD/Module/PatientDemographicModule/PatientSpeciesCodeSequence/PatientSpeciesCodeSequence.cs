@@ -2,7 +2,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientSpecies
 {
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
-	using LorbeRio.Common.Lib.IOD.Entity;
 	using LorbeRio.Common.Lib.IOD.Module;
 	using System;
 	using System.Text;
@@ -826,7 +825,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientSpecies
 {
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
-	using LorbeRio.Common.Lib.IOD.Entity;
 	using LorbeRio.Common.Lib.IOD.Module;
 	using System;
 	using System.Text;

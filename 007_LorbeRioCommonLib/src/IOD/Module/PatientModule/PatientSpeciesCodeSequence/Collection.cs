@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
-using LorbeRio.Properties;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Generated;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientSpeciesCodeSequence

@@ -1,7 +1,5 @@
 using System;
-using LorbeRio.Properties;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Generated;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientSpeciesCodeSequence
 {

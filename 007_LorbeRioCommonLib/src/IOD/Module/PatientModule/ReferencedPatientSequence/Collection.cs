@@ -4,7 +4,6 @@ using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib;
-using Env = LorbeRio.Common.Lib.Environment;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.ReferencedPatientSequence
 {

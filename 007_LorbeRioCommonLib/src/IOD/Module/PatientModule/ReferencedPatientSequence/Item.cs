@@ -2,7 +2,6 @@ using System;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using Env = LorbeRio.Common.Lib.Environment;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.ReferencedPatientSequence

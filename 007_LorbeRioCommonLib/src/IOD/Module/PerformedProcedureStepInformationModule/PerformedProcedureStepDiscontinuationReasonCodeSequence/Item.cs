@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Util;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepInformationModule.PerformedProcedureStepDiscontinuationReasonCodeSequence
 {

@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IE;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PetImageModule.PrimaryAnatomicStructureSequence
 {

@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.RadiationDoseModule.AnatomicStructureSp
 	using System;
 	using System.Collections;
 	using DataElement;
-	using DataDictionary;
 
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Logger;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Text;
-using LorbeRio.Common.Lib.Exception;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocumentsSequence;
-using LogInfo=LorbeRio.Common.Lib.Log.LogInfo;
 using LorbeRio.Logger;
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocumentsSequence
 {

@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
 using System.Reflection;
-using LogInfo=LorbeRio.Common.Lib.Log.LogInfo;
 using LorbeRio.Logger;
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocumentsSequence
 {

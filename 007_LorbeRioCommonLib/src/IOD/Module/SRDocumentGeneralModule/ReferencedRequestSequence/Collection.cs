@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Text;
 
-using LorbeRio.Common.Lib.Common;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Logger;

@@ -1,7 +1,6 @@
 using LorbeRio.Common.Lib.DataElement;
 using DicomSequence = LorbeRio.Common.Lib.DataElement.Sequence;
 using LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.VerifyingObserverSequence.VerifyingObserverIdentificationCodeSequence;
-using LorbeRio.Common.Lib.IOD.Module.CodeSequenceMacro;
 using ApplicationException = System.ApplicationException;
 using System;
 using LorbeRio.Logger;

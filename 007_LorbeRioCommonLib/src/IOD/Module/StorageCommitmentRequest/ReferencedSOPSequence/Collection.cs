@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using LorbeRio.Common.Lib.Config;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
 using System.Collections;

@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Config;
 namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentRequest.ReferencedSOPSequence
 {
 /// <summary>

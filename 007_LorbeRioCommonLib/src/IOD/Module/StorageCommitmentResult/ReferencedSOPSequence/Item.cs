@@ -1,5 +1,4 @@
 using System;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.DataElement;
 namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentResult.ReferencedSOPSequence
 {

@@ -6,7 +6,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.VisitRelationshipModule.ReferencedPatie
 
 	using LorbeRio.Config.Lib;
 	using LorbeRio.Logger;
-	using LorbeRio.Common.Lib.Common;
 	using LorbeRio.Common.Lib.DataElement;
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using LorbeRio.Common.Lib.IOD.Element;
 namespace LorbeRio.Common.Lib.IOD.Module.VisitRelationshipModule.ReferencedPatientSequence
 {
 	using System;

@@ -3,7 +3,6 @@ using LorbeRio.Logger;
 using LorbeRio.Config;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.UID;
 using LorbeRio.Config.Lib;
 
 namespace LorbeRio.Common.Lib.IOD.Module.AcquisitionContextModule.AcquisitionContextSequence.MeasurementUnitsCodeSequence

@@ -1,6 +1,5 @@
 using System;
 
-using LorbeRio.Common.Lib.IOD.Modules;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.IOD.Module.DisplayedAreaModule.DisplayedAreaSelectionSequence.ReferencedImageSequence

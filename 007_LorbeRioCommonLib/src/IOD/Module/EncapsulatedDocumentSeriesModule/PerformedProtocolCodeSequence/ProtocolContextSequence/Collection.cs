@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Utility;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.DataElement;
 

@@ -1,7 +1,6 @@
 using System;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Utility;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.DataElement;
 

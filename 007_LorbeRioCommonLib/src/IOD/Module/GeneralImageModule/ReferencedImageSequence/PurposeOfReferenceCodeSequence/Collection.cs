@@ -4,10 +4,10 @@ using System.Text;
 
 using LorbeRio.Logger;
 
-using Global = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSequence.PurposeOfReferenceCodeSequence {
+	using Global = LorbeRio.Common.Lib.DataElement;
 	public class Collection {
 		#region Member declarations
 		/// <summary>

@@ -2,10 +2,10 @@ using System;
 
 using LorbeRio.Logger;
 
-using Global = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSequence.PurposeOfReferenceCodeSequence {
+	using Global = LorbeRio.Common.Lib.DataElement;
 	public class Item : ItemBase {
 		#region Member declarations
 		private Global.SH m_CodeValue;

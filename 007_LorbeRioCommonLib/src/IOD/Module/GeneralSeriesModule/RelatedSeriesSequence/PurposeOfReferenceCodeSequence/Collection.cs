@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataSerialize;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RelatedSeriesSequence.PurposeOfReferenceCodeSequence

@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataSerialize;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RelatedSeriesSequence.PurposeOfReferenceCodeSequence
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.MessageParser;
 using LorbeRio.Logger;
 
 //Not auto-generated

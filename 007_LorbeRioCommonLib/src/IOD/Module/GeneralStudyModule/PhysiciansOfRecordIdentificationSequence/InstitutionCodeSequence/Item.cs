@@ -1,8 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Exceptions;
-using LorbeRio.Common.Lib.IOD.Macro;
-using LorbeRio.Common.Lib.MessageParser;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordIdentificationSequence.InstitutionCodeSequence

@@ -1,7 +1,6 @@
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordIdentificationSequence.PersonIdentificationCodeSequence
 {
 	using LorbeRio.Common.Lib.DataElement;
-	using LorbeRio.Common.Lib.DataElementFunctions;
     using LorbeRio.Logger;
     using System;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Network;
 using LorbeRio.Common.Lib.IOD.Module;
 using System.Collections;
 

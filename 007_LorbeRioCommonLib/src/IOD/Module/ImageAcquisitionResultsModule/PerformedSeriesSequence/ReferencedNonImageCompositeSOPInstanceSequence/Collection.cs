@@ -1,4 +1,3 @@
-#if (__CS__)
 using System;
 
 using System.Linq;
@@ -171,4 +170,3 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 		}
 	}
 }
-#endif

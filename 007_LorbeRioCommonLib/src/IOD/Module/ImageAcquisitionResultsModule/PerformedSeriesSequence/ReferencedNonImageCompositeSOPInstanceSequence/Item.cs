@@ -1,4 +1,3 @@
-#if (__CS__)
 using System;
 
 using uwArrayList = System.Collections.ArrayList;
@@ -183,4 +182,3 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 	}
 }
-#endif

@@ -4,7 +4,6 @@ using System.Text;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Utilities;
 
 namespace LorbeRio.Common.Lib.IOD.Module.ImagingServiceRequestModule.RequestingPhysicianIdentificationSequence.InstitutionCodeSequence
 {

@@ -2,9 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using DD=LorbeRio.Common.Lib.DataDictionary;
-using IH=LorbeRio.Common.Lib.IOD.ModuleHelper;
-using LogInfo=LorbeRio.Common.Lib.Constants.LogInfo;
 using DM=LorbeRio.Logger.LogMsg;
 
 namespace LorbeRio.Common.Lib.IOD.Module.ImagingServiceRequestModule.RequestingPhysicianIdentificationSequence.PersonIdentificationCodeSequence

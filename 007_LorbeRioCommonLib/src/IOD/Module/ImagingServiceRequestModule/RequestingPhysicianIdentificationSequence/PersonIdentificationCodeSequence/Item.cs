@@ -1,8 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using DD=LorbeRio.Common.Lib.DataDictionary;
-using IH=LorbeRio.Common.Lib.IOD.ModuleHelper;
-using LogInfo=LorbeRio.Common.Lib.Constants.LogInfo;
 using DM=LorbeRio.Logger.LogMsg;
 
 namespace LorbeRio.Common.Lib.IOD.Module.ImagingServiceRequestModule.RequestingPhysicianIdentificationSequence.PersonIdentificationCodeSequence

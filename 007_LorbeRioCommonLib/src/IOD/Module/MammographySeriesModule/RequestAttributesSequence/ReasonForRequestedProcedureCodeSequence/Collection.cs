@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utility;
 
 namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ReasonForRequestedProcedureCodeSequence
 {

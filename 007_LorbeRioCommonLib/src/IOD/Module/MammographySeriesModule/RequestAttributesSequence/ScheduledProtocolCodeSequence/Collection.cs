@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dictionaries;
 
 namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ScheduledProtocolCodeSequence {
 	/// <summary>

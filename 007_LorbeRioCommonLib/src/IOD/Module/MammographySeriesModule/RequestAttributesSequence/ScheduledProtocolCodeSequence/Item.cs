@@ -1,7 +1,6 @@
 using System;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dictionaries;
 
 using LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence;
 

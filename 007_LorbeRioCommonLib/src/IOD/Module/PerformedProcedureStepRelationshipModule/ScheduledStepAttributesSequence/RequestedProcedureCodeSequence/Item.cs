@@ -3,14 +3,12 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.Base;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule;
 using LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence;
 using LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence.RequestedProcedureCodeSequence;
-using LorbeRio.Common.Lib.IOD.Module.SOPCommonModule;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence.RequestedProcedureCodeSequence
 {

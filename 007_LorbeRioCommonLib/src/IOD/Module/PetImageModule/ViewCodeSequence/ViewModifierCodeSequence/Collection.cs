@@ -5,7 +5,6 @@ using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Support;
 using LorbeRio.Common.Lib.IOD.Module.PetImageModule.ViewCodeSequence.ViewModifierCodeSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PetImageModule.ViewCodeSequence.ViewModifierCodeSequence

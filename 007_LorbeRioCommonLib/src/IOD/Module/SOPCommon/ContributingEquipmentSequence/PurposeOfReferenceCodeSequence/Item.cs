@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.Message;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.ContributingEquipmentSequence.PurposeOfReferenceCodeSequence

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.CustodialOrganizationSequence.InstitutionCodeSequence {

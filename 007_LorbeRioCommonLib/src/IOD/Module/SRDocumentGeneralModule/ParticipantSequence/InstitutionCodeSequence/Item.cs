@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequence.InstitutionCodeSequence {

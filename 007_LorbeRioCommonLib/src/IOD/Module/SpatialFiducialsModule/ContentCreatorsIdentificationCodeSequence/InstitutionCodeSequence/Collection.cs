@@ -1,9 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
-using LogInfo = LorbeRio.Common.Lib.Logger.Lib.LorbeRioSM;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsIdentificationCodeSequence.InstitutionCodeSequence;
 
 

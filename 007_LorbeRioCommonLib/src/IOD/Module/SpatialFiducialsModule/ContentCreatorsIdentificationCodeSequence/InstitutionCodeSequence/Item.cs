@@ -1,7 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IOD.Macro;
-using LogInfo = LorbeRio.Common.Lib.Logger.Lib.LorbeRioSM;
 
 
 

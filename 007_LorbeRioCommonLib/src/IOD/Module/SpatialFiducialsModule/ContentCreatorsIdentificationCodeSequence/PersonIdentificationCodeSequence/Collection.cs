@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.IOD.StructureGenerator;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsIdentificationCodeSequence.PersonIdentificationCodeSequence
 {

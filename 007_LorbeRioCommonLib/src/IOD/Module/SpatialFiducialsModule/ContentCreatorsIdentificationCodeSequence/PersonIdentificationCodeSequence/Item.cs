@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.IOD.StructureGenerator;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsIdentificationCodeSequence.PersonIdentificationCodeSequence
 {

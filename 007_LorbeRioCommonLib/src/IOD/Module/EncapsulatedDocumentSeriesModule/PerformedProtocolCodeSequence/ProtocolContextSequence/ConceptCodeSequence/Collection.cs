@@ -3,7 +3,6 @@ using System.Text;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.IOD.Abstract;
 namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptCodeSequence {
 
 	/// <summary>

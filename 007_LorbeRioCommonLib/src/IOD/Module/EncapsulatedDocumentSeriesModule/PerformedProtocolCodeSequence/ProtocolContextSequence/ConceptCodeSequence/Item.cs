@@ -2,7 +2,6 @@ using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.IOD.Abstract;
 namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptCodeSequence {
 	/// <summary>
 	/// One coded concept entry. Each field is a single data element that keeps its own tag, value

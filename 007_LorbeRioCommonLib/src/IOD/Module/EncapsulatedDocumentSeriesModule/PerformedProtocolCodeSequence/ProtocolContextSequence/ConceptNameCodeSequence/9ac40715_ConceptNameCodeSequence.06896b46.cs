@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 
 using LorbeRio.Common.Lib.DataElement;
-using LogInfo = LorbeRio.Common.Lib.Log.LogInfo;
 
 namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptNameCodeSequence
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.Config;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptCodeSequence

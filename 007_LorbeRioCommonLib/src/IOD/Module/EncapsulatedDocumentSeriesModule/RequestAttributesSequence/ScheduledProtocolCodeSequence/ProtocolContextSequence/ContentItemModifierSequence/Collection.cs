@@ -1,4 +1,3 @@
-using LogInfo = LorbeRio.Common.Lib.DicomProject;
 using LorbeRio.Common.Lib.DataElement;
 namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.RequestAttributesSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence
 {//Module

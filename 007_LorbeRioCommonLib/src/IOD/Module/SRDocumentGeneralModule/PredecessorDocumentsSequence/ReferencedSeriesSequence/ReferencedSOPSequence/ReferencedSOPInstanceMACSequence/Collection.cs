@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using LogInfo = LorbeRio.Logger.Log;
 using LorbeRio.Common.Lib;
 using DataElement_Base = LorbeRio.Common.Lib.DataElement.DataElementBase;
 using LorbeRio.Common.Lib.DataElement;

@@ -1,6 +1,5 @@
 using System;
 
-using LogInfo = LorbeRio.Logger.Log;
 using LorbeRio.Common.Lib;
 using DataElement_Base = LorbeRio.Common.Lib.DataElement.DataElementBase;
 using LorbeRio.Common.Lib.DataElement;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Text;
 
 
-using DSNDataset=LorbeRio.Common.Lib.DataCollection.Dataset;
 
 using CBO=LorbeRio.Common.Lib.DataElement.OB;
 using CBOW=LorbeRio.Common.Lib.DataElement.OW;

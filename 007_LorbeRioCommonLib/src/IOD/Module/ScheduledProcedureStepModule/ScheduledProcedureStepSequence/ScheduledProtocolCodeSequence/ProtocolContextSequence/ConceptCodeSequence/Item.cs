@@ -2,7 +2,6 @@ using LorbeRio.Logger;
 using System;
 
 
-using DSNDataset=LorbeRio.Common.Lib.DataCollection.Dataset;
 
 using CBO=LorbeRio.Common.Lib.DataElement.OB;
 using CBOW=LorbeRio.Common.Lib.DataElement.OW;

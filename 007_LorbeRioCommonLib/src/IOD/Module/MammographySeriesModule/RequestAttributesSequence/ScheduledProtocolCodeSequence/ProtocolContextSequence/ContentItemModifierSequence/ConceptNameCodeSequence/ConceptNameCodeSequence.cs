@@ -3,10 +3,7 @@ using System.Text;
 using System.Collections;
 using System.Net.Sockets;
 using LorbeRio.Logger;
-using LorbeRio.Common.Lib.AE_E;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.SOPClass;
-using LorbeRio.Common.Lib.UID;
 using LorbeRio.Common.Lib.IOD;
 
 namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Text;
-using LorbeRio.Common.Lib.Common;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Enumeration;
 using LorbeRio.Common.Lib.Exceptions;
-using LorbeRio.Common.Lib.Message;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledProcedureStepSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence

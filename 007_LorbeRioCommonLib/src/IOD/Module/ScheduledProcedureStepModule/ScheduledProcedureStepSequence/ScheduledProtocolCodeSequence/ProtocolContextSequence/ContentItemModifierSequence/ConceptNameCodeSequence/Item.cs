@@ -1,10 +1,6 @@
 using System;
-using LorbeRio.Common.Lib.Common;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Enumeration;
 using LorbeRio.Common.Lib.Exceptions;
-using LorbeRio.Common.Lib.Message;
-using LorbeRio.Common.Lib.Query;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledProcedureStepSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence
