@@ -784,7 +784,7 @@ namespace LorbeRio.Common.Lib
 								}
 								catch (Exception ex)
 								{
-									if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+									if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 									{
 										Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 									}

@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Lib
 				{
 					// Any failure while building the text is logged and turned into a marker
 					// string, so dumping never throws.
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 						LogMsg.Error(LogInfo.Subsystem, e);
 					return "*** Dump Error ***";
 				}

@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Lib
 				}
 				catch(Exception ex)
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 						LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 
 					return "*** Dump Error ***";

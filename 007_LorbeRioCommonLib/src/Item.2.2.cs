@@ -521,7 +521,7 @@ namespace LorbeRio.Common.Lib
 					// Any failure while building the dump is logged, when the error level is
 					// enabled, and turned into a marker string. Dump therefore never throws to its
 					// caller.
-					if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERRORS))
+					if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 						LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 					return "*** Dump Error ***";
 				}

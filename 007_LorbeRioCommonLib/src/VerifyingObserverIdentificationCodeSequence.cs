@@ -692,7 +692,7 @@ namespace
       }
       catch(Exception e)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.Minimum))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, e);
         }

@@ -421,7 +421,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             {
                 // The exception is logged only at DEBUG level, and the marker string is returned
                 // instead of rethrowing, so a failing dump never aborts the caller.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }

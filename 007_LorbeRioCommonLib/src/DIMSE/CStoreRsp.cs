@@ -312,7 +312,7 @@ namespace LorbeRio.Common.Lib.DIMSE
 			{
                 // Logging happens only when the ERROR level is on; the marker string is returned
                 // either way.
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				}

@@ -461,7 +461,7 @@ namespace LorbeRio.Common.Lib.DIMSE {
       return (sb.ToString());
     }
     catch (Exception ex) {
-      if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, ex);
+      if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, ex);
       return ("*** Dump Error ***");
     }
   }

@@ -450,7 +450,7 @@ namespace LorbeRio.Common.Lib.DIMSE
 			{
 				// A dump failure is logged and returned as a marker string, so diagnostics never
 				// throw.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR_LOCAL))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, e);
 				}

@@ -566,7 +566,7 @@ namespace LorbeRio.Common.Lib.DIMSE
          }
          catch (Exception e)
          {
-            if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+            if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
             {
                 LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
             }

@@ -356,7 +356,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             }
             catch (System.Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

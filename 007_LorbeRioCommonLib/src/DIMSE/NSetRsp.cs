@@ -664,7 +664,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             {
                 // Any failure while building the text is logged when the error level is on, and
                 // the fixed marker string is returned, so Dump never throws.
-                if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

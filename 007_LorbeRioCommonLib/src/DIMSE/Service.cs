@@ -237,7 +237,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             // as not supported.
             if (sopFactory == null)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warning))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warn))
                    LorbeRio.Logger.LogMsg.Warn(LogInfo.Subsystem, "SOP Class \"{0}\" not supported", sopUID);
                 throw DicomException.SOPClassNotSupported(sopUID, "SOP Class not supported");
             }
@@ -256,7 +256,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             }
             if (!Ok)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warning))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warn))
                    LorbeRio.Logger.LogMsg.Warn(LogInfo.Subsystem, "Requested SOP Class \"{0}\" was not negotiated", sopUID);
                 throw DicomException.SOPClassNotSupported(sopUID, "Requested SOP Class was not negotiated");
             }

@@ -2,6 +2,7 @@ using System;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
+using OverlayPlaneModule = LorbeRio.Common.Lib.IOD.Module.OverlayPlaneModule;
 using System.Text;
 
 namespace LorbeRio.Common.Lib.IOD

@@ -282,7 +282,7 @@ namespace LorbeRio.Common.Lib.IOD
 	  catch(Exception xcpt)
 	  {
         // Errors are logged only when the logging subsystem has the error level enabled.
-        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
             LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, xcpt);
 
 		// This marker text is returned in place of a partial dump.

@@ -324,7 +324,7 @@ namespace LorbeRio.Common.Lib.IOD
 			{
 				// Logging happens only when the subsystem has error-level output turned on. The
 				// marker string is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR_LOCAL))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, e);
 				}

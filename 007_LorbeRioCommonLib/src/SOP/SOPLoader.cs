@@ -93,7 +93,7 @@ namespace LorbeRio.Common.Lib.SOP
             // outcome is the same either way because the else branch is skipped.
             if (s_Map.TryGetValue(sopClass, out info))
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_WARN))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                 {
                     LogMsg.Warn(LogInfo.Subsystem, "SOP '{0}' already bound to {1}. Failed bind to {2}", sopClass, info, sop);
                     return;
@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Lib.SOP
             }
             else
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                 {
                     LogMsg.Info(LogInfo.Subsystem, "Binding SOP '{0}' to interface {1}", sopClass, sop);
                 }
@@ -128,7 +128,7 @@ namespace LorbeRio.Common.Lib.SOP
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, "SOP loader failed because " + e.Message);
                     LogMsg.Error(LogInfo.Subsystem, e);
@@ -136,7 +136,7 @@ namespace LorbeRio.Common.Lib.SOP
                 return;
             }
             
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Loading SOP assemblies from directory '{0}'", sopAssemblyDir);
             }
@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Lib.SOP
                 string xmlName = System.IO.Path.Combine(sopAssemblyDir, xmlFile);
                 try
                 {
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                     {
                         LogMsg.Info(LogInfo.Subsystem, "Loading SOP assembly from file '{0}'", xmlName);
                     }
@@ -175,13 +175,13 @@ namespace LorbeRio.Common.Lib.SOP
                     // ReSharper restore ConditionIsAlwaysTrueOrFalse
                     string asmName =  Global.Path(asmNode.Attributes["name"].Value);
                     asmName = System.IO.Path.GetFullPath(asmName);
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                     {
                         LogMsg.Info(LogInfo.Subsystem, "Loading assembly '{0}'", asmName);
                     }
                     Assembly xmlAsm = Assembly.LoadFrom(asmName);
                     AssemblyName sopAssemblyName = xmlAsm.GetName();
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                     {
                         LogMsg.Info(LogInfo.Subsystem, "Loading assembly '{1}', version '{2}'", 
                                                         asmName, sopAssemblyName.Name, sopAssemblyName.Version.ToString() );
@@ -194,7 +194,7 @@ namespace LorbeRio.Common.Lib.SOP
                         {
                             if (loaded == typeof(SOP.ISOPFactory))
                             {
-                                if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_INFO))
+                                if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                                 {
                                     LogMsg.Info(LogInfo.Subsystem, "Instantiating ISOPFactory Interface '{0}' in '{1}'", type.FullName, asmName);
                                 }
@@ -218,7 +218,7 @@ namespace LorbeRio.Common.Lib.SOP
                                 }
                                 catch (TargetInvocationException te)
                                 {
-                                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_ERROR))
+                                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                                     {
                                         String msg = "";
                                         msg += String.Format("Error Loading '{0}'. ", asmName);
@@ -233,7 +233,7 @@ namespace LorbeRio.Common.Lib.SOP
                                 }
                                 catch (Exception e)
                                 {
-                                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_ERROR))
+                                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                                     {
                                         LogMsg.Error(LogInfo.Subsystem, "Error Loading '{0}'. Reason '{1}'", asmName, e.Message);
                                         LogMsg.Error(LogInfo.Subsystem, e);
@@ -246,14 +246,14 @@ namespace LorbeRio.Common.Lib.SOP
                 }
                 catch (Exception e)
                 {
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_ERROR))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     {
                         LogMsg.Error(LogInfo.Subsystem, "Error Loading '{0}'. Reason '{1}'", xmlName, e.Message);
                         LogMsg.Error(LogInfo.Subsystem, e);
                     }
                 }
             }
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.LEVEL_TRACE))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Trace(LogInfo.Subsystem, "Done Loading SOP's");
             }

@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// A failure while dumping is logged and replaced by a marker string, so the caller
 				// never sees the exception.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))LogMsg.Error(LogInfo.Subsystem, e);
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}
 		}

@@ -216,7 +216,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }

@@ -1918,7 +1918,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// The error is logged only when the subsystem has ERROR enabled; the marker is
 				// returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ee);
 				}

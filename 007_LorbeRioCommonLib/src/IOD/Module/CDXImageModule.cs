@@ -1216,7 +1216,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// The error is logged only when the subsystem has the ERROR level turned on; the
 				// marker string is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))	LogMsg.Error(LogInfo.Subsystem, ex);
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))	LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}
 		}

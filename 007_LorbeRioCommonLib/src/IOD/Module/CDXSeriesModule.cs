@@ -266,7 +266,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception exc)
             {
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.TRACE)) LogMsg.Error(LogInfo.Subsystem, exc);
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Trace)) LogMsg.Error(LogInfo.Subsystem, exc);
                 return "*** Dump Error ***";
             }
         }  //  end Dump

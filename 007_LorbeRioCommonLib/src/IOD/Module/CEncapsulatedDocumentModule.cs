@@ -478,7 +478,7 @@ namespace LorbeRio.Common.Lib.IOD.Module {
                 return ioDmp.ToString();
                 }
              catch (Exception ex) {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.EXCEPTION)) { LogSystem.Error(LogInfo.Subsystem, ex); }
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error)) { LogSystem.Error(LogInfo.Subsystem, ex); }
             }
             return "*** Dump Error ***";
         }}

@@ -282,7 +282,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // Errors are logged only at TRACE level, and the marker string is returned instead
                 // of throwing, so a dump never aborts its caller.
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.TRACE)) LogMsg.Error(LogInfo.Subsystem, exc);
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Trace)) LogMsg.Error(LogInfo.Subsystem, exc);
                 return "*** Dump Error ***";
             }
         }  //  end Dump

@@ -1635,7 +1635,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // Logs the exception only when error-level logging is on for this subsystem. The
                 // marker string is returned either way.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

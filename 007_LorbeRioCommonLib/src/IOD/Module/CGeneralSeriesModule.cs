@@ -4,6 +4,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
     using LorbeRio.Common.Lib.DataElement;
     using System;
     using System.Text;
+    using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
     /// <summary>
     /// Holds the series-level attributes of one module. Each field keeps its own Mandatory setting,

@@ -463,7 +463,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // Logging happens only when the Warning level is enabled, although the message
                 // itself is logged as an error.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

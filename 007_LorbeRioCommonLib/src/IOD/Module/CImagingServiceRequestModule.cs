@@ -852,7 +852,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			}
 			catch (Exception err)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, err);
 				}

@@ -5,6 +5,7 @@ using LorbeRio.Logger;
 using IOD;
 using System;
 using System.Text;
+using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 
 /**
  * @ingroup LorbeRioLib_IOD_Module

@@ -325,7 +325,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception x)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Critical))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, x);
                 }

@@ -658,7 +658,7 @@ public class COverlayPlaneModule :IODModuleBase
 		}
 		catch(Exception ex)
 		{
-			if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR)) 
+			if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error)) 
 				LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 			return "*** Dump Error ***";
 		}

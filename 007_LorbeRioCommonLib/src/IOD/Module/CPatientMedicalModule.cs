@@ -346,7 +346,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			} catch (Exception err) {
 				// The error is logged only when the subsystem has ERR level on; the error string
 				// is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR)) LogMsg.Error(LogInfo.Subsystem, err);
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, err);
 				return "*** Dump Error ***";
 			}
 		}

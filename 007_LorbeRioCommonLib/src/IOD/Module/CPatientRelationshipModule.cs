@@ -294,7 +294,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // The exception is logged only when the Exception level is enabled. Either way the
                 // caller gets the marker string below instead of an exception.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -375,7 +375,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			}
 			catch (System.Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ii_Error))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				}

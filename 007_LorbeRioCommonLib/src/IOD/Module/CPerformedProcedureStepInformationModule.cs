@@ -898,7 +898,7 @@ namespace LorbeRio.Common.Lib.IOD.Module {
 			catch ( System.Exception ex ) {
 				// The error is logged only when the subsystem's level allows error messages.
 				// Either way the caller receives the marker string, never the exception.
-				if( LogInfo.Subsystem.CheckLevel( Logger.LogLevel.L3_ERROR ) ) {
+				if( LogInfo.Subsystem.CheckLevel( Logger.LogLevel.Error ) ) {
 					Logger.LogMsg.Error( LogInfo.Subsystem, ex ) ;
 				}
 			}

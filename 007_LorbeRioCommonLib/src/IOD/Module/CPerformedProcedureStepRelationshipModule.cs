@@ -494,7 +494,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception ex)
             {
-        		if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Errors ) )
+        		if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Error ) )
                     LogMsg.Error (LogInfo.Subsystem, ex ) ;
                 return "*** Dump Error ***";
             }

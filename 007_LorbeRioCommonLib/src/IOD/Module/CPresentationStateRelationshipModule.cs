@@ -128,7 +128,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 	        }
 	        catch (Exception exception)
 	        {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
         		    LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 }

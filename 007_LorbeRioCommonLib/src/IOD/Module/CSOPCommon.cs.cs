@@ -11,6 +11,7 @@ using DigitalSignaturesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.Digit
 using EncryptedAttributesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.EncryptedAttributesSequence;
 using MACParametersSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.MACParametersSequence;
 using OriginalAttributesSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence;
+using HL7StructuredDocumentReferenceSequence = LorbeRio.Common.Lib.IOD.Module.SOPCommon.HL7StructuredDocumentReferenceSequence;
 namespace LorbeRio.Common.Lib.IOD.Module {
   /// <summary>
   /// C# class for SOPCommon

@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch(Exception e)
             {            
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -652,7 +652,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception E)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, E);
                 }

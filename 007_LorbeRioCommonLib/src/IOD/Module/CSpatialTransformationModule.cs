@@ -205,7 +205,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// Dump never throws: failures are logged at ERROR level and a fixed marker string
 				// is returned instead.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				}

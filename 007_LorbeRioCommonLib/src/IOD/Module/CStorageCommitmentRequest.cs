@@ -325,7 +325,7 @@ public class CStorageCommitmentRequest : IODModuleBase
         }
         catch(Exception ex)
         {
-            if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+            if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
             {
                 LogMsg.Error(LogInfo.Subsystem, ex);
             }

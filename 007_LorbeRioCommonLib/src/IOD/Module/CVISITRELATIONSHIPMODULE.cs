@@ -7,6 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 	using LorbeRio.Logger;
 	using LorbeRio.Common.Lib.IOD;
 	using LorbeRio.Common.Lib.DataElement;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 
 	/// <summary>
 	/// Implements IOD Module Visit Relationship

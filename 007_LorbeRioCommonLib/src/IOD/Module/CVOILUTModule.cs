@@ -384,7 +384,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       }
       catch (System.Exception e)
       {
-        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
           LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
       }
       return "*** Dump Error ***";

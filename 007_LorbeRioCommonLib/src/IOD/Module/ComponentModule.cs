@@ -1171,7 +1171,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // The error is logged only when the subsystem has ERROR enabled. The marker is
                 // returned either way.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, e);
 
                 // A failed dump returns this fixed text rather than a partial dump, so nothing

@@ -770,7 +770,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// Any exception during the dump is logged when the ERROR level is enabled. A fixed
 				// marker string is returned instead of the exception being passed on.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

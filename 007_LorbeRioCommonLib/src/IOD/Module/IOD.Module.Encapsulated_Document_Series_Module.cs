@@ -836,7 +836,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -34,7 +34,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		{
 			// The message is formatted only when DEBUG is enabled, so the string work is skipped
 			// otherwise. The same guard is used for every log call below.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("SetDataElement(DataElementBase) Tag {0} type {1}",
 					b.Tag.ToString(),
@@ -54,7 +54,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(AE)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -69,7 +69,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AE)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -87,7 +87,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(AS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AS)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -118,7 +118,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(AT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -131,7 +131,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AT)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -146,7 +146,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(CS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -171,7 +171,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				return;
 			}
 			// Kinds that are not strings leave the field unchanged.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -190,7 +190,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(DA)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -203,7 +203,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (DA)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -218,7 +218,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(DS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -239,7 +239,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -259,7 +259,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(DT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -272,7 +272,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (DT)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -290,7 +290,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(SQ)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -303,7 +303,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SQ)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -324,7 +324,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(FD)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -337,7 +337,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (FD)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -352,7 +352,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(FL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -365,7 +365,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (FL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -380,7 +380,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(IS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -401,7 +401,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -416,7 +416,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(LO)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -437,7 +437,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -451,7 +451,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(LT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -472,7 +472,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -489,7 +489,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(OData)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -502,7 +502,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OData)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -516,7 +516,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(OB)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -529,7 +529,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OB)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -543,7 +543,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(OW)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -556,7 +556,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OW)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -573,7 +573,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(PN)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -586,7 +586,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (PN)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -600,7 +600,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(SH)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -621,7 +621,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -635,7 +635,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(SL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -648,7 +648,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -662,7 +662,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(SS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -675,7 +675,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SS)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -689,7 +689,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(ST)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -710,7 +710,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -727,7 +727,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(TM)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -740,7 +740,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (TM)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -754,7 +754,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(UI)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -775,7 +775,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -789,7 +789,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(UL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -802,7 +802,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (UL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -816,7 +816,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(US)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -838,7 +838,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = us;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -853,7 +853,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			Type[] types)
 		{
 			string method = "SetDataElement(UT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -874,7 +874,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,

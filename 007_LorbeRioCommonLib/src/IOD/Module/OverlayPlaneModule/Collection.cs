@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.OverlayPlaneModule
             }
             catch (Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Errors))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }

@@ -7,6 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.AcquisitionContextModule.AcquisitionCon
 	using System;
 	using System.Collections;
 	using System.Text;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
 	/// <summary>
 	/// Ordered list of acquisition context items. It is written as a single SQ element, and
@@ -89,7 +90,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.AcquisitionContextModule.AcquisitionCon
 			}
 			catch (Exception x)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Errors)) LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, x);
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, x);
 				return "*** Dump Error ***"; 
 			}
 		}

@@ -88,7 +88,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DXImageModule.VOILUTSequence
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -104,7 +104,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DirectoryInformationModule.DirectoryRec
 
                 return sb.ToString();
             } catch (Exception e) {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Err)) {
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }
                 return "*** Dump Error ***";

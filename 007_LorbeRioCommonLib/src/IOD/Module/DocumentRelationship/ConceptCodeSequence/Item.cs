@@ -705,7 +705,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptCodeSequenc
             }
             catch(Exception e)
             {
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }

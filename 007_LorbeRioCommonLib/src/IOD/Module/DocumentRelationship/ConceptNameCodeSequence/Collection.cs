@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptNameCodeSeq
 			{
 				// A failing item dump is logged and replaced by a marker string, so diagnostics
 				// printing never throws.
-				if( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, e );
 				}

@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.MeasuredValueSeque
 			{
 				// Any exception while dumping is logged at error level and turned into a marker
 				// string.
-				if( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, e );
 				}

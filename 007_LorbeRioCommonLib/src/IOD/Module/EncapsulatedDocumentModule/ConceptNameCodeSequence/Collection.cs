@@ -78,7 +78,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentModule.ConceptNameC
                 return ioDmp.ToString();
             }
             catch (Exception ex) {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.EXCEPTION)) { LogSystem.Error(LogInfo.Subsystem, ex); }
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error)) { LogSystem.Error(LogInfo.Subsystem, ex); }
             }
             return "*** Dump Error ***";
         }

@@ -15,6 +15,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentModule.SourceInstan
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Logger;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 	
 
 	/// <summary>
@@ -374,7 +375,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentModule.SourceInstan
 			{
 				// Any exception while building the text is logged, if critical logging is on, and
 				// replaced by a marker string, so Dump never throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Critical))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				}

@@ -609,7 +609,7 @@ using LorbeRio.Common.Lib.DataElement;
 			}
 			catch ( Exception exception )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, exception );
 				}

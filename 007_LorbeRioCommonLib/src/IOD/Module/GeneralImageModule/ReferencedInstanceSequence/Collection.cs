@@ -89,7 +89,7 @@ public class Collection
         }
         catch(Exception ex)
         {
-            if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+            if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
             {
                 LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
             }

@@ -443,7 +443,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.SourceImageSequence 
 				}
 				ss = sb.ToString();
 			} catch (Exception eee) {
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, eee);
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, eee);
 				ss = "*** Dump Error ***";
 			}
 			return ss;

@@ -643,7 +643,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
       } catch(Exception e) {
         // Any failure while building the text is logged at error level, if that level is enabled,
         // and a fixed marker string is returned instead of letting the exception escape.
-        if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, e); return "*** Dump Error ***";
+        if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e); return "*** Dump Error ***";
       }
     }
 

@@ -7,7 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ProcedureCodeSequenc
     /// <summary>
     /// 0008,1032 - .
     /// </summary>
-    public class Item : LorbeRio.Common.Lib.IOD.ItemBase {
+    public class Item : ItemBase {
         
         /// <summary>
         /// 0008,0100 - CodeValue.

@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GraphicAnnotationModule.GraphicAnnotati
             {
                 // A failed dump is logged only when the FATAL level is enabled, and the marker
                 // string is returned instead of rethrowing.
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.FATAL))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, err);
                 }

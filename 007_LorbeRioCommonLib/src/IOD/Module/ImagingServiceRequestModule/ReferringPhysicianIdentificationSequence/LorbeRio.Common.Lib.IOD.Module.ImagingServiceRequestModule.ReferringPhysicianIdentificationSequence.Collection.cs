@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImagingServiceRequestModule.ReferringPh
 			}
 			catch ( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, e );
 				}

@@ -88,7 +88,7 @@ public string Dump(string margin)
     }
  catch (Exception exception)
  {
-    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
     {
         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
     }

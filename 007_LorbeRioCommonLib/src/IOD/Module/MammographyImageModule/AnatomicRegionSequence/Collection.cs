@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.AnatomicRegionSe
       {
         // Any failure while building the text is logged, if error logging is enabled, and
         // swallowed. Callers get a marker string, never an exception.
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.LOGLEV_ERRORS))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, e);
         }

@@ -629,7 +629,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MaskModule.MaskSubtractionSequence {
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -344,7 +344,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.BreedRegistrat
 			} 
 			catch(Exception exception) 
 			{ 
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) 
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) 
 				{ 
 					LogMsg.Error(LogInfo.Subsystem, exception); 
 				} 

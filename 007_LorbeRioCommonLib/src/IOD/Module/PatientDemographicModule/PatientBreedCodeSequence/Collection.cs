@@ -87,7 +87,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientBreedCo
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -105,7 +105,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientIdentificationModule.OtherPatien
       {
         // Any failure while building the text is logged and turned into a marker string, so Dump
         // never throws.
-        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.EVENT))
+        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Info))
         {
           LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, excError);
         }

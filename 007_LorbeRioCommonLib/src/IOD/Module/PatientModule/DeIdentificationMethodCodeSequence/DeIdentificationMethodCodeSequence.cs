@@ -462,7 +462,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.DeIdentificationMethodCod
                 // Any exception raised while building the text is logged at ERROR level when that
                 // level is enabled, and is never passed on. The caller gets a fixed marker string
                 // instead.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }

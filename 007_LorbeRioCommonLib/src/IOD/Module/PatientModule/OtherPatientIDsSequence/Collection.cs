@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.OtherPatientIDsSequence
 			}
 			catch ( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.EXCEPTION ) )
+				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error ) )
 				{
 					LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem , e );
 				}

@@ -112,7 +112,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientBreedCodeSequence
                 }
                 rVal = dump.ToString();
             } catch (Exception e) {
-                if ( LogInfo.Subsystem.CheckLevel(LogLevel.ERROR) ) LogMsg.Error(LogInfo.Subsystem,e);
+                if ( LogInfo.Subsystem.CheckLevel(LogLevel.Error) ) LogMsg.Error(LogInfo.Subsystem,e);
                 rVal = "*** Dump Error ***";
             }
 

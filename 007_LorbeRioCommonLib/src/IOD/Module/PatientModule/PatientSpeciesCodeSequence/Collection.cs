@@ -104,7 +104,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientSpeciesCodeSequenc
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

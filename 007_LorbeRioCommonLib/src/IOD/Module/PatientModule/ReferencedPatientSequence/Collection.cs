@@ -105,7 +105,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.ReferencedPatientSequence
 			}
 			catch ( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.EXCEPTION ) )
+				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error ) )
 				{
 					LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem , e );
 				}

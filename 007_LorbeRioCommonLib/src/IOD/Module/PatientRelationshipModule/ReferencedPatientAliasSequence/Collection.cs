@@ -6,6 +6,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedPat
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
 	using LorbeRio.Common.Lib;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 
 	/// <summary>
 	/// Ordered list of referenced-patient-alias items; one Item becomes one item of the

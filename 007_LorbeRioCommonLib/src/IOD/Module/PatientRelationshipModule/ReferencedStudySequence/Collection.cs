@@ -6,6 +6,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
 	using LorbeRio.Common.Lib;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 
 	/// <summary>
 	/// Ordered list of referenced-study items; one Item becomes one item of the

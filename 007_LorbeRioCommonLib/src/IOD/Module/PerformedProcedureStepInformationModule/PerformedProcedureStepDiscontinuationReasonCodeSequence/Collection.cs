@@ -127,7 +127,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepInformationModule
 			}
 			catch (System.Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

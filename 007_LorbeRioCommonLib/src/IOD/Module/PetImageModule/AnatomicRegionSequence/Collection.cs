@@ -88,7 +88,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PetImageModule.AnatomicRegionSequence {
 				}
 				return sb.ToString();
 			} catch(Exception e) {
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)){
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)){
 					LogMsg.Error(LogInfo.Subsystem,e);
 				}
 				return "*** Dump Error ***";

@@ -9,7 +9,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.Ref
   /// <summary>
   /// Description of Class Item
   /// </summary>
-  public class Item : LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.ReferencedSeriesSequence.ItemBase
+  public class Item : ItemBase
   {
     /// <summary>
     /// One item of the referenced series list. It holds the series UID and the images referenced
@@ -318,7 +318,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.Ref
       }
       catch (System.Exception e)
       {
-        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
           LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
       }
       return "*** Dump Error ***";

@@ -7,6 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.RadiationDoseModule.AnatomicStructureSp
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Logger;
 	using System.Text;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
 	/// <summary>
 	/// One coded entry of the sequence, holding ten attributes from group 0008. Each attribute is

@@ -643,7 +643,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.RequestedProcedureModule.ReasonForReque
 			}
 			catch (Exception exception)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				}

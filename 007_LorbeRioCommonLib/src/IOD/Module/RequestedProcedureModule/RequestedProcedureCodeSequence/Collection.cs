@@ -93,7 +93,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.RequestedProcedureModule.RequestedProce
 			}
 			catch (System.Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, ex);					
   				return "*** Dump Error ***";
 			}

@@ -123,7 +123,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.CodingSchemeIdentificationSeq
 			}
 			catch ( System.Exception exc )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.EXCEPTION ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					// Any failure is logged and turned into a marker string, so Dump never throws
 					// to its caller.

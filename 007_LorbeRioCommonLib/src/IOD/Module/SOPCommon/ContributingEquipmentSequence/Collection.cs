@@ -89,7 +89,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.ContributingEquipmentSequence
             }
             catch (Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
                 {
                     LogMsg.Error (LogInfo.Subsystem, ex);
                 }

@@ -10,7 +10,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 	/// One record of original attribute values, with when, by what system and why they were
 	/// changed.
 	/// </summary>
-	public class Item : LorbeRio.Common.Lib.IOD.ItemBase
+	public class Item : ItemBase
 	{
 		DataElement.LO m_SourceOfPreviousValues;
 

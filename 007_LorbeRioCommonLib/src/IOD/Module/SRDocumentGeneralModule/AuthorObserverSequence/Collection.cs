@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.AuthorObserverS
 			{
 				// Errors are logged only when the Fault level is enabled, and the marker text is
 				// returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Fault))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem,x);
 				}

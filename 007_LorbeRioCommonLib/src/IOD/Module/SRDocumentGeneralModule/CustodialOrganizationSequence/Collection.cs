@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.CustodialOrgani
 			}
 			catch(Exception ex)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ErrorLevel))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem,ex);
 			}
 			return "*** Dump Error ***";

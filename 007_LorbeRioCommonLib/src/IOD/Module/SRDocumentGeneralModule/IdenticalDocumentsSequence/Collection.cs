@@ -94,7 +94,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.IdenticalDocume
 			{
 				// Logs only when DEBUG is enabled, and returns the error text instead of
 				// rethrowing.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}

@@ -102,7 +102,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 				res = bldr.ToString();
 			}
 			catch (System.Exception e) {
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) 
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) 
 					LogMsg.Error(LogInfo.Subsystem, e);
 				res = "*** Dump Error ***";
 			}

@@ -9,7 +9,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 	/// <summary>
 	/// Participant Sequence item
 	/// </summary>
-	public class Item : LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequence.ItemBase
+	public class Item : ItemBase
 	{
 		#region Private members
 		private CS m_ParticipationType;

@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PerformedProced
 			}
 			catch (Exception ex)
 			{
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.EXCEPTION))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				return( "*** Dump Error ***" );
 			}

@@ -229,7 +229,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SoftcopyPresentationLUTModule.Presentat
                 }
                 catch(Exception e)
                 {
-                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     {
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                     }

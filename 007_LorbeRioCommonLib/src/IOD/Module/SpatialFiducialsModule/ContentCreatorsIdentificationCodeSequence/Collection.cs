@@ -109,7 +109,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsI
 			{
 				// Errors are logged, not rethrown, so a dump never fails the caller; it returns a
 				// marker string instead.
-				if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
 					LogMsg.Error (LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentModule.ReferencedSOPSe
 			{
 				// Any exception while dumping is logged and replaced by a fixed marker string, so
 				// Dump never throws to its caller.
-				if (LogInfo.Subsystem.CheckLevel(DL.LogLevel.ERROR)) { DL.LogMsg.Error(LogInfo.Subsystem, e); }
+				if (LogInfo.Subsystem.CheckLevel(DL.LogLevel.Error)) { DL.LogMsg.Error(LogInfo.Subsystem, e); }
 				return ("*** Dump Error ***");
 			} // end CATCH
 		} // end Dump

@@ -77,7 +77,7 @@ public class Collection
         }
         catch(Exception ex)
         {
-            if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+            if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
             {
                 LogMsg.Error(LogInfo.Subsystem, ex);
             }

@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.USRegionCalibrationModule.SequenceOfUlt
 			{
 				// A failure anywhere in the dump is logged only when ERROR logging is on. The
 				// caller gets a marker string, not an exception.
-				if (LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error (LogInfo.Subsystem, ex);
 				}

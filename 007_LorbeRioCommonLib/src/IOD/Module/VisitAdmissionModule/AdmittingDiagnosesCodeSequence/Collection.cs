@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.VisitAdmissionModule.AdmittingDiagnoses
             }
             catch(System.Exception ex)
             {
-                if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ALERT))
+                if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
                 dumpStr = "*** Dump Error ***";
             }

@@ -749,7 +749,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.AcquisitionContextModule.AcquisitionCon
       }
       catch( Exception excp)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.error))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, excp);
         }

@@ -98,7 +98,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.BillingAndMaterialManagementCodesModule
             }
             catch (System.Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

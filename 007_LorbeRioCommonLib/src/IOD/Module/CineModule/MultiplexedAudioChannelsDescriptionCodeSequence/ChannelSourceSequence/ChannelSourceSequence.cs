@@ -779,7 +779,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.CineModule.MultiplexedAudioChannelsDesc
 			{
 				// Logging happens only when the ERROR level is enabled. A failure while dumping
 				// never reaches the caller; the marker string is returned instead.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -735,7 +735,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.MeasuredValueSeque
            }
            catch (Exception e)
            {
-               if (LogInfo.Subsystem.CheckLevel(LOG.LogLevel.ERROR))
+               if (LogInfo.Subsystem.CheckLevel(LOG.LogLevel.Error))
                {
                    Log.Error(LogInfo.Subsystem, e);
                }

@@ -725,7 +725,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 			{
 				// Any exception during the dump is logged only when ERROR level is enabled, and a
 				// fixed marker string is returned instead of rethrowing.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, Error);
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, Error);
 				return "*** Dump Error ***";
 
 			}

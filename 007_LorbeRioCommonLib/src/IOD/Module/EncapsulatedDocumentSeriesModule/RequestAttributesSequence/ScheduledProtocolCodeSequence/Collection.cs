@@ -103,7 +103,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
             }
             catch(Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.DumpStack))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Dump))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }

@@ -75,7 +75,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSeque
 				}
 				return Result.ToString();
 			} catch(Exception e) {
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.Errors)) LogMsg.Error(LogInfo.Subsystem, e);
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}
 		}

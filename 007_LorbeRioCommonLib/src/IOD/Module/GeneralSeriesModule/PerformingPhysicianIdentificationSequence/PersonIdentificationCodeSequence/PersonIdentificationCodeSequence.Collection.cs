@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformingPhysician
                 }
                 return sb.ToString();
             } catch (Exception e) {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }

@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordId
             {
                 // Errors are logged only if the Fatal level is enabled; either way the caller gets
                 // a marker string and no exception.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Fatal))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -105,7 +105,7 @@ using LorbeRio.Common.Lib.DataElement;
       {
         // A failure while dumping is logged when the error level is enabled, and a marker string
         // is returned instead of letting the exception escape.
-        if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+        if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, ex );
         }

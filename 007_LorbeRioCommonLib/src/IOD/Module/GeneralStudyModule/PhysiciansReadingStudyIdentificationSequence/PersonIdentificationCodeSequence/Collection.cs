@@ -102,7 +102,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
             {
                 // A failure is logged only at Detail level. In every case a marker string is
                 // returned, so the caller never sees an exception.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Detail))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }

@@ -71,7 +71,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferringPhysicianId
 				}
 				return(sb.ToString());
 			} catch (Exception ex) {
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception)) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 			}

@@ -135,7 +135,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferringPhysicianId
 			catch( Exception e ) {
                 // Any failure is logged when the error level is enabled and turned into a marker
                 // string, so Dump never throws.
-                if( LogInfo.Subsystem.CheckLevel( Logger.LogLevel.ERROR ) ) {
+                if( LogInfo.Subsystem.CheckLevel( Logger.LogLevel.Error ) ) {
         			Logger.LogMsg.Error( LogInfo.Subsystem, e );
 		        }
 				return( "*** Dump Error ***" );

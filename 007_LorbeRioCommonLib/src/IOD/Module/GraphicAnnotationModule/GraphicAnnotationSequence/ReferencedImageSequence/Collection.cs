@@ -95,7 +95,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GraphicAnnotationModule.GraphicAnnotati
             {
                 // A failed dump is logged only at FATAL level, and a fixed marker string is
                 // returned to the caller.
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.FATAL))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, err);
                 }

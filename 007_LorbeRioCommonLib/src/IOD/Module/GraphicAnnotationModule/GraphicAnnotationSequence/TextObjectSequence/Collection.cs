@@ -112,7 +112,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GraphicAnnotationModule.GraphicAnnotati
 			}
 			catch( Exception ex )
 			{
-				if( LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR) )
+				if( LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error) )
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex );
 				}

@@ -507,7 +507,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
             }
             catch(Exception exception)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 }

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using uwArrayList = System.Collections.ArrayList;
 using uDicomTag   = LorbeRio.Common.Lib.DataElement.DicomTag;
-using dbErrorLogger = LorbeRio.Common.Lib.ErrorLogger;
-using dbRequirement = LorbeRio.Common.Lib.Requirement;
 
 using LorbeRio.Common.Lib.DataElement;
 
@@ -101,7 +99,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -2,8 +2,6 @@ using System;
 
 using uwArrayList = System.Collections.ArrayList;
 using uDicomTag   = LorbeRio.Common.Lib.DataElement.DicomTag;
-using dbErrorLogger = LorbeRio.Common.Lib.ErrorLogger;
-using dbRequirement = LorbeRio.Common.Lib.Requirement;
 
 using LorbeRio.Common.Lib.DataElement;
 

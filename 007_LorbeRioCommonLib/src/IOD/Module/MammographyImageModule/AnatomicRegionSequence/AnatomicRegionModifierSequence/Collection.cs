@@ -94,7 +94,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.AnatomicRegionSe
       {
         // Any failure is logged, if error logging is enabled, and swallowed. The caller gets a
         // marker string instead of an exception.
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.LOGLEV_ERRORS))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, e);
         }

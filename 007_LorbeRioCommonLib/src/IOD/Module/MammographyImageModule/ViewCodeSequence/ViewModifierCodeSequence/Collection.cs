@@ -94,7 +94,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.ViewCodeSequence
 			{
 				// A failing Dump is logged and turned into a marker string, so a dump never
 				// throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -108,7 +108,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Debug))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				}

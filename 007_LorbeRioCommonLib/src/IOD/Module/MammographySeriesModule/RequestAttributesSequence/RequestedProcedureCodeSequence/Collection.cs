@@ -103,7 +103,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			catch (System.Exception exc) {
 				// Any exception is logged when the ERROR level is on, then a fixed marker string
 				// is returned instead of propagating.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, exc);
 			}
 			return "*** Dump Error ***";

@@ -73,7 +73,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 
 				dump = output.ToString();
 			} catch (Exception e) {
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ExceptionDump))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Dump))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				dump = "*** Dump Error ***";
 			}

@@ -124,7 +124,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.BreedRegistrat
                 }
                 return stringBuilder.ToString();
             } catch (Exception e) {
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) {
 					LogMsg.Error(LogInfo.Subsystem,e);
 				}
 			}

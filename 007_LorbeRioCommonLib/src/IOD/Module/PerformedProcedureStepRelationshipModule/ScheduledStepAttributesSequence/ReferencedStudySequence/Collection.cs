@@ -82,7 +82,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 			}
 			catch (System.Exception errMsg)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 				{
                     Logger.LogMsg.Error(LogInfo.Subsystem, errMsg);
 				}

@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 			catch (System.Exception x)
 			{
 				// Log the exception
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, x);
 				// Any exception is logged at ERROR level and turned into this marker, so Dump
 				// never throws to its caller.

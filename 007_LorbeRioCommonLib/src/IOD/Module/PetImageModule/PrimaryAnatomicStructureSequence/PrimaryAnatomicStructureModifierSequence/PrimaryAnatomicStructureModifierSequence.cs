@@ -720,7 +720,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PetImageModule.PrimaryAnatomicStructure
             catch(Exception ex)
             {
                 if
-                    (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+                    (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     Logger.LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }

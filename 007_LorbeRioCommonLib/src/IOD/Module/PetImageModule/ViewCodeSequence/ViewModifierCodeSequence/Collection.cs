@@ -126,7 +126,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PetImageModule.ViewCodeSequence.ViewMod
       }
       catch (Exception ex)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
           LogMsg.Error(LogInfo.Subsystem, ex);
         return "*** Dump Error ***";
       }

@@ -17,7 +17,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.RequestedProcedureModule.IntendedRecipi
     ///   ContextGroupLocalVersion
     ///   ContextGroupExtensionCreatorUID
     /// </summary>
-    public class Item: IOD.ItemBase {
+    public class Item: ItemBase {
         private SH m_CodeValue;
         private SH m_CodingSchemeDesignator;
         private SH m_CodingSchemeVersion;

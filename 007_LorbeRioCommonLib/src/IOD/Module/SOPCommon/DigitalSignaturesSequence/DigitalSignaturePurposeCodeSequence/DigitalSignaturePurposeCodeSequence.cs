@@ -700,7 +700,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.DigitalSignaturesSequence.Dig
 			}// end try
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 
 				return "*** Dump Error ***";

@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence.Mo
 			}
 			catch(Exception ex)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.LogLibraryDebug))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -7,7 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence.Mo
 	/// <summary>
 	/// Holds the modified attributes as one raw sequence of groups rather than typed fields.
 	/// </summary>
-	public class Item : LorbeRio.Common.Lib.IOD.ItemBase
+	public class Item : ItemBase
 	{
 		DataElement.Sequence m_ModifiedAttributes;
 

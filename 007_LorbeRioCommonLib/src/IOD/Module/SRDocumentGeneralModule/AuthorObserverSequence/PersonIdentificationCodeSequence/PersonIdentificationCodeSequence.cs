@@ -729,7 +729,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.AuthorObserverS
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}	// if

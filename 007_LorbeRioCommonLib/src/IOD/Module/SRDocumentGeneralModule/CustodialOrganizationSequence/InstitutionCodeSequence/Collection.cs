@@ -85,7 +85,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.CustodialOrgani
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception) == true) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error) == true) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 				return "*** Dump Error ***";

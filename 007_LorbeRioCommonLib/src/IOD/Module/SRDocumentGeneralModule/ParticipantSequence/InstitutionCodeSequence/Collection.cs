@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception) == true) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error) == true) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 				return "*** Dump Error ***";

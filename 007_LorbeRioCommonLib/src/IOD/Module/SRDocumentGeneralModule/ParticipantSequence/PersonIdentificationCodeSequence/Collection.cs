@@ -123,7 +123,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 				}
 				return sb.ToString();
 			} catch (Exception ex) {
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug)) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace)) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 				return "*** Dump Error ***";

@@ -130,7 +130,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PertinentOtherE
             catch (Exception e)
             {
                 // Keep running !!
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR_HIGH))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

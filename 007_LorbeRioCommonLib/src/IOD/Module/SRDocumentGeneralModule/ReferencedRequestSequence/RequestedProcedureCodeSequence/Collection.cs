@@ -118,7 +118,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ReferencedReque
             {
 	            // Failures are logged only when error logging is enabled, and the caller always
 	            // gets the marker string instead of an exception.
-	            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+	            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 	            {
 		            Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 	            }

@@ -1023,7 +1023,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}

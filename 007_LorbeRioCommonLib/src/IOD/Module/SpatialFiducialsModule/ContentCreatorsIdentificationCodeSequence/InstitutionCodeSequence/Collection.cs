@@ -102,7 +102,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.ContentCreatorsI
 			} catch(Exception e) {
 				// Any exception thrown while building the text is logged at FAULT level and
 				// replaced by a marker string, so Dump does not throw.
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.FAULT)) 
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error)) 
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

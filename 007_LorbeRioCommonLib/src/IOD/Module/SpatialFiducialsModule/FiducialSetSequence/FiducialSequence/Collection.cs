@@ -79,7 +79,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		    }
 		    catch(Exception ex)
 		    {
-		        if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+		        if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
     		        LogMsg.Error(LogInfo.Subsystem, ex);
 		        return "*** Dump Error ***";
 		    }

@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.USRegionCalibrationModule.SequenceOfUlt
 			{
 				// Any exception while dumping is logged only when ERROR logging is on. The caller
 				// receives a marker string instead.
-				if (LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error (LogInfo.Subsystem, ex);
 				}

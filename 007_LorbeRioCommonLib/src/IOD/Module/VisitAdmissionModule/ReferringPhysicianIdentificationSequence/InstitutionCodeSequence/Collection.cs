@@ -7,6 +7,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.VisitAdmissionModule.ReferringPhysician
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Logger;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
 	/// <summary>
 	/// An ordered list of InstitutionCodeSequence items. The list order is the item order used for

@@ -138,7 +138,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception ))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error ))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

@@ -110,7 +110,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.INFO))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Info))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 }

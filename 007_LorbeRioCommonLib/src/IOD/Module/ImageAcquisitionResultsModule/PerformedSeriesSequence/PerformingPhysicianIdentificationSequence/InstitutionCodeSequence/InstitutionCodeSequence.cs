@@ -593,7 +593,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
                 }
                 return ( sb.ToString() );
             } catch ( Exception ex ) {
-                if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.ERROR ) )
+                if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error ) )
                     LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem, ex );
                 return ( "*** Dump Error ***" );
             }

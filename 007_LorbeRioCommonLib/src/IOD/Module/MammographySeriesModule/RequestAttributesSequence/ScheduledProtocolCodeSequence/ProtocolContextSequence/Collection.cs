@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			}
 			catch( Exception exc )
 			{
-				if( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, exc );
 				}

@@ -134,7 +134,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 			}
 			catch (Exception exc)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR ))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error ))
 				{
 					LogMsg.Error(LogInfo.Subsystem, exc); 
 				}

@@ -87,7 +87,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
 			{
 				// Any failure is logged only at Detail level and turned into a marker string, so
 				// Dump never throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Detail))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

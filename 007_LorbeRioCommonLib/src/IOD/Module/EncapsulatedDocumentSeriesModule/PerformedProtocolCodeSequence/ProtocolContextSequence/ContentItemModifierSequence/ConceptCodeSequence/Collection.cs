@@ -95,7 +95,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
       {
         // The error is logged only when the error level is enabled, but the placeholder text is
         // returned either way.
-        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.error))
+        if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
         {
           LogMsg.Error(LogInfo.Subsystem, exception);
         }

@@ -74,7 +74,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
             return d.ToString();
             }
             catch (Exception exp) {
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 LogMsg.Error(LogInfo.Subsystem, exp);
             }
             return "*** Dump Error ***";

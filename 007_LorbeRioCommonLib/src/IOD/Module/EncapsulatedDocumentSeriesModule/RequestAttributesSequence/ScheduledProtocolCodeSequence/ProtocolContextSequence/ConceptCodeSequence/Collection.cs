@@ -10,7 +10,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 	/// <summary>
 	/// Represents one member of the ConceptCodeSequence sequence
 	/// </summary>
-	public class Item : LorbeRio.Common.Lib.IOD.ItemBase
+	public class Item : ItemBase
 	{
 		#region Data Member Declarations
 		private SH m_CodeValue;
@@ -869,7 +869,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error4))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 
 				return "*** Dump Error ***";

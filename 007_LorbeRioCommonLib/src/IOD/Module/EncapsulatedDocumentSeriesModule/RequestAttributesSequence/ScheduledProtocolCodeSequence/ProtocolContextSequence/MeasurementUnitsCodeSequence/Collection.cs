@@ -90,7 +90,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
             }
             catch (System.Exception ex)
             {
-                if (LorbeRio.Common.Lib.LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.ERROR	))
+                if (LorbeRio.Common.Lib.LogInfo.Subsystem.CheckLevel (LorbeRio.Logger.LogLevel.Error	))
                 {
                     LorbeRio.Logger.LogMsg.Error(LorbeRio.Common.Lib.LogInfo.Subsystem, ex);
                 }

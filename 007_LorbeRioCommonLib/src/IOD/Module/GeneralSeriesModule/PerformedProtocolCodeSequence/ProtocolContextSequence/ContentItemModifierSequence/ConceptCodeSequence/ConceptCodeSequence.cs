@@ -811,7 +811,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
 			}
 			catch (System.Exception x)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LorbeRio.Common.Lib.LogInfo.Subsystem, x);
 				}

@@ -509,7 +509,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
 			}
 			catch (Exception l_Exception)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) {LogMsg.Error(LogInfo.Subsystem, l_Exception);}
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) {LogMsg.Error(LogInfo.Subsystem, l_Exception);}
 				l_Return = "*** Dump Error ***";
 			}
 			return l_Return ;

@@ -588,7 +588,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 			{
 				// Any exception while dumping is caught and logged only at INDIVIDUAL level, and
 				// the dump returns a fixed error marker so logging never throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.INDIVIDUAL))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -738,7 +738,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 			}
 			catch(Exception e)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, e);
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e);
 				rslt = "*** Dump Error ***";
 			}
 			return rslt;

@@ -702,7 +702,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
             }
             catch( System.Exception ex)
             {
-                if( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.ERROR))
+                if( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem, ex);
                 }

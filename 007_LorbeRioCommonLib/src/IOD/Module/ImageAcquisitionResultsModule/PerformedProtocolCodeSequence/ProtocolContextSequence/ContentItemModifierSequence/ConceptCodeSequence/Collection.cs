@@ -109,7 +109,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
             } 
             catch (Exception exception) 
             {
-                if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.EXCEPTION))
+                if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 s = "*** Dump Error ***";
             }

@@ -843,7 +843,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			catch (System.Exception a)
 			{
 				// If logging at exception level, log exception had occured
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, a);
 				}

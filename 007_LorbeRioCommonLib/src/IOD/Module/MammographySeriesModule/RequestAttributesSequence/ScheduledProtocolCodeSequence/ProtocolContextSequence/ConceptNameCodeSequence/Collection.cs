@@ -105,7 +105,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			{
 				// Any failure while dumping is logged and turned into a marker string, so Dump
 				// never throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

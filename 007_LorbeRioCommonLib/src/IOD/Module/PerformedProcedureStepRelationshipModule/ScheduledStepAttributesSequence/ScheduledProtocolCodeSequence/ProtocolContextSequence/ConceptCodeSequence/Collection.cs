@@ -105,7 +105,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
             } catch (System.Exception e) {
                 // Any failure while dumping is logged and turned into a marker string, so Dump
                 // never throws to the caller.
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 ret = "*** Dump Error ***";
             }

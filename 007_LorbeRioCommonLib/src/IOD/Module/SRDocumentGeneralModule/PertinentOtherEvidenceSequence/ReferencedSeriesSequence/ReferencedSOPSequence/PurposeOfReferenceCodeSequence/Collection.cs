@@ -118,7 +118,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PertinentOtherE
 
             catch (Exception excep)
             {
-                if( LogInfo.Subsystem.CheckLevel( LogLevel.TRACE ) )
+                if( LogInfo.Subsystem.CheckLevel( LogLevel.Trace ) )
                 {
                     LogMsg.Error( LogInfo.Subsystem, excep );
                 }

@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
             }
             catch(Exception ex)
             {
-            	if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, ex);
+            	if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, ex);
                 return("*** Dump Error ***");
             }
         }

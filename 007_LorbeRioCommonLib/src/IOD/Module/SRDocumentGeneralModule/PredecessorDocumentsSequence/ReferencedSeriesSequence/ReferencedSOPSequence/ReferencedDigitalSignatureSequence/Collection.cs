@@ -99,7 +99,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
 			{
 				// The exception is logged only when the subsystem's level allows DEBUG; either way
 				// the caller gets the error text instead of an exception.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}

@@ -96,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
 			{
 				// Logs only at DEBUG level, then returns the error text so a bad item never stops
 				// the dump.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}

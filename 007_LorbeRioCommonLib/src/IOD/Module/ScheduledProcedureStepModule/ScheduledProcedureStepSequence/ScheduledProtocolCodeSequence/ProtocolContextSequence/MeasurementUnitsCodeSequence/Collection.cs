@@ -108,7 +108,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
 			}
 			catch(Exception e)
 			{
-				if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+				if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 					Logger.LogMsg.Error(LogInfo.Subsystem, e);
 			}
 

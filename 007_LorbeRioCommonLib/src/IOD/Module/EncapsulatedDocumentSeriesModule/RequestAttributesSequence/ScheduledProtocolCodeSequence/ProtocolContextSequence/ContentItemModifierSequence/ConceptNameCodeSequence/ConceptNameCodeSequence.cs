@@ -634,7 +634,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 			}
 			catch(Exception ex)
 			{
-				if ( LogInfo.Subsystem.CheckLevel(LogLevel.ERROR) )
+				if ( LogInfo.Subsystem.CheckLevel(LogLevel.Error) )
 				{	
 					LogMsg.Error(LogInfo.Subsystem,ex);
 				}

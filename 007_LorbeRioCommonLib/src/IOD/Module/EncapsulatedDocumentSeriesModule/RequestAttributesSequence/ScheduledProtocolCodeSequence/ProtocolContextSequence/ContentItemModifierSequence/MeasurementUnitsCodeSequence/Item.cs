@@ -699,7 +699,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 			}
 			catch(Exception ex)
 			{
-				if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Major)) Logger.LogMsg.Error(LogInfo.Subsystem, ex);
+				if(LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error)) Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				sdump = "*** Dump Error ***";
 			}
 			return sdump;

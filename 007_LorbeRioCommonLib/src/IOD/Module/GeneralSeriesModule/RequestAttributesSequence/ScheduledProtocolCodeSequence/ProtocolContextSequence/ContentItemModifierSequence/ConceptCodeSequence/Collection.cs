@@ -109,7 +109,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
             }
             catch(Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     Logger.LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }

@@ -3,6 +3,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 	using LorbeRio.Logger;
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.DataElement;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
 	public class Item : ItemBase {
 		private LorbeRio.Common.Lib.DataElement.SH m_CodeValue;

@@ -651,7 +651,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 					Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -90,7 +90,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 			}
 			catch(Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				retval = "*** Dump Error ***";
 			}

@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
 			}
 			catch (Exception exc)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, exc);
 				return "*** Dump Error ***";
 			}
