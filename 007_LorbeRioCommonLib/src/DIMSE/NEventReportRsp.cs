@@ -359,7 +359,7 @@ namespace LorbeRio.Common.Lib.DIMSE
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem,e);
 				return "*** Dump Error ***";
 			}

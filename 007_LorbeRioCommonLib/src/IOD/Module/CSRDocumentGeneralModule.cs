@@ -1010,7 +1010,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				// The error is logged only when the subsystem's Low level is enabled. Otherwise
 				// the failure leaves no trace beyond the marker string.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, e);
 				}

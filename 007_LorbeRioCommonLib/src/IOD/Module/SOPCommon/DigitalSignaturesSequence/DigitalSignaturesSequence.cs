@@ -614,7 +614,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.DigitalSignaturesSequence
 			{
 				// Errors while dumping are logged only at MINOR level or above and never thrown;
 				// the caller gets a marker string instead.
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warn))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				}
