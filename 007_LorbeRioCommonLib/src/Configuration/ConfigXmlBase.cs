@@ -135,7 +135,7 @@ namespace LorbeRio.Common.Lib.Configuration
 				mutex = new System.Threading.Mutex(false,mutexName);
 				// wait mutex
 				mutex.WaitOne();
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Verbose))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 						LogMsg.Info(LogInfo.Subsystem, "ConfigurationManager.Store: {0}", logMsg); 
 
 				if (File.Exists(configPath))

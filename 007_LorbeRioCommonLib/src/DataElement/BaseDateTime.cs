@@ -234,7 +234,7 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Error ***";
             }
@@ -258,7 +258,7 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }
@@ -329,7 +329,7 @@ namespace LorbeRio.Common.Lib.DataElement
 
 			m_Items.Clear();
 			string allString = dicomReader.GetString((uint)m_ValueLength);
-			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_DUMP))
+			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Dump))
 			{
 				LorbeRio.Logger.LogMsg.Dump(LogInfo.Subsystem, "BaseDateTime.ReadData. '{0}'", allString);
 			}

@@ -1,5 +1,4 @@
 using System;
-using LorbeRio.Common.Lib.Dim;
 
 namespace LorbeRio.Common.Lib.DataElement
 {

@@ -108,7 +108,7 @@ public sealed class DA : BaseDateTime {
 			val.Day = (short)ParseInt(ref inputStr, ref index, 2);
 			return val;
 		} catch( Exception e) {
-			if( LogInfo.Subsystem.CheckLevel(LogLevel.Warning) ) {
+			if( LogInfo.Subsystem.CheckLevel(LogLevel.Warn) ) {
 				string msg = "";
 				msg += string.Format("DataElement.DA.DateTimeFormat. Error parsing input string.");
 				msg += string.Format("\r\n\tException: {0}",e.Message);

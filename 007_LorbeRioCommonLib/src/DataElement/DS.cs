@@ -69,7 +69,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 				{
 					LogMsg.Warn(LogInfo.Subsystem, "DataElement.DS Invalid DS value '{0}'", s);
 				}
@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 				{
 					LogMsg.Warn(LogInfo.Subsystem, "DataElement.DS Invalid DS value '{0}'", s);
 				}

@@ -1,7 +1,5 @@
-using LorbeRio.Common.Lib.Dim;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Exceptions;
-using LorbeRio.Common.Lib.IO;
 using System;
 using LorbeRio.Logger;
 

@@ -359,7 +359,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 float item = dicomReader.GetFloat();
                 values.Add(item);
                 
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Dump(LogInfo.Subsystem
                               , "FL.ReadData. '{0}'"

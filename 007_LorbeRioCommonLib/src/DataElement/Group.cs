@@ -456,7 +456,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -77,7 +77,7 @@ namespace LorbeRio.Common.Lib.DataElement
 				// a warning instead of throwing.
 				if (c < '0' || c > '9')
 				{
-					if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.warn))
+					if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Warn))
 					{
 						Logger.LogMsg.Warn(LogInfo.Subsystem, "IS.ToInt32: Invalid instance number {0}", sval);
 					}

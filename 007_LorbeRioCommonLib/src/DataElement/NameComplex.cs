@@ -214,7 +214,7 @@ namespace LorbeRio.Common.Lib.DataElement
             string msg;
 			if (s.Length > MaxLength)
 			{				
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 				{
 					msg = "Dicom NameComplex truncated. ";
 					msg += string.Format("");

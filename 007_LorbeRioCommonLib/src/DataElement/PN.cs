@@ -108,7 +108,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception e)
 			{
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.STACK ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Error ***";
 			}
@@ -132,7 +132,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception e)
 			{
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.STACK ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}
@@ -224,7 +224,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 long checkpoint = dicomReader.Checkpoint();
                 String all = dicomReader.GetString((uint)m_ValueLength);
 
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.DATA ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Dump( LogInfo.Subsystem, "PN.ReadData. '{0}'", all );
                 ArrayList ar = DicomStringSplit(all);
 
@@ -239,7 +239,7 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 				{
 					string s = "";
 					s += string.Format("DataElement.PN.ReadData. Format error.");

@@ -270,7 +270,7 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }
@@ -320,7 +320,7 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -240,7 +240,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			for (int i = 0; i < valueCount; i++)
 			{
 				m_Items[i] = dicomReader.GetInt32();
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.dump))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Dump))
 					Logger.LogMsg.Dump(LogInfo.Subsystem, "SL.ReadData. '{0}'", m_Items[i].ToString("X08"));
 			}
 			dicomReader.BytesSinceCheckpoint(checkpoint);
@@ -328,7 +328,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}
@@ -385,7 +385,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -408,7 +408,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception e)
 			{
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.STACK ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

@@ -634,7 +634,7 @@ namespace LorbeRio.Common.Lib.DataElement
 
                     if (sequenceItemDelimiterLength != 0)
                     {
-                        if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+                        if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                         {
                             LogMsg.Warn(LogInfo.Subsystem, "Sequence. Non-zero length found in sequence item delimiter");
                         }

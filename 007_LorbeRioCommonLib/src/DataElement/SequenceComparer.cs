@@ -231,7 +231,7 @@ namespace LorbeRio.Common.Lib.DataElement
         private bool CompareErrorFcn(string errorMsg)
         {
             m_ErrorMsg = errorMsg;
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Trace(LogInfo.Subsystem, "SequenceComparer.CompareElement. {0}", errorMsg);
             }
@@ -244,7 +244,7 @@ namespace LorbeRio.Common.Lib.DataElement
             // and a non-sequence throws InvalidCastException.
             if (templateElement is SQ)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Trace(LogInfo.Subsystem, "SequenceComparer.CompareElement. Comparing sequence");
                 }
@@ -254,7 +254,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 // mismatch reports once and skips every item.
                 if (thisSq.Count != msgSq.Count)
                 {
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                     {
                         LogMsg.Trace(LogInfo.Subsystem, "SequenceComparer.CompareElement. Sequence counts differ");
                     }
@@ -283,13 +283,13 @@ namespace LorbeRio.Common.Lib.DataElement
             }
             else
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Trace(LogInfo.Subsystem, "SequenceComparer.CompareElement. Comparing Element");
                 }
                 if (!templateElement.CompareTo(messageElement, CompareErrorFcn))
                 {
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                     {
                         LogMsg.Trace(LogInfo.Subsystem, "SequenceComparer.CompareElement. Comparison failed");
                     }
@@ -346,7 +346,7 @@ namespace LorbeRio.Common.Lib.DataElement
             var message = messageSequence.ToArray();
             DataElementBase templateElement = null;
             DataElementBase messageElement = null;
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.DUMP))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
             {
                 LogMsg.Dump(LogInfo.Subsystem, "SequenceComparer.CompareSequences.\r\nTemplate\r\n{0}\r\n\r\nMessage\r\n{1}",
                                                         templateSequence.Dump("    "), messageSequence.Dump("    "));
@@ -357,7 +357,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 messageElement = message[iMessage];
                 templateElement = template[iTemplate];
 
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Trace(LogInfo.Subsystem,
                                     string.Format("SequenceComparer.CompareSequences. Template[{0}] {1} Message[{2}] {3}",
@@ -420,7 +420,7 @@ namespace LorbeRio.Common.Lib.DataElement
                     iMessage++;
                 }
             }
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Trace(LogInfo.Subsystem, 
                                 "SequenceComparer.CompareSequences.\r\n\tMessage Comparison complete.\r\n\tTemplate Index {0} Message Index {1}",

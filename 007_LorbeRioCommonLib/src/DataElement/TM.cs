@@ -145,7 +145,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.warn))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Warn))
 				{
 					string msg = "";
 					msg += String.Format("DataElement.TM.DateTimeFormat. Error parsing input string.");

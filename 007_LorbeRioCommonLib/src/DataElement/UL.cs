@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using LorbeRio.Common.Lib.Dictionary;
-using LorbeRio.Common.Lib.DICOM;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Common.Lib.Misc;

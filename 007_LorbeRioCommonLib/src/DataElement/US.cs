@@ -179,7 +179,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			for (ushort i = 0; i < count; i++)
 			{
 				m_Items[i] = dicomReader.GetUInt16();
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.DATA ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Dump( LogInfo.Subsystem, "US.ReadData. '{0}'", m_Items[i].ToString("X04") );
 			}
 
@@ -268,7 +268,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception e)
 			{
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.STACK ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Error ***";
 			}
@@ -314,7 +314,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			}
 			catch (Exception e)
 			{
-                if ( LogInfo.Subsystem.CheckLevel( LogLevel.STACK ) )
+                if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
                     LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

@@ -1,6 +1,5 @@
 using System.Collections;
 
-using LorbeRio.Common.Lib.Dim;
 
 namespace LorbeRio.Common.Lib.DataElement
 {

@@ -2,6 +2,7 @@ using System;
 
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Lib.DicomStreams
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Microsoft.Win32.SafeHandles;
 using LorbeRio.Common.Lib.Misc;
-using LorbeRio.Common.Lib.ReferenceCounted;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.DicomStreams {

@@ -413,7 +413,7 @@ namespace LorbeRio.Common.Lib.Misc
                     // stored, and its Tag is left at 0, so each call builds a new one.
                     if (tag.Element == 0)
                     {
-                        if (LogInfo.Subsystem.CheckLevel(LogLevel.DebugData))
+                        if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
                         {
                             string msg =
                                 string.Format("DataDictionary. Adding Group Length Tag [0x{0}].", tag.Tag.ToString("x08"));
@@ -431,7 +431,7 @@ namespace LorbeRio.Common.Lib.Misc
                     }
                     else
                     {
-                        if (LogInfo.Subsystem.CheckLevel(LogLevel.DebugData))
+                        if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
                         {
                             string msg =
                                 string.Format(

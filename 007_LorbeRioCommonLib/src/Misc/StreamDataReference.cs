@@ -155,7 +155,7 @@ namespace LorbeRio.Common.Lib.Misc {
             }
 
             public void IncrementReferenceCount() {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Debug)) {
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace)) {
                     LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "IncrementReferenceCount(): {0}", FileToDelete);
                 }
 
@@ -163,7 +163,7 @@ namespace LorbeRio.Common.Lib.Misc {
             }
 
             public void DecrementReferenceCount() {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Debug)) {
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace)) {
                     LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "DecrementReferenceCount(): {0}", FileToDelete);
                 }
             }
@@ -183,7 +183,7 @@ namespace LorbeRio.Common.Lib.Misc {
         /// nothing more with it.
         /// </summary>
         protected override void Dispose(bool disposing) {
-            if (m_CommonReferenceData != null && LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Debug)) {
+            if (m_CommonReferenceData != null && LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace)) {
                 LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "DecrementReferenceCount(): {0}", m_CommonReferenceData.FileToDelete);
             }
 
