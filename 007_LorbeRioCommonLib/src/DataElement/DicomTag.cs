@@ -2,7 +2,7 @@ namespace LorbeRio.Common.Lib.DataElement {
 /// <summary>
 /// DICOM Tag, a Group and Element pair packed into a 32 bit value
 /// </summary>
-public class DicomTag {
+public class DicomTag : Tags {
 	/// <summary>
 	/// Group is held in the upper 16 bits and Element in the lower 16 bits. For example, group
 	/// 0x0010 and element 0x0020 give 0x00100020.
