@@ -193,7 +193,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             // The response command code is recorded so a matching response can be produced for
             // this request.
-            RspTag = (ushort) CommandFieldEnum.C_STORE_RSP;
+            RspTag = (ushort) Commands.CStoreRSP;
 
             // Create must run before any setter or getter, since every field is null until it
             // does.
@@ -208,33 +208,33 @@ namespace LorbeRio.Common.Lib.DIMSE
         private void Create()
         {
             //// UI
-            m_AffectedSOPClassUID = new UI((DicomTag) CommandFieldTagEnum.AFFECTED_SOP_CLASS_UID); //<1>
+            m_AffectedSOPClassUID = new UI((DicomTag) DicomTag.UID); //<1>
             m_AffectedSOPClassUID.Mandatory = Mandatories.Req;
 
 
             //// UI
-            m_AffectedSOPInstanceUID = new UI((DicomTag) CommandFieldTagEnum.AFFECTED_SOP_INSTANCE_UID); //<1>
+            m_AffectedSOPInstanceUID = new UI((DicomTag) DicomTag.UID); //<1>
             m_AffectedSOPInstanceUID.Mandatory = Mandatories.Req;
 
 
             //// US
-            m_MessageID = new US((DicomTag) CommandFieldTagEnum.MESSAGE_ID); //<1>
+            m_MessageID = new US((DicomTag) DicomTag.MessageID); //<1>
             m_MessageID.Mandatory = Mandatories.Req;
 
 
             //// US
-            m_Priority = new US((DicomTag) CommandFieldTagEnum.PRIORITY); //<1>
+            m_Priority = new US((DicomTag) DicomTag.Priority); //<1>
             m_Priority.Mandatory = Mandatories.Req;
 
 
             //// AE
             m_MoveOriginatorApplicationEntity =
-                new AE((DicomTag) CommandFieldTagEnum.MOVE_ORIGINATOR_APPLICATION_ENTITY); //<1c>
+                new AE((DicomTag) DicomTag.MoveOriginatorApplicationEntityTitle); //<1c>
             m_MoveOriginatorApplicationEntity.Mandatory = Mandatories.Optional;
 
 
             //// US
-            m_MoveOriginatorMessageID = new US((DicomTag) CommandFieldTagEnum.MOVE_ORIGINATOR_MESSAGE_ID); //<1c>
+            m_MoveOriginatorMessageID = new US((DicomTag) DicomTag.MoveOriginatorMessageID); //<1c>
             m_MoveOriginatorMessageID.Mandatory = Mandatories.Optional;
         }
 
@@ -262,30 +262,30 @@ namespace LorbeRio.Common.Lib.DIMSE
                 // the input do not cause an error.
                 switch (element)
                 {
-                    case (ushort) CommandFieldTagEnum.AFFECTED_SOP_CLASS_UID:
+                    case (ushort) DicomTag.UID:
                         Type[] type_AffectedSOPClassUID = new Type[] {typeof (UI)};
                         // The type array limits which element class is accepted for this tag;
                         // SetDataElement receives the field by ref so it can replace the instance
                         // rather than its values.
                         SetDataElement(ref m_AffectedSOPClassUID, item, type_AffectedSOPClassUID);
                         break;
-                    case (ushort) CommandFieldTagEnum.AFFECTED_SOP_INSTANCE_UID:
+                    case (ushort) DicomTag.UID:
                         Type[] type_AffectedSOPInstanceUID = new Type[] {typeof (UI)};
                         SetDataElement(ref m_AffectedSOPInstanceUID, item, type_AffectedSOPInstanceUID);
                         break;
-                    case (ushort) CommandFieldTagEnum.MESSAGE_ID:
+                    case (ushort) DicomTag.MessageID:
                         Type[] type_MessageID = new Type[] {typeof (US)};
                         SetDataElement(ref m_MessageID, item, type_MessageID);
                         break;
-                    case (ushort) CommandFieldTagEnum.PRIORITY:
+                    case (ushort) DicomTag.Priority:
                         Type[] type_Priority = new Type[] {typeof (US)};
                         SetDataElement(ref m_Priority, item, type_Priority);
                         break;
-                    case (ushort) CommandFieldTagEnum.MOVE_ORIGINATOR_APPLICATION_ENTITY:
+                    case (ushort) DicomTag.MoveOriginatorApplicationEntityTitle:
                         Type[] type_MoveOriginatorApplicationEntity = new Type[] {typeof (AE)};
                         SetDataElement(ref m_MoveOriginatorApplicationEntity, item, type_MoveOriginatorApplicationEntity);
                         break;
-                    case (ushort) CommandFieldTagEnum.MOVE_ORIGINATOR_MESSAGE_ID:
+                    case (ushort) DicomTag.MoveOriginatorMessageID:
                         Type[] type_MoveOriginatorMessageID = new Type[] {typeof (US)};
                         SetDataElement(ref m_MoveOriginatorMessageID, item, type_MoveOriginatorMessageID);
                         break;

@@ -129,36 +129,36 @@ namespace LorbeRio.Common.Lib.DIMSE
 		/// The base is told which command type this is. Create must run before any accessor is
 		/// used, because all fields start out null.
 		/// </summary>
-		public CStoreRsp() : base(DimseTypes.C_STORE_RSP, false)
+		public CStoreRsp() : base(Commands.CStoreRSP, false)
 		{
 			Create();
 		}
 
 		private void Create()
 		{
-			m_MessageIDBeingRespondedTo = new US(DicomTags.MessageIDBeingRespondedTo);
+			m_MessageIDBeingRespondedTo = new US(DicomTag.MessageIDBeingRespondedTo);
 			// Req marks the field as required. ValidateCount and DoWrite both decide their
 			// behaviour from this flag, so changing it changes what is checked and what gets sent.
 			m_MessageIDBeingRespondedTo.Mandatory = Mandatories.Req;
-			m_Status = new US(DicomTags.Status);
+			m_Status = new US(DicomTag.Status);
 			m_Status.Mandatory = Mandatories.Req;
 
-			m_AffectedSOPClassUID = new UI(DicomTags.AffectedSOPClassUID);
+			m_AffectedSOPClassUID = new UI(DicomTag.AffectedSOPClassUID);
 			// The two UIDs are type 2 but are marked Optional, so they are sent only when they
 			// hold a value.
 			m_AffectedSOPClassUID.Mandatory = Mandatories.Optional;
-			m_AffectedSOPInstanceUID = new UI(DicomTags.AffectedSOPInstanceUID);
+			m_AffectedSOPInstanceUID = new UI(DicomTag.AffectedSOPInstanceUID);
 			m_AffectedSOPInstanceUID.Mandatory = Mandatories.Optional;
 
-			m_MoveOriginatorApplicationEntity = new AE(DicomTags.MoveOriginatorApplicationEntityTitle);
+			m_MoveOriginatorApplicationEntity = new AE(DicomTag.MoveOriginatorApplicationEntityTitle);
 			m_MoveOriginatorApplicationEntity.Mandatory = Mandatories.Optional;
-			m_MoveOriginatorMessageID = new US(DicomTags.MoveOriginatorMessageID);
+			m_MoveOriginatorMessageID = new US(DicomTag.MoveOriginatorMessageID);
 			m_MoveOriginatorMessageID.Mandatory = Mandatories.Optional;
-			m_OffendingElement = new AT(DicomTags.OffendingElement);
+			m_OffendingElement = new AT(DicomTag.OffendingElement);
 			m_OffendingElement.Mandatory = Mandatories.Optional;
-			m_ErrorComment = new LO(DicomTags.ErrorComment);
+			m_ErrorComment = new LO(DicomTag.ErrorComment);
 			m_ErrorComment.Mandatory = Mandatories.Optional;
-			m_AttributeIdentifierList = new AT(DicomTags.AttributeIdentifierList);
+			m_AttributeIdentifierList = new AT(DicomTag.AttributeIdentifierList);
 			m_AttributeIdentifierList.Mandatory = Mandatories.Optional;
 		}
 
@@ -193,17 +193,17 @@ namespace LorbeRio.Common.Lib.DIMSE
 				{
 					// SetDataElement replaces the field by reference with the incoming element,
 					// limited to the listed value representation types.
-					case DicomTags.MessageIDBeingRespondedTo		: SetDataElement(ref m_MessageIDBeingRespondedTo, dataElement, new Type[]{typeof(US)});	break;
-					case DicomTags.Status							: SetDataElement(ref m_Status, dataElement, new Type[]{typeof(US)});	break;
+					case DicomTag.MessageIDBeingRespondedTo		: SetDataElement(ref m_MessageIDBeingRespondedTo, dataElement, new Type[]{typeof(US)});	break;
+					case DicomTag.Status							: SetDataElement(ref m_Status, dataElement, new Type[]{typeof(US)});	break;
 
-					case DicomTags.AffectedSOPClassUID				: SetDataElement(ref m_AffectedSOPClassUID, dataElement, new Type[]{typeof(UI)});	break;
-					case DicomTags.AffectedSOPInstanceUID			: SetDataElement(ref m_AffectedSOPInstanceUID, dataElement, new Type[]{typeof(UI)});	break;
+					case DicomTag.AffectedSOPClassUID				: SetDataElement(ref m_AffectedSOPClassUID, dataElement, new Type[]{typeof(UI)});	break;
+					case DicomTag.AffectedSOPInstanceUID			: SetDataElement(ref m_AffectedSOPInstanceUID, dataElement, new Type[]{typeof(UI)});	break;
 
-					case DicomTags.MoveOriginatorApplicationEntityTitle	: SetDataElement(ref m_MoveOriginatorApplicationEntity, dataElement, new Type[]{typeof(AE)});	break;
-					case DicomTags.MoveOriginatorMessageID			: SetDataElement(ref m_MoveOriginatorMessageID, dataElement, new Type[]{typeof(US)});	break;
-					case DicomTags.OffendingElement					: SetDataElement(ref m_OffendingElement, dataElement, new Type[]{typeof(AT)});	break;
-					case DicomTags.ErrorComment						: SetDataElement(ref m_ErrorComment, dataElement, new Type[]{typeof(LO)});	break;
-					case DicomTags.AttributeIdentifierList			: SetDataElement(ref m_AttributeIdentifierList, dataElement, new Type[]{typeof(AT)});	break;
+					case DicomTag.MoveOriginatorApplicationEntityTitle	: SetDataElement(ref m_MoveOriginatorApplicationEntity, dataElement, new Type[]{typeof(AE)});	break;
+					case DicomTag.MoveOriginatorMessageID			: SetDataElement(ref m_MoveOriginatorMessageID, dataElement, new Type[]{typeof(US)});	break;
+					case DicomTag.OffendingElement					: SetDataElement(ref m_OffendingElement, dataElement, new Type[]{typeof(AT)});	break;
+					case DicomTag.ErrorComment						: SetDataElement(ref m_ErrorComment, dataElement, new Type[]{typeof(LO)});	break;
+					case DicomTag.AttributeIdentifierList			: SetDataElement(ref m_AttributeIdentifierList, dataElement, new Type[]{typeof(AT)});	break;
 				}
 			}
 		}
@@ -217,7 +217,7 @@ namespace LorbeRio.Common.Lib.DIMSE
 			{
 				switch(group.GroupNumber)
 				{
-					case GroupTags.Command	: ReadGroup0000(group); break;
+					case Groups.CommandGroup	: ReadGroup0000(group); break;
 				}
 			}
 		}

@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         /// </summary>
         public NEventReportRq() : base(0x000100, false)
         {
-            RspTag = DIMSECommandTag.CNEventReportRSP;
+            RspTag = Commands.NEventReportRSP;
             Create();
         }
         #endregion
@@ -177,19 +177,19 @@ namespace LorbeRio.Common.Lib.DIMSE
                 {
                     // SetDataElement replaces the field with the received element, so the
                     // properties then expose the decoded values.
-                    case DIMSE.Elements.AffectedSOPClassUID:
+                    case (ushort)DicomTag.AffectedSOPClassUID:
                         Type[] typesAffectedSOPClassUID = { typeof(UI) };
                         SetDataElement(ref m_AffectedSOPClassUID, dataElement, typesAffectedSOPClassUID);
                         break;
-                    case DIMSE.Elements.AffectedSOPInstanceUID:
+                    case (ushort)DicomTag.AffectedSOPInstanceUID:
                         Type[] typesAffectedSOPInstanceUID = { typeof(UI) };
                         SetDataElement(ref m_AffectedSOPInstanceUID, dataElement, typesAffectedSOPInstanceUID);
                         break;
-                    case DIMSE.Elements.MessageID:
+                    case (ushort)DicomTag.MessageID:
                         Type[] typesMessageID = { typeof(US) };
                         SetDataElement(ref m_MessageID, dataElement, typesMessageID);
                         break;
-                    case DIMSE.Elements.EventTypeID:
+                    case (ushort)DicomTag.EventTypeID:
                         Type[] typesEventTypeID = { typeof(US) };
                         SetDataElement(ref m_EventTypeID, dataElement, typesEventTypeID);
                         break;

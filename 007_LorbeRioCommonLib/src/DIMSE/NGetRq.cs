@@ -231,7 +231,7 @@ namespace LorbeRio.Common.Lib.DIMSE
 		/// NGetRq constructer
 		/// </summary>
 		public NGetRq()
-			:base(DIMSECommandType.c_NGET_RQ,false)
+			:base(Commands.NGetRQ,false)
 		{
 			// The response tag is set before Create() runs and is stored on the base, which this
 			// constructor passes the N-GET request command type.
@@ -250,18 +250,18 @@ namespace LorbeRio.Common.Lib.DIMSE
 		private void Create()
 		{
 			// RequestedSOPClassUID
-			m_RequestedSOPClassUID										= new UI(DicomTags.c_RequestedSOPClassUID);
+			m_RequestedSOPClassUID										= new UI(DicomTag.RequestedSOPClassUID);
 			// Req, unlike ReqEmpty, means DoWrite sends the element only when it has at least one
 			// value.
 			m_RequestedSOPClassUID.Mandatory							= Mandatories.Req;
 			// RequestedSOPInstanceUID
-			m_RequestedSOPInstanceUID									= new UI(DicomTags.c_RequestedSOPInstanceUID);
+			m_RequestedSOPInstanceUID									= new UI(DicomTag.RequestedSOPInstanceUID);
 			m_RequestedSOPInstanceUID.Mandatory							= Mandatories.Req;
 			// MessageID
-			m_MessageID													= new US(DicomTags.c_MessageID);
+			m_MessageID													= new US(DicomTag.MessageID);
 			m_MessageID.Mandatory										= Mandatories.Req;
 			// AttributeIdentifierList
-			m_AttributeIdentifierList									= new AT(DicomTags.c_AttributeIdentifierList);
+			m_AttributeIdentifierList									= new AT(DicomTag.AttributeIdentifierList);
 			m_AttributeIdentifierList.Mandatory							= Mandatories.Req;
 		}
 

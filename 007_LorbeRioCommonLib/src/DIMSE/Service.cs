@@ -149,17 +149,17 @@ namespace LorbeRio.Common.Lib.DIMSE
             switch (commandField)
             {
               // Responses
-              case DIMSECommandField.C_ECHO_RSP:
-              case DIMSECommandField.C_FIND_RSP:
-              case DIMSECommandField.C_GET_RSP:
-              case DIMSECommandField.C_MOVE_RSP:
-              case DIMSECommandField.C_STORE_RSP:
-              case DIMSECommandField.N_ACTION_RSP:
-              case DIMSECommandField.N_CREATE_RSP:
-              case DIMSECommandField.N_DELETE_RSP:
-              case DIMSECommandField.N_EVENT_REPORT_RSP:
-              case DIMSECommandField.N_GET_RSP:
-              case DIMSECommandField.N_SET_RSP:
+              case Commands.CEchoRSP:
+              case Commands.CFindRSP:
+              case Commands.CGetRSP:
+              case Commands.CMoveRSP:
+              case Commands.CStoreRSP:
+              case Commands.NActionRSP:
+              case Commands.NCreateRSP:
+              case Commands.NDeleteRSP:
+              case Commands.NEventReportRSP:
+              case Commands.NGetRSP:
+              case Commands.NSetRSP:
               {
                   // This is basically internal service based pairing of a response to a request
                   de = dMsg.FindElement(DicomTag.MessageIDBeingRespondedTo);
@@ -184,14 +184,14 @@ namespace LorbeRio.Common.Lib.DIMSE
               // Responses end here and skip the factory lookup and the negotiation check.
               return;
 
-              case DIMSECommandField.C_CANCEL_RQ:
+              case Commands.CCancelRQ:
               break;
               
               // These commands name their class in RequestedSOPClassUID.
-              case DIMSECommandField.N_GET_RQ:
-              case DIMSECommandField.N_SET_RQ:
-              case DIMSECommandField.N_ACTION_RQ:
-              case DIMSECommandField.N_DELETE_RQ:
+              case Commands.NGetRQ:
+              case Commands.NSetRQ:
+              case Commands.NActionRQ:
+              case Commands.NDeleteRQ:
               {
                   de = dMsg.FindElement(DicomTag.RequestedSOPClassUID);
                   if (de == null)
@@ -205,13 +205,13 @@ namespace LorbeRio.Common.Lib.DIMSE
               break;
 
               // These commands name their class in AffectedSOPClassUID.
-              case DIMSECommandField.C_ECHO_RQ:
-              case DIMSECommandField.N_CREATE_RQ:
-              case DIMSECommandField.N_EVENT_REPORT_RQ:
-              case DIMSECommandField.C_MOVE_RQ:
-              case DIMSECommandField.C_GET_RQ:
-              case DIMSECommandField.C_STORE_RQ:
-              case DIMSECommandField.C_FIND_RQ:
+              case Commands.CEchoRQ:
+              case Commands.NCreateRQ:
+              case Commands.NEventReportRQ:
+              case Commands.CMoveRQ:
+              case Commands.CGetRQ:
+              case Commands.CStoreRQ:
+              case Commands.CFindRQ:
               {
                   de = dMsg.FindElement(DicomTag.AffectedSOPClassUID);
                   if (de == null)

@@ -76,6 +76,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint StudyDescription = 0x00081030;	// LO
 		public const uint ProcedureCodeSequence = 0x00081032;	// SQ
 		public const uint SeriesDescription = 0x0008103E;	// LO
+		public const uint InstitutionalDepartmentName = 0x00081040;	// LO
 		public const uint PhysiciansOfRecordIdentificationSequence = 0x00081049;	// SQ
 		public const uint PerformingPhysicianName = 0x00081050;	// PN
 		public const uint PerformingPhysicianIdentificationSequence = 0x00081052;	// SQ
@@ -182,6 +183,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint CineRate = 0x00180040;	// IS
 		public const uint SliceThickness = 0x00180050;	// DS
 		public const uint EffectiveDuration = 0x00180072;	// DS
+		public const uint DeviceSerialNumber = 0x00181000;	// LO
 		public const uint DeviceUID = 0x00181002;	// UI
 		public const uint SecondaryCaptureDeviceID = 0x00181010;	// LO
 		public const uint DateOfSecondaryCapture = 0x00181012;	// DA
@@ -189,12 +191,16 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SecondaryCaptureDeviceManufacturer = 0x00181016;	// LO
 		public const uint SecondaryCaptureDeviceManufacturerModelName = 0x00181018;	// LO
 		public const uint SecondaryCaptureDeviceSoftwareVersions = 0x00181019;	// LO
+		public const uint SoftwareVersions = 0x00181020;	// LO
 		public const uint ProtocolName = 0x00181030;	// LO
+		public const uint SpatialResolution = 0x00181050;	// DS
 		public const uint FrameTime = 0x00181063;	// DS
 		public const uint FrameTimeVector = 0x00181065;	// DS
 		public const uint FrameDelay = 0x00181066;	// DS
 		public const uint ImageTriggerDelay = 0x00181067;	// DS
 		public const uint ImagerPixelSpacing = 0x00181164;	// DS
+		public const uint DateOfLastCalibration = 0x00181200;	// DA
+		public const uint TimeOfLastCalibration = 0x00181201;	// TM
 		public const uint ActualFrameDuration = 0x00181242;	// IS
 		public const uint PreferredPlaybackSequencing = 0x00181244;	// US
 		public const uint ShutterShape = 0x00181600;	// CS
@@ -204,6 +210,8 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint PageNumberVector = 0x00182001;	// IS
 		public const uint PatientPosition = 0x00185100;	// CS
 		public const uint ContributingEquipmentSequence = 0x0018A001;	// SQ
+		public const uint ContributionDateTime = 0x0018A002;	// DT
+		public const uint ContributionDescription = 0x0018A003;	// ST
 		public const uint StudyInstanceUID = 0x0020000D;	// UI
 		public const uint SeriesInstanceUID = 0x0020000E;	// UI
 		public const uint StudyID = 0x00200010;	// SH
@@ -231,6 +239,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SmallestImagePixelValue = 0x00280106;	// xs
 		public const uint LargestImagePixelValue = 0x00280107;	// xs
 		public const uint BurnedInAnnotation = 0x00280301;	// CS
+		public const uint RecommendedViewingMode = 0x00281090;	// CS
 		public const uint RedPaletteColorLookupTableDescriptor = 0x00281101;	// xs
 		public const uint GreenPaletteColorLookupTableDescriptor = 0x00281102;	// xs
 		public const uint BluePaletteColorLookupTableDescriptor = 0x00281103;	// xs
@@ -287,6 +296,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint PreMedication = 0x00400012;	// LO
 		public const uint ScheduledProcedureStepStatus = 0x00400020;	// CS
 		public const uint ScheduledProcedureStepSequence = 0x00400100;	// SQ
+		public const uint ReferencedNonImageCompositeSOPInstanceSequence = 0x00400220;	// SQ
 		public const uint PerformedProcedureStepStartDate = 0x00400244;	// DA
 		public const uint PerformedProcedureStepStartTime = 0x00400245;	// TM
 		public const uint PerformedProcedureStepID = 0x00400253;	// SH
@@ -392,6 +402,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SOPInstanceStatus = 0x01000410;	// CS
 		public const uint DigitalSignatureUID = 0x04000100;	// UI
 		public const uint Signature = 0x04000120;	// OB
+		public const uint EncryptedAttributesSequence = 0x04000500;	// SQ
 		public const uint ModifiedAttributesSequence = 0x04000550;	// SQ
 		public const uint OriginalAttributesSequence = 0x04000561;	// SQ
 		public const uint AttributeModificationDateTime = 0x04000562;	// DT

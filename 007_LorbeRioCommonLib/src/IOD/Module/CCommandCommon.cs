@@ -217,7 +217,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			m_MessageID.Mandatory = Mandatories.Optional;
 			m_Priority = new US(DicomTag.Priority);
 			m_Priority.Mandatory = Mandatories.Optional;
-			m_MoveOriginatorApplicationEntity = new AE(DicomTag.MoveOriginatorApplicationEntity);
+			m_MoveOriginatorApplicationEntity = new AE(DicomTag.MoveOriginatorApplicationEntityTitle);
 			m_MoveOriginatorApplicationEntity.Mandatory = Mandatories.Optional;
 			m_MoveOriginatorMessageID = new US(DicomTag.MoveOriginatorMessageID);
 			m_MoveOriginatorMessageID.Mandatory = Mandatories.Optional;

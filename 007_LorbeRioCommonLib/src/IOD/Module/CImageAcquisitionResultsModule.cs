@@ -153,9 +153,9 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		private void Create()
 		{
-			m_Modality = new CS(uDicomTag.Modality);
+			m_Modality = new CS(DicomTag.Modality);
 			m_Modality.Mandatory = Mandatories.Optional;
-			m_StudyID = new SH(uDicomTag.StudyID);
+			m_StudyID = new SH(DicomTag.StudyID);
 			m_StudyID.Mandatory = Mandatories.Optional;
 			m_PerformedProtocolCodeSequence = new uPerformedProtocolCodeSequence.Collection();
 			m_PerformedSeriesSequence = new uPerformedSeriesSequence.Collection();

@@ -410,90 +410,90 @@ namespace LorbeRio.Common.Lib.IOD.Module
              */
 
             /* Type 1 */
-            m_SamplesPerPixel = new US(DataElementTags.SamplesPerPixel);
+            m_SamplesPerPixel = new US(DicomTag.SamplesPerPixel);
             m_SamplesPerPixel.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_PhotometricInterpretation = new CS(DataElementTags.PhotometricInterpretation);
+            m_PhotometricInterpretation = new CS(DicomTag.PhotometricInterpretation);
             m_PhotometricInterpretation.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_Rows = new US(DataElementTags.Rows);
+            m_Rows = new US(DicomTag.Rows);
             m_Rows.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_Columns = new US(DataElementTags.Columns);
+            m_Columns = new US(DicomTag.Columns);
             m_Columns.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_BitsAllocated = new US(DataElementTags.BitsAllocated);
+            m_BitsAllocated = new US(DicomTag.BitsAllocated);
             m_BitsAllocated.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_BitsStored = new US(DataElementTags.BitsStored);
+            m_BitsStored = new US(DicomTag.BitsStored);
             m_BitsStored.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_HighBit = new US(DataElementTags.HighBit);
+            m_HighBit = new US(DicomTag.HighBit);
             m_HighBit.Mandatory = Mandatories.Req;
 
             /* Type 1 */
-            m_PixelRepresentation = new US(DataElementTags.PixelRepresentation);
+            m_PixelRepresentation = new US(DicomTag.PixelRepresentation);
             m_PixelRepresentation.Mandatory = Mandatories.Req;
 
             /* Type 1c */
-            m_PixelData = new OW(DataElementTags.PixelData);
+            m_PixelData = new OW(DicomTag.PixelData);
             // Pixel data starts as an empty OW; Read or Set_PixelData may replace it with an OB.
             m_PixelData.Mandatory = Mandatories.Optional;
 
             /* Type 1c */
-            m_PlanarConfiguration = new US(DataElementTags.PlanarConfiguration);
+            m_PlanarConfiguration = new US(DicomTag.PlanarConfiguration);
             m_PlanarConfiguration.Mandatory = Mandatories.Optional;
 
             /* Type 1c */
-            m_PixelAspectRatio = new IS(DataElementTags.PixelAspectRatio);
+            m_PixelAspectRatio = new IS(DicomTag.PixelAspectRatio);
             m_PixelAspectRatio.Mandatory = Mandatories.Optional;
 
             /* Type 3 */
-            m_SmallestImagePixelValue = new US(DataElementTags.SmallestImagePixelValue);
+            m_SmallestImagePixelValue = new US(DicomTag.SmallestImagePixelValue);
             // Starts as US; Read or a Set_ overload may replace it with an SS. The same holds for
             // the largest value and the three palette descriptors.
             m_SmallestImagePixelValue.Mandatory = Mandatories.Optional;
 
             /* Type 3 */
-            m_LargestImagePixelValue = new US(DataElementTags.LargestImagePixelValue);
+            m_LargestImagePixelValue = new US(DicomTag.LargestImagePixelValue);
             m_LargestImagePixelValue.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_RedPaletteColorLookupTableDescriptor = new US(DataElementTags.RedPaletteColorLookupTableDescriptor);
+            m_RedPaletteColorLookupTableDescriptor = new US(DicomTag.RedPaletteColorLookupTableDescriptor);
             m_RedPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_GreenPaletteColorLookupTableDescriptor = new US(DataElementTags.GreenPaletteColorLookupTableDescriptor);
+            m_GreenPaletteColorLookupTableDescriptor = new US(DicomTag.GreenPaletteColorLookupTableDescriptor);
             m_GreenPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_BluePaletteColorLookupTableDescriptor = new US(DataElementTags.BluePaletteColorLookupTableDescriptor);
+            m_BluePaletteColorLookupTableDescriptor = new US(DicomTag.BluePaletteColorLookupTableDescriptor);
             m_BluePaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_RedPaletteColorLookupTableData = new OW(DataElementTags.RedPaletteColorLookupTableData);
+            m_RedPaletteColorLookupTableData = new OW(DicomTag.RedPaletteColorLookupTableData);
             m_RedPaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_GreenPaletteColorLookupTableData = new OW(DataElementTags.GreenPaletteColorLookupTableData);
+            m_GreenPaletteColorLookupTableData = new OW(DicomTag.GreenPaletteColorLookupTableData);
             m_GreenPaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 
             /* Type 3 lut1 */
-            m_BluePaletteColorLookupTableData = new OW(DataElementTags.BluePaletteColorLookupTableData);
+            m_BluePaletteColorLookupTableData = new OW(DicomTag.BluePaletteColorLookupTableData);
             m_BluePaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 
             /* Type 3 */
-            m_ICCProfile = new OB(DataElementTags.ICCProfile);
+            m_ICCProfile = new OB(DicomTag.ICCProfile);
             m_ICCProfile.Mandatory = Mandatories.Optional;
 
             /* Type 3 */
-            m_PixelDataProviderURL = new UT(DataElementTags.PixelDataProviderURL);
+            m_PixelDataProviderURL = new UT(DicomTag.PixelDataProviderURL);
             m_PixelDataProviderURL.Mandatory = Mandatories.Optional;
         }
 

@@ -95,7 +95,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		private void Create()
 		{
 			m_MaskSubtractionSequence = new Collection ();
-			m_RecommendedViewingMode = new DataElement.CS( Consts.DcmTag_00281090 );
+			m_RecommendedViewingMode = new DataElement.CS( DicomTag.RecommendedViewingMode );
 			// ReqEmpty makes the write step send this element even with no value, so the viewing
 			// mode tag is always present in the output unless the setting is changed to DontSend.
 			m_RecommendedViewingMode.Mandatory = DataElement.Mandatories.ReqEmpty ;
@@ -148,7 +148,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			{
 				switch ( group.GroupNumber )
 				{
-					case Consts.DcmGroup_0028:
+					case 0x0028:
 						ReadGroup0028 ( group );
 						break;
 				}

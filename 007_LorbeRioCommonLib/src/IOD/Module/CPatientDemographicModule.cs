@@ -45,7 +45,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       private LO m_PatientBreedDescription;
       private PatientDemographicModule.PatientBreedCodeSequence.Collection m_PatientBreedCodeSequence;
       private PatientDemographicModule.BreedRegistrationSequence.Collection m_BreedRegistrationSequence;
-         //   Alias for Element "DicomTags.PatientsAge"
+         //   Alias for Element "DicomTag.PatientAge"
 
       ///<summary>Access to the PatientsAge field.</summary>
       public AS PatientsAge {
@@ -90,7 +90,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsAge[0];
       }
 
-         //   Alias for Element "DicomTags.Occupation"
+         //   Alias for Element "DicomTag.Occupation"
 
       ///<summary>Access to the Occupation field.</summary>
       public SH Occupation {
@@ -126,7 +126,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_Occupation[0];
       }
 
-         //   Alias for Element "DicomTags.ConfidentialityConstraintOnPatientDataDescription"
+         //   Alias for Element "DicomTag.ConfidentialityConstraintOnPatientDataDescription"
 
       ///<summary>Access to the ConfidentialityConstraintOnPatientDataDescription field.</summary>
       public LO ConfidentialityConstraintOnPatientDataDescription {
@@ -162,7 +162,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_ConfidentialityConstraintOnPatientDataDescription[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsBirthDate"
+         //   Alias for Element "DicomTag.PatientBirthDate"
 
       ///<summary>Access to the PatientsBirthDate field.</summary>
       public DA PatientsBirthDate {
@@ -200,7 +200,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsBirthDate[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsBirthTime"
+         //   Alias for Element "DicomTag.PatientBirthTime"
 
       ///<summary>Access to the PatientsBirthTime field.</summary>
       public TM PatientsBirthTime {
@@ -238,7 +238,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsBirthTime[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsSex"
+         //   Alias for Element "DicomTag.PatientSex"
 
       ///<summary>Access to the PatientsSex field.</summary>
       public CS PatientsSex {
@@ -274,7 +274,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsSex[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsInsurancePlanCodeSequence"
+         //   Alias for Element "DicomTag.PatientInsurancePlanCodeSequence"
 
       ///<summary>Access to the PatientsInsurancePlanCodeSequence field.</summary>
       public PatientDemographicModule.PatientsInsurancePlanCodeSequence.Collection PatientsInsurancePlanCodeSequence {
@@ -319,7 +319,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       }
 
 
-         //   Alias for Element "DicomTags.PatientsPrimaryLanguageCodeSequence"
+         //   Alias for Element "DicomTag.PatientPrimaryLanguageCodeSequence"
 
       ///<summary>Access to the PatientsPrimaryLanguageCodeSequence field.</summary>
       public PatientDemographicModule.PatientsPrimaryLanguageCodeSequence.Collection PatientsPrimaryLanguageCodeSequence {
@@ -359,7 +359,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       }
 
 
-         //   Alias for Element "DicomTags.PatientsSize"
+         //   Alias for Element "DicomTag.PatientSize"
 
       ///<summary>Access to the PatientsSize field.</summary>
       public DS PatientsSize {
@@ -395,7 +395,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsSize[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsWeight"
+         //   Alias for Element "DicomTag.PatientWeight"
 
       ///<summary>Access to the PatientsWeight field.</summary>
       public DS PatientsWeight {
@@ -431,7 +431,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsWeight[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsAddress"
+         //   Alias for Element "DicomTag.PatientAddress"
 
       ///<summary>Access to the PatientsAddress field.</summary>
       public LO PatientsAddress {
@@ -467,7 +467,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsAddress[0];
       }
 
-         //   Alias for Element "DicomTags.MilitaryRank"
+         //   Alias for Element "DicomTag.MilitaryRank"
 
       ///<summary>Access to the MilitaryRank field.</summary>
       public LO MilitaryRank {
@@ -503,7 +503,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_MilitaryRank[0];
       }
 
-         //   Alias for Element "DicomTags.BranchOfService"
+         //   Alias for Element "DicomTag.BranchOfService"
 
       ///<summary>Access to the BranchOfService field.</summary>
       public LO BranchOfService {
@@ -539,7 +539,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_BranchOfService[0];
       }
 
-         //   Alias for Element "DicomTags.CountryOfResidence"
+         //   Alias for Element "DicomTag.CountryOfResidence"
 
       ///<summary>Access to the CountryOfResidence field.</summary>
       public LO CountryOfResidence {
@@ -575,7 +575,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_CountryOfResidence[0];
       }
 
-         //   Alias for Element "DicomTags.RegionOfResidence"
+         //   Alias for Element "DicomTag.RegionOfResidence"
 
       ///<summary>Access to the RegionOfResidence field.</summary>
       public LO RegionOfResidence {
@@ -611,7 +611,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_RegionOfResidence[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsTelephoneNumbers"
+         //   Alias for Element "DicomTag.PatientTelephoneNumbers"
 
       ///<summary>Access to the PatientsTelephoneNumbers field.</summary>
       public SH PatientsTelephoneNumbers {
@@ -647,7 +647,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsTelephoneNumbers[0];
       }
 
-         //   Alias for Element "DicomTags.EthnicGroup"
+         //   Alias for Element "DicomTag.EthnicGroup"
 
       ///<summary>Access to the EthnicGroup field.</summary>
       public SH EthnicGroup {
@@ -683,7 +683,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_EthnicGroup[0];
       }
 
-         //   Alias for Element "DicomTags.PatientsReligiousPreference"
+         //   Alias for Element "DicomTag.PatientReligiousPreference"
 
       ///<summary>Access to the PatientsReligiousPreference field.</summary>
       public LO PatientsReligiousPreference {
@@ -719,7 +719,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientsReligiousPreference[0];
       }
 
-         //   Alias for Element "DicomTags.PatientComments"
+         //   Alias for Element "DicomTag.PatientComments"
 
       ///<summary>Access to the PatientComments field.</summary>
       public LT PatientComments {
@@ -755,7 +755,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientComments[0];
       }
 
-         //   Alias for Element "DicomTags.ResponsiblePerson"
+         //   Alias for Element "DicomTag.ResponsiblePerson"
 
       ///<summary>Access to the ResponsiblePerson field.</summary>
       public PN ResponsiblePerson {
@@ -792,7 +792,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_ResponsiblePerson[0];
       }
 
-         //   Alias for Element "DicomTags.ResponsiblePersonRole"
+         //   Alias for Element "DicomTag.ResponsiblePersonRole"
 
       ///<summary>Access to the ResponsiblePersonRole field.</summary>
       public CS ResponsiblePersonRole {
@@ -828,7 +828,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_ResponsiblePersonRole[0];
       }
 
-         //   Alias for Element "DicomTags.ResponsibleOrganization"
+         //   Alias for Element "DicomTag.ResponsibleOrganization"
 
       ///<summary>Access to the ResponsibleOrganization field.</summary>
       public LO ResponsibleOrganization {
@@ -864,7 +864,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_ResponsibleOrganization[0];
       }
 
-         //   Alias for Element "DicomTags.PatientSpeciesDescription"
+         //   Alias for Element "DicomTag.PatientSpeciesDescription"
 
       ///<summary>Access to the PatientSpeciesDescription field.</summary>
       public LO PatientSpeciesDescription {
@@ -900,7 +900,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientSpeciesDescription[0];
       }
 
-         //   Alias for Element "DicomTags.PatientSpeciesCodeSequence"
+         //   Alias for Element "DicomTag.PatientSpeciesCodeSequence"
 
       ///<summary>Access to the PatientSpeciesCodeSequence field.</summary>
       public PatientDemographicModule.PatientSpeciesCodeSequence.Collection PatientSpeciesCodeSequence {
@@ -940,7 +940,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       }
 
 
-         //   Alias for Element "DicomTags.PatientBreedDescription"
+         //   Alias for Element "DicomTag.PatientBreedDescription"
 
       ///<summary>Access to the PatientBreedDescription field.</summary>
       public LO PatientBreedDescription {
@@ -976,7 +976,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
          return m_PatientBreedDescription[0];
       }
 
-         //   Alias for Element "DicomTags.PatientBreedCodeSequence"
+         //   Alias for Element "DicomTag.PatientBreedCodeSequence"
 
       ///<summary>Access to the PatientBreedCodeSequence field.</summary>
       public PatientDemographicModule.PatientBreedCodeSequence.Collection PatientBreedCodeSequence {
@@ -1016,7 +1016,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
       }
 
 
-         //   Alias for Element "DicomTags.BreedRegistrationSequence"
+         //   Alias for Element "DicomTag.BreedRegistrationSequence"
 
       ///<summary>Access to the BreedRegistrationSequence field.</summary>
       public PatientDemographicModule.BreedRegistrationSequence.Collection BreedRegistrationSequence {
@@ -1074,56 +1074,56 @@ namespace LorbeRio.Common.Lib.IOD.Module
       private void Create() {
          
 				// Create Elements
-            m_PatientsAge = new AS(DicomTags.PatientsAge);
+            m_PatientsAge = new AS(DicomTag.PatientAge);
             // Optional means DoWrite sends this element only when it holds a value. Setting it to
             // DontSend or ReqEmpty later changes that, as described in DoWrite.
             m_PatientsAge.Mandatory = Mandatories.Optional;
-                m_Occupation = new SH(DicomTags.Occupation);
+                m_Occupation = new SH(DicomTag.Occupation);
             m_Occupation.Mandatory = Mandatories.Optional;
-                m_ConfidentialityConstraintOnPatientDataDescription = new LO(DicomTags.ConfidentialityConstraintOnPatientDataDescription);
+                m_ConfidentialityConstraintOnPatientDataDescription = new LO(DicomTag.ConfidentialityConstraintOnPatientDataDescription);
             m_ConfidentialityConstraintOnPatientDataDescription.Mandatory = Mandatories.Optional;
-                m_PatientsBirthDate = new DA(DicomTags.PatientsBirthDate);
+                m_PatientsBirthDate = new DA(DicomTag.PatientBirthDate);
             m_PatientsBirthDate.Mandatory = Mandatories.Optional;
-                m_PatientsBirthTime = new TM(DicomTags.PatientsBirthTime);
+                m_PatientsBirthTime = new TM(DicomTag.PatientBirthTime);
             m_PatientsBirthTime.Mandatory = Mandatories.Optional;
-                m_PatientsSex = new CS(DicomTags.PatientsSex);
+                m_PatientsSex = new CS(DicomTag.PatientSex);
             m_PatientsSex.Mandatory = Mandatories.Optional;
                 // No Mandatory value is set for a collection, so its own default applies in
                 // DoWrite.
                 m_PatientsInsurancePlanCodeSequence = new PatientDemographicModule.PatientsInsurancePlanCodeSequence.Collection();
                 m_PatientsPrimaryLanguageCodeSequence = new PatientDemographicModule.PatientsPrimaryLanguageCodeSequence.Collection();
-                m_PatientsSize = new DS(DicomTags.PatientsSize);
+                m_PatientsSize = new DS(DicomTag.PatientSize);
             m_PatientsSize.Mandatory = Mandatories.Optional;
-                m_PatientsWeight = new DS(DicomTags.PatientsWeight);
+                m_PatientsWeight = new DS(DicomTag.PatientWeight);
             m_PatientsWeight.Mandatory = Mandatories.Optional;
-                m_PatientsAddress = new LO(DicomTags.PatientsAddress);
+                m_PatientsAddress = new LO(DicomTag.PatientAddress);
             m_PatientsAddress.Mandatory = Mandatories.Optional;
-                m_MilitaryRank = new LO(DicomTags.MilitaryRank);
+                m_MilitaryRank = new LO(DicomTag.MilitaryRank);
             m_MilitaryRank.Mandatory = Mandatories.Optional;
-                m_BranchOfService = new LO(DicomTags.BranchOfService);
+                m_BranchOfService = new LO(DicomTag.BranchOfService);
             m_BranchOfService.Mandatory = Mandatories.Optional;
-                m_CountryOfResidence = new LO(DicomTags.CountryOfResidence);
+                m_CountryOfResidence = new LO(DicomTag.CountryOfResidence);
             m_CountryOfResidence.Mandatory = Mandatories.Optional;
-                m_RegionOfResidence = new LO(DicomTags.RegionOfResidence);
+                m_RegionOfResidence = new LO(DicomTag.RegionOfResidence);
             m_RegionOfResidence.Mandatory = Mandatories.Optional;
-                m_PatientsTelephoneNumbers = new SH(DicomTags.PatientsTelephoneNumbers);
+                m_PatientsTelephoneNumbers = new SH(DicomTag.PatientTelephoneNumbers);
             m_PatientsTelephoneNumbers.Mandatory = Mandatories.Optional;
-                m_EthnicGroup = new SH(DicomTags.EthnicGroup);
+                m_EthnicGroup = new SH(DicomTag.EthnicGroup);
             m_EthnicGroup.Mandatory = Mandatories.Optional;
-                m_PatientsReligiousPreference = new LO(DicomTags.PatientsReligiousPreference);
+                m_PatientsReligiousPreference = new LO(DicomTag.PatientReligiousPreference);
             m_PatientsReligiousPreference.Mandatory = Mandatories.Optional;
-                m_PatientComments = new LT(DicomTags.PatientComments);
+                m_PatientComments = new LT(DicomTag.PatientComments);
             m_PatientComments.Mandatory = Mandatories.Optional;
-                m_ResponsiblePerson = new PN(DicomTags.ResponsiblePerson);
+                m_ResponsiblePerson = new PN(DicomTag.ResponsiblePerson);
             m_ResponsiblePerson.Mandatory = Mandatories.Optional;
-                m_ResponsiblePersonRole = new CS(DicomTags.ResponsiblePersonRole);
+                m_ResponsiblePersonRole = new CS(DicomTag.ResponsiblePersonRole);
             m_ResponsiblePersonRole.Mandatory = Mandatories.Optional;
-                m_ResponsibleOrganization = new LO(DicomTags.ResponsibleOrganization);
+                m_ResponsibleOrganization = new LO(DicomTag.ResponsibleOrganization);
             m_ResponsibleOrganization.Mandatory = Mandatories.Optional;
-                m_PatientSpeciesDescription = new LO(DicomTags.PatientSpeciesDescription);
+                m_PatientSpeciesDescription = new LO(DicomTag.PatientSpeciesDescription);
             m_PatientSpeciesDescription.Mandatory = Mandatories.Optional;
                 m_PatientSpeciesCodeSequence = new PatientDemographicModule.PatientSpeciesCodeSequence.Collection();
-                m_PatientBreedDescription = new LO(DicomTags.PatientBreedDescription);
+                m_PatientBreedDescription = new LO(DicomTag.PatientBreedDescription);
             m_PatientBreedDescription.Mandatory = Mandatories.Optional;
                 m_PatientBreedCodeSequence = new PatientDemographicModule.PatientBreedCodeSequence.Collection();
                 m_BreedRegistrationSequence = new PatientDemographicModule.BreedRegistrationSequence.Collection();

@@ -525,7 +525,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
         void Create()
         {
             // Management information creation
-            m_PatientsName = new PN(Tags.PatientsName);
+            m_PatientsName = new PN(Tags.PatientName);
             // Name, ID, birth date and sex are ReqEmpty, so DoWrite always emits them, even with
             // no value. The remaining plain fields are Optional.
             m_PatientsName.Mandatory = Mandatories.ReqEmpty;
@@ -533,14 +533,14 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_PatientID.Mandatory = Mandatories.ReqEmpty;
             m_IssuerOfPatientID = new LO(Tags.IssuerOfPatientID);
             m_IssuerOfPatientID.Mandatory = Mandatories.Optional;
-            m_PatientsBirthDate = new DA(Tags.PatientsBirthDate);
+            m_PatientsBirthDate = new DA(Tags.PatientBirthDate);
             m_PatientsBirthDate.Mandatory = Mandatories.ReqEmpty;
-            m_PatientsSex = new CS(Tags.PatientsSex);
+            m_PatientsSex = new CS(Tags.PatientSex);
             m_PatientsSex.Mandatory = Mandatories.ReqEmpty;
             // Sequence collections are given no Mandatory level here; DoWrite reads whatever
             // default level the collection itself carries.
             m_ReferencedPatientSequence = new PatientModule.ReferencedPatientSequence.Collection();
-            m_PatientsBirthTime = new TM(Tags.PatientsBirthTime);
+            m_PatientsBirthTime = new TM(Tags.PatientBirthTime);
             m_PatientsBirthTime.Mandatory = Mandatories.Optional;
             m_OtherPatientIDs = new LO(Tags.OtherPatientIDs);
             m_OtherPatientIDs.Mandatory = Mandatories.Optional;
@@ -566,7 +566,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_ResponsibleOrganization.Mandatory = Mandatories.Optional;
             m_PatientIdentityRemoved = new CS(Tags.PatientIdentityRemoved);
             m_PatientIdentityRemoved.Mandatory = Mandatories.Optional;
-            m_DeIdentificationMethod = new LO(Tags.DeIdentificationMethod);
+            m_DeIdentificationMethod = new LO(Tags.DeidentificationMethod);
             m_DeIdentificationMethod.Mandatory = Mandatories.Optional;
             m_DeIdentificationMethodCodeSequence = new PatientModule.DeIdentificationMethodCodeSequence.Collection();
         }

@@ -314,7 +314,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_ContentLabel.Mandatory = Mandatories.Req;
             m_ContentDescription = new DataElement.LO(DataElement.DicomTag.ContentDescription);
             m_ContentDescription.Mandatory = Mandatories.ReqEmpty;
-            m_ContentCreatorsName = new DataElement.PN(DataElement.DicomTag.ContentCreatorsName);
+            m_ContentCreatorsName = new DataElement.PN(DataElement.DicomTag.ContentCreatorName);
             m_ContentCreatorsName.Mandatory = Mandatories.ReqEmpty;
             m_ContentCreatorsIdentificationCodeSequence = new Collection();
         }

@@ -391,7 +391,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
                 switch (dataElement.Tag.Element)
                 {
 
-                    case (ushort)CodeEnum.T0023:
+                    case (ushort)0x0023:
                         Type[] ContentDateAllowedTypes = { typeof(DA) };
                         // SetDataElement receives the field by ref so it can replace the field
                         // with the incoming element. The allowed-types array limits which element
@@ -399,7 +399,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
                         SetDataElement(ref m_ContentDate, dataElement, ContentDateAllowedTypes);
                         break;
 
-                    case (ushort)CodeEnum.T0033:
+                    case (ushort)0x0033:
                         Type[] ContentTimeAllowedTypes = { typeof(TM) };
                         SetDataElement(ref m_ContentTime, dataElement, ContentTimeAllowedTypes);
                         break;
@@ -417,7 +417,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
                 switch (dataElement.Tag.Element)
                 {
 
-                    case (ushort)CodeEnum.T0013:
+                    case (ushort)0x0013:
                         Type[] InstanceNumberAllowedTypes = { typeof(IS) };
                         SetDataElement(ref m_InstanceNumber, dataElement, InstanceNumberAllowedTypes);
                         break;
@@ -435,22 +435,22 @@ namespace LorbeRio.Common.Lib.IOD.Module
                 switch (dataElement.Tag.Element)
                 {
 
-                    case (ushort)CodeEnum.T0080:
+                    case (ushort)0x0080:
                         Type[] ContentLabelAllowedTypes = { typeof(CS) };
                         SetDataElement(ref m_ContentLabel, dataElement, ContentLabelAllowedTypes);
                         break;
 
-                    case (ushort)CodeEnum.T0081:
+                    case (ushort)0x0081:
                         Type[] ContentDescriptionAllowedTypes = { typeof(LO) };
                         SetDataElement(ref m_ContentDescription, dataElement, ContentDescriptionAllowedTypes);
                         break;
 
-                    case (ushort)CodeEnum.T0084:
+                    case (ushort)0x0084:
                         Type[] ContentCreatorsNameAllowedTypes = { typeof(PN) };
                         SetDataElement(ref m_ContentCreatorsName, dataElement, ContentCreatorsNameAllowedTypes);
                         break;
 
-                    case (ushort)CodeEnum.T0086:
+                    case (ushort)0x0086:
                         {
                             // The element is read only when it arrived as a sequence. An element
                             // with this tag but any other representation is skipped, and the
@@ -462,7 +462,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
                             break;
                         }
 
-                    case (ushort)CodeEnum.T031C:
+                    case (ushort)0x031C:
                         {
                             if (dataElement is SQ)
                             {

@@ -210,11 +210,11 @@ namespace LorbeRio.Common.Lib.IOD.Module
     /// </summary>
     void Create ()
     {
-      m_ReferringPhysiciansName = new PN( DicomTag.ReferringPhysiciansName );
+      m_ReferringPhysiciansName = new PN( DicomTag.ReferringPhysicianName );
       m_ReferringPhysiciansName.Mandatory = Mandatories.Optional; //3  C.7.16.1-1
-      m_ReferringPhysiciansAddress = new ST( DicomTag.ReferringPhysiciansAddress );
+      m_ReferringPhysiciansAddress = new ST( DicomTag.ReferringPhysicianAddress );
       m_ReferringPhysiciansAddress.Mandatory = Mandatories.Optional; //3  C.7.16.1-1
-      m_ReferringPhysiciansTelephoneNumbers = new SH( DicomTag.ReferringPhysiciansTelephoneNumbers );
+      m_ReferringPhysiciansTelephoneNumbers = new SH( DicomTag.ReferringPhysicianTelephoneNumbers );
       m_ReferringPhysiciansTelephoneNumbers.Mandatory = Mandatories.Optional; //3  C.7.16.1-1
       m_ReferringPhysicianIdentificationSequence = new ReferringPhysicianIdentificationSequence.Collection();
       m_AdmittingDiagnosesDescription = new LO( DicomTag.AdmittingDiagnosesDescription );

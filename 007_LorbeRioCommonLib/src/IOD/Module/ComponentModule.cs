@@ -648,10 +648,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_ComponentNotes = new LT(DicomTag.ComponentNotes);
             m_ComponentNotes.Mandatory = Mandatories.Optional;
 
-            m_CadFileFormat = new ST(DicomTag.CadFileFormat);
+            m_CadFileFormat = new ST(DicomTag.CADFileFormat);
             m_CadFileFormat.Mandatory = Mandatories.Optional;
 
-            m_ComponentRefSystem = new ST(DicomTag.ComponentRefSystem);
+            m_ComponentRefSystem = new ST(DicomTag.ComponentReferenceSystem);
             m_ComponentRefSystem.Mandatory = Mandatories.Optional;
 
             m_ComponentManufacturingProcedure = new ST(DicomTag.ComponentManufacturingProcedure);
@@ -663,16 +663,16 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_MaterialGrade = new ST(DicomTag.MaterialGrade);
             m_MaterialGrade.Mandatory = Mandatories.Optional;
 
-            m_MaterialPropertiesFileId = new ST(DicomTag.MaterialPropertiesFileId);
+            m_MaterialPropertiesFileId = new ST(DicomTag.MaterialPropertiesDescription);
             m_MaterialPropertiesFileId.Mandatory = Mandatories.Optional;
 
-            m_MaterialPropertiesFileFormat = new ST(DicomTag.MaterialPropertiesFileFormat);
+            m_MaterialPropertiesFileFormat = new ST(DicomTag.MaterialPropertiesFileFormatRetired);
             m_MaterialPropertiesFileFormat.Mandatory = Mandatories.Optional;
 
             m_MaterialNotes = new LT(DicomTag.MaterialNotes);
             m_MaterialNotes.Mandatory = Mandatories.Optional;
 
-            m_Thickness = new DS(DicomTag.Thickness);
+            m_Thickness = new DS(DicomTag.MaterialThickness);
             m_Thickness.Mandatory = Mandatories.Optional;
 
             m_MaterialPipeDiameter = new DS(DicomTag.MaterialPipeDiameter);
@@ -681,7 +681,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_MaterialIsolationDiameter = new DS(DicomTag.MaterialIsolationDiameter);
             m_MaterialIsolationDiameter.Mandatory = Mandatories.Optional;
 
-            m_Shape = new CS(DicomTag.Shape);
+            m_Shape = new CS(DicomTag.ComponentShape);
             m_Shape.Mandatory = Mandatories.Optional;
 
             m_CurvatureType = new CS(DicomTag.CurvatureType);

@@ -367,13 +367,13 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.OperatorIdentificat
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
 
 			// Mailing address of the person who created the Image.
-			m_PersonsAddress = new ST (DicomTag.PersonsAddress);
+			m_PersonsAddress = new ST (DicomTag.PersonAddress);
 			// Every element starts Optional, so DoWrite sends it only once it holds a value.
 			// Changing this to ReqEmpty would emit empty elements.
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
 
 			// Telephone number of the person who created the Image.
-			m_PersonsTelephoneNumbers = new LO (DicomTag.PersonsTelephoneNumbers);
+			m_PersonsTelephoneNumbers = new LO (DicomTag.PersonTelephoneNumbers);
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 
 			// Institution name of the person who created the Image.

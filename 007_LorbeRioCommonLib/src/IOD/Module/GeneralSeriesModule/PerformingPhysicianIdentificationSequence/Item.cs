@@ -311,9 +311,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformingPhysician
 		/// </summary>
 		void Create() {
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-			m_PersonsAddress = new ST(Tags.PersonsAddress);
+			m_PersonsAddress = new ST(Tags.PersonAddress);
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
-			m_PersonsTelephoneNumbers = new LO(Tags.PersonsTelephoneNumbers);
+			m_PersonsTelephoneNumbers = new LO(Tags.PersonTelephoneNumbers);
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO(Tags.InstitutionName);
 			m_InstitutionName.Mandatory = Mandatories.Optional;

@@ -166,7 +166,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.ReferencedPerformed
 		/// </summary>
 		public void Write( LorbeRio.Common.Lib.DataElement.Sequence outputMsg )
 		{
-			SQ sq = new SQ( LorbeRio.Common.Lib.DataElement.SQTags.ReferencedPerformedProcedureStepSequence );
+			SQ sq = new SQ( LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedPerformedProcedureStepSequence );
 			Write( sq );
 			outputMsg.Add( sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace );
 		}

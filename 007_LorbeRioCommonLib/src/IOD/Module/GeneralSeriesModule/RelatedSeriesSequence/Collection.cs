@@ -162,7 +162,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RelatedSeriesSequen
 		/// </summary>
 		public void Write( LorbeRio.Common.Lib.DataElement.Sequence outputMsg )
 		{
-			SQ sq = new SQ( LorbeRio.Common.Lib.DataElement.SQTags.RelatedSeriesSequence );
+			SQ sq = new SQ( LorbeRio.Common.Lib.DataElement.DicomTag.RelatedSeriesSequence );
 			Write( sq );
 			outputMsg.Add( sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace );
 		}

@@ -127,10 +127,10 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RelatedSeriesSequen
 		{
 			// Both UIDs are marked Req here; Validate checks their value counts and DoWrite uses
 			// this flag to decide what to emit.
-			m_StudyInstanceUID        = new UI( UITags.StudyInstanceUID );
+			m_StudyInstanceUID        = new UI( DicomTag.StudyInstanceUID );
 			m_StudyInstanceUID.Mandatory        = Mandatories.Req;
 
-			m_SeriesInstanceUID       = new UI( UITags.SeriesInstanceUID );
+			m_SeriesInstanceUID       = new UI( DicomTag.SeriesInstanceUID );
 			m_SeriesInstanceUID.Mandatory       = Mandatories.Req;
 
 			// The nested collection keeps the Unspecified flag, so DoWrite writes it only when it

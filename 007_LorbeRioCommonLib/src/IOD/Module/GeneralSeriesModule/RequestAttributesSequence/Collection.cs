@@ -208,7 +208,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(TagId.RequestAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.RequestAttributesSequence);
 			Write(outputSq);
 			// Replace overwrites any existing RequestAttributesSequence in the target, so calling
 			// Write twice leaves one sequence, not two.

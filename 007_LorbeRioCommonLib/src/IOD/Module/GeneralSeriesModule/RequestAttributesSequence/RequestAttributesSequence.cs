@@ -372,22 +372,22 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
     /// </summary>
     void  Create()
     {
-      m_RequestedProcedureID = new SH(SH.STATIC_DICOM_TAG_REQUESTED_PROCEDURE_ID);
+      m_RequestedProcedureID = new SH(DicomTag.RequestedProcedureID);
       m_RequestedProcedureID.Mandatory = DataElement.Mandatories.Req;
-      m_AccessionNumber = new SH(SH.STATIC_DICOM_TAG_ACCESSION_NUMBER);
+      m_AccessionNumber = new SH(DicomTag.AccessionNumber);
       m_AccessionNumber.Mandatory = DataElement.Mandatories.Optional;
-      m_StudyInstanceUID = new UI(UI.STATIC_DICOM_TAG_STUDY_INSTANCE_UID);
+      m_StudyInstanceUID = new UI(DicomTag.UID);
       m_StudyInstanceUID.Mandatory = DataElement.Mandatories.Optional;
       m_ReferencedStudySequence = new ReferencedStudySequence.Collection();
-      m_RequestedProcedureDescription = new LO(LO.STATIC_DICOM_TAG_REQUESTED_PROCEDURE_DESCRIPTION);
+      m_RequestedProcedureDescription = new LO(DicomTag.RequestedProcedureDescription);
       m_RequestedProcedureDescription.Mandatory = DataElement.Mandatories.Optional;
       m_RequestedProcedureCodeSequence = new RequestedProcedureCodeSequence.Collection();
-      m_ReasonForTheRequestedProcedure = new LO(LO.STATIC_DICOM_TAG_REASON_FOR_THE_REQUESTED_PROCEDURE);
+      m_ReasonForTheRequestedProcedure = new LO(DicomTag.ReasonForTheRequestedProcedure);
       m_ReasonForTheRequestedProcedure.Mandatory = DataElement.Mandatories.Optional;
       m_ReasonForRequestedProcedureCodeSequence = new ReasonForRequestedProcedureCodeSequence.Collection();
-      m_ScheduledProcedureStepID = new SH(SH.STATIC_DICOM_TAG_SCHEDULED_PROCEDURE_STEP_ID);
+      m_ScheduledProcedureStepID = new SH(DicomTag.ScheduledProcedureStepID);
       m_ScheduledProcedureStepID.Mandatory = DataElement.Mandatories.Req;
-      m_ScheduledProcedureStepDescription = new LO(LO.STATIC_DICOM_TAG_SCHEDULED_PROCEDURE_STEP_DESCRIPTION);
+      m_ScheduledProcedureStepDescription = new LO(DicomTag.ScheduledProcedureStepDescription);
       m_ScheduledProcedureStepDescription.Mandatory = DataElement.Mandatories.Optional;
       m_ScheduledProtocolCodeSequence = new ScheduledProtocolCodeSequence.Collection();
     }

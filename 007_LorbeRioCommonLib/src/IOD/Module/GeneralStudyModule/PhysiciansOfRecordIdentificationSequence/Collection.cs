@@ -136,7 +136,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordId
         /// </summary>
         public void Write(DataElement.Sequence outputMsg)
         {
-            DataElement.SQ sq = new DataElement.SQ(Group0008.PhysiciansOfRecordIdentificationSequence);
+            DataElement.SQ sq = new DataElement.SQ(DicomTag.PhysiciansOfRecordIdentificationSequence);
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }

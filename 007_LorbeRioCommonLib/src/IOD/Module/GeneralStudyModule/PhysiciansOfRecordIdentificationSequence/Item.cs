@@ -248,13 +248,13 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordId
         private void Create()
         {
             m_PersonIdentificationCodeSequence = new LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordIdentificationSequence.PersonIdentificationCodeSequence.Collection();
-            m_PersonsAddress = new DataElement.ST(Group0040.PersonsAddress);
+            m_PersonsAddress = new DataElement.ST(DicomTag.PersonAddress);
             m_PersonsAddress.Mandatory = Mandatories.Optional;
-            m_PersonsTelephoneNumbers = new DataElement.LO(Group0040.PersonsTelephoneNumbers);
+            m_PersonsTelephoneNumbers = new DataElement.LO(DicomTag.PersonTelephoneNumbers);
             m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
-            m_InstitutionName = new DataElement.LO(Group0008.InstitutionName);
+            m_InstitutionName = new DataElement.LO(DicomTag.InstitutionName);
             m_InstitutionName.Mandatory = Mandatories.Optional;
-            m_InstitutionAddress = new DataElement.ST(Group0008.InstitutionAddress);
+            m_InstitutionAddress = new DataElement.ST(DicomTag.InstitutionAddress);
             m_InstitutionAddress.Mandatory = Mandatories.Optional;
             m_InstitutionCodeSequence = new LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordIdentificationSequence.InstitutionCodeSequence.Collection();
         }

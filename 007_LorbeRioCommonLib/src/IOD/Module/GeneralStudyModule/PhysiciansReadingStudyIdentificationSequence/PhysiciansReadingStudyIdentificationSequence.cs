@@ -317,12 +317,12 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
       // leaves them out until items are added.
       m_PersonIdentificationCodeSequence= new PersonIdentificationCodeSequence.Collection();
 
-      m_PersonsAddress= new ST(DicomTag.PersonsAddress);
+      m_PersonsAddress= new ST(DicomTag.PersonAddress);
       // All four plain elements start out as Optional, so an empty element is skipped by DoWrite
       // and passes ValidateCount until a caller changes the setting.
       m_PersonsAddress.Mandatory= Mandatories.Optional;
 
-      m_PersonsTelephoneNumbers= new LO(DicomTag.PersonsTelephoneNumbers);
+      m_PersonsTelephoneNumbers= new LO(DicomTag.PersonTelephoneNumbers);
       m_PersonsTelephoneNumbers.Mandatory= Mandatories.Optional;
 
       m_InstitutionName= new LO(DicomTag.InstitutionName);

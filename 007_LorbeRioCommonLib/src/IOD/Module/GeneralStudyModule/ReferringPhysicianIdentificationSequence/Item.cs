@@ -255,9 +255,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferringPhysicianId
         private void Create()
         { 
             m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-            m_PersonsAddress = new ST(DicomTag.PersonsAddress);
+            m_PersonsAddress = new ST(DicomTag.PersonAddress);
             m_PersonsAddress.Mandatory = Mandatories.Optional;
-            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonsTelephoneNumbers);
+            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonTelephoneNumbers);
             m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
             m_InstitutionName = new LO(DicomTag.InstitutionName);
             m_InstitutionName.Mandatory = Mandatories.Optional;

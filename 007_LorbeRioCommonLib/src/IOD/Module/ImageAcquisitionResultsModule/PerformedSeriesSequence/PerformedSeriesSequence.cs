@@ -306,7 +306,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 		private void Create()
 		{
 			// Elements
-			m_PerformingPhysiciansName = new PN(DicomTag.PerformingPhysiciansName);								// (0008,1050)
+			m_PerformingPhysiciansName = new PN(DicomTag.PerformingPhysicianName);								// (0008,1050)
 			m_PerformingPhysiciansName.Mandatory = Mandatories.Optional;
 			m_PerformingPhysicianIdentificationSequence = new PerformingPhysicianIdentificationSequence.Collection();	// (0008,1052)
 			m_OperatorsName = new PN(DicomTag.OperatorsName);													// (0008,1070)

@@ -441,34 +441,34 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.PartialViewCodeS
 		{
 			// All ten elements are created as Optional. So DoWrite leaves out any element that has
 			// no value, and an empty item writes no elements at all.
-			m_CodeValue = new SH(Consts.DcmTag_00080100);
+			m_CodeValue = new SH(DicomTag.CodeValue);
 			m_CodeValue.Mandatory = Mandatories.Optional;
 
-			m_CodingSchemeDesignator = new SH(Consts.DcmTag_00080102);
+			m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
 			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
-			m_CodingSchemeVersion = new SH(Consts.DcmTag_00080103);
+			m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
 			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
-			m_CodeMeaning = new LO(Consts.DcmTag_00080104);
+			m_CodeMeaning = new LO(DicomTag.CodeMeaning);
 			m_CodeMeaning.Mandatory = Mandatories.Optional;
 
-			m_ContextIdentifier = new CS(Consts.DcmTag_0008010F);
+			m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
 			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
-			m_MappingResource = new CS(Consts.DcmTag_00080105);
+			m_MappingResource = new CS(DicomTag.MappingResource);
 			m_MappingResource.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupVersion = new DT(Consts.DcmTag_00080106);
+			m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
 			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupExtensionFlag = new CS(Consts.DcmTag_0008010B);
+			m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
 			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupLocalVersion = new DT(Consts.DcmTag_00080107);
+			m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
 			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupExtensionCreatorUID = new UI(Consts.DcmTag_0008010D);
+			m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
 			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 
 		}
@@ -599,35 +599,35 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.PartialViewCodeS
 			{
 				switch (dataElement.Tag.Element)
 				{
-					case Consts.DcmElement_00080100:
+					case 0x0100:
 						// The type array lists the only element class accepted for this tag.
 						SetDataElement(ref m_CodeValue, dataElement, new Type[] { typeof(DataElement.SH) });
 						break;
-					case Consts.DcmElement_00080102:
+					case 0x0102:
 						SetDataElement(ref m_CodingSchemeDesignator, dataElement, new Type[] { typeof(DataElement.SH) });
 						break;
-					case Consts.DcmElement_00080103:
+					case 0x0103:
 						SetDataElement(ref m_CodingSchemeVersion, dataElement, new Type[] { typeof(DataElement.SH) });
 						break;
-					case Consts.DcmElement_00080104:
+					case 0x0104:
 						SetDataElement(ref m_CodeMeaning, dataElement, new Type[] { typeof(DataElement.LO) });
 						break;
-					case Consts.DcmElement_0008010F:
+					case 0x010F:
 						SetDataElement(ref m_ContextIdentifier, dataElement, new Type[] { typeof(DataElement.CS) });
 						break;
-					case Consts.DcmElement_00080105:
+					case 0x0105:
 						SetDataElement(ref m_MappingResource, dataElement, new Type[] { typeof(DataElement.CS) });
 						break;
-					case Consts.DcmElement_00080106:
+					case 0x0106:
 						SetDataElement(ref m_ContextGroupVersion, dataElement, new Type[] { typeof(DataElement.DT) });
 						break;
-					case Consts.DcmElement_0008010B:
+					case 0x010B:
 						SetDataElement(ref m_ContextGroupExtensionFlag, dataElement, new Type[] { typeof(DataElement.CS) });
 						break;
-					case Consts.DcmElement_00080107:
+					case 0x0107:
 						SetDataElement(ref m_ContextGroupLocalVersion, dataElement, new Type[] { typeof(DataElement.DT) });
 						break;
-					case Consts.DcmElement_0008010D:
+					case 0x010D:
 						SetDataElement(ref m_ContextGroupExtensionCreatorUID, dataElement, new Type[] { typeof(DataElement.UI) });
 						break;
 
@@ -645,7 +645,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.PartialViewCodeS
 			{
 				switch (group.GroupNumber)
 				{
-					case Consts.DcmGroup_0008:
+					case 0x0008:
 						ReadGroup0008(group);
 						break;
 				}

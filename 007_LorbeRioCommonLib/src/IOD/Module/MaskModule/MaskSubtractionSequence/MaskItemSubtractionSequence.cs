@@ -295,30 +295,30 @@ namespace LorbeRio.Common.Lib.IOD.Module.MaskModule.MaskSubtractionSequence {
         private void Create()
         {
             // "(0028,6101) ","Mask Operation    ","Type 1        ",1,CS,Req;
-            m_MaskOperation = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)TagName.TAG_MaskOperation);
+            m_MaskOperation = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)DicomTag.MaskOperation);
             // Req together with an empty value means DoWrite skips this element, because only
             // ReqEmpty forces an empty element to be written.
             m_MaskOperation.Mandatory = Mandatories.Req;
             // "(0028,9416) ","Subtraction Item ID      ","Type C1  ","1-n",US,Opt ;
-            m_SubtractionItemID = new LorbeRio.Common.Lib.DataElement.US((DicomTag)TagName.TAG_SubtractionItemID);
+            m_SubtractionItemID = new LorbeRio.Common.Lib.DataElement.US((DicomTag)DicomTag.SubtractionItemID);
             m_SubtractionItemID.Mandatory = Mandatories.Optional;
             // "(0028,6102) ","Applicable Frame Range  ","Type 3   ",2,US,Opt ;
-            m_ApplicableFrameRange = new LorbeRio.Common.Lib.DataElement.US((DicomTag)TagName.TAG_ApplicableFrameRange);
+            m_ApplicableFrameRange = new LorbeRio.Common.Lib.DataElement.US((DicomTag)DicomTag.ApplicableFrameRange);
             m_ApplicableFrameRange.Mandatory = Mandatories.Optional;
             // "(0028,6112) ","Contrast Frame Averaging ","Type 3   ",1,US,Opt :MV   ;
-            m_ContrastFrameAveraging = new LorbeRio.Common.Lib.DataElement.US((DicomTag)TagName.TAG_ContrastFrameAveraging);
+            m_ContrastFrameAveraging = new LorbeRio.Common.Lib.DataElement.US((DicomTag)DicomTag.ContrastFrameAveraging);
             m_ContrastFrameAveraging.Mandatory = Mandatories.Optional;
             // "(0028,6114) ","Mask Sub-Pixel Shift     ","Type 3   ",2,FL,Opt :1\2 ;
-            m_MaskSubPixelShift = new LorbeRio.Common.Lib.DataElement.FL((DicomTag)TagName.TAG_MaskSubPixelShift);
+            m_MaskSubPixelShift = new LorbeRio.Common.Lib.DataElement.FL((DicomTag)DicomTag.MaskSubPixelShift);
             m_MaskSubPixelShift.Mandatory = Mandatories.Optional;
             // "(0028,6120) ","TID Offset               ","Type 3   ",1,SS,Opt :MV   ;
-            m_TIDOffset = new LorbeRio.Common.Lib.DataElement.SS((DicomTag)TagName.TAG_TIDOffset);
+            m_TIDOffset = new LorbeRio.Common.Lib.DataElement.SS((DicomTag)DicomTag.TIDOffset);
             m_TIDOffset.Mandatory = Mandatories.Optional;
             // "(0028,6190) ","Mask Operation Explanation","Type 3   ",2,ST,Opt :1,MV;
-            m_MaskOperationExplanation = new LorbeRio.Common.Lib.DataElement.ST((DicomTag)TagName.TAG_MaskOperationExplanation);
+            m_MaskOperationExplanation = new LorbeRio.Common.Lib.DataElement.ST((DicomTag)DicomTag.MaskOperationExplanation);
             m_MaskOperationExplanation.Mandatory = Mandatories.Optional;
             // "(0028,9454) ","Mask Selection Mode      ","Type 1C  ",1,CS,Opt ;
-            m_MaskSelectionMode = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)TagName.TAG_MaskSelectionMode);
+            m_MaskSelectionMode = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)DicomTag.MaskSelectionMode);
             m_MaskSelectionMode.Mandatory = Mandatories.Optional;
         }
 
@@ -679,7 +679,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MaskModule.MaskSubtractionSequence {
         /// </summary>
         public void Write(DataElement.Sequence outputMsg)
         {
-            SQ seq = new SQ((DicomTag)TagName.TAG_MaskSubtractionSequence);
+            SQ seq = new SQ((DicomTag)DicomTag.MaskSubtractionSequence);
             Write(seq);
             outputMsg.Add(seq, DataElement.Sequence.DupFlag.Replace);
         }

@@ -527,7 +527,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.DeIdentificationMethodCod
             // A new SQ is built every time. Replace means it overwrites any
             // DeIdentificationMethodCodeSequence already in outputMsg rather than merging with it,
             // and an empty collection still replaces that sequence with an empty one.
-            SQ outputSq = new SQ(Tags.DeIdentificationMethodCodeSequence);
+            SQ outputSq = new SQ(Tags.DeidentificationMethodCodeSequence);
             Write(outputSq);
             outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
         }

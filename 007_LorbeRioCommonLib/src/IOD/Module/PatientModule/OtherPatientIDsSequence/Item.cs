@@ -143,7 +143,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.OtherPatientIDsSequence
 		/// </summary>
 		void Create()
 		{
-			m_PatientsName = new PN( DicomTag.PatientsName );
+			m_PatientsName = new PN( DicomTag.PatientName );
 			m_PatientsName.Mandatory = Mandatories.Req;
 			m_IssuerOfPatientID = new LO( DicomTag.IssuerOfPatientID );
 			m_IssuerOfPatientID.Mandatory = Mandatories.Req;

@@ -158,7 +158,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedPat
 		/// </summary>
 		public void Write(Sequence outputMsg)
 			{
-			SQ sq = new SQ(DCM.ReferencedPatientAliasSequence);
+			SQ sq = new SQ(DicomTag.ReferencedPatientAliasSequence);
 			Write(sq);
 			outputMsg.Add(sq,Sequence.DupFlag.Replace);
 			}

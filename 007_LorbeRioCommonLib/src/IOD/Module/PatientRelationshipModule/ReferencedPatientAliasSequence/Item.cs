@@ -105,9 +105,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedPat
 			{
 			// Both elements start empty and Optional, so a fresh item writes nothing until values
 			// are set.
-			m_ReferencedSOPClassUID = new UI(DCM.ReferencedSOPClassUID);
+			m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
 			m_ReferencedSOPClassUID.Mandatory = Mandatories.Optional;
-			m_ReferencedSOPInstanceUID = new UI(DCM.ReferencedSOPInstanceUID);
+			m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
 			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Optional;
 			}
 

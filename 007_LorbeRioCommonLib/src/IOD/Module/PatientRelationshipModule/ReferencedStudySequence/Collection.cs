@@ -158,7 +158,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
 		/// </summary>
 		public void Write(Sequence outputMsg)
 			{
-			SQ sq = new SQ(DCM.ReferencedStudySequence);
+			SQ sq = new SQ(DicomTag.ReferencedStudySequence);
 			Write(sq);
 			outputMsg.Add(sq,Sequence.DupFlag.Replace);
 			}

@@ -158,7 +158,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedVis
 		/// </summary>
 		public void Write(Sequence outputMsg)
 			{
-			SQ sq = new SQ(DCM.ReferencedVisitSequence);
+			SQ sq = new SQ(DicomTag.ReferencedVisitSequence);
 			Write(sq);
 			outputMsg.Add(sq,Sequence.DupFlag.Replace);
 			}

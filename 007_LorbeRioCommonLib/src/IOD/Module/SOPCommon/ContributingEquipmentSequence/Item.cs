@@ -514,55 +514,55 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.ContributingEquipmentSequence
         {
             m_PurposeOfReferenceCodeSequence = new Common.Lib.IOD.Module.SOPCommon.ContributingEquipmentSequence.PurposeOfReferenceCodeSequence.Collection();
 
-            m_Manufacturer = new LO(Dict.m.@ManufacturerGroup_Manufacturer);
+            m_Manufacturer = new LO(DicomTag.Manufacturer);
 
             m_Manufacturer.Mandatory = Mandatories.Req;
 
-            m_InstitutionName = new LO(Dict.m.@ManufacturerGroup_InstitutionName);
+            m_InstitutionName = new LO(DicomTag.InstitutionName);
 
             m_InstitutionName.Mandatory = Mandatories.Optional;
 
-            m_InstitutionAddress = new ST(Dict.m.@ManufacturerGroup_InstitutionAddress);
+            m_InstitutionAddress = new ST(DicomTag.InstitutionAddress);
 
             m_InstitutionAddress.Mandatory = Mandatories.Optional;
 
-            m_StationName = new SH(Dict.m.@ManufacturerGroup_StationName);
+            m_StationName = new SH(DicomTag.StationName);
 
             m_StationName.Mandatory = Mandatories.Optional;
 
-            m_InstitutionalDepartmentName = new LO(Dict.m.@ManufacturerGroup_InstitutionalDepartmentName);
+            m_InstitutionalDepartmentName = new LO(DicomTag.InstitutionalDepartmentName);
 
             m_InstitutionalDepartmentName.Mandatory = Mandatories.Optional;
 
-            m_ManufacturersModelName = new LO(Dict.m.@ManufacturerGroup_ManufacturersModelName);
+            m_ManufacturersModelName = new LO(DicomTag.ManufacturerModelName);
 
             m_ManufacturersModelName.Mandatory = Mandatories.Optional;
 
-            m_DeviceSerialNumber = new LO(Dict.m.@ManufacturerGroup_DeviceSerialNumber);
+            m_DeviceSerialNumber = new LO(DicomTag.DeviceSerialNumber);
 
             m_DeviceSerialNumber.Mandatory = Mandatories.Optional;
 
-            m_SoftwareVersions = new LO(Dict.m.@ManufacturerGroup_SoftwareVersions);
+            m_SoftwareVersions = new LO(DicomTag.SoftwareVersions);
 
             m_SoftwareVersions.Mandatory = Mandatories.Optional;
 
-            m_SpatialResolution = new DS(Dict.m.@ManufacturerGroup_SpatialResolution);
+            m_SpatialResolution = new DS(DicomTag.SpatialResolution);
 
             m_SpatialResolution.Mandatory = Mandatories.Optional;
 
-            m_DateOfLastCalibration = new DA(Dict.m.@ManufacturerGroup_DateOfLastCalibration);
+            m_DateOfLastCalibration = new DA(DicomTag.DateOfLastCalibration);
 
             m_DateOfLastCalibration.Mandatory = Mandatories.Optional;
 
-            m_TimeOfLastCalibration = new TM(Dict.m.@ManufacturerGroup_TimeOfLastCalibration);
+            m_TimeOfLastCalibration = new TM(DicomTag.TimeOfLastCalibration);
 
             m_TimeOfLastCalibration.Mandatory = Mandatories.Optional;
 
-            m_ContributionDateTime = new DT(Dict.m.@ManufacturerGroup_ContributionDateTime);
+            m_ContributionDateTime = new DT(DicomTag.ContributionDateTime);
 
             m_ContributionDateTime.Mandatory = Mandatories.Optional;
 
-            m_ContributionDescription = new ST(Dict.m.@ManufacturerGroup_ContributionDescription);
+            m_ContributionDescription = new ST(DicomTag.ContributionDescription);
 
             m_ContributionDescription.Mandatory = Mandatories.Optional;
 

@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.EncryptedAttributesSequence
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(Tag.EncryptedAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.EncryptedAttributesSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(Tag.OriginalAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.OriginalAttributesSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

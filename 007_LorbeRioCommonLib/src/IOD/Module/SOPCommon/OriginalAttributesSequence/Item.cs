@@ -187,22 +187,22 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 		/// </summary>
 		void Create()
 		{
-			m_SourceOfPreviousValues = new DataElement.LO(Tag.SourceOfPreviousValues);
+			m_SourceOfPreviousValues = new DataElement.LO(DicomTag.SourceOfPreviousValues);
 			{
 			m_SourceOfPreviousValues.Mandatory = Mandatories.ReqEmpty;
 			}
 		
-			m_AttributeModificationDatetime = new DataElement.DT(Tag.AttributeModificationDatetime);
+			m_AttributeModificationDatetime = new DataElement.DT(DicomTag.AttributeModificationDateTime);
 			{
 			m_AttributeModificationDatetime.Mandatory = Mandatories.Req;
 			}
 		
-			m_ModifyingSystem = new DataElement.LO(Tag.ModifyingSystem);
+			m_ModifyingSystem = new DataElement.LO(DicomTag.ModifyingSystem);
 			{
 			m_ModifyingSystem.Mandatory = Mandatories.Req;
 			}
 		
-			m_ReasonForTheAttributeModification = new DataElement.CS(Tag.ReasonForTheAttributeModification);
+			m_ReasonForTheAttributeModification = new DataElement.CS(DicomTag.ReasonForTheAttributeModification);
 			{
 			m_ReasonForTheAttributeModification.Mandatory = Mandatories.Req;
 			}

@@ -272,7 +272,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.AuthorObserverS
 		
 			m_ManufacturersModelName=new 
 				LorbeRio.Common.Lib.DataElement.LO(
-				DataElement.DicomTag.ManufacturersModelName);
+				DataElement.DicomTag.ManufacturerModelName);
 			m_ManufacturersModelName.Mandatory=Mandatories.Optional;
 		
 			m_InstitutionName=new 

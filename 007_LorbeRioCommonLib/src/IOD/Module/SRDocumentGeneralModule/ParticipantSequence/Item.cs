@@ -489,7 +489,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 		private void Create() {
 			m_ParticipationType = new CS(DicomTag.ParticipationType);
 			m_ParticipationType.Mandatory = Mandatories.Req;
-			m_ParticipationDatetime = new DT(DicomTag.ParticipationDatetime);
+			m_ParticipationDatetime = new DT(DicomTag.ParticipationDateTime);
 			m_ParticipationDatetime.Mandatory = Mandatories.ReqEmpty;
 			m_ObserverType = new CS(DicomTag.ObserverType);
 			m_ObserverType.Mandatory = Mandatories.Req;
@@ -502,7 +502,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 			m_DeviceUID.Mandatory = Mandatories.Optional;
 			m_Manufacturer = new LO(DicomTag.Manufacturer);
 			m_Manufacturer.Mandatory = Mandatories.Optional;
-			m_ManufacturersModelName = new LO(DicomTag.ManufacturersModelName);
+			m_ManufacturersModelName = new LO(DicomTag.ManufacturerModelName);
 			m_ManufacturersModelName.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO(DicomTag.InstitutionName);
 			m_InstitutionName.Mandatory = Mandatories.ReqEmpty;

@@ -159,7 +159,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
       m_ScheduledProcedureStepEndDate.Mandatory = Mandatories.Optional;
       m_ScheduledProcedureStepEndTime = new TM(DicomTag.ScheduledProcedureStepEndTime);
       m_ScheduledProcedureStepEndTime.Mandatory = Mandatories.Optional;
-      m_ScheduledPerformingPhysiciansName = new PN(DicomTag.ScheduledPerformingPhysiciansName);
+      m_ScheduledPerformingPhysiciansName = new PN(DicomTag.ScheduledPerformingPhysicianName);
       m_ScheduledPerformingPhysiciansName.Mandatory = Mandatories.Optional;
       m_ScheduledPerformingPhysicianIdentificationSequence = new PhysicianIdSeq.Collection();
       m_ScheduledProcedureStepDescription = new LO(DicomTag.ScheduledProcedureStepDescription);

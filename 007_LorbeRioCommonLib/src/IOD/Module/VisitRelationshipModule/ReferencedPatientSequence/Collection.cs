@@ -164,7 +164,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.VisitRelationshipModule.ReferencedPatie
 		{
 			// A fresh sequence element is built and swapped in with Replace, so an earlier
 			// Referenced Patient Sequence in the message is dropped instead of merged.
-			SQ outputSq = new SQ( DicomTag.ReferencedPatientSequenceTag );
+			SQ outputSq = new SQ( DicomTag.ReferencedPatientSequence );
 			Write( outputSq );
 			outputMsg.Add( outputSq, Sequence.DupFlag.Replace );
 		}

@@ -131,11 +131,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.VisitRelationshipModule.ReferencedPatie
 		}
 		private void Create()
 		{
-			m_ReferencedSOPClassUID = new LorbeRio.Common.Lib.DataElement.UI( DicomTag.ReferencedSOPClassUIDTag );
+			m_ReferencedSOPClassUID = new LorbeRio.Common.Lib.DataElement.UI( DicomTag.ReferencedSOPClassUID );
 			// Both UIDs start out Optional and empty; Item sets no other mandatority, so an Item
 			// written straight after construction adds no elements.
 			m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-			m_ReferencedSOPInstanceUID = new LorbeRio.Common.Lib.DataElement.UI( DicomTag.ReferencedSOPInstanceUIDTag );
+			m_ReferencedSOPInstanceUID = new LorbeRio.Common.Lib.DataElement.UI( DicomTag.ReferencedSOPInstanceUID );
 			m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 		}
 

@@ -150,7 +150,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
         public void Write(Sequence outputMsg) {
             // A fresh sequence element is built and replaces any sequence already in the message
             // under the same tag; an empty collection still writes an empty sequence.
-            SQ outputSq = new SQ(DicomTag.N0040_0008);
+            SQ outputSq = new SQ(DicomTag.ScheduledProtocolCodeSequence);
             Write(outputSq);
             outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
         }

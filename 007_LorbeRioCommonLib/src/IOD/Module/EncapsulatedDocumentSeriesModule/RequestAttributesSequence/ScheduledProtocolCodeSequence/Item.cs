@@ -490,25 +490,25 @@ namespace                 LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSer
         private void Create() {
             // Every attribute starts optional and empty; with that setting DoWrite emits an
             // attribute only once it holds at least one value.
-            m_CodeValue = new SH(DicomTag.N0008_0100);
+            m_CodeValue = new SH(DicomTag.CodeValue);
             m_CodeValue.Mandatory = Mandatories.Optional;
-            m_CodingSchemeDesignator = new SH(DicomTag.N0008_0102);
+            m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
             m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-            m_CodingSchemeVersion = new SH(DicomTag.N0008_0103);
+            m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
             m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-            m_CodeMeaning = new LO(DicomTag.N0008_0104);
+            m_CodeMeaning = new LO(DicomTag.CodeMeaning);
             m_CodeMeaning.Mandatory = Mandatories.Optional;
-            m_ContextIdentifier = new CS(DicomTag.N0008_010f);
+            m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
             m_ContextIdentifier.Mandatory = Mandatories.Optional;
-            m_MappingResource = new CS(DicomTag.N0008_0105);
+            m_MappingResource = new CS(DicomTag.MappingResource);
             m_MappingResource.Mandatory = Mandatories.Optional;
-            m_ContextGroupVersion = new DT(DicomTag.N0008_0106);
+            m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
             m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-            m_ContextGroupExtensionFlag = new CS(DicomTag.N0008_010b);
+            m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
             m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-            m_ContextGroupLocalVersion = new DT(DicomTag.N0008_0107);
+            m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
             m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-            m_ContextGroupExtensionCreatorUID = new UI(DicomTag.N0008_010d);
+            m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
             m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
             // The full namespace is spelled out because the property named ProtocolContextSequence
             // would hide the nested namespace of the same name inside this class.

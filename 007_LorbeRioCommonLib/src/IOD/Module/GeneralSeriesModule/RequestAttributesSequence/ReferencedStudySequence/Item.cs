@@ -114,10 +114,10 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 		private void Create ()
 		{
 		    // Both UIDs start as Req, so DoWrite emits each only once it holds at least one value.
-		    m_ReferencedSOPClassUID = new UI(TagId.ReferencedSOPClassUID);
+		    m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
 			m_ReferencedSOPClassUID.Mandatory=DataElement.Mandatories.Req;
 
-		    m_ReferencedSOPInstanceUID = new UI(TagId.ReferencedSOPInstanceUID);
+		    m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
 			m_ReferencedSOPInstanceUID.Mandatory=DataElement.Mandatories.Req;
 
 		}
@@ -432,7 +432,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
 		/// </summary>
         public void Write(Sequence outputMsg)
         {
-            SQ outputSq = new SQ(TagId.ReferencedStudySequence);
+            SQ outputSq = new SQ(DicomTag.ReferencedStudySequence);
 			Write(outputSq);
 			// Replace overwrites any ReferencedStudySequence already in the target message.
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);

@@ -116,7 +116,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ReferringPhysicianId
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ sq = new SQ(DicomTags.InstitutionCodeSequence);
+			SQ sq = new SQ(DicomTag.InstitutionCodeSequence);
 			Write(sq);
 			// A fresh SQ is built each time. Replace means it overwrites any sequence with this
 			// tag already in the output, and an empty collection still writes an empty sequence.

@@ -220,11 +220,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 		private void Create() 
 		{
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-			m_PersonsAddress = new ST(DataElement.DicomTag.PersonsAddress);
+			m_PersonsAddress = new ST(DataElement.DicomTag.PersonAddress);
 			// All four string elements start as Optional, so by default they are written only when
 			// they hold a value.
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
-			m_PersonsTelephoneNumbers = new LO(DataElement.DicomTag.PersonsTelephoneNumbers);
+			m_PersonsTelephoneNumbers = new LO(DataElement.DicomTag.PersonTelephoneNumbers);
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO(DataElement.DicomTag.InstitutionName);
 			m_InstitutionName.Mandatory = Mandatories.Optional;

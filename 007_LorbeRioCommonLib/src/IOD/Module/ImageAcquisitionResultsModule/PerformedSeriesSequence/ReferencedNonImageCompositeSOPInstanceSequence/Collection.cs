@@ -136,7 +136,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(uDicomTag.ReferencedNonImageCompositeSOPInstanceSequence);
+			SQ outputSq = new SQ(DicomTag.ReferencedNonImageCompositeSOPInstanceSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 

@@ -81,9 +81,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 		private void Create()
 		{
-			m_ReferencedSOPClassUID = new UI(uDicomTag.ReferencedSOPClassUID);
+			m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
 			m_ReferencedSOPClassUID.Mandatory = Mandatories.Optional;
-			m_ReferencedSOPInstanceUID = new UI(uDicomTag.ReferencedSOPInstanceUID);
+			m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
 			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Optional;
 		}
 

@@ -316,25 +316,25 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateIdentificationModule.C
 		/// </summary>
 		private void Create()
 		{
-			m_CodeValue = new DataElement.SH(DataElement.DicomTags.CodeValue);
+			m_CodeValue = new DataElement.SH(DataElement.DicomTag.CodeValue);
 			m_CodeValue.Mandatory = DataElement.Mandatories.Optional;
-			m_CodingSchemeDesignator = new DataElement.SH(DataElement.DicomTags.CodingSchemeDesignator);
+			m_CodingSchemeDesignator = new DataElement.SH(DataElement.DicomTag.CodingSchemeDesignator);
 			m_CodingSchemeDesignator.Mandatory = DataElement.Mandatories.Optional;
-			m_CodingSchemeVersion = new DataElement.SH(DataElement.DicomTags.CodingSchemeVersion);
+			m_CodingSchemeVersion = new DataElement.SH(DataElement.DicomTag.CodingSchemeVersion);
 			m_CodingSchemeVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_CodeMeaning = new DataElement.LO(DataElement.DicomTags.CodeMeaning);
+			m_CodeMeaning = new DataElement.LO(DataElement.DicomTag.CodeMeaning);
 			m_CodeMeaning.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextIdentifier = new DataElement.CS(DataElement.DicomTags.ContextIdentifier);
+			m_ContextIdentifier = new DataElement.CS(DataElement.DicomTag.ContextIdentifier);
 			m_ContextIdentifier.Mandatory = DataElement.Mandatories.Optional;
-			m_MappingResource = new DataElement.CS(DataElement.DicomTags.MappingResource);
+			m_MappingResource = new DataElement.CS(DataElement.DicomTag.MappingResource);
 			m_MappingResource.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupVersion = new DataElement.DT(DataElement.DicomTags.ContextGroupVersion);
+			m_ContextGroupVersion = new DataElement.DT(DataElement.DicomTag.ContextGroupVersion);
 			m_ContextGroupVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupExtensionFlag = new DataElement.CS(DataElement.DicomTags.ContextGroupExtensionFlag);
+			m_ContextGroupExtensionFlag = new DataElement.CS(DataElement.DicomTag.ContextGroupExtensionFlag);
 			m_ContextGroupExtensionFlag.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupLocalVersion = new DataElement.DT(DataElement.DicomTags.ContextGroupLocalVersion);
+			m_ContextGroupLocalVersion = new DataElement.DT(DataElement.DicomTag.ContextGroupLocalVersion);
 			m_ContextGroupLocalVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupExtensionCreatorUID = new DataElement.UI(DataElement.DicomTags.ContextGroupExtensionCreatorUID);
+			m_ContextGroupExtensionCreatorUID = new DataElement.UI(DataElement.DicomTag.ContextGroupExtensionCreatorUID);
 			m_ContextGroupExtensionCreatorUID.Mandatory = DataElement.Mandatories.Optional;
 		}
 
@@ -698,7 +698,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateIdentificationModule.C
 		{
 			// The SQ wrapper is rebuilt from scratch on each call and then added with Replace, so
 			// an earlier InstitutionCodeSequence in outputMsg is overwritten, not merged.
-			DataElement.SQ sq = new DataElement.SQ(DataElement.DicomTags.InstitutionCodeSequence);
+			DataElement.SQ sq = new DataElement.SQ(DataElement.DicomTag.InstitutionCodeSequence);
 			Write(sq);
 			outputMsg.Add(sq, DataElement.Sequence.DupFlag.Replace);
 		}

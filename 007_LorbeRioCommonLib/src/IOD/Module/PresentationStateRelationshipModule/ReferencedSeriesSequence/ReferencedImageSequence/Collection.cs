@@ -145,7 +145,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.Ref
 			// Every Item is written into one new SQ, which then replaces any
 			// ReferencedImageSequence already on the message. An empty collection still adds an
 			// empty SQ.
-			SQ outputSq = new SQ(DicomTag.ReferencedImageSequence_0400);
+			SQ outputSq = new SQ(DicomTag.ReferencedImageSequence);
 			Write(outputSq);
 			// Add the SQ to the message
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);

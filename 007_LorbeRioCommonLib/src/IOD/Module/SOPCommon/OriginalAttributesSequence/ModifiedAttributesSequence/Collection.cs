@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence.Mo
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(Tag.ModifiedAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.ModifiedAttributesSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

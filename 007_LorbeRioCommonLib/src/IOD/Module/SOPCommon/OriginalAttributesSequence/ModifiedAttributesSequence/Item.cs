@@ -24,7 +24,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence.Mo
 
 		void Create()
 		{
-			m_ModifiedAttributes = new DataElement.Sequence(Settings.Params.TransferSyntax.IMPLICIT_VR_LITTLE_ENDIAN);
+			m_ModifiedAttributes = new DataElement.Sequence((CTransferSyntax)"1.2.840.10008.1.2");
 		}
 
 		public void Write(DataElement.SQ outputSq)

@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		/// outputMsg. An empty collection still writes an empty SQ.
 		/// </summary>
 		public void Write(Sequence outputMsg) {
-			var outputSq = new SQ(DicomTag.cFiducialSequence);
+			var outputSq = new SQ(DicomTag.FiducialSequence);
 			Write(outputSq);
 			outputMsg.Add( outputSq, Sequence.DupFlag.Replace );
 		}

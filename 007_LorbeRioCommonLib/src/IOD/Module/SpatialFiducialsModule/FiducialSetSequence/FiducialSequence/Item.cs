@@ -202,20 +202,20 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		/// Optional; DoWrite and Validate read these settings.
 		/// </summary>
 		private void Create() {
-			m_FiducialIdentifier = new SH(LorbeRio.Common.Lib.DataElement.DicomTag.cFiducialIdentifier);
+			m_FiducialIdentifier = new SH(LorbeRio.Common.Lib.DataElement.DicomTag.FiducialIdentifier);
 			m_FiducialIdentifier.Mandatory = Mandatories.Req;
 			m_FiducialIdentifierCodeSequence = new LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSequence.FiducialSequence.FiducialIdentifierCodeSequence.Collection();
-			m_FiducialUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.cFiducialUID);
+			m_FiducialUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.FiducialUID);
 			m_FiducialUID.Mandatory = Mandatories.Optional;
-			m_FiducialDescription = new ST(LorbeRio.Common.Lib.DataElement.DicomTag.cFiducialDescription);
+			m_FiducialDescription = new ST(LorbeRio.Common.Lib.DataElement.DicomTag.FiducialDescription);
 			m_FiducialDescription.Mandatory = Mandatories.Optional;
-			m_ShapeType = new CS(LorbeRio.Common.Lib.DataElement.DicomTag.cShapeType);
+			m_ShapeType = new CS(LorbeRio.Common.Lib.DataElement.DicomTag.ShapeType);
 			m_ShapeType.Mandatory = Mandatories.Req;
-			m_NumberOfContourPoints = new IS(LorbeRio.Common.Lib.DataElement.DicomTag.cNumberOfContourPoints);
+			m_NumberOfContourPoints = new IS(LorbeRio.Common.Lib.DataElement.DicomTag.NumberOfContourPoints);
 			m_NumberOfContourPoints.Mandatory = Mandatories.Optional;
-			m_ContourData = new DS(LorbeRio.Common.Lib.DataElement.DicomTag.cContourData);
+			m_ContourData = new DS(LorbeRio.Common.Lib.DataElement.DicomTag.ContourData);
 			m_ContourData.Mandatory = Mandatories.Optional;
-			m_ContourUncertaintyRadius = new FD(LorbeRio.Common.Lib.DataElement.DicomTag.cContourUncertaintyRadius);
+			m_ContourUncertaintyRadius = new FD(LorbeRio.Common.Lib.DataElement.DicomTag.ContourUncertaintyRadius);
 			m_ContourUncertaintyRadius.Mandatory = Mandatories.Optional;
 			m_GraphicCoordinatesDataSequence = new LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSequence.FiducialSequence.GraphicCoordinatesDataSequence.Collection();
 		}

@@ -464,35 +464,35 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
             // Every member is created here and never left null, so the getters and GetFirst_
             // methods can read Count without a null check. All ten members start as Optional and
             // can be changed afterwards through the Mandatory property of each exposed element.
-            m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(_0008_0100.
-                DefaultTag);
+            m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.
+                CodeValue);
             m_CodeValue.Mandatory = Mandatories.Optional;
-            m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(_0008_0102.
-                DefaultTag);
+            m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.
+                CodingSchemeDesignator);
             m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-            m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(_0008_0103.
-                DefaultTag);
+            m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.
+                CodingSchemeVersion);
             m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-            m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(_0008_0104.
-                DefaultTag);
+            m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(DicomTag.
+                CodeMeaning);
             m_CodeMeaning.Mandatory = Mandatories.Optional;
-            m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(_0008_010F.
-                DefaultTag);
+            m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.
+                ContextIdentifier);
             m_ContextIdentifier.Mandatory = Mandatories.Optional;
-            m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(_0008_0105.
-                DefaultTag);
+            m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.
+                MappingResource);
             m_MappingResource.Mandatory = Mandatories.Optional;
-            m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(_0008_0106.
-                DefaultTag);
+            m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(DicomTag.
+                ContextGroupVersion);
             m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-            m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(_0008_010B.
-                DefaultTag);
+            m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.
+                ContextGroupExtensionFlag);
             m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-            m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(_0008_0107.
-                DefaultTag);
+            m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(DicomTag.
+                ContextGroupLocalVersion);
             m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-            m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(_0008_010D.
-                DefaultTag);
+            m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(DicomTag.
+                ContextGroupExtensionCreatorUID);
             m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
         /// <summary>
@@ -1009,8 +1009,8 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
             // sequence already there under that tag is overwritten rather than merged. With no
             // items, an empty sequence is still added.
             SQ newSq =
-                new SQ(_0040_A043.
-                DefaultTag);
+                new SQ(DicomTag.
+                ConceptNameCodeSequence);
             Write(newSq);
             outputMsg.Add(newSq, Sequence.DupFlag.Replace);
         }

@@ -402,45 +402,45 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
         private void Create()
         {
             // CodeValue
-            m_CodeValue = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0100)"));
+            m_CodeValue = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DicomTag.CodeValue);
             // All ten elements start as Optional. With that setting DoWrite emits an element only
             // once it holds at least one value.
             m_CodeValue.Mandatory = DataElement.Mandatories.Optional;
 
             // CodingSchemeDesignator
-            m_CodingSchemeDesignator = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0102)"));
+            m_CodingSchemeDesignator = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DicomTag.CodingSchemeDesignator);
             m_CodingSchemeDesignator.Mandatory = DataElement.Mandatories.Optional;
 
             // CodingSchemeVersion
-            m_CodingSchemeVersion = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0103)"));
+            m_CodingSchemeVersion = new Common.Lib.DataElement.SH(Common.Lib.DataElement.DicomTag.CodingSchemeVersion);
             m_CodingSchemeVersion.Mandatory = DataElement.Mandatories.Optional;
 
             // CodeMeaning
-            m_CodeMeaning = new Common.Lib.DataElement.LO(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0104)"));
+            m_CodeMeaning = new Common.Lib.DataElement.LO(Common.Lib.DataElement.DicomTag.CodeMeaning);
             m_CodeMeaning.Mandatory = DataElement.Mandatories.Optional;
 
             // ContextIdentifier
-            m_ContextIdentifier = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 010F)"));
+            m_ContextIdentifier = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DicomTag.ContextIdentifier);
             m_ContextIdentifier.Mandatory = DataElement.Mandatories.Optional;
 
             // MappingResource
-            m_MappingResource = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0105)"));
+            m_MappingResource = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DicomTag.MappingResource);
             m_MappingResource.Mandatory = DataElement.Mandatories.Optional;
 
             // ContextGroupVersion
-            m_ContextGroupVersion = new Common.Lib.DataElement.DT(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0106)"));
+            m_ContextGroupVersion = new Common.Lib.DataElement.DT(Common.Lib.DataElement.DicomTag.ContextGroupVersion);
             m_ContextGroupVersion.Mandatory = DataElement.Mandatories.Optional;
 
             // ContextGroupExtensionFlag
-            m_ContextGroupExtensionFlag = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 010B)"));
+            m_ContextGroupExtensionFlag = new Common.Lib.DataElement.CS(Common.Lib.DataElement.DicomTag.ContextGroupExtensionFlag);
             m_ContextGroupExtensionFlag.Mandatory = DataElement.Mandatories.Optional;
 
             // ContextGroupLocalVersion
-            m_ContextGroupLocalVersion = new Common.Lib.DataElement.DT(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0107)"));
+            m_ContextGroupLocalVersion = new Common.Lib.DataElement.DT(Common.Lib.DataElement.DicomTag.ContextGroupLocalVersion);
             m_ContextGroupLocalVersion.Mandatory = DataElement.Mandatories.Optional;
 
             // ContextGroupExtensionCreatorUID
-            m_ContextGroupExtensionCreatorUID = new Common.Lib.DataElement.UI(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 010D)"));
+            m_ContextGroupExtensionCreatorUID = new Common.Lib.DataElement.UI(Common.Lib.DataElement.DicomTag.ContextGroupExtensionCreatorUID);
             m_ContextGroupExtensionCreatorUID.Mandatory = DataElement.Mandatories.Optional;
         }
 
@@ -868,7 +868,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule.ScheduledP
         {
             // The list is wrapped in an SQ tagged (0008, 0082). An empty collection still adds
             // that SQ, holding zero items.
-            Common.Lib.DataElement.SQ newSQ = new Common.Lib.DataElement.SQ(Common.Lib.DataElement.DictionaryProvider.TagFromString("(0008, 0082)"));
+            Common.Lib.DataElement.SQ newSQ = new Common.Lib.DataElement.SQ(Common.Lib.DataElement.DicomTag.InstitutionCodeSequence);
             Write(newSQ);
             // Replace means an InstitutionCodeSequence already in outputMsg is overwritten, not
             // added to.

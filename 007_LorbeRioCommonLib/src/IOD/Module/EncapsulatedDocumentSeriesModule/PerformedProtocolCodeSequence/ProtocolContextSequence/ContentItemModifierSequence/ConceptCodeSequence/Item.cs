@@ -626,45 +626,45 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
         // The element number alone is unique only within this group, which is why Read dispatches
         // on the group first.
         ushort element_number = element.Tag.Element;
-            switch ((Elements)element_number)
+            switch (element_number)
             {
-                case Elements.CodeValue:
+                case 0x0100:
                     considered = new Type[] { typeof(SH) };
                     SetDataElement(ref m_CodeValue, element, considered);
                     break;
-                case Elements.CodingSchemeDesignator:
+                case 0x0102:
                     considered = new Type[] { typeof(SH) };
                     SetDataElement(ref m_CodingSchemeDesignator, element, considered);
                     break;
-                case Elements.CodingSchemeVersion:
+                case 0x0103:
                     considered = new Type[] { typeof(SH) };
                     SetDataElement(ref m_CodingSchemeVersion, element, considered);
                     break;
-                case Elements.CodeMeaning:
+                case 0x0104:
                     considered = new Type[] { typeof(LO) };
                     SetDataElement(ref m_CodeMeaning, element, considered);
                     break;
-                case Elements.ContextIdentifier:
+                case 0x010F:
                     considered = new Type[] { typeof(CS) };
                     SetDataElement(ref m_ContextIdentifier, element, considered);
                     break;
-                case Elements.MappingResource:
+                case 0x0105:
                     considered = new Type[] { typeof(CS) };
                     SetDataElement(ref m_MappingResource, element, considered);
                     break;
-                case Elements.ContextGroupVersion:
+                case 0x0106:
                     considered = new Type[] { typeof(DT) };
                     SetDataElement(ref m_ContextGroupVersion, element, considered);
                     break;
-                case Elements.ContextGroupExtensionFlag:
+                case 0x010B:
                     considered = new Type[] { typeof(CS) };
                     SetDataElement(ref m_ContextGroupExtensionFlag, element, considered);
                     break;
-                case Elements.ContextGroupLocalVersion:
+                case 0x0107:
                     considered = new Type[] { typeof(DT) };
                     SetDataElement(ref m_ContextGroupLocalVersion, element, considered);
                     break;
-                case Elements.ContextGroupExtensionCreatorUID:
+                case 0x010D:
                     considered = new Type[] { typeof(UI) };
                     SetDataElement(ref m_ContextGroupExtensionCreatorUID, element, considered);
                     break;

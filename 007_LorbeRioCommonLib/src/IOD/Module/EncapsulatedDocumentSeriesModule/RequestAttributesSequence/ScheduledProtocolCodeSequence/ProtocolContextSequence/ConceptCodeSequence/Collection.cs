@@ -490,34 +490,34 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 		{
 			// Every element starts as Optional. Callers must change Mandatory on the exposed
 			// property before Validate or DoWrite treat an element as required.
-			m_CodeValue = new SH(DicomTags.CodeValue);
+			m_CodeValue = new SH(DicomTag.CodeValue);
 			m_CodeValue.Mandatory = Mandatories.Optional;
 
-			m_CodingSchemeDesignator = new SH(DicomTags.CodingSchemeDesignator);
+			m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
 			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
-			m_CodingSchemeVersion = new SH(DicomTags.CodingSchemeVersion);
+			m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
 			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
-			m_CodeMeaning = new LO(DicomTags.CodeMeaning);
+			m_CodeMeaning = new LO(DicomTag.CodeMeaning);
 			m_CodeMeaning.Mandatory = Mandatories.Optional;
 
-			m_ContextIdentifier = new CS(DicomTags.ContextIdentifier);
+			m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
 			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
-			m_MappingResource = new CS(DicomTags.MappingResource);
+			m_MappingResource = new CS(DicomTag.MappingResource);
 			m_MappingResource.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupVersion = new DT(DicomTags.ContextGroupVersion);
+			m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
 			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupExtensionFlag = new CS(DicomTags.ContextGroupExtensionFlag);
+			m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
 			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupLocalVersion = new DT(DicomTags.ContextGroupLocalVersion);
+			m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
 			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
-			m_ContextGroupExtensionCreatorUID = new UI(DicomTags.ContextGroupExtensionCreatorUID);
+			m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
 			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 
@@ -940,7 +940,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 		{
 			// A new SQ is always built and then replaces any existing ConceptCodeSequence in
 			// outputMsg. An empty collection still writes an SQ with no items.
-			SQ outputSq = new SQ(DicomTags.ConceptCodeSequence);
+			SQ outputSq = new SQ(DicomTag.ConceptCodeSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

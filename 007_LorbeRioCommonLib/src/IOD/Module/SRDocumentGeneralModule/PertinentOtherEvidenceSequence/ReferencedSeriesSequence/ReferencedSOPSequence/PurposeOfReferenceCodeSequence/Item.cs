@@ -576,34 +576,34 @@ public class Item : ItemBase
         private void Create()
         {
             m_CodeValue = new SH( 
-                DicomTag.PurposeOfReferenceCodeSequence_CodeValue );
+                DicomTag.CodeValue );
             m_CodeValue.Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH( 
-                DicomTag.PurposeOfReferenceCodeSequence_CodingSchemeDesignator );
+                DicomTag.CodingSchemeDesignator );
             m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH( 
-                DicomTag.PurposeOfReferenceCodeSequence_CodingSchemeVersion );
+                DicomTag.CodingSchemeVersion );
             m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO( 
-                DicomTag.PurposeOfReferenceCodeSequence_CodeMeaning );
+                DicomTag.CodeMeaning );
             m_CodeMeaning.Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS( 
-                DicomTag.PurposeOfReferenceCodeSequence_ContextIdentifier );
+                DicomTag.ContextIdentifier );
             m_ContextIdentifier.Mandatory = Mandatories.Optional;
             m_MappingResource = new CS( 
-                DicomTag.PurposeOfReferenceCodeSequence_MappingResource );
+                DicomTag.MappingResource );
             m_MappingResource.Mandatory = Mandatories.Optional;
             m_ContextGroupVersion = new DT( 
-                DicomTag.PurposeOfReferenceCodeSequence_ContextGroupVersion );
+                DicomTag.ContextGroupVersion );
             m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS( 
-                DicomTag.PurposeOfReferenceCodeSequence_ContextGroupExtensionFlag );
+                DicomTag.ContextGroupExtensionFlag );
             m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT( 
-                DicomTag.PurposeOfReferenceCodeSequence_ContextGroupLocalVersion );
+                DicomTag.ContextGroupLocalVersion );
             m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI( 
-                DicomTag.PurposeOfReferenceCodeSequence_ContextGroupExtensionCreatorUID );
+                DicomTag.ContextGroupExtensionCreatorUID );
             m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
         /// <summary>

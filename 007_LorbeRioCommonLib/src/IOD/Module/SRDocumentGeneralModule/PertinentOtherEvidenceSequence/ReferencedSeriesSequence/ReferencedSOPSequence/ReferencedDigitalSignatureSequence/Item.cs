@@ -86,10 +86,10 @@ public class Item : ItemBase
         private void Create()
         {
             m_DigitalSignatureUID = new UI( 
-                DicomTag.ReferencedDigitalSignatureSequence_DigitalSignatureUID );
+                DicomTag.DigitalSignatureUID );
             m_DigitalSignatureUID.Mandatory = Mandatories.Req;
             m_Signature = new OB( 
-                DicomTag.ReferencedDigitalSignatureSequence_Signature );
+                DicomTag.Signature );
             m_Signature.Mandatory = Mandatories.Req;
         }
         public void Write( 

@@ -155,7 +155,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
         {
             // The sequence element is written even when the collection is empty, giving an empty
             // sequence, and Replace overwrites any earlier one under the same tag.
-            SQ seq = new SQ(DataElement.Dict.ConceptCodeSequenceKey);
+            SQ seq = new SQ(DataElement.DicomTag.ConceptCodeSequence);
             Write(seq);
             outputMsg.Add(seq, Sequence.DupFlag.Replace);
         }

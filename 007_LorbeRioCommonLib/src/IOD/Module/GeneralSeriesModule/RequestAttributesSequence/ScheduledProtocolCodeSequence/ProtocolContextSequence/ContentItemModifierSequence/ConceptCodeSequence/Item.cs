@@ -453,25 +453,25 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
         {
 			// The dictionary key fixes the tag each element is written under, and it must match
 			// the case label that reads it back in ReadGroup0008.
-			m_CodeValue = new SH(DataElement.Dict.CodeValueKey);
+			m_CodeValue = new SH(DataElement.DicomTag.CodeValue);
             m_CodeValue.Mandatory = Mandatories.Optional;
-			m_CodingSchemeDesignator = new SH(DataElement.Dict.CodingSchemeDesignatorKey);
+			m_CodingSchemeDesignator = new SH(DataElement.DicomTag.CodingSchemeDesignator);
             m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-			m_CodingSchemeVersion = new SH(DataElement.Dict.CodingSchemeVersionKey);
+			m_CodingSchemeVersion = new SH(DataElement.DicomTag.CodingSchemeVersion);
             m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-			m_CodeMeaning = new LO(DataElement.Dict.CodeMeaningKey);
+			m_CodeMeaning = new LO(DataElement.DicomTag.CodeMeaning);
             m_CodeMeaning.Mandatory = Mandatories.Optional;
-			m_ContextIdentifier = new CS(DataElement.Dict.ContextIdentifierKey);
+			m_ContextIdentifier = new CS(DataElement.DicomTag.ContextIdentifier);
             m_ContextIdentifier.Mandatory = Mandatories.Optional;
-			m_MappingResource = new CS(DataElement.Dict.MappingResourceKey);
+			m_MappingResource = new CS(DataElement.DicomTag.MappingResource);
             m_MappingResource.Mandatory = Mandatories.Optional;
-			m_ContextGroupVersion = new DT(DataElement.Dict.ContextGroupVersionKey);
+			m_ContextGroupVersion = new DT(DataElement.DicomTag.ContextGroupVersion);
             m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionFlag = new CS(DataElement.Dict.ContextGroupExtensionFlagKey);
+			m_ContextGroupExtensionFlag = new CS(DataElement.DicomTag.ContextGroupExtensionFlag);
             m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-			m_ContextGroupLocalVersion = new DT(DataElement.Dict.ContextGroupLocalVersionKey);
+			m_ContextGroupLocalVersion = new DT(DataElement.DicomTag.ContextGroupLocalVersion);
             m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionCreatorUID = new UI(DataElement.Dict.ContextGroupExtensionCreatorUIDKey);
+			m_ContextGroupExtensionCreatorUID = new UI(DataElement.DicomTag.ContextGroupExtensionCreatorUID);
             m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 

@@ -806,7 +806,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
         public void Write(Sequence outputMsg)
         {
             // insert the sequence element
-            SQ dseOutputSq = new SQ(DicomStdAttributeTags.ConceptNameCodeSequence);
+            SQ dseOutputSq = new SQ(DicomTag.ConceptNameCodeSequence);
             Write(dseOutputSq);
             outputMsg.Add(dseOutputSq, Sequence.DupFlag.Replace);
         }
