@@ -208,12 +208,12 @@ namespace LorbeRio.Common.Lib.DIMSE
         private void Create()
         {
             //// UI
-            m_AffectedSOPClassUID = new UI((DicomTag) DicomTag.UID); //<1>
+            m_AffectedSOPClassUID = new UI((DicomTag) DicomTag.AffectedSOPClassUID); //<1>
             m_AffectedSOPClassUID.Mandatory = Mandatories.Req;
 
 
             //// UI
-            m_AffectedSOPInstanceUID = new UI((DicomTag) DicomTag.UID); //<1>
+            m_AffectedSOPInstanceUID = new UI((DicomTag) DicomTag.AffectedSOPInstanceUID); //<1>
             m_AffectedSOPInstanceUID.Mandatory = Mandatories.Req;
 
 
@@ -262,14 +262,14 @@ namespace LorbeRio.Common.Lib.DIMSE
                 // the input do not cause an error.
                 switch (element)
                 {
-                    case (ushort) DicomTag.UID:
+                    case (ushort) DicomTag.AffectedSOPClassUID:
                         Type[] type_AffectedSOPClassUID = new Type[] {typeof (UI)};
                         // The type array limits which element class is accepted for this tag;
                         // SetDataElement receives the field by ref so it can replace the instance
                         // rather than its values.
                         SetDataElement(ref m_AffectedSOPClassUID, item, type_AffectedSOPClassUID);
                         break;
-                    case (ushort) DicomTag.UID:
+                    case (ushort) DicomTag.AffectedSOPInstanceUID:
                         Type[] type_AffectedSOPInstanceUID = new Type[] {typeof (UI)};
                         SetDataElement(ref m_AffectedSOPInstanceUID, item, type_AffectedSOPInstanceUID);
                         break;

@@ -193,17 +193,17 @@ namespace LorbeRio.Common.Lib.DIMSE
 				{
 					// SetDataElement replaces the field by reference with the incoming element,
 					// limited to the listed value representation types.
-					case DicomTag.MessageIDBeingRespondedTo		: SetDataElement(ref m_MessageIDBeingRespondedTo, dataElement, new Type[]{typeof(US)});	break;
-					case DicomTag.Status							: SetDataElement(ref m_Status, dataElement, new Type[]{typeof(US)});	break;
+					case (ushort)DicomTag.MessageIDBeingRespondedTo		: SetDataElement(ref m_MessageIDBeingRespondedTo, dataElement, new Type[]{typeof(US)});	break;
+					case (ushort)DicomTag.Status							: SetDataElement(ref m_Status, dataElement, new Type[]{typeof(US)});	break;
 
-					case DicomTag.AffectedSOPClassUID				: SetDataElement(ref m_AffectedSOPClassUID, dataElement, new Type[]{typeof(UI)});	break;
-					case DicomTag.AffectedSOPInstanceUID			: SetDataElement(ref m_AffectedSOPInstanceUID, dataElement, new Type[]{typeof(UI)});	break;
+					case (ushort)DicomTag.AffectedSOPClassUID				: SetDataElement(ref m_AffectedSOPClassUID, dataElement, new Type[]{typeof(UI)});	break;
+					case (ushort)DicomTag.AffectedSOPInstanceUID			: SetDataElement(ref m_AffectedSOPInstanceUID, dataElement, new Type[]{typeof(UI)});	break;
 
-					case DicomTag.MoveOriginatorApplicationEntityTitle	: SetDataElement(ref m_MoveOriginatorApplicationEntity, dataElement, new Type[]{typeof(AE)});	break;
-					case DicomTag.MoveOriginatorMessageID			: SetDataElement(ref m_MoveOriginatorMessageID, dataElement, new Type[]{typeof(US)});	break;
-					case DicomTag.OffendingElement					: SetDataElement(ref m_OffendingElement, dataElement, new Type[]{typeof(AT)});	break;
-					case DicomTag.ErrorComment						: SetDataElement(ref m_ErrorComment, dataElement, new Type[]{typeof(LO)});	break;
-					case DicomTag.AttributeIdentifierList			: SetDataElement(ref m_AttributeIdentifierList, dataElement, new Type[]{typeof(AT)});	break;
+					case (ushort)DicomTag.MoveOriginatorApplicationEntityTitle	: SetDataElement(ref m_MoveOriginatorApplicationEntity, dataElement, new Type[]{typeof(AE)});	break;
+					case (ushort)DicomTag.MoveOriginatorMessageID			: SetDataElement(ref m_MoveOriginatorMessageID, dataElement, new Type[]{typeof(US)});	break;
+					case (ushort)DicomTag.OffendingElement					: SetDataElement(ref m_OffendingElement, dataElement, new Type[]{typeof(AT)});	break;
+					case (ushort)DicomTag.ErrorComment						: SetDataElement(ref m_ErrorComment, dataElement, new Type[]{typeof(LO)});	break;
+					case (ushort)DicomTag.AttributeIdentifierList			: SetDataElement(ref m_AttributeIdentifierList, dataElement, new Type[]{typeof(AT)});	break;
 				}
 			}
 		}

@@ -376,7 +376,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.RequestAttributesSe
       m_RequestedProcedureID.Mandatory = DataElement.Mandatories.Req;
       m_AccessionNumber = new SH(DicomTag.AccessionNumber);
       m_AccessionNumber.Mandatory = DataElement.Mandatories.Optional;
-      m_StudyInstanceUID = new UI(DicomTag.UID);
+      m_StudyInstanceUID = new UI(DicomTag.StudyInstanceUID);
       m_StudyInstanceUID.Mandatory = DataElement.Mandatories.Optional;
       m_ReferencedStudySequence = new ReferencedStudySequence.Collection();
       m_RequestedProcedureDescription = new LO(DicomTag.RequestedProcedureDescription);

@@ -830,6 +830,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientSpecies
 	using System;
 	using System.Text;
 	using LorbeRio.Logger;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 	/// <summary>
 	/// PatientSpeciesCodeSequence sequence.
 	/// </summary>

@@ -522,36 +522,36 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ReferencedReque
 		// Allocate all data elements
 		private void Create()
 		{
-			m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.CodeValue);
+			m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(DataElement.DicomTag.CodeValue);
 			// Every element starts Optional, so DoWrite emits it only when it holds at least one
 			// value.
 			m_CodeValue.Mandatory = DataElement.Mandatories.Optional;
 
-			m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.CodingSchemeDesignator);
+			m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(DataElement.DicomTag.CodingSchemeDesignator);
 			m_CodingSchemeDesignator.Mandatory = DataElement.Mandatories.Optional;
 
-			m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(DicomTag.CodingSchemeVersion);
+			m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(DataElement.DicomTag.CodingSchemeVersion);
 			m_CodingSchemeVersion.Mandatory = DataElement.Mandatories.Optional;
 
-			m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(DicomTag.CodeMeaning);
+			m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(DataElement.DicomTag.CodeMeaning);
 			m_CodeMeaning.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.ContextIdentifier);
+			m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(DataElement.DicomTag.ContextIdentifier);
 			m_ContextIdentifier.Mandatory = DataElement.Mandatories.Optional;
 
-			m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.MappingResource);
+			m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(DataElement.DicomTag.MappingResource);
 			m_MappingResource.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(DicomTag.ContextGroupVersion);
+			m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(DataElement.DicomTag.ContextGroupVersion);
 			m_ContextGroupVersion.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(DicomTag.ContextGroupExtensionFlag);
+			m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(DataElement.DicomTag.ContextGroupExtensionFlag);
 			m_ContextGroupExtensionFlag.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(DicomTag.ContextGroupLocalVersion);
+			m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(DataElement.DicomTag.ContextGroupLocalVersion);
 			m_ContextGroupLocalVersion.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(DicomTag.ContextGroupExtensionCreatorUID);
+			m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(DataElement.DicomTag.ContextGroupExtensionCreatorUID);
 			m_ContextGroupExtensionCreatorUID.Mandatory = DataElement.Mandatories.Optional;
 		}
 		/// <summary>

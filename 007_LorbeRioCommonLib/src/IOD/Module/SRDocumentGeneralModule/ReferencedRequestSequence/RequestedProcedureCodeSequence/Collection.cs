@@ -175,7 +175,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ReferencedReque
 		{
 			// A fresh SQ element is built on every call, so its content is exactly the current
 			// items.
-			DataElement.SQ SqElt = new DataElement.SQ(DicomTag.RequestedProcedureCodeSequence);
+			DataElement.SQ SqElt = new DataElement.SQ(DataElement.DicomTag.RequestedProcedureCodeSequence);
 
             Write(SqElt);
 

@@ -1,6 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LogInfo = LorbeRio.Logger.LogInfo;
+using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 using LogLevel = LorbeRio.Logger.LogLevel;
 using LogMsg = LorbeRio.Logger.LogMsg;
 
