@@ -418,16 +418,16 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		{
 			// Every attribute starts Optional and both sequences start empty, so a new module
 			// writes nothing of its own until values are set.
-			m_TransactionUID = new DataElement.UI(0x8, 0x1195);
+			m_TransactionUID = new DataElement.UI(new DataElement.DicomTag(0x8, 0x1195));
 			m_TransactionUID.Mandatory = DataElement.Mandatories.Optional;
 
-			m_RetrieveAETitle = new DataElement.AE(0x8, 0x54);
+			m_RetrieveAETitle = new DataElement.AE(new DataElement.DicomTag(0x8, 0x54));
 			m_RetrieveAETitle.Mandatory = DataElement.Mandatories.Optional;
 
-			m_StorageMediaFileSetID = new DataElement.SH(0x88, 0x130);
+			m_StorageMediaFileSetID = new DataElement.SH(new DataElement.DicomTag(0x88, 0x130));
 			m_StorageMediaFileSetID.Mandatory = DataElement.Mandatories.Optional;
 
-			m_StorageMediaFileSetUID = new DataElement.UI(0x88, 0x140);
+			m_StorageMediaFileSetUID = new DataElement.UI(new DataElement.DicomTag(0x88, 0x140));
 			m_StorageMediaFileSetUID.Mandatory = DataElement.Mandatories.Optional;
 
 			// The sequence collections are created once here; CopyTo swaps in new collection

@@ -154,11 +154,11 @@ public class CStorageCommitmentRequest : IODModuleBase
     /// </summary>
     private void Create()
     {
-        m_TransactionUID = new UI(0x0008,0x1195);
+        m_TransactionUID = new UI(new DicomTag(0x0008, 0x1195));
         m_TransactionUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-        m_StorageMediaFileSetID = new SH(0x0088,0x0130);
+        m_StorageMediaFileSetID = new SH(new DicomTag(0x0088, 0x0130));
         m_StorageMediaFileSetID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-        m_StorageMediaFileSetUID = new UI(0x0088,0x0140);
+        m_StorageMediaFileSetUID = new UI(new DicomTag(0x0088, 0x0140));
         m_StorageMediaFileSetUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
         // The collection's Mandatory is left at its own default here, unlike the three elements
         // above.

@@ -473,13 +473,13 @@ namespace LorbeRio.Common.Lib.IOD.Module
 						Type[] rgTypes = new Type[] { typeof(UI) };
 						// SetDataElement receives the field by ref together with the accepted VR
 						// types. Only a UI element is accepted for this tag.
-						SetDataElement<UI>(ref m_StudyInstanceUID, dataElement, rgTypes);
+						SetDataElement(ref m_StudyInstanceUID, dataElement, rgTypes);
 						break;
 					}
 					case 0x0010: //	StudyID
 					{
 						Type[] rgTypes = new Type[] { typeof(SH) };
-						SetDataElement<SH>(ref m_StudyID, dataElement, rgTypes);
+						SetDataElement(ref m_StudyID, dataElement, rgTypes);
 						break;
 					}
 					default:
@@ -503,19 +503,19 @@ namespace LorbeRio.Common.Lib.IOD.Module
 					case 0x0020: //	StudyDate
 					{
 						Type[] rgTypes = new Type[] { typeof(DA) };
-						SetDataElement<DA>(ref m_StudyDate, dataElement, rgTypes);
+						SetDataElement(ref m_StudyDate, dataElement, rgTypes);
 						break;
 					}
 					case 0x0030: //	StudyTime
 					{
 						Type[] rgTypes = new Type[] { typeof(TM) };
-						SetDataElement<TM>(ref m_StudyTime, dataElement, rgTypes);
+						SetDataElement(ref m_StudyTime, dataElement, rgTypes);
 						break;
 					}
 					case 0x0090: //	ReferringPhysiciansName
 					{
 						Type[] rgTypes = new Type[] { typeof(PN) };
-						SetDataElement<PN>(ref m_ReferringPhysiciansName, dataElement, rgTypes);
+						SetDataElement(ref m_ReferringPhysiciansName, dataElement, rgTypes);
 						break;
 					}
 					case 0x0096: //	ReferringPhysicianIdentificationSequence
@@ -530,19 +530,19 @@ namespace LorbeRio.Common.Lib.IOD.Module
 					case 0x0050: //	AccessionNumber
 					{
 						Type[] rgTypes = new Type[] { typeof(SH) };
-						SetDataElement<SH>(ref m_AccessionNumber, dataElement, rgTypes);
+						SetDataElement(ref m_AccessionNumber, dataElement, rgTypes);
 						break;
 					}
 					case 0x1030: //	StudyDescription
 					{
 						Type[] rgTypes = new Type[] { typeof(LO) };
-						SetDataElement<LO>(ref m_StudyDescription, dataElement, rgTypes);
+						SetDataElement(ref m_StudyDescription, dataElement, rgTypes);
 						break;
 					}
 					case 0x1048: //	PhysiciansOfRecord
 					{
 						Type[] rgTypes = new Type[] { typeof(PN) };
-						SetDataElement<PN>(ref m_PhysiciansOfRecord, dataElement, rgTypes);
+						SetDataElement(ref m_PhysiciansOfRecord, dataElement, rgTypes);
 						break;
 					}
 					case 0x1049: //	PhysiciansOfRecordIdentificationSequence
@@ -554,7 +554,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 					case 0x1060: //	NameOfPhysiciansReadingStudy
 					{
 						Type[] rgTypes = new Type[] { typeof(PN) };
-						SetDataElement<PN>(ref m_NameOfPhysiciansReadingStudy, dataElement, rgTypes);
+						SetDataElement(ref m_NameOfPhysiciansReadingStudy, dataElement, rgTypes);
 						break;
 					}
 					case 0x1062: //	PhysiciansReadingStudyIdentificationSequence

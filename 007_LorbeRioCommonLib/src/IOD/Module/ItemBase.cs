@@ -30,7 +30,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref DataElementBase dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			// The message is formatted only when DEBUG is enabled, so the string work is skipped
 			// otherwise. The same guard is used for every log call below.
@@ -51,7 +51,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AE dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AE)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -84,7 +84,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AS)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -115,7 +115,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AT)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -143,7 +143,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref CS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(CS)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -187,7 +187,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref DA dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DA)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -215,7 +215,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref DS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DS)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -256,7 +256,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref DT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DT)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -287,7 +287,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref SQ dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SQ)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -321,7 +321,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref FD dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(FD)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -349,7 +349,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref FL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(FL)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -377,7 +377,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref IS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(IS)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -413,7 +413,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref LO dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(LO)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -448,7 +448,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref LT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(LT)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -486,7 +486,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref OData dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OData)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -513,7 +513,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref OB dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OB)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -540,7 +540,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref OW dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OW)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -570,7 +570,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref PN dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(PN)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -597,7 +597,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SH dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SH)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -632,7 +632,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SL)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -659,7 +659,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SS)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -686,7 +686,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref ST dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(ST)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -724,7 +724,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref TM dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(TM)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -751,7 +751,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref UI dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UI)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -786,7 +786,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref UL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UL)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -813,7 +813,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref US dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(US)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
@@ -850,7 +850,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref UT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UT)";
 			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))

@@ -423,7 +423,7 @@ using LorbeRio.Common.Lib.DataElement;
 		/// </summary>
 		public void Write( Sequence outputMsg )
 		{
-			SQ sq = new SQ( (ushort)0x0008, (ushort)0x1111 );
+			SQ sq = new SQ(new DicomTag((ushort)0x0008, (ushort)0x1111));
 			Write( sq );
 			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}

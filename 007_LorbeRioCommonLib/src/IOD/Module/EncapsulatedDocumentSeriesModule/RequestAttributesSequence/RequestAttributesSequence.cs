@@ -654,7 +654,7 @@ using LorbeRio.Common.Lib.DataElement;
 		/// </summary>
 		public void Write( Sequence outputMsg )
 		{
-			SQ sq = new SQ( (ushort)0x0040, (ushort)0x0275 );
+			SQ sq = new SQ(new DicomTag((ushort)0x0040, (ushort)0x0275));
 			Write( sq );
 			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}

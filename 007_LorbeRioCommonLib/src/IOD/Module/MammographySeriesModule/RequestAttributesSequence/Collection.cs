@@ -194,7 +194,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
         {
             // Group 0x0040, element 0x0275 is the tag under which this sequence is written into
             // the message.
-            SQ sq = new SQ((ushort) 0x0040, (ushort) 0x0275);
+            SQ sq = new SQ(new DicomTag((ushort) 0x0040, (ushort) 0x0275));
             Write(sq);
             // Replace means an existing element with the same tag is overwritten, so writing twice
             // leaves one copy, not two.

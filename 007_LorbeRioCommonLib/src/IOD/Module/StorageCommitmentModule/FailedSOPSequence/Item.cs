@@ -227,10 +227,10 @@ namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentModule.FailedSOPSequen
 		/// </summary>
 		private void Create()
 		{
-			m_ReferencedSOPClassUID = new DataElement.UI(0x8, 0x1150);
+			m_ReferencedSOPClassUID = new DataElement.UI(new DataElement.DicomTag(0x8, 0x1150));
 			m_ReferencedSOPClassUID.Mandatory = DataElement.Mandatories.Optional;
 
-			m_ReferencedSOPInstanceUID = new DataElement.UI(0x8, 0x1155);
+			m_ReferencedSOPInstanceUID = new DataElement.UI(new DataElement.DicomTag(0x8, 0x1155));
 			m_ReferencedSOPInstanceUID.Mandatory = DataElement.Mandatories.Optional;
 
 			// Every attribute starts as Optional, so DoWrite sends it only once it has a value.

@@ -177,7 +177,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentModule.ReferencedSOPSe
 		{
 			// A fresh SQ is built on every call and replaces any existing 0008,1199 element in the
 			// message, so repeated writes do not stack.
-			DataElement.SQ sq = new DataElement.SQ(0x8, 0x1199);
+			DataElement.SQ sq = new DataElement.SQ(new DataElement.DicomTag(0x8, 0x1199));
 			Write(sq);
 			outputMsg.Add(sq, DataElement.Sequence.DupFlag.Replace);
 		} // end Write()

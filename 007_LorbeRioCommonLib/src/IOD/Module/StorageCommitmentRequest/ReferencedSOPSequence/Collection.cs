@@ -117,7 +117,7 @@ public class Collection
     /// </summary>
     public void Write(Sequence outputMsg)
     {
-        SQ outputSq = new SQ(0x0008,0x1199);
+        SQ outputSq = new SQ(new DicomTag(0x0008, 0x1199));
         Write(outputSq);
         outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
     }

@@ -142,13 +142,13 @@ public class Item:ItemBase
     /// </summary>
     private void Create()
     {
-        m_ReferencedSOPClassUID = new UI(0x0008,0x1150);
+        m_ReferencedSOPClassUID = new UI(new DicomTag(0x0008, 0x1150));
         m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-        m_ReferencedSOPInstanceUID = new UI(0x0008,0x1155);
+        m_ReferencedSOPInstanceUID = new UI(new DicomTag(0x0008, 0x1155));
         m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-        m_StorageMediaFileSetID = new SH(0x0088,0x0130);
+        m_StorageMediaFileSetID = new SH(new DicomTag(0x0088, 0x0130));
         m_StorageMediaFileSetID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
-        m_StorageMediaFileSetUID = new UI(0x0088,0x0140);
+        m_StorageMediaFileSetUID = new UI(new DicomTag(0x0088, 0x0140));
         m_StorageMediaFileSetUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
     }
     

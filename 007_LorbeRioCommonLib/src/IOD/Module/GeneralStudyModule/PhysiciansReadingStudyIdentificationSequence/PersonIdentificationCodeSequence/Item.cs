@@ -688,61 +688,61 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(SH)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<SH>(ref m_CodeValue, deb, vrTypeArrayType);
+						SetDataElement(ref m_CodeValue, deb, vrTypeArrayType);
 						break;
 					case 0x0102:	// (0008,0102) CodingSchemeDesignator
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(SH)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<SH>(ref m_CodingSchemeDesignator, deb, vrTypeArrayType);
+						SetDataElement(ref m_CodingSchemeDesignator, deb, vrTypeArrayType);
 						break;
 					case 0x0103:	// (0008,0103) CodingSchemeVersion
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(SH)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<SH>(ref m_CodingSchemeVersion, deb, vrTypeArrayType);
+						SetDataElement(ref m_CodingSchemeVersion, deb, vrTypeArrayType);
 						break;
 					case 0x0104:	// (0008,0104) CodeMeaning
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(LO)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<LO>(ref m_CodeMeaning, deb, vrTypeArrayType);
+						SetDataElement(ref m_CodeMeaning, deb, vrTypeArrayType);
 						break;
 					case 0x010F:	// (0008,010F) ContextIdentifier
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(CS)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<CS>(ref m_ContextIdentifier, deb, vrTypeArrayType);
+						SetDataElement(ref m_ContextIdentifier, deb, vrTypeArrayType);
 						break;
 					case 0x0105:	// (0008,0105) MappingResource
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(CS)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<CS>(ref m_MappingResource, deb, vrTypeArrayType);
+						SetDataElement(ref m_MappingResource, deb, vrTypeArrayType);
 						break;
 					case 0x0106:	// (0008,0106) ContextGroupVersion
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(DT)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<DT>(ref m_ContextGroupVersion, deb, vrTypeArrayType);
+						SetDataElement(ref m_ContextGroupVersion, deb, vrTypeArrayType);
 						break;
 					case 0x010B:	// (0008,010B) ContextGroupExtensionFlag
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(CS)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<CS>(ref m_ContextGroupExtensionFlag, deb, vrTypeArrayType);
+						SetDataElement(ref m_ContextGroupExtensionFlag, deb, vrTypeArrayType);
 						break;
 					case 0x0107:	// (0008,0107) ContextGroupLocalVersion
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(DT)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<DT>(ref m_ContextGroupLocalVersion, deb, vrTypeArrayType);
+						SetDataElement(ref m_ContextGroupLocalVersion, deb, vrTypeArrayType);
 						break;
 					case 0x010D:	// (0008,010D) ContextGroupExtensionCreatorUID
 						// Defines the required Value Representation(s).
 						vrTypeArrayType = new System.Type[] {typeof(UI)};
 						// Interchange the values between the DataElement in the DICOM message and the attribute value in this object.
-						SetDataElement<UI>(ref m_ContextGroupExtensionCreatorUID, deb, vrTypeArrayType);
+						SetDataElement(ref m_ContextGroupExtensionCreatorUID, deb, vrTypeArrayType);
 						break;
 				}
 			}

@@ -148,7 +148,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.ViewCodeSequence
 		{
 			// The items are wrapped in a new SQ. Replace swaps out any earlier sequence with the
 			// same tag in outputMsg.
-			SQ outputSq = new SQ(0x0054, 0x0222);
+			SQ outputSq = new SQ(new DicomTag(0x0054, 0x0222));
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

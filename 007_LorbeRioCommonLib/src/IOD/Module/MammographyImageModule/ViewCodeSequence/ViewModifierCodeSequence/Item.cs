@@ -299,25 +299,25 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.ViewCodeSequence
 		/// </summary>
 		void Create()
 		{
-			m_CodeValue = new SH(0x0008, 0x0100);
+			m_CodeValue = new SH(new DicomTag(0x0008, 0x0100));
 			m_CodeValue.Mandatory = Mandatories.Optional;
-			m_CodingSchemeDesignator = new SH(0x0008, 0x0102);
+			m_CodingSchemeDesignator = new SH(new DicomTag(0x0008, 0x0102));
 			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-			m_CodingSchemeVersion = new SH(0x0008, 0x0103);
+			m_CodingSchemeVersion = new SH(new DicomTag(0x0008, 0x0103));
 			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-			m_CodeMeaning = new LO(0x0008, 0x0104);
+			m_CodeMeaning = new LO(new DicomTag(0x0008, 0x0104));
 			m_CodeMeaning.Mandatory = Mandatories.Optional;
-			m_ContextIdentifier = new CS(0x0008, 0x010F);
+			m_ContextIdentifier = new CS(new DicomTag(0x0008, 0x010F));
 			m_ContextIdentifier.Mandatory = Mandatories.Optional;
-			m_MappingResource = new CS(0x0008, 0x0105);
+			m_MappingResource = new CS(new DicomTag(0x0008, 0x0105));
 			m_MappingResource.Mandatory = Mandatories.Optional;
-			m_ContextGroupVersion = new DT(0x0008, 0x0106);
+			m_ContextGroupVersion = new DT(new DicomTag(0x0008, 0x0106));
 			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionFlag = new CS(0x0008, 0x010B);
+			m_ContextGroupExtensionFlag = new CS(new DicomTag(0x0008, 0x010B));
 			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-			m_ContextGroupLocalVersion = new DT(0x0008, 0x0107);
+			m_ContextGroupLocalVersion = new DT(new DicomTag(0x0008, 0x0107));
 			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionCreatorUID = new UI(0x0008, 0x010D);
+			m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x0008, 0x010D));
 			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 

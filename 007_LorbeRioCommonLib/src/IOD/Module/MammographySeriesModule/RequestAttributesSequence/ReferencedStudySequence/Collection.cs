@@ -193,7 +193,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
         {
             // Group 0x0008, element 0x1110 is the tag under which this sequence is written into
             // the message.
-            SQ sq = new SQ((ushort) 0x0008, (ushort) 0x1110);
+            SQ sq = new SQ(new DicomTag((ushort) 0x0008, (ushort) 0x1110));
             Write(sq);
             // Replace means an existing element with the same tag is overwritten, so writing twice
             // leaves one copy, not two.

@@ -114,11 +114,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
         /// </summary>
         private void Create()
         {
-            m_ReferencedSOPClassUID = new UI((ushort) 0x0008, (ushort) 0x1150);
+            m_ReferencedSOPClassUID = new UI(new DicomTag((ushort) 0x0008, (ushort) 0x1150));
             // Both UIDs are marked required, which is what ValidateCount checks against in
             // Validate.
             m_ReferencedSOPClassUID.Mandatory = Mandatories.Req;
-            m_ReferencedSOPInstanceUID = new UI((ushort) 0x0008, (ushort) 0x1155);
+            m_ReferencedSOPInstanceUID = new UI(new DicomTag((ushort) 0x0008, (ushort) 0x1155));
             m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Req;
         }
 

@@ -125,7 +125,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
 		/// </summary>
 		public void Write (DataElement.Sequence outputMsg)
 		{
-			DataElement.SQ outputSq = new DataElement.SQ(0x0040,0x08EA);
+			DataElement.SQ outputSq = new DataElement.SQ(new DataElement.DicomTag(0x0040, 0x08EA));
 			Write(outputSq);
 			outputMsg.Add(outputSq,DataElement.Sequence.DupFlag.Replace);
 	    }

@@ -288,27 +288,27 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
 		/// </summary>
 		private void Create()
 		{
-			m_CodeValue = new DataElement.SH(0x0008,0x0100);
+			m_CodeValue = new DataElement.SH(new DataElement.DicomTag(0x0008, 0x0100));
 			// All ten elements start as Optional, so DoWrite emits each one only once it holds at
 			// least one value.
 			m_CodeValue.Mandatory = DataElement.Mandatories.Optional;
-			m_CodingSchemeDesignator = new DataElement.SH(0x0008,0x0102);
+			m_CodingSchemeDesignator = new DataElement.SH(new DataElement.DicomTag(0x0008, 0x0102));
 			m_CodingSchemeDesignator.Mandatory = DataElement.Mandatories.Optional;
-			m_CodingSchemeVersion = new DataElement.SH(0x0008,0x0103);
+			m_CodingSchemeVersion = new DataElement.SH(new DataElement.DicomTag(0x0008, 0x0103));
 			m_CodingSchemeVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_CodeMeaning = new DataElement.LO(0x0008,0x0104);
+			m_CodeMeaning = new DataElement.LO(new DataElement.DicomTag(0x0008, 0x0104));
 			m_CodeMeaning.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextIdentifier = new DataElement.CS(0x0008,0x010F);
+			m_ContextIdentifier = new DataElement.CS(new DataElement.DicomTag(0x0008, 0x010F));
 			m_ContextIdentifier.Mandatory = DataElement.Mandatories.Optional;
-			m_MappingResource = new DataElement.CS(0x0008,0x0105);
+			m_MappingResource = new DataElement.CS(new DataElement.DicomTag(0x0008, 0x0105));
 			m_MappingResource.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupVersion = new DataElement.DT(0x0008,0x0106);
+			m_ContextGroupVersion = new DataElement.DT(new DataElement.DicomTag(0x0008, 0x0106));
 			m_ContextGroupVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupExtensionFlag = new DataElement.CS(0x0008,0x010B);
+			m_ContextGroupExtensionFlag = new DataElement.CS(new DataElement.DicomTag(0x0008, 0x010B));
 			m_ContextGroupExtensionFlag.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupLocalVersion = new DataElement.DT(0x0008,0x0107);
+			m_ContextGroupLocalVersion = new DataElement.DT(new DataElement.DicomTag(0x0008, 0x0107));
 			m_ContextGroupLocalVersion.Mandatory = DataElement.Mandatories.Optional;
-			m_ContextGroupExtensionCreatorUID = new DataElement.UI(0x0008,0x010D);
+			m_ContextGroupExtensionCreatorUID = new DataElement.UI(new DataElement.DicomTag(0x0008, 0x010D));
 			m_ContextGroupExtensionCreatorUID.Mandatory = DataElement.Mandatories.Optional;
 		}
 

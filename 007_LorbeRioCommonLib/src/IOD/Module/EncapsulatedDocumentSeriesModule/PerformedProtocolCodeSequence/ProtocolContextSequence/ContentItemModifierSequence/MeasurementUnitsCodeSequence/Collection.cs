@@ -110,7 +110,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
         {
             // Builds a new sequence element with tag (0040,08EA) holding all items and replaces
             // any same-tag element in the output item.
-            SQ sq = new SQ(0x0040, 0x08EA);
+            SQ sq = new SQ(new DicomTag(0x0040, 0x08EA));
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }

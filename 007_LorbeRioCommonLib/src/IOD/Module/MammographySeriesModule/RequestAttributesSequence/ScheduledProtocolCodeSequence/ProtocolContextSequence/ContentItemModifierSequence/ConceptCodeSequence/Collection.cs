@@ -141,7 +141,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			// We must convert to a dataelement
 			// so that we can store in the sequence
 			//
-			SQ sq = new SQ( 0x0040, 0xA168 );
+			SQ sq = new SQ(new DicomTag(0x0040, 0xA168));
 			this.Write( sq );
 			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}
