@@ -3,8 +3,6 @@ using System.Text;
 using System.Collections;
 using LogInfo = LorbeRio.Common.Lib.LogInfo;
 using LorbeRio.Logger;
-using
-LorbeRio.Common.Lib.IOD.Module.GeneralEquipmentModule.DeviceSerialNumber;
 using LorbeRio.Config.Lib;
 using LorbeRio.Common.Lib.DataElement;
 // This file is generated 2010/10/11 08:53:34

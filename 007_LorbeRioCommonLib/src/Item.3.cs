@@ -2,8 +2,6 @@ using System;
 using LogInfo = LorbeRio.Common.Lib.LogInfo;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
-using
-LorbeRio.Common.Lib.IOD.Module.GeneralEquipmentModule.DeviceSerialNumber;
 // This file is generated 2010/10/11 08:53:34
 // This comment must not be edited - it is used to regenerate the file if changes are made to the supporting templates
 namespace

@@ -50,7 +50,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             // element holds exactly one value.
             m_RequestedSOPClassUID.Empty ();  // Remove old value
             m_RequestedSOPClassUID.Count = 1;
-            m_RequestedSOPClassUID[(uint) 0] = value;  // new value
+            m_RequestedSOPClassUID[0] = value;  // new value
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_RequestedSOPClassUID[(uint) 0];
+            return m_RequestedSOPClassUID[0];
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("RequestedSOPClassUID is empty");
             }
 
-            return m_RequestedSOPClassUID[(uint) 0];
+            return m_RequestedSOPClassUID[0];
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_RequestedSOPInstanceUID.Empty ();  // Remove old value
             m_RequestedSOPInstanceUID.Count = 1;
-            m_RequestedSOPInstanceUID[(uint) 0] = value;  // new value
+            m_RequestedSOPInstanceUID[0] = value;  // new value
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_RequestedSOPInstanceUID[(uint) 0];
+            return m_RequestedSOPInstanceUID[0];
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("RequestedSOPInstanceUID is empty");
             }
 
-            return m_RequestedSOPInstanceUID[(uint) 0];
+            return m_RequestedSOPInstanceUID[0];
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_MessageID.Empty ();  // Remove old value
             m_MessageID.Count = 1;
-            m_MessageID[(uint) 0] = value;  // new value
+            m_MessageID[0] = value;  // new value
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_MessageID[(uint) 0];
+            return m_MessageID[0];
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("MessageID is empty");
             }
 
-            return m_MessageID[(uint) 0];
+            return m_MessageID[0];
         }
 
 

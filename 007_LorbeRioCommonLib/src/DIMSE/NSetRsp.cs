@@ -54,7 +54,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             // three steps the element always holds exactly one value.
             m_AffectedSOPClassUID.Empty ();  // Remove old value
             m_AffectedSOPClassUID.Count = 1;
-            m_AffectedSOPClassUID[(uint) 0] = value;  // new value
+            m_AffectedSOPClassUID[0] = value;  // new value
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_AffectedSOPClassUID[(uint) 0];
+            return m_AffectedSOPClassUID[0];
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("AffectedSOPClassUID is empty");
             }
 
-            return m_AffectedSOPClassUID[(uint) 0];
+            return m_AffectedSOPClassUID[0];
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_AffectedSOPInstanceUID.Empty ();  // Remove old value
             m_AffectedSOPInstanceUID.Count = 1;
-            m_AffectedSOPInstanceUID[(uint) 0] = value;  // new value
+            m_AffectedSOPInstanceUID[0] = value;  // new value
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_AffectedSOPInstanceUID[(uint) 0];
+            return m_AffectedSOPInstanceUID[0];
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("AffectedSOPInstanceUID is empty");
             }
 
-            return m_AffectedSOPInstanceUID[(uint) 0];
+            return m_AffectedSOPInstanceUID[0];
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_MessageIDBeingRespondedTo.Empty ();  // Remove old value
             m_MessageIDBeingRespondedTo.Count = 1;
-            m_MessageIDBeingRespondedTo[(uint) 0] = value;  // new value
+            m_MessageIDBeingRespondedTo[0] = value;  // new value
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_MessageIDBeingRespondedTo[(uint) 0];
+            return m_MessageIDBeingRespondedTo[0];
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("MessageIDBeingRespondedTo is empty");
             }
 
-            return m_MessageIDBeingRespondedTo[(uint) 0];
+            return m_MessageIDBeingRespondedTo[0];
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_Status.Empty ();  // Remove old value
             m_Status.Count = 1;
-            m_Status[(uint) 0] = value;  // new value
+            m_Status[0] = value;  // new value
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_Status[(uint) 0];
+            return m_Status[0];
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("Status is empty");
             }
 
-            return m_Status[(uint) 0];
+            return m_Status[0];
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             // append to it.
             m_OffendingElement.Empty ();  // Remove old value
             m_OffendingElement.Count = 1;  // One value
-            m_OffendingElement[(uint) 0] = value;
+            m_OffendingElement[0] = value;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_OffendingElement[(uint) 0];
+            return m_OffendingElement[0];
         }
         /// <summary>
         /// Gets the first item, index = 0, of the (0000,0901) Offending Element element.
@@ -290,7 +290,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("OffendingElement is empty");
             }
 
-            return m_OffendingElement[(uint) 0];
+            return m_OffendingElement[0];
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         {
             m_ErrorComment.Empty ();  // Remove old value
             m_ErrorComment.Count = 1;
-            m_ErrorComment[(uint) 0] = value;  // new value
+            m_ErrorComment[0] = value;  // new value
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_ErrorComment[(uint) 0];
+            return m_ErrorComment[0];
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("ErrorComment is empty");
             }
 
-            return m_ErrorComment[(uint) 0];
+            return m_ErrorComment[0];
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace LorbeRio.Common.Lib.DIMSE
             // AT element from the AttributeIdentifierList property has to be filled directly.
             m_AttributeIdentifierList.Empty ();  // Remove old value
             m_AttributeIdentifierList.Count = 1;  // One value
-            m_AttributeIdentifierList[(uint) 0] = value;
+            m_AttributeIdentifierList[0] = value;
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 return defaultValue;
             }
 
-            return m_AttributeIdentifierList[(uint) 0];
+            return m_AttributeIdentifierList[0];
         }
         /// <summary>
         /// Gets the first item, index = 0, of the (0000,1005) Attribute Identifier List element.
@@ -391,7 +391,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 throw new System.ApplicationException ("AttributeIdentifierList is empty");
             }
 
-            return m_AttributeIdentifierList[(uint) 0];
+            return m_AttributeIdentifierList[0];
         }
 
 

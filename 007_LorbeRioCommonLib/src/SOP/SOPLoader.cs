@@ -95,7 +95,7 @@ namespace LorbeRio.Common.Lib.SOP
             {
                 if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                 {
-                    LogMsg.Warn(LogInfo.Subsystem, "SOP '{0}' already bound to {1}. Failed bind to {2}", sopClass, info, sop);
+                    LogMsg.Warn(LogInfo.Subsystem, "SOP '{0}' already bound to {1}. Failed bind to {2}", sopClass, info.ToString(), sop.ToString());
                     return;
                 }
             }
@@ -103,7 +103,7 @@ namespace LorbeRio.Common.Lib.SOP
             {
                 if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
                 {
-                    LogMsg.Info(LogInfo.Subsystem, "Binding SOP '{0}' to interface {1}", sopClass, sop);
+                    LogMsg.Info(LogInfo.Subsystem, "Binding SOP '{0}' to interface {1}", sopClass, sop.ToString());
                 }
                 info.Factory = sop;
                 info.RoleFlags = roleFlags;

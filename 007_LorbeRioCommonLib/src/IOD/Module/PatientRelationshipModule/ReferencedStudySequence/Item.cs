@@ -190,7 +190,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
             // several.
             m_ReferencedSOPClassUID.Empty ();   // Remove old value
             m_ReferencedSOPClassUID.Count = 1;  // One value
-            m_ReferencedSOPClassUID[(uint) 0] = value;   // new value
+            m_ReferencedSOPClassUID[0] = value;   // new value
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
                 return defaultValue;
             }
 
-            return m_ReferencedSOPClassUID[(uint) 0];
+            return m_ReferencedSOPClassUID[0];
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
                 throw new System.ApplicationException("ReferencedSOPClassUID is empty");
             }
 
-            return m_ReferencedSOPClassUID[(uint) 0];
+            return m_ReferencedSOPClassUID[0];
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
         {
             m_ReferencedSOPInstanceUID.Empty ();   // Remove old value
             m_ReferencedSOPInstanceUID.Count = 1;  // One value
-            m_ReferencedSOPInstanceUID[(uint) 0] = value;   // new value
+            m_ReferencedSOPInstanceUID[0] = value;   // new value
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
                 return defaultValue;
             }
 
-            return m_ReferencedSOPInstanceUID[(uint) 0];
+            return m_ReferencedSOPInstanceUID[0];
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientRelationshipModule.ReferencedStu
                 throw new System.ApplicationException("ReferencedSOPInstanceUID is empty");
             }
 
-            return m_ReferencedSOPInstanceUID[(uint) 0];
+            return m_ReferencedSOPInstanceUID[0];
         }
     }
 }

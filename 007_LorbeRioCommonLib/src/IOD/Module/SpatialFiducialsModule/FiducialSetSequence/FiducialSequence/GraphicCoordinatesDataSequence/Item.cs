@@ -109,7 +109,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		///This is used to write an item to the passed sequence
 		///</summary>
 		///<param name="outputSq">The sequence that the command is written to</param>
-		public override void Write(SQ outputSq)
+		public void Write(SQ outputSq)
 		{
 			// Each call adds a new item to the output sequence, so writing twice gives two items.
 			Sequence outputMsg = outputSq.AddItem();
@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		///</summary>
 		///<param name="margin">String containing white space for readablity</param>
 		///<returns>The human readable string</returns>
-		public override string Dump(string margin)
+		public string Dump(string margin)
 		{
 			// Collection.Dump shows this text for every item.
 			return "Unimplemented";
@@ -239,7 +239,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 			}
 		}
 
-        public override void Validate()
+        public void Validate()
         {
             // Only counts are checked here. Validation cascades into every referenced image item.
             m_GraphicData.ValidateCount();

@@ -146,7 +146,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		///This is used to write an item to the passed sequence
 		///</summary>
 		///<param name="outputSq">The sequence that the command is written to</param>
-		public override void Write(SQ outputSq)
+		public void Write(SQ outputSq)
 		{
 			// Each call appends one new item to outputSq.
 			Sequence outputMsg = outputSq.AddItem();
@@ -158,7 +158,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		///</summary>
 		///<param name="margin">String containing white space for readablity</param>
 		///<returns>The human readable string</returns>
-		public override string Dump(string margin)
+		public string Dump(string margin)
 		{
 			return "Unimplemented";
 		}
@@ -296,7 +296,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 			}
 		}
 
-        public override void Validate()
+        public void Validate()
         {
             // All four counts are checked, including those of the optional elements.
             m_ReferencedSOPClassUID.ValidateCount();
