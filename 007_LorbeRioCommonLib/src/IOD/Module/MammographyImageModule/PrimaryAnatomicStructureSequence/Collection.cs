@@ -147,7 +147,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.PrimaryAnatomicS
         item.Write(outputSq);
     }
     /// <summary>
-    /// Builds a new SQ with tag 0x00082230 even when there are no items, so an empty collection
+    /// Builds a new SQ with tag 0x00082228 even when there are no items, so an empty collection
     /// writes an empty sequence.
     /// </summary>
     public void Write (LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
@@ -155,7 +155,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographyImageModule.PrimaryAnatomicS
       // Add the sequence object to outputMsg
 
       LorbeRio.Common.Lib.DataElement.SQ SQ;
-      SQ = new SQ((DicomTag)0x00082230u);
+      SQ = new SQ((DicomTag)0x00082228u);
       Write(SQ);
       outputMsg.Add(SQ, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
     }
