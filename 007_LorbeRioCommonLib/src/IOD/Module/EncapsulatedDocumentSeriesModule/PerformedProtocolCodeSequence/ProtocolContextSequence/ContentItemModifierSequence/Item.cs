@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
     /// CopyTo replaces them with copies rather than sharing the source's objects.
     /// </summary>
     CS m_ValueType = null;
-    IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection m_ConceptNameCodeSequence = null;
+    IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection m_ConceptNameCodeSequence = null;
     DT m_DateTime = null;
     DA m_Date = null;
     TM m_Time = null;
@@ -62,13 +62,13 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
       return m_ValueType[0];
     }
 
-    public IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection ConceptNameCodeSequence
+    public IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection ConceptNameCodeSequence
     {
       get {return m_ConceptNameCodeSequence;}
     }
 
     /// <summary>Append empty and return if does not exist</summary>
-    public IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetAppend_ConceptNameCodeSequence()
+    public IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetAppend_ConceptNameCodeSequence()
     {
       // Returns the existing first item when there is one, so calling this repeatedly never grows
       // the sequence past one item.
@@ -78,7 +78,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
     }
 
     /// <summary>Get first - throw an exception if none</summary>
-    public IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetFirst_ConceptNameCodeSequence()
+    public IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetFirst_ConceptNameCodeSequence()
     {
       if (m_ConceptNameCodeSequence.Count == 0)
         throw new System.ApplicationException("ConceptNameCodeSequence is empty");
@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
     }
 
     /// <summary>Get first if exists else return default</summary>
-    public IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetFirst_ConceptNameCodeSequence(IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item defaultValue)
+    public IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item GetFirst_ConceptNameCodeSequence(IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Item defaultValue)
     {
       if (m_ConceptNameCodeSequence.Count == 0)
         return defaultValue;
@@ -373,7 +373,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
       // collection default of Unspecified.
       m_ValueType = new CS(0x0040A040);
       m_ValueType.Mandatory = Mandatories.Req;
-      m_ConceptNameCodeSequence = new IOD.Module.EncapsulatedDocumentSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection();
+      m_ConceptNameCodeSequence = new IOD.Module.GeneralSeriesModule.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection();
       m_DateTime = new DT(0x0040A120);
       m_DateTime.Mandatory = Mandatories.Optional;
       m_Date = new DA(0x0040A121);
