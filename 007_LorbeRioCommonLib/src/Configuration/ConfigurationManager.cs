@@ -205,7 +205,7 @@ namespace LorbeRio.Common.Lib.Configuration
 		/// <summary>
 		/// The file path is resolved from the {config} placeholder when the manager is built.
 		/// </summary>
-		public ConfigurationManager() : base(Global.Path("{config}\\Lorberio.Config.xml"))
+		public ConfigurationManager() : base(Global.Path("{config}\\LorbeRio.Config.xml"))
 		{
 		}
 

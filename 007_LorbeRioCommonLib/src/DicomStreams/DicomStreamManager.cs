@@ -316,12 +316,12 @@ public class DicomStreamManager {
 	public static IDicomStreamWriter CreateWriter(string transferSyntax, Stream stream) {
 		// Both an unknown UID and a UID without write capability raise the same message.
 		if( !s_Streams.ContainsKey(transferSyntax) ) {
-			throw new System.ApplicationException(string.Format("Unknown transfer syntax {0}",transferSyntax));
+			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
 		if( !info.Writer ) {
-			throw new System.ApplicationException(string.Format("Unknown transfer syntax {0}",transferSyntax));
+			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		return info.Factory.CreateWriter(transferSyntax,stream);
@@ -336,12 +336,12 @@ public class DicomStreamManager {
 	public static IDicomStreamReader CreateReader(string transferSyntax, Stream stream, Sequence filter, DicomReadMode readMode) {
 		// Both an unknown UID and a UID without read capability raise the same message.
 		if( !s_Streams.ContainsKey(transferSyntax) ) {
-				throw new System.ApplicationException(string.Format("Unknown transfer syntax {0}",transferSyntax));
+				throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
 		if( !info.Reader ) {
-			throw new System.ApplicationException(string.Format("Unknown transfer syntax {0}",transferSyntax));
+			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		return info.Factory.CreateReader(transferSyntax,stream,filter,readMode);
