@@ -136,6 +136,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint EthnicGroup = 0x00102160;	// SH
 		public const uint MaterialName = 0x00102160;	// SH
 		public const uint Occupation = 0x00102180;	// SH
+		public const uint AdditionalPatientHistory = 0x001021B0;	// LT
 		public const uint PregnancyStatus = 0x001021C0;	// US
 		public const uint PatientReligiousPreference = 0x001021F0;	// LO
 		public const uint PatientSpeciesDescription = 0x00102201;	// LO
@@ -215,6 +216,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint Laterality = 0x00200060;	// CS
 		public const uint PositionReferenceIndicator = 0x00201040;	// LO
 		public const uint SliceLocation = 0x00201041;	// DS
+		public const uint ImageComments = 0x00204000;	// LT
 		public const uint SamplesPerPixel = 0x00280002;	// US
 		public const uint PhotometricInterpretation = 0x00280004;	// CS
 		public const uint PlanarConfiguration = 0x00280006;	// US

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using LorbeRio.Common.Lib;
+using LorbeRio.Common.Lib.Configuration;
+using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DicomStreams;
+using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Logger;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Starts 007 once per test process, as the program does: the logger, then Global.Start with a
+    /// copy of the shipped configuration folder (Global keeps its state in statics and starts
+    /// once). Tests of other parts that need Global call Start too.
+    /// </summary>
+    public static class Part007Global
+    {
+        private static string s_Dir;
+
+        public static string Start()
+        {
+            if (s_Dir == null)
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "Part007-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config")))
+                {
+                    File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+                }
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dir, true); } catch { } };
+                LogMsg.Start(dir, "Part007");
+                Global.Start("Part007Tests", dir, false);
+                s_Dir = dir;
+            }
+            return s_Dir;
+        }
+    }
+
+    [Collection("LogMsg")]
+    public class Part007CoreTests
+    {
+        public Part007CoreTests()
+        {
+            Part007Global.Start();
+        }
+
+        private static CS Codes(params string[] values)
+        {
+            CS cs = new CS(DicomTag.ImageType);
+            cs.Count = values.Length;
+            for (int i = 0; i < values.Length; i++)
+                cs[i] = values[i];
+            return cs;
+        }
+
+        [Fact]
+        public void DataSetOfTypedElementsReadsBackItsValues()
+        {
+            Sequence ds = new Sequence();
+            ds.Add(new PN(DicomTag.PatientName, new PersonName("Doe", "John", "", "", "")));
+            ds.Add(new LO(DicomTag.PatientID, " ID-42 "));
+            ds.Add(new DA(DicomTag.StudyDate, new DateTime(2024, 2, 29)));
+            ds.Add(new UI(DicomTag.StudyInstanceUID, "1.2.826.0.1.3680043.2.1"));
+            ds.Add(Codes("ORIGINAL", "PRIMARY"));
+            ds.Add(new US(DicomTag.Rows, 512));
+            DS spacing = new DS(DicomTag.PixelSpacing);
+            spacing.Count = 2;
+            spacing.SetDoubleValue(0, 0.5);
+            spacing.SetDoubleValue(1, 0.25);
+            ds.Add(spacing);
+            ds.Add(new LT(DicomTag.AdditionalPatientHistory, "first\\second  "));
+            SQ references = new SQ(DicomTag.ReferencedImageSequence);
+            references.AddItem().Add(new UI(DicomTag.ReferencedSOPInstanceUID, "1.2.3.4.5"));
+            ds.Add(references);
+
+            // Through the data set's own XML form and back.
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("dataset");
+            doc.AppendChild(root);
+            ds.WriteXml(doc, root);
+            Sequence back = new Sequence();
+            back.ReadDataXml(root);
+
+            Assert.True(back.CompareTo(ds, null));
+            PersonName name = ((PN)back.FindElement(DicomTag.PatientName))[0];
+            Assert.Equal(new[] { "Doe", "John" }, new[] { name.FamilyName.ToString(), name.GivenName.ToString() });
+            Assert.Equal("ID-42", ((LO)back.FindElement(DicomTag.PatientID))[0]);
+            Assert.Equal(new DateTime(2024, 2, 29), ((DA)back.FindElement(DicomTag.StudyDate))[0].Start.ToDateTime());
+            Assert.Equal("1.2.826.0.1.3680043.2.1", ((UI)back.FindElement(DicomTag.StudyInstanceUID))[0]);
+            CS imageType = (CS)back.FindElement(DicomTag.ImageType);
+            Assert.Equal(new[] { "ORIGINAL", "PRIMARY" }, new[] { imageType[0], imageType[1] });
+            Assert.Equal((ushort)512, ((US)back.FindElement(DicomTag.Rows))[0]);
+            Assert.Equal(0.25, ((DS)back.FindElement(DicomTag.PixelSpacing)).GetDoubleValue(1));
+            Assert.Equal("first\\second", ((LT)back.FindElement(DicomTag.AdditionalPatientHistory))[0]);
+            SQ sq = (SQ)back.FindElement(DicomTag.ReferencedImageSequence);
+            Assert.Equal(1, sq.Count);
+            Assert.Equal("1.2.3.4.5", ((UI)sq[0].FindElement(DicomTag.ReferencedSOPInstanceUID))[0]);
+        }
+
+        [Fact]
+        public void StringVRsTrimAndPadTheirValues()
+        {
+            // CS trims both ends, ST only the right: leading spaces of text are kept.
+            Assert.Equal("ORIGINAL", new CS(DicomTag.Modality, "  ORIGINAL ")[0]);
+            Assert.Equal("  indented", new ST(DicomTag.ImageComments, "  indented  ")[0]);
+            // Values are written backslash separated, padded to an even length.
+            Assert.Equal(4, new SH(DicomTag.AccessionNumber, "ABC").DataLength(null));
+            Assert.Equal(4, Codes("A", "BC").DataLength(null));
+            Assert.Equal(6, Codes("A", "BCD").DataLength(null));
+            Assert.Equal(0, new CS(DicomTag.Modality).DataLength(null));
+        }
+
+        [Fact]
+        public void StringVRsRefuseValuesBeyondTheirLengthOrCharacters()
+        {
+            SH sh = new SH(DicomTag.AccessionNumber, "KEEP");
+            Assert.Throws<FormatException>(() => sh[0] = new string('X', 17));
+            Assert.Equal("KEEP", sh[0]);
+            // The limit counts the trimmed value.
+            sh[0] = " " + new string('Y', 16) + " ";
+            Assert.Equal(new string('Y', 16), sh[0]);
+            Assert.Throws<FormatException>(() => new AE(DicomTag.RetrieveAETitle, new string('A', 17)));
+            Assert.Throws<FormatException>(() => new CS(DicomTag.Modality, "ct"));
+            Assert.Throws<FormatException>(() => new UI(DicomTag.StudyInstanceUID, "1.2.x"));
+            Assert.Throws<FormatException>(() => new IS(DicomTag.InstanceNumber, "1.5"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => sh[1]);
+        }
+
+        [Fact]
+        public void NumericAndDateVRsKeepTheirValueRules()
+        {
+            US us = new US(DicomTag.Rows);
+            us.Count = 3;
+            Assert.Equal(6, us.DataLength(null));
+            // IS converts digits only; a sign or other character gives 0.
+            Assert.Equal(42, new IS(DicomTag.InstanceNumber, "42").ToInt32(0));
+            Assert.Equal(0, new IS(DicomTag.InstanceNumber, "-5").ToInt32(0));
+            Assert.Equal(1500.0, new DS(DicomTag.SliceThickness, "1.5E3").GetDoubleValue(0));
+            Assert.Throws<ApplicationException>(() => new DS(DicomTag.SliceThickness, "1.5").GetInt32Value(0));
+            // A date range is written start-end, padded to even.
+            DA range = new DA(DicomTag.StudyDate, new DicomDateTime(new DateTime(2024, 1, 1), new DateTime(2024, 2, 29)));
+            Assert.Equal(18, range.DataLength(null));
+            Assert.Equal(8, new DA(DicomTag.StudyDate, new DateTime(2024, 2, 29)).DataLength(null));
+        }
+
+        [Fact]
+        public void GlobalStartLoadsTheShippedConfigurationAndDictionary()
+        {
+            Dictionary<string, string> expected = new Dictionary<string, string>
+            {
+                { "1.2.840.10008.1.2", "LorbeRio.Common.DicomStreams" },
+                { "1.2.840.10008.1.2.1", "LorbeRio.Common.DicomStreams" },
+                { "1.2.840.10008.1.2.2", "LorbeRio.Common.DicomStreams" },
+                { "1.2.840.10008.1.2.4.50", "LorbeRio.Common.DicomStreams.DcmJpeg" },
+                { "1.2.840.10008.1.2.4.51", "LorbeRio.Common.DicomStreams.DcmJpeg" },
+                { "1.2.840.10008.1.2.4.57", "LorbeRio.Common.DicomStreams.DcmJpeg" },
+                { "1.2.840.10008.1.2.4.70", "LorbeRio.Common.DicomStreams.DcmJpeg" },
+                { "1.2.840.10008.1.2.5", "LorbeRio.Common.DicomStreams.DcmJpeg" },
+                { "1.2.840.10008.1.2.4.90", "LorbeRio.Common.DicomStreams.OpenJPEG" },
+                { "1.2.840.10008.1.2.4.91", "LorbeRio.Common.DicomStreams.OpenJPEG" },
+            };
+            Dictionary<string, string> configured = new Dictionary<string, string>();
+            foreach (StreamsItem.FactoriesItem factory in Global.ConfigurationManager.Streams.Factories)
+            {
+                string assembly = Path.GetFileNameWithoutExtension(Global.Path(factory.Assembly));
+                foreach (StreamsItem.FactoriesItem.TransferSyntaxesItem syntax in factory.TransferSyntaxes)
+                    configured.Add(syntax.UID, assembly);   // one factory per UID
+            }
+            Assert.Equal(expected, configured);
+            Assert.Equal(0x14C00, Global.ConfigurationManager.PDU.MaxPduLength);
+
+            // The stream manager maps each configured syntax to a factory of the assembly that
+            // the configuration names, for every factory assembly present beside the program.
+            foreach (KeyValuePair<string, string> entry in expected)
+            {
+                if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, entry.Value + ".dll")))
+                {
+                    Assert.False(DicomStreamManager.HasReader(entry.Key));
+                    continue;
+                }
+                using (IDicomStreamReader reader = DicomStreamManager.CreateReader(entry.Key, new MemoryStream(), null, DicomReadMode.Normal))
+                    Assert.Equal(entry.Value, reader.GetType().Assembly.GetName().Name);
+            }
+
+            // The implicit-VR dictionary gives tags their VR and names.
+            Assert.Equal("PATIENTNAME", Global.DataDictionary[DicomTag.PatientName].Name);
+            Assert.IsType<PN>(DataElementBase.CreateElementFromTag(DicomTag.PatientName));
+            Assert.IsType<OW>(DataElementBase.CreateElementFromTag(DicomTag.PixelData));
+            Assert.IsType<LT>(DataElementBase.CreateElementFromTag(DicomTag.AdditionalPatientHistory));
+            Assert.IsType<US>(DataElementBase.CreateElementFromTag(0x60020010u));   // OverlayRows, group 6002
+            Assert.IsType<Unknown>(DataElementBase.CreateElementFromTag(0x00091001u));
+        }
+
+        [Fact]
+        public void UnknownTransferSyntaxRaisesUnknownTransferSyntaxException()
+        {
+            Assert.Throws<UnknownTransferSyntaxException>(() => DicomStreamManager.CreateReader("1.2.3.999", new MemoryStream(), null, DicomReadMode.Normal));
+            Assert.Throws<UnknownTransferSyntaxException>(() => DicomStreamManager.CreateWriter("1.2.3.999", new MemoryStream()));
+            Assert.Equal(-1, DicomStreamManager.Precedence("1.2.3.999"));
+        }
+    }
+}
