@@ -51,9 +51,8 @@ namespace Reviewer.Tests
         private static CS Codes(params string[] values)
         {
             CS cs = new CS(DicomTag.ImageType);
-            cs.Count = values.Length;
-            for (int i = 0; i < values.Length; i++)
-                cs[i] = values[i];
+            foreach (string value in values)
+                cs.Append(value);
             return cs;
         }
 

@@ -67,14 +67,16 @@ namespace LorbeRio.Common.Lib.DataElement
 			set
 			{
 				CheckIndex(index);
-				string val = TrimValue(value == null ? "" : value);
-				string error = CheckValue(val);
-				if (error != null)
-				{
-					throw new FormatException(error);
-				}
-				m_Items[index] = val;
+				m_Items[index] = CheckedValue(value);
 			}
+		}
+
+		/// <summary>
+		/// Adds a value after the last one, under the same rules as the indexer.
+		/// </summary>
+		public void Append(string value)
+		{
+			m_Items.Add(CheckedValue(value));
 		}
 
 		public override int Count
@@ -96,6 +98,17 @@ namespace LorbeRio.Common.Lib.DataElement
 					Tag.Tag.ToString("X08"), Count.ToString());
 				throw new ArgumentOutOfRangeException("index", index.ToString(), msg);
 			}
+		}
+
+		private string CheckedValue(string value)
+		{
+			string val = TrimValue(value == null ? "" : value);
+			string error = CheckValue(val);
+			if (error != null)
+			{
+				throw new FormatException(error);
+			}
+			return val;
 		}
 
 		private string TrimValue(string val)
