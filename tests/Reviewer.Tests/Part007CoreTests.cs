@@ -114,19 +114,19 @@ namespace Reviewer.Tests
         }
 
         [Fact]
-        public void StringVRsRefuseValuesBeyondTheirLengthOrCharacters()
+        public void StringVRsCutValuesToTheirLengthAndKeepQueryWildcards()
         {
-            SH sh = new SH(DicomTag.AccessionNumber, "KEEP");
-            Assert.Throws<FormatException>(() => sh[0] = new string('X', 17));
-            Assert.Equal("KEEP", sh[0]);
+            SH sh = new SH(DicomTag.AccessionNumber);
+            sh.Append(new string('X', 17));
             // The limit counts the trimmed value.
-            sh[0] = " " + new string('Y', 16) + " ";
-            Assert.Equal(new string('Y', 16), sh[0]);
-            Assert.Throws<FormatException>(() => new AE(DicomTag.RetrieveAETitle, new string('A', 17)));
-            Assert.Throws<FormatException>(() => new CS(DicomTag.Modality, "ct"));
-            Assert.Throws<FormatException>(() => new UI(DicomTag.StudyInstanceUID, "1.2.x"));
-            Assert.Throws<FormatException>(() => new IS(DicomTag.InstanceNumber, "1.5"));
-            Assert.Throws<ArgumentOutOfRangeException>(() => sh[1]);
+            sh.Append(" " + new string('Y', 16) + " ");
+            Assert.Equal(new string('X', 16), sh[0]);
+            Assert.Equal(new string('Y', 16), sh[1]);
+            Assert.Equal(64, new UI(DicomTag.StudyInstanceUID, "1." + new string('9', 70))[0].Length);
+            Assert.Equal(16, new AE(DicomTag.RetrieveAETitle, new string('A', 17))[0].Length);
+            // C-FIND keys carry wildcards outside a VR's characters; they are kept.
+            Assert.Equal("C*", new CS(DicomTag.Modality, "C*")[0]);
+            Assert.Throws<ArgumentOutOfRangeException>(() => sh[2]);
         }
 
         [Fact]

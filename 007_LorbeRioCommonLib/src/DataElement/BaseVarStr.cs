@@ -1,5 +1,4 @@
 using LorbeRio.Common.Lib.DicomStreams;
-using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Logger;
 using System;
 using System.Collections;
@@ -10,8 +9,8 @@ namespace LorbeRio.Common.Lib.DataElement
 {
 	/// <summary>
 	/// Base of the character string value representations (AE, CS, DS, IS, LO, LT, SH, ST, UI, UT).
-	/// Holds the list of values, trims them the way the VR asks, limits their length and their
-	/// characters, and writes them backslash separated, padded to an even length with the VR's
+	/// Holds the list of values, trims them the way the VR asks, limits their length, and writes
+	/// them backslash separated, padded to an even length with the VR's
 	/// pad character (space, or NUL for UI).
 	/// </summary>
 	public abstract class BaseVarStr : DataElementBase
@@ -53,9 +52,9 @@ namespace LorbeRio.Common.Lib.DataElement
 		public string AcceptableChars { get { return m_AcceptableChars; } }
 
 		/// <summary>
-		/// A value set here is trimmed, then refused with FormatException when it is longer than
-		/// MaxLength or holds a character outside AcceptableChars; the stored value is then left
-		/// unchanged. Null is stored as an empty string.
+		/// A value set here is trimmed, and cut to MaxLength when longer. Characters outside
+		/// AcceptableChars are kept (query keys hold wildcards such as '*'), with a warning. Null is
+		/// stored as an empty string.
 		/// </summary>
 		public string this[int index]
 		{
@@ -103,12 +102,24 @@ namespace LorbeRio.Common.Lib.DataElement
 		private string CheckedValue(string value)
 		{
 			string val = TrimValue(value == null ? "" : value);
-			string error = CheckValue(val);
-			if (error != null)
+			Warn(CheckChars(val));
+			if (Warn(CheckLength(val)))
 			{
-				throw new FormatException(error);
+				val = val.Substring(0, (int)m_MaxLength);
 			}
 			return val;
+		}
+
+		/// <summary>
+		/// Logs a broken rule; returns whether there was one.
+		/// </summary>
+		private bool Warn(string error)
+		{
+			if (error == null)
+				return false;
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
+				LogMsg.Warn(LogInfo.Subsystem, error);
+			return true;
 		}
 
 		private string TrimValue(string val)
@@ -124,15 +135,6 @@ namespace LorbeRio.Common.Lib.DataElement
 				default:
 					return val;
 			}
-		}
-
-		/// <summary>
-		/// Returns why the value breaks the VR's rules, or null when it keeps them.
-		/// </summary>
-		private string CheckValue(string val)
-		{
-			string error = CheckLength(val);
-			return error != null ? error : CheckChars(val);
 		}
 
 		private string CheckLength(string val)
@@ -239,9 +241,8 @@ namespace LorbeRio.Common.Lib.DataElement
 		}
 
 		/// <summary>
-		/// Values read from a stream are trimmed like set values. A value longer than MaxLength is
-		/// kept with a warning, as received; a character outside AcceptableChars raises
-		/// DicomException, which the stream reader hands to Global.ParseError.
+		/// Values read from a stream are trimmed like set values and kept as received; a value
+		/// longer than MaxLength or with characters outside AcceptableChars is only logged.
 		/// </summary>
 		public override void ReadData(IDicomStreamReader dicomReader, uint valueLength)
 		{
@@ -261,16 +262,8 @@ namespace LorbeRio.Common.Lib.DataElement
 			for (int i = 0; i < data.Count; i++)
 			{
 				string s1 = TrimValue((string)data[i]);
-				string error = CheckChars(s1);
-				if (error != null)
-				{
-					throw DicomException.FailInvalidAttributeValue(Tag, error);
-				}
-				error = CheckLength(s1);
-				if (error != null && LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
-				{
-					LogMsg.Warn(LogInfo.Subsystem, error);
-				}
+				Warn(CheckChars(s1));
+				Warn(CheckLength(s1));
 				m_Items[i] = s1;
 			}
 
