@@ -76,7 +76,7 @@ namespace LorbeRio.Display.CLib
                 byte[] pixelBuffer = new byte[(int)pixelReader.TotalByteLength];
                 pixelReader.GetByteArray(pixelBuffer, 0, (uint)pixelBuffer.Length);
 
-                int normalizedInputPixelsLength;
+                int normalizedInputPixelsLength = 0;
                 int bytePerInputLine;
                 byte[] normalizedInputPixels = null;
                 int samplesPerPixel;
@@ -92,8 +92,8 @@ namespace LorbeRio.Display.CLib
                     this.m_ImagePixels.GetFirst_HighBit(),
                     this.m_ImagePixels.GetFirst_BitsStored(),
                     1,
-                    out normalizedInputPixels,
-                    out normalizedInputPixelsLength);
+                    ref normalizedInputPixels,
+                    ref normalizedInputPixelsLength);
 
                 bool planarData = false;
 

@@ -55,7 +55,7 @@ namespace LorbeRio.Display.CLib
 
 		  if ( descriptor == null)
 		  {
-		    throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		    throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
                 string.Format ( "Missing {0} Palette Color Lookup Table Data", tableName));
 		  }
 
@@ -66,7 +66,7 @@ namespace LorbeRio.Display.CLib
 		    // six.
 		    if ( dd1.DataStreamLength <= 6)
 		    {
-		      throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		      throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
               string.Format( "Invalid {0} Palette Color Lookup Table Data Length", tableName));
 		    }
 		    reader = dd1.DataReader();
@@ -87,7 +87,7 @@ namespace LorbeRio.Display.CLib
 		    du1 = ( US)descriptor;
 		    if ( du1.Count != 3)
 		    {
-		      throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		      throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
               string.Format ( "Invalid {0} Palette Color Lookup Table Data Length", tableName));
 		    }
 		    paletteInfo.NumberOfEntries = du1[ 0];
@@ -99,7 +99,7 @@ namespace LorbeRio.Display.CLib
 		    dd = ( SS)descriptor;
 		    if ( dd.Count != 3)
 		    {
-		      throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		      throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
                 string.Format( "Invalid {0} Palette Color Lookup Table Data Length", tableName));
 		    }
 		    paletteInfo.NumberOfEntries = dd[ 0];
@@ -108,7 +108,7 @@ namespace LorbeRio.Display.CLib
 		  }
 		  else
 		  {
-		    throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		    throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
               string.Format( "Unknown {0} Palette Color Lookup Table type", tableName));
 		  }
 
@@ -123,7 +123,7 @@ namespace LorbeRio.Display.CLib
 		  // fails only after the descriptor has been parsed.
 		  if ( data == null)
 		  {
-		    throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		    throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
               string.Format( "Missing {0} Palette Color Lookup Table Data", tableName));
 		  }
 		  // Values always gets NumberOfEntries slots, and every slot is filled from the data
@@ -140,7 +140,7 @@ namespace LorbeRio.Display.CLib
 		      long l8 = ( long)paletteInfo.NumberOfEntries;
 		      if ( data.DataStreamLength < l8)
 		      {
-		        throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		        throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
                   string.Format( "Invalid {0} Palette Color Lookup Table Data", tableName));
 		      }
 		      reader = data.DataReader();
@@ -155,7 +155,7 @@ namespace LorbeRio.Display.CLib
 		      long l16 = ( long)( paletteInfo.NumberOfEntries << 1);
 		      if ( data.DataStreamLength < l16)
 		      {
-		        throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		        throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
                   string.Format( "Invalid {0} Palette Color Lookup Table Data", tableName));
 		      }
 		      reader = data.DataReader();
@@ -168,7 +168,7 @@ namespace LorbeRio.Display.CLib
 		    {
 		      // Any other bit depth is rejected here, so every later use of a palette can assume 8
 		      // or 16 bits.
-		      throw new DicomImageException( DicomImageExceptionType.InvalidImagePixelData,
+		      throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
 				    string.Format( ("Unsupported {0} bits {1}"), tableName, paletteInfo.Bits));
 		    }
 		  }
@@ -194,8 +194,8 @@ namespace LorbeRio.Display.CLib
 		  m_ImagePixels.Set_PixelRepresentation( pixelRepresentation);
 		  // Output is always interleaved red, green, blue, so planar configuration is set to zero.
 		  m_ImagePixels.Set_PlanarConfiguration( ( ushort)0);
-		  m_ImagePixels.Set_SmallestImagePixelValue( new US( DicomTags.SmallestImagePixelValue, smallestPixelValue));
-		  m_ImagePixels.Set_LargestImagePixelValue( new US( DicomTags.LargestImagePixelValue, largestPixelValue));
+		  m_ImagePixels.Set_SmallestImagePixelValue( new US( DicomTag.SmallestImagePixelValue, smallestPixelValue));
+		  m_ImagePixels.Set_LargestImagePixelValue( new US( DicomTag.LargestImagePixelValue, largestPixelValue));
 		  m_ImagePixels.Set_SamplesPerPixel( ( ushort)3);
 		  m_ImagePixels.Set_PhotometricInterpretation( "RGB");
 
@@ -212,12 +212,12 @@ namespace LorbeRio.Display.CLib
 		  m_ImagePixels.BluePaletteColorLookupTableDescriptor.Empty();
 
 		  // remove the color palette elements from the message
-      m_DicomMessage.DeleteElement ( DicomTags.RedPaletteColorLookupTableData);
-      m_DicomMessage.DeleteElement ( DicomTags.GreenPaletteColorLookupTableData);
-      m_DicomMessage.DeleteElement ( DicomTags.BluePaletteColorLookupTableData);
-      m_DicomMessage.DeleteElement ( DicomTags.RedPaletteColorLookupTableDescriptor);
-      m_DicomMessage.DeleteElement ( DicomTags.GreenPaletteColorLookupTableDescriptor);
-      m_DicomMessage.DeleteElement ( DicomTags.BluePaletteColorLookupTableDescriptor);
+      m_DicomMessage.DeleteElement ( DicomTag.RedPaletteColorLookupTableData);
+      m_DicomMessage.DeleteElement ( DicomTag.GreenPaletteColorLookupTableData);
+      m_DicomMessage.DeleteElement ( DicomTag.BluePaletteColorLookupTableData);
+      m_DicomMessage.DeleteElement ( DicomTag.RedPaletteColorLookupTableDescriptor);
+      m_DicomMessage.DeleteElement ( DicomTag.GreenPaletteColorLookupTableDescriptor);
+      m_DicomMessage.DeleteElement ( DicomTag.BluePaletteColorLookupTableDescriptor);
 		}
 
     public PaletteInfo Red
@@ -305,6 +305,120 @@ namespace LorbeRio.Display.CLib
 		  }
 		}
 
+		/// <summary>
+		/// Palette entry of one stored index: a signed index is sign-extended from its stored bits,
+		/// and indices outside the table take its first or last entry.
+		/// </summary>
+		private int Lookup( PaletteInfo palette, int value)
+		{
+		  value &= m_Mask | m_SignBit;
+		  if ( ( value & m_SignBit) != 0)
+		  {
+		    value -= m_SignBit << 1;
+		  }
+		  int index = value - palette.MinValue;
+		  if ( index < 0)
+		    index = 0;
+		  else if ( index >= palette.NumberOfEntries)
+		    index = palette.NumberOfEntries - 1;
+		  return palette.Values[ index];
+		}
+
+		private byte LookupByte( PaletteInfo palette, int value)
+		{
+		  int entry = Lookup( palette, value);
+		  return ( byte)( palette.Bits > 8 ? entry >> ( palette.Bits - 8) : entry);
+		}
+
+		public void Convert( byte *input, int count, byte *output)
+		{
+		  for ( int i = 0; i < count; i++, input++)
+		  {
+		    *output++ = LookupByte( m_Red, *input);
+		    *output++ = LookupByte( m_Green, *input);
+		    *output++ = LookupByte( m_Blue, *input);
+		  }
+		}
+
+		public void Convert( byte *input, int count, ushort *output)
+		{
+		  for ( int i = 0; i < count; i++, input++)
+		  {
+		    *output++ = ( ushort)Lookup( m_Red, *input);
+		    *output++ = ( ushort)Lookup( m_Green, *input);
+		    *output++ = ( ushort)Lookup( m_Blue, *input);
+		  }
+		}
+
+		public void Convert( ushort *input, int count, byte *output)
+		{
+		  for ( int i = 0; i < count; i++, input++)
+		  {
+		    *output++ = LookupByte( m_Red, *input);
+		    *output++ = LookupByte( m_Green, *input);
+		    *output++ = LookupByte( m_Blue, *input);
+		  }
+		}
+
+		public void Convert( ushort *input, int count, ushort *output)
+		{
+		  for ( int i = 0; i < count; i++, input++)
+		  {
+		    *output++ = ( ushort)Lookup( m_Red, *input);
+		    *output++ = ( ushort)Lookup( m_Green, *input);
+		    *output++ = ( ushort)Lookup( m_Blue, *input);
+		  }
+		}
+
+		/// <summary>
+		/// Reads every stored index and puts the RGB pixels, at the palette's bit depth, in
+		/// m_ImagePixels with the attributes that go with them.
+		/// </summary>
+		private void ConvertPixels( IDicomStreamReader reader, int inputSampleSize)
+		{
+		  byte[] input = new byte[ reader.TotalByteLength];
+		  reader.GetByteArray( input, 0, ( uint)input.Length);
+
+		  int count = input.Length / inputSampleSize;
+		  int outputSampleSize = m_Red.Bits <= 8 ? 1 : 2;
+		  byte[] output = new byte[ count * 3 * outputSampleSize];
+		  int min = int.MaxValue;
+		  int max = 0;
+
+		  fixed ( byte *inPtr = input, outPtr = output)
+		  {
+		    if ( inputSampleSize == 1 && outputSampleSize == 1)
+		      Convert( inPtr, count, outPtr);
+		    else if ( inputSampleSize == 1)
+		      Convert( inPtr, count, ( ushort*)outPtr);
+		    else if ( outputSampleSize == 1)
+		      Convert( ( ushort*)inPtr, count, outPtr);
+		    else
+		      Convert( ( ushort*)inPtr, count, ( ushort*)outPtr);
+
+		    for ( int i = 0; i < count * 3; i++)
+		    {
+		      int value = outputSampleSize == 1 ? outPtr[ i] : ( ( ushort*)outPtr)[ i];
+		      min = Math.Min( min, value);
+		      max = Math.Max( max, value);
+		    }
+		  }
+
+		  ushort bits = ( ushort)( outputSampleSize * 8);
+		  UpdateDicomData( bits, bits, 0, ( ushort)Math.Min( min, max), ( ushort)max, ( ushort)( bits - 1));
+		  SetPixelData( output);
+		}
+
+		protected void Convert8( OData pixels, IDicomStreamReader reader)
+		{
+		  ConvertPixels( reader, 1);
+		}
+
+		protected void Convert16( OData pixels, IDicomStreamReader reader)
+		{
+		  ConvertPixels( reader, 2);
+		}
+
 		public void Convert()
 		{
 		  // Pixel data is read from a fresh module over the message instead of the cached
@@ -347,5 +461,17 @@ namespace LorbeRio.Display.CLib
 		  m_ImagePixels.Write( m_DicomMessage);
       return;
 		}
+	}
+
+	/// <summary>
+	/// The defined terms of Pixel Representation (0028,0103).
+	/// </summary>
+	internal static class DefinedValues
+	{
+	  internal enum PixelRepresentation : ushort
+	  {
+	    Unsigned = 0,
+	    Signed = 1
+	  }
 	}
 }

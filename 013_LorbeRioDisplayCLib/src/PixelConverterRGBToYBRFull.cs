@@ -93,6 +93,21 @@ namespace LorbeRio.Display.CLib
             }
         }
 
+        protected override unsafe void Convert8(byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+        {
+            byte[] ybr = new byte[normalizedInputPixelsLength];
+            fixed (byte* input = normalizedInputPixels, output = ybr)
+            {
+                Convert(input, normalizedInputPixelsLength, output, ybr.Length, planarData);
+            }
+            SetPixelData(ybr);
+        }
+
+        protected override void Convert16(byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+        {
+            Convert8(NarrowTo8(normalizedInputPixels, normalizedInputPixelsLength), normalizedInputPixelsLength / 2, planarData, signedData);
+        }
+
         public void Convert()
         {
             DoConvert("YBR_FULL");

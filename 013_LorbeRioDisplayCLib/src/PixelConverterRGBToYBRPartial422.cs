@@ -25,7 +25,7 @@ namespace LorbeRio.Display.CLib
 
             if (planarData == true)
             {
-                int outputSize = Math.Min(outputLength, inputLength) / 3;
+                int outputSize = inputLength / 3;
 
                 s1 = inputData;
                 s2 = inputData + outputSize;
@@ -34,7 +34,7 @@ namespace LorbeRio.Display.CLib
                 offset = 1;
             }
 
-            int size = Math.Min(outputLength, inputLength) / 3;
+            int size = inputLength / 3;
             byte* outputEnd = outputData + outputLength;
 
             // Each pass consumes up to two pixels and writes four bytes, so it stops once fewer
@@ -124,6 +124,21 @@ namespace LorbeRio.Display.CLib
                 *outputData = (byte)((uint)Cr & 255);
                 outputData = outputData + 1;
             }
+        }
+
+        protected override unsafe void Convert8(byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+        {
+            byte[] ybr = new byte[(normalizedInputPixelsLength / 3 + 1) / 2 * 4];
+            fixed (byte* input = normalizedInputPixels, output = ybr)
+            {
+                Convert(input, normalizedInputPixelsLength, output, ybr.Length, planarData);
+            }
+            SetPixelData(ybr);
+        }
+
+        protected override void Convert16(byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+        {
+            Convert8(NarrowTo8(normalizedInputPixels, normalizedInputPixelsLength), normalizedInputPixelsLength / 2, planarData, signedData);
         }
 
         public void Convert()

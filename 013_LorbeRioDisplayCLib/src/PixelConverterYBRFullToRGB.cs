@@ -96,6 +96,21 @@ namespace LorbeRio.Display.CLib
 		  }
 		}
 
+		protected override void Convert8( byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+		{
+		  byte[] rgb = new byte[ normalizedInputPixelsLength];
+		  fixed ( byte* input = normalizedInputPixels, output = rgb)
+		  {
+		    Convert( input, normalizedInputPixelsLength, output, rgb.Length, planarData);
+		  }
+		  SetPixelData( rgb);
+		}
+
+		protected override void Convert16( byte[] normalizedInputPixels, int normalizedInputPixelsLength, bool planarData, bool signedData)
+		{
+		  Convert8( NarrowTo8( normalizedInputPixels, normalizedInputPixelsLength), normalizedInputPixelsLength / 2, planarData, signedData);
+		}
+
 		public void Convert()
 		{
 		  DoConvert( "RGB");
