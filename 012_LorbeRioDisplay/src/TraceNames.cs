@@ -1,4 +1,3 @@
-using LorbeRio.Common.Lib.Logging;
 
 namespace LorbeRio.Display
 {

@@ -123,7 +123,7 @@ namespace LorbeRio.Display.Annotations {
 
 		public override void Drag( DicomViewGDI view, ImagePointF imagePoint ) {
 			switch( DragMouseHit ) {
-			case CircleHittests.Center:
+			case MouseHit.HitInside:
 				ImageSizeF delta = ComputeDragDelta( imagePoint );
 				// A drag with zero movement returns early, which avoids a full reanalysis and
 				// repaint.
@@ -145,14 +145,14 @@ namespace LorbeRio.Display.Annotations {
 
 			// Every radius handle resizes to the distance of the mouse from the center. This keeps
 			// the shape a circle whatever handle is dragged.
-			case CircleHittests.RadiusPointTop:
-			case CircleHittests.RadiusPointBottom:
-			case CircleHittests.RadiusPointRight:
-			case CircleHittests.RadiusPointLeft:
-			case CircleHittests.RadiusPointTopLeft:
-			case CircleHittests.RadiusPointTopRight:
-			case CircleHittests.RadiusPointBottomLeft:
-			case CircleHittests.RadiusPointBottomRight:
+			case MouseHit.HitTop:
+			case MouseHit.HitBottom:
+			case MouseHit.HitRight:
+			case MouseHit.HitLeft:
+			case MouseHit.HitTopLeft:
+			case MouseHit.HitTopRight:
+			case MouseHit.HitBottomLeft:
+			case MouseHit.HitBottomRight:
 				SetRadius( view, imagePoint );
 				break;
 
@@ -170,12 +170,12 @@ namespace LorbeRio.Display.Annotations {
 			double bottom = m_Center.Y + m_Radius;
 
 			// Vertical points first
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointTop, new ImagePointF( ( left + right ) / 2, top ) ) );
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointBottom, new ImagePointF( ( left + right ) / 2, bottom ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitTop, new ImagePointF( ( left + right ) / 2, top ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitBottom, new ImagePointF( ( left + right ) / 2, bottom ) ) );
 
 			// Horizontal points next
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointLeft, new ImagePointF( left, ( top + bottom ) / 2 ) ) );
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointRight, new ImagePointF( right, ( top + bottom ) / 2 ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitLeft, new ImagePointF( left, ( top + bottom ) / 2 ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitRight, new ImagePointF( right, ( top + bottom ) / 2 ) ) );
 
 			// Diagonal handles sit on the circle at 45 degrees. Example: a radius of 10 puts them
 			// about 7.07 units from the center on each axis.
@@ -187,15 +187,15 @@ namespace LorbeRio.Display.Annotations {
 			right = m_Center.X + offset;
 			bottom = m_Center.Y + offset;
 
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointTopLeft, new ImagePointF( left, top ) ) );
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointBottomLeft, new ImagePointF( left, bottom ) ) );
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointTopRight, new ImagePointF( right, top ) ) );
-			AddGrabHandle( new GrabHandleInfo( CircleHittests.RadiusPointBottomRight, new ImagePointF( right, bottom ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitTopLeft, new ImagePointF( left, top ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitBottomLeft, new ImagePointF( left, bottom ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitTopRight, new ImagePointF( right, top ) ) );
+			AddGrabHandle( new GrabHandleInfo( MouseHit.HitBottomRight, new ImagePointF( right, bottom ) ) );
 		}
 
 		public override int IsMouseOver( DicomViewGDI view, ImagePointF imagePoint ) {
 			int result = base.IsMouseOver( view, imagePoint );
-			if( result != GrabHittests.MouseNotOver ) {
+			if( result != MouseHit.Nowhere ) {
 				return result;
 			}
 
@@ -204,9 +204,9 @@ namespace LorbeRio.Display.Annotations {
 			// The outline counts as hit within 2 image units of the circle, on either side. The
 			// grab handles are checked first and take priority.
 			if( deltaRadius <= 2 ) {
-				return CircleHittests.Outline;
+				return MouseHit.HitInside;
 			}
-			return GrabHittests.MouseNotOver;
+			return MouseHit.Nowhere;
 		}
 	}
 }

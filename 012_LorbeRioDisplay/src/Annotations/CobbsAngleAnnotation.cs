@@ -120,10 +120,10 @@ namespace LorbeRio.Display.Annotations
             // Hit-testing uses each line's cached outline polygon in image coordinates, not the
             // bare segment.
             if (PointInPolygon(imagePoint, m_Line1.Outline))
-                return (int)LineHitTestResult.OnLine;
+                return MouseHit.HitInside;
 
             if (PointInPolygon(imagePoint, m_Line2.Outline))
-                return (int)LineHitTestResult.OnLine;
+                return MouseHit.HitInside;
 
             return 0;
         }

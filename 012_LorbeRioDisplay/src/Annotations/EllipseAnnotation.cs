@@ -68,7 +68,7 @@ namespace LorbeRio.Display.Annotations
             var outer = InsideEllipse(pt, aAxis + 2, bAxis + 2);
             var inner = InsideEllipse(pt, aAxis - 2, bAxis - 2);
 
-            return (outer == true && inner == false) ? (int)GDISelectionState.Body : (int)GDISelectionState.Unselected;
+            return (outer == true && inner == false) ? (int)MouseHit.HitInside : (int)MouseHit.Nowhere;
         }
     }
 }

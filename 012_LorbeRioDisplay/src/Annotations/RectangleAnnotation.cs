@@ -37,15 +37,15 @@ namespace LorbeRio.Display.Annotations
 
             var rect = BoundingRect;
             if (PointOnLine(imagePoint, new ImagePointF(rect.RectangleF.Left, rect.RectangleF.Top), new ImagePointF(rect.RectangleF.Right, rect.RectangleF.Top)))
-                return (int)GDISelectionState.Body;
+                return (int)MouseHit.HitInside;
             if (PointOnLine(imagePoint, new ImagePointF(rect.RectangleF.Left, rect.RectangleF.Top), new ImagePointF(rect.RectangleF.Left, rect.RectangleF.Bottom)))
-                return (int)GDISelectionState.Body;
+                return (int)MouseHit.HitInside;
             if (PointOnLine(imagePoint, new ImagePointF(rect.RectangleF.Right, rect.RectangleF.Top), new ImagePointF(rect.RectangleF.Right, rect.RectangleF.Bottom)))
-                return (int)GDISelectionState.Body;
+                return (int)MouseHit.HitInside;
             if (PointOnLine(imagePoint, new ImagePointF(rect.RectangleF.Left, rect.RectangleF.Bottom), new ImagePointF(rect.RectangleF.Right, rect.RectangleF.Bottom)))
-                return (int)GDISelectionState.Body;
+                return (int)MouseHit.HitInside;
 
-            return (int)GDISelectionState.Unselected;
+            return (int)MouseHit.Nowhere;
         }
     }
 }

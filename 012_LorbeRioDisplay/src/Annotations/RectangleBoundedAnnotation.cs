@@ -71,7 +71,7 @@ namespace LorbeRio.Display.Annotations
                     var imagePt = BoundingRect;
                     var screenPt = view.ConvertToScreenCoordinates(imagePt, true);
                     DrawTo(view, g, p, screenPt.Rectangle);
-                    if (SelectedFlag != SelectionState.Unselected)
+                    if (SelectedFlag != MouseHit.Nowhere)
                         DrawGrabHandles(view, g);
                 }
             }
@@ -94,14 +94,14 @@ namespace LorbeRio.Display.Annotations
             var top = rect.RectangleF.Top;
             var right = rect.RectangleF.Right;
             var bottom = rect.RectangleF.Bottom;
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.TopLeft, new ImagePointF(left, top)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.TopRight, new ImagePointF(right, top)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.BottomLeft, new ImagePointF(left, bottom)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.BottomRight, new ImagePointF(right, bottom)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.Top, new ImagePointF((left + right) / 2, top)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.Bottom, new ImagePointF((left + right) / 2, bottom)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.Left, new ImagePointF(left, (top + bottom) / 2)));
-            AddGrabHandle(new GrabHandleInfo(GDISelectionState.Right, new ImagePointF(right, (top + bottom) / 2)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitTopLeft, new ImagePointF(left, top)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitTopRight, new ImagePointF(right, top)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitBottomLeft, new ImagePointF(left, bottom)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitBottomRight, new ImagePointF(right, bottom)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitTop, new ImagePointF((left + right) / 2, top)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitBottom, new ImagePointF((left + right) / 2, bottom)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitLeft, new ImagePointF(left, (top + bottom) / 2)));
+            AddGrabHandle(new GrabHandleInfo(MouseHit.HitRight, new ImagePointF(right, (top + bottom) / 2)));
         }
 
         public override void Update(DicomViewGDI view)
@@ -153,28 +153,28 @@ namespace LorbeRio.Display.Annotations
             // drag.
             switch (DragMouseHit)
             {
-                case (int)GDISelectionState.Top:
+                case (int)MouseHit.HitTop:
                     Adjust(view, imagePoint, AdjustFlags.Top);
                     break;
-                case (int)GDISelectionState.Left:
+                case (int)MouseHit.HitLeft:
                     Adjust(view, imagePoint, AdjustFlags.Left);
                     break;
-                case (int)GDISelectionState.Bottom:
+                case (int)MouseHit.HitBottom:
                     Adjust(view, imagePoint, AdjustFlags.Bottom);
                     break;
-                case (int)GDISelectionState.Right:
+                case (int)MouseHit.HitRight:
                     Adjust(view, imagePoint, AdjustFlags.Right);
                     break;
-                case (int)GDISelectionState.TopLeft:
+                case (int)MouseHit.HitTopLeft:
                     Adjust(view, imagePoint, AdjustFlags.Top | AdjustFlags.Left);
                     break;
-                case (int)GDISelectionState.TopRight:
+                case (int)MouseHit.HitTopRight:
                     Adjust(view, imagePoint, AdjustFlags.Top | AdjustFlags.Right);
                     break;
-                case (int)GDISelectionState.BottomLeft:
+                case (int)MouseHit.HitBottomLeft:
                     Adjust(view, imagePoint, AdjustFlags.Bottom | AdjustFlags.Left);
                     break;
-                case (int)GDISelectionState.BottomRight:
+                case (int)MouseHit.HitBottomRight:
                     Adjust(view, imagePoint, AdjustFlags.Bottom | AdjustFlags.Right);
                     break;
                 default:

@@ -39,15 +39,15 @@ namespace LorbeRio.Display.Images
             {
                 string msg = string.Format("Cannot decode image from {0} ({1})", imageSequence.TransferSyntax.UID,
                     imageSequence.TransferSyntax.Description);
-                throw new DicomImageException(DicomImageExceptionType.UnsupportedTransferSyntax, msg);
+                throw new DicomImageException(DicomImageExceptionType.ErrorDecodingImage, msg);
             }
 
-            var reader = DicomStreamManager.CreateReader(imageSequence.TransferSyntax);
+            var reader = DicomStreamManager.CreateReader(imageSequence.TransferSyntax, null, null, DicomReadMode.Normal);
             if (!reader.CanDecode(imageSequence))
             {
                 string msg = string.Format("Cannot decode image from {0} ({1}. Reason {2})",
                     imageSequence.TransferSyntax.UID, imageSequence.TransferSyntax.Description, reader.Error);
-                throw new DicomImageException(DicomImageExceptionType.UnsupportedTransferSyntax, msg);
+                throw new DicomImageException(DicomImageExceptionType.ErrorDecodingImage, msg);
             }
 
             bool bPixelRepresentation = false;
@@ -56,23 +56,23 @@ namespace LorbeRio.Display.Images
             imagePixel.Read(imageSequence);
 
             if (imagePixel.PixelData == null || imagePixel.PixelData.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingImageTags);
+                throw new DicomImageException(DicomImageExceptionType.PixelDataMissing);
             if (imagePixel.SamplesPerPixel == null || imagePixel.SamplesPerPixel.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingSamplesPerPixelTags);
+                throw new DicomImageException(DicomImageExceptionType.SamplesPerPixelMissing);
             if (imagePixel.Rows == null || imagePixel.Rows.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingRowsTags);
+                throw new DicomImageException(DicomImageExceptionType.RowsMissing);
             if (imagePixel.Columns == null || imagePixel.Columns.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingColumnsTags);
+                throw new DicomImageException(DicomImageExceptionType.ColumnsMissing);
             // A missing Pixel Representation reads as 0, which means unsigned. A value of 1 means
             // two's complement.
             if (imagePixel.GetFirst_PixelRepresentation(0) == 1)
                 bPixelRepresentation = true; // 2's complement if true
             if (imagePixel.BitsAllocated == null || imagePixel.BitsAllocated.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingBitsAllocatedTags);
+                throw new DicomImageException(DicomImageExceptionType.BitsAllocatedMissing);
             if (imagePixel.BitsStored == null || imagePixel.BitsStored.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingBitsStoredTags);
+                throw new DicomImageException(DicomImageExceptionType.BitsStoredMissing);
             if (imagePixel.PhotometricInterpretation == null || imagePixel.PhotometricInterpretation.Count < 1)
-                throw new DicomImageException(DicomImageExceptionType.MissingPhotometricTags);
+                throw new DicomImageException(DicomImageExceptionType.PhotometricInterpretationMissing);
 
             ushort bitsAllocated = imagePixel.GetFirst_BitsAllocated();
             string photometricInterpretation = imagePixel.GetFirst_PhotometricInterpretation();
@@ -98,7 +98,7 @@ namespace LorbeRio.Display.Images
                                 string msg = string.Format("Unsupported MONOCHROME1 image bits allocated value ({0})",
                                     bitsAllocated.ToString());
                                 throw new DicomImageException(
-                                    DicomImageExceptionType.UnsupportedProperties, msg);
+                                    DicomImageExceptionType.BitsAllocatedUnsupported, msg);
                             }
                     }
 
@@ -119,7 +119,7 @@ namespace LorbeRio.Display.Images
                                 var msg = string.Format("Unsupported MONOCHROME2 image bits allocated value ({0})",
                                     bitsAllocated.ToString());
                                 throw new DicomImageException(
-                                    DicomImageExceptionType.UnsupportedProperties, msg);
+                                    DicomImageExceptionType.BitsAllocatedUnsupported, msg);
                             }
                     }
                 // Palette data of up to 16 bits allocated goes to a single class. Wider data is
@@ -130,7 +130,7 @@ namespace LorbeRio.Display.Images
                         var msg = string.Format("Unsupported PALETTE_COLOR image bits allocated value ({0})",
                             bitsAllocated.ToString());
                         throw new DicomImageException(
-                            DicomImageExceptionType.UnsupportedProperties, msg);
+                            DicomImageExceptionType.BitsAllocatedUnsupported, msg);
                     }
                     return new DicomImageColorPalette(imageSequence);
                 case "YBR_RCT":
@@ -151,7 +151,7 @@ namespace LorbeRio.Display.Images
                     {
                         var msg = string.Format("Unsupported PhotometricInterpretations value ({0})",
                             photometricInterpretation);
-                        throw new DicomImageException(DicomImageExceptionType.UnsupportedPhotometric, msg);
+                        throw new DicomImageException(DicomImageExceptionType.PhotometricInterpretationUnknown, msg);
                     }
             }
         }
@@ -227,7 +227,7 @@ namespace LorbeRio.Display.Images
             m_ImagePlane = new CImagePlaneModule();
             m_ImagePlane.Read(m_ImageSequence);
 
-            m_ImagerPixelSpacing = (DS)imageSequence.FindElement(DicomTags.ImagerPixelSpacing);
+            m_ImagerPixelSpacing = (DS)imageSequence.FindElement(DicomTag.ImagerPixelSpacing);
 
             // Overlay data is built only when group 0x6000 is present; otherwise
             // GraphicsOverlayData stays null.
@@ -240,7 +240,7 @@ namespace LorbeRio.Display.Images
             m_USRegionCalibrationModule = new CUSRegionCalibrationModule();
             m_USRegionCalibrationModule.Read(m_ImageSequence);
 
-            CS cs = (CS)m_ImageSequence.FindElement(DicomTags.Modality);
+            CS cs = (CS)m_ImageSequence.FindElement(DicomTag.Modality);
             // Upper-casing lets GetPixelUnits match "CT" regardless of case in the dataset.
             if (cs != null)
                 _modality = cs.ToString().ToUpper();
@@ -252,7 +252,7 @@ namespace LorbeRio.Display.Images
 
             // One frame is assumed when Number of Frames is absent or empty.
             m_NumberOfFrames = 1;
-            var df = (IS)m_ImageSequence.FindElement(DicomTags.NumberOfFrames);
+            var df = (IS)m_ImageSequence.FindElement(DicomTag.NumberOfFrames);
             if (df != null && df.Count > 0)
             {
                 int.TryParse(df[0], out m_NumberOfFrames);
@@ -485,13 +485,13 @@ namespace LorbeRio.Display.Images
 
             US _bitsAlloc_Memory =
                 (US)m_ImageSequence.FindElement(
-                    DicomTags.BitsAllocated); 
+                    DicomTag.BitsAllocated); 
             if (_bitsAlloc_Memory != null && _bitsAlloc_Memory.Count > 0)
             {
                 bitsAllocated = _bitsAlloc_Memory[0];
             }
 
-            US _bitsStored_Memory = (US)m_ImageSequence.FindElement(DicomTags.BitsStored); 
+            US _bitsStored_Memory = (US)m_ImageSequence.FindElement(DicomTag.BitsStored); 
             if (_bitsStored_Memory != null && _bitsStored_Memory.Count > 0)
             {
                 var bitsStored = _bitsStored_Memory[0];
@@ -560,7 +560,7 @@ namespace LorbeRio.Display.Images
             {
                 try
                 {
-                    VOILUTModule.VOILUTSequence.Item tmp = voiLut.VOILUTSequence[i];
+                    LorbeRio.Common.Lib.IOD.Module.VOILUTModule.VOILUTSequence.Item tmp = voiLut.VOILUTSequence[i];
                     string explanation = tmp.GetFirst_LUTExplanation("");
                     LUTModifierVOI luts = new LUTModifierVOI(
                         explanation, tmp.LUTDescriptor, tmp.LUTData);
@@ -880,7 +880,7 @@ namespace LorbeRio.Display.Images
                     return null;
                 // Raw units mean the modality LUT would not change the values, so the lookup is
                 // skipped.
-                if (GetPixelUnits() == PixelUnits.Raw)
+                if (GetPixelUnits() == PixelUnits.PX)
                     return pxls;
 
                 LUTValues lutVAl = GetModalityLUT();
@@ -904,7 +904,7 @@ namespace LorbeRio.Display.Images
                 int[] pxls = GetRawPixelValues(out samplesPerPixel, rect);
                 if (pxls == null)
                     return pxls;
-                if (GetPixelUnits() == PixelUnits.Raw)
+                if (GetPixelUnits() == PixelUnits.PX)
                     return pxls;
 
                 LUTValues lutVAl = GetModalityLUT();

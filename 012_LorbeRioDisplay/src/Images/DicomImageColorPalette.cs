@@ -1,8 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Values;
-using LorbeRio.Common.Lib.Tags;
 using LorbeRio.Display.CLib;
 using LorbeRio.Display.Images.Frames;
 

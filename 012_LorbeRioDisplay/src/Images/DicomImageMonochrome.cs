@@ -1,10 +1,8 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Lib.Util;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Display.Images.Frames;
-using LorbeRio.Common.Lib.Lib.Image;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Display.LUT;
 using LorbeRio.Display.CLib;

@@ -1,9 +1,7 @@
 using System.Drawing.Imaging;
 using LorbeRio.Display.Images.Frames;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Lib.Util;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Lib.Image;
 
 namespace LorbeRio.Display.Images
 {

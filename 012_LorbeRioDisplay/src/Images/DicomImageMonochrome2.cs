@@ -1,10 +1,8 @@
 using System.Drawing.Imaging;
 using LorbeRio.Display.Images.Frames;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Lib.Util;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.Lib.Image;
 using LorbeRio.Display.CLib;
 
 namespace LorbeRio.Display.Images

@@ -1,7 +1,5 @@
 using System.Drawing.Drawing2D;
 
-using LorbeRio.Common.Lib.Dictionaries;
-using LorbeRio.Common.Lib.Dictionaries.DicomTags;
 using LorbeRio.Display.CLib;
 using LorbeRio.Display.LUT;
 

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using LorbeRio.Common.Lib.Defs;
 
 namespace LorbeRio.Display.Overlays
 {

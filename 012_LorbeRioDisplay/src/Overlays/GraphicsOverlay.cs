@@ -73,7 +73,7 @@ namespace LorbeRio.Display.Overlays
 				// The copy keeps the caller's sequence intact while pixel data is deleted to make
 				// the conversion cheaper.
 				seq = seq.Copy();				    // Make sure we do not shrink the original image
-				seq.DeleteElement(DicomTag.PixelDataTag);
+				seq.DeleteElement(DicomTag.PixelData);
 				seq = Sequence.ConvertTransferSyntax(seq, "1.2.840.10008.1.2.1"); // Convert to Explicit VR Little Endian
 			}
 
@@ -199,7 +199,7 @@ namespace LorbeRio.Display.Overlays
 		public override void DrawTo( DicomViewGDI view, System.Drawing.Graphics g )
 		{
 			// If the viewer is on the screen, rows and cols will be scaled.
-			RectangleF  imageBounds = view.GetImageBounds();
+			RectangleF  imageBounds = view.GetImageBounds().Rectangle;
 
 			int rows = this._rows;
 			int cols = this._cols;

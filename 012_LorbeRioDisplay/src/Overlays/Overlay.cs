@@ -3,7 +3,6 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Diagnostics;
-using LorbeRio.Common.Lib.Defs;
 
 namespace LorbeRio.Display.Overlays
 {

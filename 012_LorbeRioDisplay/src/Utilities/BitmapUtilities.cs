@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.CIDs;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Sequence;
 using LorbeRio.Common.Lib.Misc;
 
 using LorbeRio.Display.CLib;
@@ -25,7 +23,7 @@ namespace LorbeRio.Display.Utilities {
 		static public Sequence ReprocessSequence( Sequence dicomMessage, ImageRotateFlipArray imageRotateFlipArray, LUTModifier[] luts, int outputBitSize ) {
 			using ( var image = DicomImage.Create( dicomMessage ) ) {
 				image.Load();
-				Filter identiyMatrix = Filter.IdentityMatrix( ( int ) Math.Pow( 2, outputBitSize ) );
+				var identiyMatrix = Filter.IdentityMatrix( ( int ) Math.Pow( 2, outputBitSize ) );
 
 				int newwidth;
 				int newheight;
@@ -52,7 +50,7 @@ namespace LorbeRio.Display.Utilities {
 					// The old pixel data is removed before the transfer syntax conversion so that
 					// only the remaining elements go through it. The pixel data is then rebuilt
 					// from the rendered bitmaps.
-					newSequence.DeleteElement( DicomTags.PixelData );
+					newSequence.DeleteElement( DicomTag.PixelData );
 					newSequence = Sequence.ConvertTransferSyntax( newSequence, "1.2.840.10008.1.2.1" );
 
 					// This is where we define to the local bitmap construction function
@@ -123,7 +121,7 @@ namespace LorbeRio.Display.Utilities {
 					requestedThumbnailSize = new Size( requestedThumbnailSize.Width, image.ImageRows );
 				}
 
-				Filter identiyMatrix = Filter.IdentityMatrix( ( int ) Math.Pow( 2, outputBitSize ) );
+				var identiyMatrix = Filter.IdentityMatrix( ( int ) Math.Pow( 2, outputBitSize ) );
 
 				double newheight = image.ImageRows;
 				double newwidth = image.ImageCols;
@@ -233,7 +231,7 @@ namespace LorbeRio.Display.Utilities {
 			}
 			if( data.TransferSyntax.UID.CompareTo( "1.2.840.10008.1.2.1" ) != 0 ) {
 				// decode to explicit vr little endian
-				using( IDicomStreamReader reader = DicomStreamManager.CreateReader( ( string ) data.TransferSyntax, null, null, DicomReadMode.StandardSequence ) ) {
+				using( IDicomStreamReader reader = DicomStreamManager.CreateReader( ( string ) data.TransferSyntax, null, null, DicomReadMode.Normal ) ) {
 					if( reader == null ) {
 						throw new InvalidOperationException( string.Format( "Can not create decoder for transfer syntax {0}", data.TransferSyntax ) );
 					}
@@ -264,14 +262,14 @@ namespace LorbeRio.Display.Utilities {
 			var imagePixelModule = new CImagePixelModule();
 
 			using( var pixelData = new StreamDataCopy() ) {
-				var pixelKeywordValue = new OB( DicomTags.PixelData );
+				var pixelKeywordValue = new OB( DicomTag.PixelData );
 				bool firstTime = true;
 				pixelData.CreateWriteStart();
 
-				IS numFrames = new IS( DicomTags.NumberOfFrames, pageCount.ToString() );
+				IS numFrames = new IS( DicomTag.NumberOfFrames, pageCount.ToString() );
 				// NumberOfFrames is merged into the output before any frames are read. This means
 				// pageCount must match the number of frames actually written.
-				outputSequence.Add( numFrames, Sequence.DupFlag.Merge );
+				outputSequence.Add( numFrames, Sequence.DupFlag.Replace );
 
 				int minPixelValue = int.MaxValue;
 				int maxPixelValue = int.MinValue;
@@ -431,8 +429,8 @@ namespace LorbeRio.Display.Utilities {
 				// WARNING: OVERRIDE SmallestImagePixelValue and LargestImagePixelValues
 				// to contain the min/max values that we encountered while building
 				// up our pixel data.
-				imagePixelModule.Set_SmallestImagePixelValue( new US( DicomTags.SmallestImagePixelValue, ( ushort ) minPixelValue ) );
-				imagePixelModule.Set_LargestImagePixelValue( new US( DicomTags.LargestImagePixelValue, ( ushort ) maxPixelValue ) );
+				imagePixelModule.Set_SmallestImagePixelValue( new US( DicomTag.SmallestImagePixelValue, ( ushort ) minPixelValue ) );
+				imagePixelModule.Set_LargestImagePixelValue( new US( DicomTag.LargestImagePixelValue, ( ushort ) maxPixelValue ) );
 
 				// The window spans the whole range found. Example: min 10 and max 250 give a width
 				// of 240 and a center of 130.
@@ -462,7 +460,7 @@ namespace LorbeRio.Display.Utilities {
 				ConvertTransferSyntax( pixelSequence, ( string ) outputSequence.TransferSyntax );
 
 				// Add the new PixelSequence to the Sequence
-				outputSequence.Add( pixelSequence, Sequence.DupFlag.Merge );
+				outputSequence.Add( pixelSequence, Sequence.DupFlag.Replace );
 			}
 		}
 

@@ -398,7 +398,7 @@ namespace LorbeRio.Display.Images.Frames {
 		}
 	
 		protected virtual unsafe void LoadBitData (DicomImage parentImage, IDicomStreamReader rdr, OData pixelData) {
-			pixelData.DataType = OData.DataTypes.Unsigned8;
+			pixelData.DataType = OData.DataTypes.ByteData;
 			rdr.DecodeFramesStart(parentImage.ImageSequence, pixelData);
 			// This must run before the first CreateFrameStream, which switches on
 			// m_PhotometricInterpretation.
@@ -465,7 +465,7 @@ namespace LorbeRio.Display.Images.Frames {
 		}
 		
 		protected virtual void LoadByteData (DicomImage parentImage, IDicomStreamReader rdr, OData pixelData) {
-			pixelData.DataType = OData.DataTypes.Unsigned8;
+			pixelData.DataType = OData.DataTypes.ByteData;
 			rdr.DecodeFramesStart(parentImage.ImageSequence, pixelData);
 			PostProcessSettings(parentImage);
 	
@@ -492,7 +492,7 @@ namespace LorbeRio.Display.Images.Frames {
 		}
 	
 		protected virtual void LoadShortData (DicomImage parentImage, IDicomStreamReader rdr, OData pixelData) {
-			pixelData.DataType = OData.DataTypes.Unsigned16;
+			pixelData.DataType = OData.DataTypes.ShortData;
 			rdr.DecodeFramesStart(parentImage.ImageSequence, pixelData);
 			PostProcessSettings(parentImage);
 	
@@ -527,11 +527,11 @@ namespace LorbeRio.Display.Images.Frames {
 			// The corner holding 0 and the neighbour holding degree90 give the orientation. A
 			// vertical neighbour swaps width and height.
 			if ( imageRotateFlipArray.TopLeft == 0) {
-				if ( imageRotateFlipArray.TopRight == ImageRotateFlipArray.Values.degree90) {
+				if ( imageRotateFlipArray.TopRight == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Width, destSize.Height);
 					m_AdjustedDestViewRect = new Rectangle(destViewRect.Left, destViewRect.Top, destViewRect.Width, destViewRect.Height);
 				}
-				else if ( imageRotateFlipArray.BottomLeft == ImageRotateFlipArray.Values.degree90) {
+				else if ( imageRotateFlipArray.BottomLeft == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Height, destSize.Width);
 					m_AdjustedDestViewRect = new Rectangle(destViewRect.Top, destViewRect.Left, destViewRect.Height, destViewRect.Width);
 				}
@@ -540,13 +540,13 @@ namespace LorbeRio.Display.Images.Frames {
 				}
 			}
 			else if ( imageRotateFlipArray.TopRight == 0) {
-				if ( imageRotateFlipArray.TopLeft == ImageRotateFlipArray.Values.degree90) {
+				if ( imageRotateFlipArray.TopLeft == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Width, destSize.Height);
 					// A right-hand origin mirrors horizontally. Dest 400 x 300 with view
 					// (0,0,100,100) gives an adjusted left of 300.
 					m_AdjustedDestViewRect = new Rectangle(destSize.Width-destViewRect.Right, destViewRect.Top, destViewRect.Width, destViewRect.Height);
 				}
-				else if ( imageRotateFlipArray.BottomRight == ImageRotateFlipArray.Values.degree90) {
+				else if ( imageRotateFlipArray.BottomRight == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Height,destSize.Width);
 					m_AdjustedDestViewRect = new Rectangle(destViewRect.Top, destSize.Width-destViewRect.Right, destViewRect.Height, destViewRect.Width);
 				}
@@ -555,11 +555,11 @@ namespace LorbeRio.Display.Images.Frames {
 				}
 			}
 			else if ( imageRotateFlipArray.BottomRight == 0) {
-				if ( imageRotateFlipArray.BottomLeft == ImageRotateFlipArray.Values.degree90) {
+				if ( imageRotateFlipArray.BottomLeft == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Width, destSize.Height);
 					m_AdjustedDestViewRect = new Rectangle(destSize.Width-destViewRect.Right, destSize.Height-destViewRect.Bottom, destViewRect.Width, destViewRect.Height);
 				}
-				else if ( imageRotateFlipArray.TopRight == ImageRotateFlipArray.Values.degree90) {
+				else if ( imageRotateFlipArray.TopRight == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Height,destSize.Width);
 					m_AdjustedDestViewRect = new Rectangle(destSize.Height-destViewRect.Bottom, destSize.Width-destViewRect.Right, destViewRect.Height, destViewRect.Width);
 				}
@@ -568,11 +568,11 @@ namespace LorbeRio.Display.Images.Frames {
 				}
 			}
 			else if ( imageRotateFlipArray.BottomLeft == 0) {
-				if ( imageRotateFlipArray.TopLeft == ImageRotateFlipArray.Values.degree90) {
+				if ( imageRotateFlipArray.TopLeft == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Height, destSize.Width);
 					m_AdjustedDestViewRect = new Rectangle(destSize.Height-destViewRect.Bottom, destViewRect.Left, destViewRect.Height, destViewRect.Width);
 				}
-				else if ( imageRotateFlipArray.BottomRight == ImageRotateFlipArray.Values.degree90) {
+				else if ( imageRotateFlipArray.BottomRight == ImageRotateFlipArray.Values.TopRight) {
 					m_AdjustedDestSize = new Size(destSize.Width, destSize.Height);
 					m_AdjustedDestViewRect = new Rectangle(destViewRect.Left, destSize.Height-destViewRect.Bottom, destViewRect.Width, destViewRect.Height);
 				}
