@@ -1,6 +1,11 @@
 /* Stand-in for the kernel32.dll entry points that the parts P/Invoke, over POSIX. */
 #include <errno.h>
+#include <fcntl.h>
+#include <pthread.h>
 #include <stdint.h>
+#include <stdlib.h>
+#include <sys/mman.h>
+#include <unistd.h>
 
 #define ERROR_INVALID_HANDLE 6
 
@@ -11,4 +16,172 @@ int TerminateProcess(void *process, uint32_t exitCode)
 {
     errno = ERROR_INVALID_HANDLE;
     return 0;
+}
+
+/* 012 ImagePixelsBase and FrameMap keep every decoded frame in a file mapping: CreateFile makes
+   the backing temp file, CreateFileMapping sizes it, MapViewOfFile/UnmapViewOfFile map a view of
+   one frame, CloseHandle closes both handles, GetLastError reads the failure. The C# side passes
+   .NET FileAccess/FileMode values, whose numbers match the Win32 ones it uses (CREATE_NEW 1). A
+   handle is a pointer to a struct holding the descriptor; a mapping of the paging file (file
+   handle -1) is backed by an unlinked temp file, so that every view shows the same pages. */
+#define ERROR_FILE_EXISTS 80
+#define ERROR_NOT_ENOUGH_MEMORY 8
+#define INVALID_HANDLE ((void *)(intptr_t)-1)
+
+typedef struct { int fd; int ownsFd; } Handle;
+
+static __thread uint32_t lastError;
+
+static uint32_t Fail(uint32_t error)
+{
+    lastError = error;
+    errno = (int)error;
+    return error;
+}
+
+uint32_t GetLastError(void)
+{
+    return lastError;
+}
+
+void *CreateFile(const char *fileName, uint32_t access, uint32_t share, void *security, uint32_t disposition, int32_t flags, void *templateFile)
+{
+    static const int modes[] = { 0, O_CREAT | O_EXCL, O_CREAT | O_TRUNC, 0, O_CREAT, O_TRUNC, O_CREAT | O_APPEND };
+    int openFlags = (access & 3) == 3 ? O_RDWR : ((access & 2) ? O_WRONLY : O_RDONLY);
+    Handle *handle;
+    int fd;
+
+    if (disposition < sizeof(modes) / sizeof(modes[0]))
+        openFlags |= modes[disposition];
+    fd = open(fileName, openFlags, 0600);
+    if (fd < 0)
+    {
+        Fail(errno == EEXIST ? ERROR_FILE_EXISTS : 2 /* ERROR_FILE_NOT_FOUND */);
+        return INVALID_HANDLE;
+    }
+    handle = malloc(sizeof(Handle));
+    handle->fd = fd;
+    handle->ownsFd = 1;
+    return handle;
+}
+
+void *CreateFileMapping(void *file, void *security, int32_t protect, int32_t maximumSizeHigh, int32_t maximumSizeLow, const void *name)
+{
+    off_t size = ((off_t)(uint32_t)maximumSizeHigh << 32) | (uint32_t)maximumSizeLow;
+    Handle *mapping;
+    int fd;
+
+    if (file == INVALID_HANDLE)
+    {
+        char path[] = "/tmp/winstubs-mapping-XXXXXX";
+        fd = mkstemp(path);
+        if (fd >= 0)
+            unlink(path);
+    }
+    else
+        fd = dup(((Handle *)file)->fd);
+    if (fd < 0 || ftruncate(fd, size) != 0)
+    {
+        if (fd >= 0)
+            close(fd);
+        Fail(ERROR_NOT_ENOUGH_MEMORY);
+        return 0;
+    }
+    mapping = malloc(sizeof(Handle));
+    mapping->fd = fd;
+    mapping->ownsFd = 1;
+    return mapping;
+}
+
+/* munmap needs the length that UnmapViewOfFile is not given, so each view is listed. */
+typedef struct View { void *address; size_t length; struct View *next; } View;
+static View *views;
+static pthread_mutex_t viewsLock = PTHREAD_MUTEX_INITIALIZER;
+
+void *MapViewOfFile(void *mapping, uint32_t access, int32_t offsetHigh, int32_t offsetLow, int32_t length)
+{
+    off_t offset = ((off_t)(uint32_t)offsetHigh << 32) | (uint32_t)offsetLow;
+    void *address = mmap(0, (size_t)length, PROT_READ | PROT_WRITE, MAP_SHARED, ((Handle *)mapping)->fd, offset);
+    View *view;
+
+    if (address == MAP_FAILED)
+    {
+        Fail(ERROR_NOT_ENOUGH_MEMORY);
+        return 0;
+    }
+    view = malloc(sizeof(View));
+    view->address = address;
+    view->length = (size_t)length;
+    pthread_mutex_lock(&viewsLock);
+    view->next = views;
+    views = view;
+    pthread_mutex_unlock(&viewsLock);
+    return address;
+}
+
+int UnmapViewOfFile(void *address)
+{
+    View **link;
+    View *view = 0;
+
+    pthread_mutex_lock(&viewsLock);
+    for (link = &views; *link; link = &(*link)->next)
+    {
+        if ((*link)->address == address)
+        {
+            view = *link;
+            *link = view->next;
+            break;
+        }
+    }
+    pthread_mutex_unlock(&viewsLock);
+    if (!view)
+    {
+        Fail(487 /* ERROR_INVALID_ADDRESS */);
+        return 0;
+    }
+    munmap(view->address, view->length);
+    free(view);
+    return 1;
+}
+
+int CloseHandle(void *handle)
+{
+    if (!handle || handle == INVALID_HANDLE)
+    {
+        Fail(ERROR_INVALID_HANDLE);
+        return 0;
+    }
+    if (((Handle *)handle)->ownsFd)
+        close(((Handle *)handle)->fd);
+    free(handle);
+    return 1;
+}
+
+/* The layout of FrameMap.SYSTEM_INFO: only the page size and the allocation granularity (the
+   page size here, the unit mmap offsets need) are read. */
+typedef struct
+{
+    uint16_t processorArchitecture, reserved;
+    uint32_t pageSize;
+    int32_t minimumApplicationAddress, maximumApplicationAddress;
+    uint32_t activeProcessorMask, numberOfProcessors, processorType, allocationGranularity;
+    uint16_t processorLevel, processorRevision;
+} SystemInfo;
+
+void GetSystemInfo(SystemInfo *info)
+{
+    long pageSize = sysconf(_SC_PAGESIZE);
+
+    info->processorArchitecture = 0xFFFF;
+    info->reserved = 0;
+    info->pageSize = (uint32_t)pageSize;
+    info->minimumApplicationAddress = 0;
+    info->maximumApplicationAddress = 0;
+    info->activeProcessorMask = 0;
+    info->numberOfProcessors = (uint32_t)sysconf(_SC_NPROCESSORS_ONLN);
+    info->processorType = 0;
+    info->allocationGranularity = (uint32_t)pageSize;
+    info->processorLevel = 0;
+    info->processorRevision = 0;
 }
