@@ -50,7 +50,7 @@ namespace LorbeRio.Common.DCommon
             // With no ports configured, the socket manager is left unopened.
             if(ports.Count == 0)
             {
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
                     LogMsg.Warn(LogInfo.Subsystem, "No socket ports configured");
                 return;
             }

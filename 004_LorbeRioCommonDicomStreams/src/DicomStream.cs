@@ -156,7 +156,7 @@ namespace LorbeRio.Common.DicomStreams
 
             module.Read(sequence);
 
-            if ((decodeFlags & Common.Lib.DicomStreams.DecodeFlags.NoPhotoMetric) == Common.Lib.DicomStreams.DecodeFlags.NoPhotoMetric &&
+            if ((decodeFlags & Common.Lib.DicomStreams.DecodeFlags.ConvertToRGB) == Common.Lib.DicomStreams.DecodeFlags.ConvertToRGB &&
                 module.PhotometricInterpretation.Count > 0)
             {
                 string photometricType = module.GetFirst_PhotometricInterpretation("");
@@ -231,7 +231,7 @@ namespace LorbeRio.Common.DicomStreams
                             {
                                 var otherData = (Common.Lib.DataElement.OData)element;
 
-                                if (swapFlag && otherData.DataType == Common.Lib.DataElement.OData.DataTypes.Raw16Bit)
+                                if (swapFlag && otherData.DataType == Common.Lib.DataElement.OData.DataTypes.ShortData)
                                 {
                                     using (var defaultStream = otherData.CreateDefaultStream(otherData.DataStreamLength))
                                     {
@@ -325,16 +325,17 @@ namespace LorbeRio.Common.DicomStreams
 
                 switch (transferSyntax)
                 {
-                    // The uncompressed syntaxes are registered with seek and random access.
-                    case Common.Lib.CTransferSyntax.ImplicitLittleEndian:
-                    case Common.Lib.CTransferSyntax.ExplicitLittleEndian:
-                    case Common.Lib.CTransferSyntax.ExplicitBigEndian:
+                    // The uncompressed syntaxes are registered as decoders and encoders: their readers decode
+                    // and their writers encode, which HasDecoder, HasEncoder and TransferSyntaxes test.
+                    case Common.Lib.TransferSyntaxInfo.LittleEndianImplicitVR:
+                    case Common.Lib.TransferSyntaxInfo.LittleEndianExplicitVR:
+                    case Common.Lib.TransferSyntaxInfo.BigEndianExplicitVR:
                         Common.Lib.DicomStreams.DicomStreamManager.MapFactory(transferSyntax,
                                                                               precedence, 
                                                                               Common.Lib.DicomStreams.StreamCapabilities.Read|
                                                                               Common.Lib.DicomStreams.StreamCapabilities.Write|
-                                                                              Common.Lib.DicomStreams.StreamCapabilities.Seek|
-                                                                              Common.Lib.DicomStreams.StreamCapabilities.Random,
+                                                                              Common.Lib.DicomStreams.StreamCapabilities.Decode|
+                                                                              Common.Lib.DicomStreams.StreamCapabilities.Encode,
                                                                               this);
                         break;
 
@@ -377,13 +378,13 @@ namespace LorbeRio.Common.DicomStreams
         {
             switch (transferSyntax)
             {
-                case Common.Lib.CTransferSyntax.ImplicitLittleEndian:
+                case Common.Lib.TransferSyntaxInfo.LittleEndianImplicitVR:
                     return new DicomStreamWriterLittleEndianImplicitVR(transferSyntax, stream);
 
-                case Common.Lib.CTransferSyntax.ExplicitBigEndian:
+                case Common.Lib.TransferSyntaxInfo.BigEndianExplicitVR:
                     return new DicomStreamWriterBigEndianExplicitVR(transferSyntax, stream);
 
-                case Common.Lib.CTransferSyntax.ExplicitLittleEndian:
+                case Common.Lib.TransferSyntaxInfo.LittleEndianExplicitVR:
                     return new DicomStreamWriterLittleEndianExplicitVR(transferSyntax, stream);
 
                 case "1.2.840.10008.1.2.4.50":
@@ -415,13 +416,13 @@ namespace LorbeRio.Common.DicomStreams
         {
             switch (transferSyntax)
             {
-                case Common.Lib.CTransferSyntax.ImplicitLittleEndian:
+                case Common.Lib.TransferSyntaxInfo.LittleEndianImplicitVR:
                     return new DicomStreamReaderLittleEndianImplicitVR(transferSyntax, stream, filter, readMode);
 
-                case Common.Lib.CTransferSyntax.ExplicitLittleEndian:
+                case Common.Lib.TransferSyntaxInfo.LittleEndianExplicitVR:
                     return new DicomStreamReaderLittleEndianExplicitVR(transferSyntax, stream, filter, readMode);
 
-                case Common.Lib.CTransferSyntax.ExplicitBigEndian:
+                case Common.Lib.TransferSyntaxInfo.BigEndianExplicitVR:
                     return new DicomStreamReaderBigEndianExplicitVR(transferSyntax, stream, filter, readMode);
 
                 case "1.2.840.10008.1.2.4.50":

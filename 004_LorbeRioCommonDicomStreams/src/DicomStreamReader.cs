@@ -75,7 +75,7 @@ namespace LorbeRio.Common.DicomStreams
                 }
                 DataElementBase elementBase = DataElementBase.CreateElementFromTag(localTag);
                 // If SkipOverlayData read flag is set and tag is the pixel data
-                if ((m_ReadMode & DicomReadMode.SkipOverlayData) == DicomReadMode.SkipOverlayData &&
+                if ((m_ReadMode & DicomReadMode.IgnorePixelData) == DicomReadMode.IgnorePixelData &&
                     tag == (DicomTag)(uint)0x7FE00010)
                 {
                     OData oDataElement = (OData)elementBase;
@@ -149,7 +149,7 @@ namespace LorbeRio.Common.DicomStreams
 
             DataDictionary.TagInfo tagInfo = Global.DataDictionary.GetAddIfNotFound(localTag);
 
-            VR elementVR = VR.UN;
+            VR elementVR = VR.Undefined;
             switch (sVR)
             {
                 case "AE":
@@ -225,7 +225,7 @@ namespace LorbeRio.Common.DicomStreams
                     elementVR = VR.UL;
                     break;
                 case "UN":
-                    elementVR = VR.UN;
+                    elementVR = VR.Undefined;
                     break;
                 case "US":
                     elementVR = VR.US;
@@ -251,7 +251,7 @@ namespace LorbeRio.Common.DicomStreams
                 }
                 DataElementBase elementBase = CreateExplicitElement(localTag, elementVR, tagInfo);
                 // If SkipOverlayData read flag is set and tag is the pixel data
-                if ((m_ReadMode & DicomReadMode.SkipOverlayData) == DicomReadMode.SkipOverlayData &&
+                if ((m_ReadMode & DicomReadMode.IgnorePixelData) == DicomReadMode.IgnorePixelData &&
                     tag == (DicomTag)(uint)0x7FE00010)
                 {
                     OData oDataElement = (OData)elementBase;
@@ -407,7 +407,7 @@ namespace LorbeRio.Common.DicomStreams
                         LogMsg.Dump(LogInfo.Subsystem, "CreateElementFromExplicitVr: {0} - {1} VR UL", tagInfo.Name, ((uint)tag).ToString("X08"));
                     elementBase = new UL(tag);
                     break;
-                case VR.UN:
+                case VR.Undefined:
                     if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
                         LogMsg.Dump(LogInfo.Subsystem, "CreateElementFromExplicitVr: {0} - {1} VR UN", tagInfo.Name, ((uint)tag).ToString("X08"));
                     Unknown un = new Unknown(tag, true);
@@ -524,6 +524,19 @@ namespace LorbeRio.Common.DicomStreams
                     throw new OutOfDataException("Attempted to read off end of buffer list");
                 this.m_Position += iRead;
             }
+        }
+
+        /// <summary>
+        /// Reads len bytes as one character each, the reverse of the writer's PutString.
+        /// </summary>
+        public string GetString(uint len)
+        {
+            byte[] data = new byte[len];
+            GetByteArray(data, 0, len);
+            char[] chars = new char[len];
+            for (int i = 0; i < len; i++)
+                chars[i] = (char)data[i];
+            return new string(chars);
         }
 
         public char GetChar()
@@ -718,13 +731,13 @@ namespace LorbeRio.Common.DicomStreams
             {
                 switch (oData.DataType)
                 {
-                    case OData.DataTypes.UInt8:
+                    case OData.DataTypes.ByteData:
                         //set up the buffer to get the pixels
                         byte[] pixelbuffer8 = new byte[frameLengthInBytes];
                         GetByteArray(pixelbuffer8, 0, (uint)pixelbuffer8.Length);
                         writer.PutByteArray(pixelbuffer8, 0, (uint)pixelbuffer8.Length);
                         break;
-                    case OData.DataTypes.UInt16:
+                    case OData.DataTypes.ShortData:
                         ushort[] pixelbuffer16 = new ushort[frameLengthInBytes / 2];
                         GetUInt16Array(pixelbuffer16, 0, (uint)pixelbuffer16.Length);
                         writer.PutUInt16Array(pixelbuffer16, 0, (uint)pixelbuffer16.Length);
@@ -744,7 +757,7 @@ namespace LorbeRio.Common.DicomStreams
 
             // Get the number of frames from the Number of Frames tag (if it exists)
             int numFrames = 1;
-            IS isNumberOfFrames = (IS)sequence.FindElement(TagLib.NumberOfFrames);
+            IS isNumberOfFrames = (IS)sequence.FindElement(DicomTag.NumberOfFrames);
             if (isNumberOfFrames != null && isNumberOfFrames.Count > 0)
                 int.TryParse(isNumberOfFrames[0], out numFrames);
             if (numFrames < 1)

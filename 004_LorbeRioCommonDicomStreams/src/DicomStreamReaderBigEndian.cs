@@ -3,8 +3,6 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.DataDictionaries;
-using LorbeRio.Common.Exceptions;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.DicomStreams
@@ -181,7 +179,7 @@ namespace LorbeRio.Common.DicomStreams
             }
             // Swaps the data to explicit VR little endian first, so the pixel module below reads
             // values in host order.
-            ConvertEndian(sequence, DicomConstants.UIDExplicitVRLittleEndian, true);
+            ConvertEndian(sequence, TransferSyntaxInfo.LittleEndianExplicitVR, true);
             CImagePixelModule pm = new CImagePixelModule();
             pm.Read(sequence);
             // Runs after the pixel module has been read from the converted data so it sees

@@ -4,8 +4,6 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.DataDictionaries;
-using LorbeRio.Common.Exceptions;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.DicomStreams
@@ -34,7 +32,7 @@ namespace LorbeRio.Common.DicomStreams
             }
             // The transfer syntax is rewritten before the pixel module is read, so later steps see
             // the target syntax.
-            ChangeTransferSyntaxElements(sequence, DicomConstants.UIDExplicitVRLittleEndian);
+            ChangeTransferSyntaxElements(sequence, TransferSyntaxInfo.LittleEndianExplicitVR);
             CImagePixelModule pm = new CImagePixelModule();
             pm.Read(sequence);
 
@@ -68,7 +66,7 @@ namespace LorbeRio.Common.DicomStreams
                             }
                             // Set even when not encapsulated, so every OB or OW element is marked
                             // explicit VR little endian.
-                            od.TransferSyntax = DicomConstants.UIDExplicitVRLittleEndian;
+                            od.TransferSyntax = TransferSyntaxInfo.LittleEndianExplicitVR;
                             break;
                         case VR.SQ:
                             SQ sq = (SQ) de;
@@ -175,7 +173,7 @@ namespace LorbeRio.Common.DicomStreams
         /// </summary>
         public override void DecodeNextFrame(Sequence sequence, OData oData, System.IO.Stream outputStream, uint frameLengthInBytes)
         {
-            using (IDicomStreamWriter pixelWriter = DicomStreamManager.CreateWriter(DicomConstants.UIDExplicitVRLittleEndian, outputStream))
+            using (IDicomStreamWriter pixelWriter = DicomStreamManager.CreateWriter(TransferSyntaxInfo.LittleEndianExplicitVR, outputStream))
             {
                 if (m_FrameOffsets.Count == 0)
                 {

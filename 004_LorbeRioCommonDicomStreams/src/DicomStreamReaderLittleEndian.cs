@@ -3,8 +3,6 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.DataDictionaries;
-using LorbeRio.Common.Exceptions;
 using LorbeRio.Logger;
  
 
@@ -166,7 +164,7 @@ namespace LorbeRio.Common.DicomStreams
             }
             // The false flag, unlike the big-endian reader, means no byte swap; the transfer
             // syntax elements are still rewritten to explicit VR little endian.
-            ConvertEndian(sequence, DicomConstants.UIDExplicitVRLittleEndian, false);
+            ConvertEndian(sequence, TransferSyntaxInfo.LittleEndianExplicitVR, false);
             CImagePixelModule pm = new CImagePixelModule();
             pm.Read(sequence);
             ConvertPhotometricType(pm.PixelData, sequence, decodeFlags);

@@ -3,8 +3,6 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.DataDictionaries;
-using LorbeRio.Common.Exceptions;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.DicomStreams

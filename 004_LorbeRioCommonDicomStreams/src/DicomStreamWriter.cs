@@ -258,7 +258,7 @@ namespace LorbeRio.Common.DicomStreams
                     this.PutUInt16(0);
                     this.PutUInt32(valueLength);
                     break;
-                case VR.UN:
+                case VR.Undefined:
                     // The (FFFE,E0DD) delimiter is written as group, element and a 32-bit length,
                     // with no VR or reserved bytes.
                     if (group != 0xFFFE || element != 0xE0DD)
@@ -383,7 +383,7 @@ namespace LorbeRio.Common.DicomStreams
                 case VR.OW:
                 case VR.SQ:
                 case VR.UT:
-                case VR.UN:
+                case VR.Undefined:
                     // Reserved bytes and 32-bit length; the short form's 16-bit length is added
                     // below instead.
                     length += 2;
@@ -638,7 +638,7 @@ namespace LorbeRio.Common.DicomStreams
             // Pixel, waveform (5400,1010) and overlay data (60xx,3000, any group 6000 to 60FF) are
             // turned from OB into OW. Implicit VR carries no type on the wire, so the value has to
             // follow the word layout.
-            if (element.Tag.Tag == (uint)DataElementTag.PixelData ||
+            if (element.Tag.Tag == (uint)DicomTag.PixelData ||
                 element.Tag.Tag == 0x54001010 ||   // Waveform data
                 (((uint)element.Tag & 0xFF00FFFF) == 0x60003000))   // Overlay data
             {
@@ -893,7 +893,7 @@ namespace LorbeRio.Common.DicomStreams
                         case VR.OB:
                         case VR.OW:
                             OData oData = (OData)dataElement;
-                            if (oData.Tag == (DicomTag)DataElementTag.PixelData)
+                            if (oData.Tag == (DicomTag)DicomTag.PixelData)
                             {
                                 // Dispatches to the protected two-argument overload that
                                 // subclasses override, not back into this method.
@@ -984,7 +984,7 @@ namespace LorbeRio.Common.DicomStreams
 
             // A missing, unparsable or non-positive frame count is treated as a single frame.
             int frames = 1;
-            IS framesTag = (IS)sequence.FindElement(DataElementTag.NumberOfFrames);
+            IS framesTag = (IS)sequence.FindElement(DicomTag.NumberOfFrames);
             if (framesTag != null && framesTag.Count > 0)
                 int.TryParse(framesTag[0], out frames);
             if (frames < 1)
@@ -1077,7 +1077,7 @@ namespace LorbeRio.Common.DicomStreams
     }
 
     //*************************** DicomStreamWriterRLE ***************************
-    class DicomStreamWriterRLE : DicomStreamWriterLittleEndianExplicitVR
+    public class DicomStreamWriterRLE : DicomStreamWriterLittleEndianExplicitVR
     {
         public DicomStreamWriterRLE(string transferSyntax, Stream input)
             : base(transferSyntax, input)

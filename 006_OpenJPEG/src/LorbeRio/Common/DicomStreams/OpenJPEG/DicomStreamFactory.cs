@@ -31,7 +31,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 					// with CreateWriter and CreateReader.
 					if (text.CompareTo("1.2.840.10008.1.2.4.91") != 0 && text.CompareTo("1.2.840.10008.1.2.4.90") != 0)
 					{
-						if (LogInfo.Subsystem.CheckLevel(LogLevel.Severe))
+						if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 						{
 							LogMsg.Warn(LogInfo.Subsystem, "DicomStreamFactory. Unknown TransferSyntax not mapped '{0}'", new object[] { text });
 						}

@@ -457,21 +457,21 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 		/// </summary>
 		public unsafe void ErrorCallback(sbyte *msg)
 		{
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 			{
 				LogMsg.Error(LogInfo.Subsystem, new string(msg));
 			}
 		}
 		public unsafe void WarningCallback(sbyte *msg)
 		{
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARNING))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				LogMsg.Warn(LogInfo.Subsystem, new string(msg));
 			}
 		}
 		public unsafe void InfoCallback(sbyte *msg)
 		{
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.INFO))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
 			{
 				LogMsg.Info(LogInfo.Subsystem, new string(msg));
 			}
