@@ -182,14 +182,14 @@ internal class Module1
     /// The entry points from here to jp2_stream_seek have the shape the codec uses for its stream
     /// callbacks. Each one treats p_user_data as the JP2Stream that owns the MemoryStream.
     /// </summary>
-    internal static unsafe uint jp2_stream_read(void* p_buffer, uint p_nb_bytes, void* p_user_data)
+    internal static unsafe UIntPtr jp2_stream_read(void* p_buffer, UIntPtr p_nb_bytes, void* p_user_data)
     {
-        return jp2_stream_read((JP2Stream*)p_user_data, p_buffer, p_nb_bytes);
+        return (UIntPtr)jp2_stream_read((JP2Stream*)p_user_data, p_buffer, (uint)p_nb_bytes);
     }
 
-    internal static unsafe uint jp2_stream_write(void* p_buffer, uint p_nb_bytes, void* p_user_data)
+    internal static unsafe UIntPtr jp2_stream_write(void* p_buffer, UIntPtr p_nb_bytes, void* p_user_data)
     {
-        return jp2_stream_write((JP2Stream*)p_user_data, p_buffer, p_nb_bytes);
+        return (UIntPtr)jp2_stream_write((JP2Stream*)p_user_data, p_buffer, (uint)p_nb_bytes);
     }
 
     internal static unsafe long jp2_stream_skip(long p_nb_bytes, void* p_user_data)
@@ -256,8 +256,8 @@ internal class Module1
 
         str.Position += p_nb_bytes;
 
-        // Returns the new absolute Position, not the number of bytes skipped.
-        return str.Position;
+        // The codec expects the number of bytes skipped.
+        return p_nb_bytes;
     }
 
     internal static unsafe int jp2_stream_seek(JP2Stream* s, long p_nb_bytes)
@@ -284,5 +284,79 @@ internal class Module1
     internal static unsafe MemoryStream jp2_get_stream(JP2Stream* s)
     {
         return (MemoryStream)LorbeRio.Common.DicomStreams.ObjectRegistry.Instance.GetItem(s->f);
+    }
+
+    // Stream and message callbacks, with the shapes openjpeg.h gives them (OPJ_SIZE_T is
+    // pointer-sized, OPJ_OFF_T 64-bit).
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate UIntPtr opj_stream_read_fn(void* p_buffer, UIntPtr p_nb_bytes, void* p_user_data);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate UIntPtr opj_stream_write_fn(void* p_buffer, UIntPtr p_nb_bytes, void* p_user_data);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate long opj_stream_skip_fn(long p_nb_bytes, void* p_user_data);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate int opj_stream_seek_fn(long p_nb_bytes, void* p_user_data);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate void opj_msg_callback(sbyte* msg, void* client_data);
+
+    // Kept in static fields so that the collector never frees a delegate the codec still calls.
+    private static readonly unsafe opj_stream_read_fn s_ReadFn = jp2_stream_read;
+    private static readonly unsafe opj_stream_write_fn s_WriteFn = jp2_stream_write;
+    private static readonly unsafe opj_stream_skip_fn s_SkipFn = jp2_stream_skip;
+    private static readonly unsafe opj_stream_seek_fn s_SeekFn = jp2_stream_seek;
+    internal static readonly unsafe opj_msg_callback s_ErrorFn = error_callback;
+    internal static readonly unsafe opj_msg_callback s_WarningFn = warning_callback;
+    internal static readonly unsafe opj_msg_callback s_InfoFn = info_callback;
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe void opj_stream_set_read_function(void** p0, opj_stream_read_fn p1);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe void opj_stream_set_write_function(void** p0, opj_stream_write_fn p1);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe void opj_stream_set_skip_function(void** p0, opj_stream_skip_fn p1);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe void opj_stream_set_seek_function(void** p0, opj_stream_seek_fn p1);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe void opj_stream_set_user_data(void** p0, void* p1, IntPtr p2);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe int opj_set_error_handler(void** p0, opj_msg_callback p1, void* p2);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe int opj_set_warning_handler(void** p0, opj_msg_callback p1, void* p2);
+
+    [DllImport("openjp2.dll", CallingConvention = CallingConvention.Cdecl)]
+    public static extern unsafe int opj_set_info_handler(void** p0, opj_msg_callback p1, void* p2);
+
+    /// <summary>
+    /// Creates the codec stream of a JP2Stream made by create_jp2_stream, over its MemoryStream:
+    /// an input stream reads the bytes already written to it, an output stream collects the
+    /// codestream.
+    /// </summary>
+    internal static unsafe void** open_jp2_stream(JP2Stream* s, bool input)
+    {
+        s->s = opj_stream_default_create(input ? 1 : 0);
+        opj_stream_set_user_data(s->s, s, IntPtr.Zero);
+        if (input)
+        {
+            opj_stream_set_user_data_length(s->s, (ulong)jp2_get_stream(s).Length);
+            opj_stream_set_read_function(s->s, s_ReadFn);
+        }
+        else
+        {
+            opj_stream_set_write_function(s->s, s_WriteFn);
+        }
+        opj_stream_set_skip_function(s->s, s_SkipFn);
+        opj_stream_set_seek_function(s->s, s_SeekFn);
+        return s->s;
     }
 }

@@ -33,12 +33,14 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 					{
 						if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 						{
-							LogMsg.Warn(LogInfo.Subsystem, "DicomStreamFactory. Unknown TransferSyntax not mapped '{0}'", new object[] { text });
+							LogMsg.Warn(LogInfo.Subsystem, "DicomStreamFactory. Unknown TransferSyntax not mapped '{0}'", text);
 						}
 					}
 					else
 					{
-						DicomStreamManager.MapFactory(text, num, StreamCapabilities.ReadRandom | StreamCapabilities.ReadNextItem | StreamCapabilities.Write | StreamCapabilities.PassThrough, this);
+						// The readers decode each frame and the writers encode, which HasDecoder,
+						// HasEncoder and TransferSyntaxes test.
+						DicomStreamManager.MapFactory(text, num, StreamCapabilities.Read | StreamCapabilities.Decode | StreamCapabilities.Write | StreamCapabilities.Encode, this);
 					}
 					s++;
 				}

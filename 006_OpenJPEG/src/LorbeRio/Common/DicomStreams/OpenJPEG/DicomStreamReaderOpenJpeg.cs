@@ -3,11 +3,9 @@ using System.Diagnostics;
 using System.IO;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Dictionary;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.DicomFile;
 using LorbeRio.Common.Lib.DicomStreams;
 
 using LorbeRio.Logger;

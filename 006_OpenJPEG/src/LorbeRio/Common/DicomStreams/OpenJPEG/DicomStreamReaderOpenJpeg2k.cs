@@ -1,12 +1,7 @@
 using System.IO;
 
-using LorbeRio.Common.DicomStreams.DicomDataInputStream;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.Data;
 using LorbeRio.Common.Lib.DicomStreams;
-using LorbeRio.Common.Lib.Logger;
-using LorbeRio.Common.Lib.Tags;
-using LorbeRio.Common.Lib.Values;
 
 namespace LorbeRio.Common.DicomStreams.OpenJPEG
 {

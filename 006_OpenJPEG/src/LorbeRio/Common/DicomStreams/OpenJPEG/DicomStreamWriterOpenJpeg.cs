@@ -4,11 +4,9 @@ using System.Diagnostics;
 using System.IO;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Dictionary;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.DicomFile;
 
 using LorbeRio.Logger;
 using LorbeRio.Display.CLib;

@@ -1,7 +1,4 @@
 using System.IO;
-using LorbeRio.Common.Lib.DataElement.Data;
-using LorbeRio.Common.Lib.Values;
-using LorbeRio.Common.Lib.Tags;
 using LorbeRio.Common.Lib.DicomStreams;
 
 namespace LorbeRio.Common.DicomStreams.OpenJPEG
