@@ -235,6 +235,8 @@ namespace LorbeRio.Common.DicomStreams
                                 {
                                     using (var defaultStream = otherData.CreateDefaultStream(otherData.DataStreamLength))
                                     {
+                                        // The new stream is written from its start, as OData.DataWriter does.
+                                        defaultStream.SeekFromBegin(0);
                                         Common.Lib.DicomStreams.IDicomStreamReader dicomStreamReader = otherData.DataReader();
                                         // The writer is created for the target syntax, so the
                                         // words are read in the element's current encoding and

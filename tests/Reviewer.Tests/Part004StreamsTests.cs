@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using LorbeRio.Common.Lib;
+using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DicomStreams;
+using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Common.Lib.IOD.Module;
+using LorbeRio.Common.Lib.Misc;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 004: DICOM data sets written and read through 007's DicomStreamManager, which loads
+    /// 004's factory from the shipped LorbeRio.Config.xml.
+    /// </summary>
+    public class Part004StreamsTests : IDisposable
+    {
+        internal const string ExplicitLE = "1.2.840.10008.1.2.1";
+        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "part004-" + Guid.NewGuid().ToString("N"));
+
+        public Part004StreamsTests()
+        {
+            StartStreams();
+            Directory.CreateDirectory(m_Dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Dir, true);
+        }
+
+        /// <summary>
+        /// What the program's start does for the streams: Global.Start with the shipped
+        /// configuration folder beside the assemblies.
+        /// </summary>
+        internal static void StartStreams()
+        {
+            Global.Start("Reviewer", "{ApplicationBase}/config", true);
+        }
+
+        /// <summary>
+        /// An image data set in explicit VR little endian: a few attributes, a sequence with one
+        /// item and native pixel data (OW above 8 bits allocated, OB otherwise).
+        /// </summary>
+        internal static Sequence CreateImage(ushort rows, ushort columns, ushort samples, ushort bitsAllocated, ushort bitsStored, byte[] pixels)
+        {
+            Sequence sequence = new Sequence((CTransferSyntax)ExplicitLE);
+            sequence.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.7"));
+            sequence.Add(new UI(DicomTag.SOPInstanceUID, "1.2.3.4.5"));
+            sequence.Add(new LO(DicomTag.PatientID, "PID-004"));
+            SQ references = new SQ(new DicomTag(0x00081140));
+            Sequence item = new Sequence((CTransferSyntax)ExplicitLE);
+            item.Add(new UI(new DicomTag(0x00081155), "1.2.3.4.6"));
+            references.AddItem(item);
+            sequence.Add(references);
+
+            CImagePixelModule pixelModule = new CImagePixelModule();
+            pixelModule.Set_SamplesPerPixel(samples);
+            pixelModule.Set_PhotometricInterpretation(samples == 3 ? "RGB" : "MONOCHROME2");
+            pixelModule.Set_Rows(rows);
+            pixelModule.Set_Columns(columns);
+            pixelModule.Set_BitsAllocated(bitsAllocated);
+            pixelModule.Set_BitsStored(bitsStored);
+            pixelModule.Set_HighBit((ushort)(bitsStored - 1));
+            pixelModule.Set_PixelRepresentation(0);
+            if (samples == 3)
+            {
+                pixelModule.Set_PlanarConfiguration(0);
+            }
+            pixelModule.Write(sequence);
+
+            OData pixelData = bitsAllocated > 8 ? (OData)new OW(DicomTag.PixelData) : new OB(DicomTag.PixelData);
+            using (StreamDataMemory data = new StreamDataMemory(pixels))
+            {
+                pixelData.SetData(data, ExplicitLE, false);
+            }
+            sequence.Add(pixelData, Sequence.DupFlag.Replace);
+            return sequence;
+        }
+
+        internal static byte[] PixelBytes(Sequence sequence)
+        {
+            OData pixelData = (OData)sequence.FindElement(DicomTag.PixelData);
+            byte[] bytes = new byte[pixelData.DataStreamLength];
+            using (IDicomStreamReader reader = pixelData.DataReader())
+            {
+                reader.GetByteArray(bytes, 0, (uint)bytes.Length);
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// Writes the data set as the program does: the writer encodes it, then writes it.
+        /// </summary>
+        internal static void Write(Sequence sequence, string transferSyntax, string path)
+        {
+            using (FileStream file = File.Create(path))
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(transferSyntax, file))
+            {
+                Assert.True(writer.CanEncode(sequence));
+                writer.WriteDicomSequence(writer.Encode(sequence));
+            }
+        }
+
+        /// <summary>
+        /// Reads a data set and decodes it back to explicit VR little endian.
+        /// </summary>
+        internal static Sequence Read(string transferSyntax, string path)
+        {
+            using (FileStream file = File.OpenRead(path))
+            using (IDicomStreamReader reader = DicomStreamManager.CreateReader(transferSyntax, file, null, DicomReadMode.Normal))
+            {
+                Sequence sequence = reader.ReadDicomSequence(new Sequence((CTransferSyntax)transferSyntax));
+                Assert.True(reader.CanDecode(sequence));
+                return reader.Decode(sequence, DecodeFlags.None);
+            }
+        }
+
+        internal static string Run(string program, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, program + " " + arguments + ": " + output);
+                return output;
+            }
+        }
+
+        private static string DcmtkOption(string transferSyntax)
+        {
+            switch (transferSyntax)
+            {
+                case "1.2.840.10008.1.2": return "ti";
+                case "1.2.840.10008.1.2.2": return "tb";
+                default: return "te";
+            }
+        }
+
+        [Theory]
+        [InlineData("1.2.840.10008.1.2")]
+        [InlineData("1.2.840.10008.1.2.1")]
+        [InlineData("1.2.840.10008.1.2.2")]
+        public void DataSetIsWrittenAndReadBackInEachUncompressedSyntax(string transferSyntax)
+        {
+            byte[] pixels = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0xFF, 0x0F, 0x10, 0x00, 0x34, 0x12 };
+            string ours = Path.Combine(m_Dir, "ours.dcm");
+            string theirs = Path.Combine(m_Dir, "theirs.dcm");
+            Write(CreateImage(2, 3, 1, 16, 12, pixels), transferSyntax, ours);
+
+            // dcmtk reads what was written, words in the syntax's byte order.
+            string option = DcmtkOption(transferSyntax);
+            string dump = Run("dcmdump", "-f -" + option + " +L " + ours);
+            Assert.Contains("[PID-004]", dump);
+            Assert.Contains("(0028,0011) US 3", dump);
+            Assert.Contains("(0008,1155) UI [1.2.3.4.6]", dump);
+            Assert.Contains("(7fe0,0010) OW 0201\\0403\\0605\\0fff\\0010\\1234", dump);
+
+            // What dcmtk writes in the same syntax is read back to the same values.
+            Run("dcmconv", "-f -" + option + " +" + option + " -F " + ours + " " + theirs);
+            Sequence read = Read(transferSyntax, theirs);
+            Assert.Equal(ExplicitLE, read.TransferSyntax.UID);
+            Assert.Equal("PID-004", ((LO)read.FindElement(DicomTag.PatientID))[0]);
+            Assert.Equal((ushort)3, ((US)read.FindElement(DicomTag.Columns))[0]);
+            SQ references = (SQ)read.FindElement(new DicomTag(0x00081140));
+            Assert.Equal("1.2.3.4.6", ((UI)references[0].FindElement(new DicomTag(0x00081155)))[0]);
+            Assert.Equal(pixels, PixelBytes(read));
+        }
+
+        [Fact]
+        public void DataSetIsConvertedFromOneSyntaxToAnother()
+        {
+            byte[] pixels = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
+            string path = Path.Combine(m_Dir, "big.dcm");
+
+            Sequence big = Sequence.ConvertTransferSyntax(CreateImage(2, 2, 1, 16, 16, pixels), "1.2.840.10008.1.2.2");
+            using (FileStream file = File.Create(path))
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter("1.2.840.10008.1.2.2", file))
+            {
+                writer.WriteDicomSequence(big);
+            }
+            Assert.Contains("(7fe0,0010) OW 0201\\0403\\0605\\0807", Run("dcmdump", "-f -tb " + path));
+
+            using (FileStream file = File.OpenRead(path))
+            using (IDicomStreamReader reader = DicomStreamManager.CreateReader("1.2.840.10008.1.2.2", file, null, DicomReadMode.Normal))
+            {
+                Sequence read = reader.ReadDicomSequence(new Sequence((CTransferSyntax)"1.2.840.10008.1.2.2"));
+                Sequence implicitVR = Sequence.ConvertTransferSyntax(read, "1.2.840.10008.1.2");
+                Assert.Equal("1.2.840.10008.1.2", implicitVR.TransferSyntax.UID);
+                Assert.Equal(pixels, PixelBytes(implicitVR));
+            }
+        }
+
+        [Fact]
+        public void TruncatedDataSetEndsInOutOfDataException()
+        {
+            string path = Path.Combine(m_Dir, "cut.dcm");
+            Write(CreateImage(2, 2, 1, 8, 8, new byte[4]), ExplicitLE, path);
+            byte[] bytes = File.ReadAllBytes(path);
+            // Ends inside the pixel data header: its 4-byte value and the length are cut off.
+            Array.Resize(ref bytes, bytes.Length - 10);
+            File.WriteAllBytes(path, bytes);
+
+            Assert.Throws<OutOfDataException>(() => Read(ExplicitLE, path));
+        }
+
+        [Fact]
+        public void UnknownExplicitVREndsInDicomException()
+        {
+            string path = Path.Combine(m_Dir, "vr.dcm");
+            // (0010,0020) with the VR "QQ", then a 2-byte length and value.
+            File.WriteAllBytes(path, new byte[] { 0x10, 0x00, 0x20, 0x00, (byte)'Q', (byte)'Q', 0x02, 0x00, (byte)'A', (byte)'B' });
+
+            Assert.Throws<DicomException>(() => Read(ExplicitLE, path));
+        }
+    }
+}
