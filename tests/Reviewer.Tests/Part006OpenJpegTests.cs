@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using LorbeRio.Common.DicomStreams.OpenJPEG;
 using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DicomStreams;
 using Xunit;
 
 namespace Reviewer.Tests
@@ -97,6 +99,33 @@ namespace Reviewer.Tests
                 worst = Math.Max(worst, Math.Abs(expected - actual));
             }
             Assert.InRange(worst, 0, (1 << bitsStored) / 32);
+        }
+
+        [Fact]
+        public void JpegFileIsReadIntoADataSet()
+        {
+            byte[] pixels = Gradient(3, 8, 8);
+            byte[] file = File.ReadAllBytes(WriteImage(Lossless, 3, 8, 8, pixels));
+            int codestream = IndexOf(file, new byte[] { 0xFF, 0x4F, 0xFF, 0x51 });
+            int length = BitConverter.ToInt32(file, codestream - 4);
+            // A JP2 file: the signature box, then the codestream box.
+            MemoryStream jp2 = new MemoryStream();
+            jp2.Write(new byte[] { 0, 0, 0, 12, (byte)'j', (byte)'P', (byte)' ', (byte)' ', 0x0D, 0x0A, 0x87, 0x0A }, 0, 12);
+            jp2.Write(new byte[] { (byte)((length + 8) >> 24), (byte)((length + 8) >> 16), (byte)((length + 8) >> 8), (byte)(length + 8), (byte)'j', (byte)'p', (byte)'2', (byte)'c' }, 0, 8);
+            jp2.Write(file, codestream, length);
+            jp2.Position = 0;
+
+            // As the JPEG 2000 import reads it: the boxes are skipped, the codestream decoded.
+            DicomStreamReaderOpenJpeg.SkipJ2PHeader(jp2);
+            byte[] data = new byte[jp2.Length - jp2.Position];
+            jp2.Read(data, 0, data.Length);
+            using (IDicomStreamReader reader = DicomStreamManager.CreateReader(Lossless, null, null, DicomReadMode.Normal))
+            {
+                Sequence image = reader.DecodeRaw(data, 0, data.Length, true);
+                Assert.Equal((ushort)Rows, ((US)image.FindElement(DicomTag.Rows))[0]);
+                Assert.Equal("RGB", ((CS)image.FindElement(DicomTag.PhotometricInterpretation))[0]);
+                Assert.Equal(pixels, Part004StreamsTests.PixelBytes(image));
+            }
         }
 
         [Fact]

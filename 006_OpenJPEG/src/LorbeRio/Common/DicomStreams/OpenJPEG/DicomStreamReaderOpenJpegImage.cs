@@ -1,7 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 
+using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.IOD.Module;
+using LorbeRio.Common.Lib.Misc;
 
 namespace LorbeRio.Common.DicomStreams.OpenJPEG
 {
@@ -98,6 +101,64 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 						CopyDataTo16BitBuffer(component, (ushort *)data + sample, uncompressedData.Length / 2 - sample, 3, &minPixelValue, &maxPixelValue);
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// Decodes a bare JPEG 2000 codestream, with no DICOM around it, into a data set in explicit
+		/// VR little endian that holds the Image Pixel module and, with decodePixels, the pixels.
+		/// </summary>
+		public override unsafe Sequence DecodeRaw(byte[] compressedData, int offset, int length, bool decodePixels)
+		{
+			opj_image *image = DecodeToImage(compressedData, offset, length);
+			if (image == null)
+			{
+				throw new ApplicationException("Invalid Jpeg 2000 bitstream");
+			}
+			try
+			{
+				if (image->numcomps != 1 && image->numcomps != 3)
+				{
+					throw new ApplicationException(string.Format("Unsupported number of Jpeg 2000 components ({0})", image->numcomps));
+				}
+				ushort samplesPerPixel = (ushort)image->numcomps;
+				ushort rows = (ushort)(image->y1 - image->y0);
+				ushort columns = (ushort)(image->x1 - image->x0);
+				ushort bitsStored = (ushort)image->comps->prec;
+				ushort bitsAllocated = (ushort)(bitsStored > 8 ? 16 : 8);
+
+				Sequence sequence = new Sequence((CTransferSyntax)TransferSyntaxInfo.LittleEndianExplicitVR);
+				CImagePixelModule imagePixelModule = new CImagePixelModule();
+				imagePixelModule.Set_SamplesPerPixel(samplesPerPixel);
+				imagePixelModule.Set_PhotometricInterpretation(samplesPerPixel == 3 ? "RGB" : "MONOCHROME2");
+				imagePixelModule.Set_Rows(rows);
+				imagePixelModule.Set_Columns(columns);
+				imagePixelModule.Set_BitsAllocated(bitsAllocated);
+				imagePixelModule.Set_BitsStored(bitsStored);
+				imagePixelModule.Set_HighBit((ushort)(bitsStored - 1));
+				imagePixelModule.Set_PixelRepresentation((ushort)image->comps->sgnd);
+				if (samplesPerPixel == 3)
+				{
+					imagePixelModule.Set_PlanarConfiguration(0);
+				}
+				imagePixelModule.Write(sequence);
+
+				if (decodePixels)
+				{
+					byte[] pixels = new byte[rows * columns * samplesPerPixel * (bitsAllocated / 8)];
+					CopyImage(sequence, image, pixels);
+					OData pixelData = bitsAllocated > 8 ? (OData)new OW(DicomTag.PixelData) : new OB(DicomTag.PixelData);
+					using (StreamDataMemory data = new StreamDataMemory(pixels))
+					{
+						pixelData.SetData(data, TransferSyntaxInfo.LittleEndianExplicitVR, false);
+					}
+					sequence.Add(pixelData);
+				}
+				return sequence;
+			}
+			finally
+			{
+				Module1.opj_image_destroy(image);
 			}
 		}
 	}
