@@ -383,11 +383,10 @@ namespace LorbeRio.Common.DicomStreams
             // Decoded frame size: for 512x512 with 3 samples this gives 786432 bytes.
             m_PixelsInFrame = m_Rows*m_Columns;
             m_BytesInFrame = m_PixelsInFrame*m_SamplesPerPixel;
-            // Above 8 bits, two bytes per pixel are used and the sample count is not applied, so
-            // only single-sample data sizes correctly.
+            // Above 8 bits, each sample takes two bytes.
             if (m_BitsAllocated > 8)
             {
-                m_BytesInFrame = m_PixelsInFrame*2;
+                m_BytesInFrame = m_PixelsInFrame*m_SamplesPerPixel*2;
             }
 
             // The reader must be positioned at the offset table item, the first item in the

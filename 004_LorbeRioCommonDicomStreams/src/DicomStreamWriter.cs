@@ -1001,12 +1001,12 @@ namespace LorbeRio.Common.DicomStreams
             ushort samplesPerPixel = pixelModule.GetFirst_SamplesPerPixel();
 
             // Despite its name numFrames holds the pixel count of one frame. Beyond 8 bits
-            // allocated, two bytes per pixel are used and samplesPerPixel is ignored; for 512 x
-            // 512 x 16 bits this gives 524288 bytes.
+            // allocated, each sample takes two bytes; for 512 x 512 x 16 bits this gives 524288
+            // bytes.
             numFrames = Rows * Columns;
             uncompressedSize = numFrames * samplesPerPixel;
             if (bitsAllocated > 8)
-                uncompressedSize = numFrames * 2;
+                uncompressedSize = numFrames * samplesPerPixel * 2;
 
             using (IDicomStreamReader reader = m_Data.DataReader())
             using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(this.TransferSyntax, outputStream))

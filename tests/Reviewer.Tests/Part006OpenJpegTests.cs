@@ -68,6 +68,7 @@ namespace Reviewer.Tests
         [InlineData(Lossless, 1, 8, 8)]
         [InlineData(Lossless, 1, 16, 12)]
         [InlineData(Lossless, 3, 8, 8)]
+        [InlineData(Lossless, 3, 16, 12)]
         [InlineData(Lossy, 1, 16, 12)]
         [InlineData(Lossy, 3, 8, 8)]
         public void PixelDataIsCompressedAndReadBack(string transferSyntax, ushort samples, ushort bitsAllocated, ushort bitsStored)
