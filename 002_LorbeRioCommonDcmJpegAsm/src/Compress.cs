@@ -313,13 +313,13 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This follows the same pattern as the other encoders. Ownership of the block passes
             // to the caller only after the constructor completes.
-            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)Module1.@new(40u);
+            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)Module1.@new(40u);
             bool constructed = false;
-            DJCompressIJG8Bit* encoder;
+            DJCompressIJG12Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
+                    ? Module1.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
                     : null;
                 constructed = true;
             }
