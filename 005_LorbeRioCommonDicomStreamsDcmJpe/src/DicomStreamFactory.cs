@@ -34,14 +34,14 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
                     // and CreateWriter still build streams for them.
                     case "1.2.840.10008.1.2.4.81":
                     case "1.2.840.10008.1.2.5":
-                        DicomStreamManager.MapFactory(transferSyntaxUid, precedence, StreamCapabilities.Read | StreamCapabilities.Write | StreamCapabilities.Compress, this);
+                        DicomStreamManager.MapFactory(transferSyntaxUid, precedence, StreamCapabilities.Read | StreamCapabilities.Write | StreamCapabilities.Encode, this);
                         break;
                     // These four syntaxes are registered with both Decompress and Compress.
                     case "1.2.840.10008.1.2.4.50":
                     case "1.2.840.10008.1.2.4.51":
                     case "1.2.840.10008.1.2.4.57":
                     case "1.2.840.10008.1.2.4.70":
-                        DicomStreamManager.MapFactory(transferSyntaxUid, precedence, StreamCapabilities.Read | StreamCapabilities.Write | StreamCapabilities.Decompress | StreamCapabilities.Compress, this);
+                        DicomStreamManager.MapFactory(transferSyntaxUid, precedence, StreamCapabilities.Read | StreamCapabilities.Write | StreamCapabilities.Decode | StreamCapabilities.Encode, this);
                         break;
                     default:
                         if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))

@@ -183,14 +183,14 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
                 case "YBR_ICT":
                 case "YUV_ICT":
                 case "YBR_PARTIAL_420":
-                    sequence.Add(new CS(0x0028, 0x0004, "RGB"));
+                    sequence.Add(new CS(DicomTag.PhotometricInterpretation, "RGB"));
                     break;
 
                 default:
                     break;
             }
 
-            sequence.Add(new US(0x0028, 0x0006, 0)); // update planarconfiguration
+            sequence.Add(new US(DicomTag.PlanarConfiguration, 0)); // update planarconfiguration
         }
     }
 }

@@ -102,7 +102,7 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
                 case "YUV_ICT":
                 case "YBR_PARTIAL_420":
                 case "RGB":
-                    sequence.Add(new US(0x0028, 0x0006, 1)); // update planarconfiguration
+                    sequence.Add(new US(DicomTag.PlanarConfiguration, 1)); // update planarconfiguration
                     break;
 
                 default:

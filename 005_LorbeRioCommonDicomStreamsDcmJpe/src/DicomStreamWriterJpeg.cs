@@ -116,24 +116,24 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
             switch (photometricInterpretation)
             {
                 case "MONOCHROME1":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_MONOCHROME1;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_MONOCHROME1;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.Monochrome1;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.Monochrome1;
                     break;
                 case "MONOCHROME2":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_MONOCHROME2;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_MONOCHROME2;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.Monochrome2;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.Monochrome2;
                     break;
                 case "YBR_PARTIAL_422":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_PARTIAL_422;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_PARTIAL_422;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.YBR_Partial_422;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.YBR_Partial_422;
                     break;
                 case "YBR_FULL_422":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_FULL_422;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_FULL_422;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.YBR_Full_422;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.YBR_Full_422;
                     break;
                 case "PALETTE COLOR":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_RGB;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_RGB;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.RGB;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.RGB;
                     // conversion of palette to RGB before jpeg encoding
                     cg.Set_PhotometricInterpretation("RGB");
                     // Palette data becomes three samples per pixel after the conversion below.
@@ -147,12 +147,12 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
                 case "YBR_RCT":
                 case "YUV_RCT":
                 case "YBR_FULL":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_FULL;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_FULL;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.YBR_Full;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.YBR_Full;
                     break;
                 case "RGB":
-                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_RGB;
-                    m_InputColorSpaceInterpretation = Compress.PInterpretations.PI_RGB;
+                    m_OutputColorSpaceInterpretation = Compress.PInterpretations.RGB;
+                    m_InputColorSpaceInterpretation = Compress.PInterpretations.RGB;
                     break;
                 default:
                     throw new ApplicationException(string.Format("DicomStreamWriterJpegLossless.EncodeFrame. Invalid PhotometricInterpretation ({0})", photometricInterpretation));
@@ -200,7 +200,7 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
             int normalizedLength = 0;
             // The sample count is columns x rows x planes, e.g. 512 x 512 x 3 = 786432 for planar
             // RGB.
-            m_PixelConverter.Normalize(uncompressedData, uncompressedData.Length, m_Columns * m_Rows * m_ColorPlanes, m_BitsAllocated, m_HighBit, bitStored, m_ColorPlanes, ref normalizedUncompressedData, ref normalizedLength);
+            m_PixelConverter.Normalize(uncompressedData, uncompressedData.Length, m_Columns * m_Rows * m_ColorPlanes, m_BitsAllocated, m_HighBit, bitStored, m_ColorPlanes, out normalizedUncompressedData, out normalizedLength);
 
             fixed (byte* compDataPtr = &compressedData[0], unCompDataPtr = &normalizedUncompressedData[0])
             {

@@ -20,9 +20,9 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
             base.EncodeFramesStart(sequence);
 
             // PInterpretation not supported for JPEG Lossy (8 and 12 bit)
-            if (m_OutputColorSpaceInterpretation == Compress.PInterpretations.PI_RGB)
+            if (m_OutputColorSpaceInterpretation == Compress.PInterpretations.RGB)
             {
-                m_OutputColorSpaceInterpretation = Compress.PInterpretations.PI_YBR_FULL_422;
+                m_OutputColorSpaceInterpretation = Compress.PInterpretations.YBR_Full_422;
             }
 
             CGeneralImageModule cg = new CGeneralImageModule();
