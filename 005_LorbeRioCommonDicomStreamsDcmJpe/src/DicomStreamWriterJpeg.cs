@@ -200,7 +200,7 @@ namespace LorbeRio.Common.DicomStreams.DcmJpeg
             int normalizedLength = 0;
             // The sample count is columns x rows x planes, e.g. 512 x 512 x 3 = 786432 for planar
             // RGB.
-            m_PixelConverter.Normalize(uncompressedData, uncompressedData.Length, m_Columns * m_Rows * m_ColorPlanes, m_BitsAllocated, m_HighBit, bitStored, m_ColorPlanes, out normalizedUncompressedData, out normalizedLength);
+            m_PixelConverter.Normalize(uncompressedData, uncompressedData.Length, m_Columns * m_Rows * m_ColorPlanes, m_BitsAllocated, m_HighBit, bitStored, m_ColorPlanes, ref normalizedUncompressedData, ref normalizedLength);
 
             fixed (byte* compDataPtr = &compressedData[0], unCompDataPtr = &normalizedUncompressedData[0])
             {
