@@ -221,7 +221,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
       m_SpecificCharacterSet = new CS((DicomTag) 0x80005);
       // Conditional is neither Omine nor Mandatory, so in DoWrite the character set is written
       // only once it holds a value.
-      m_SpecificCharacterSet.Mandatory = Mandatories.Conditional;
+      m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
       m_HangingProtocolName = new SH((DicomTag) 0x720002);
       m_HangingProtocolName.Mandatory = Mandatories.Optional;
       m_HangingProtocolDescription = new LO((DicomTag) 0x720004);
@@ -242,7 +242,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
       // This is the only element created as Mandatory, so DoWrite always emits the user
       // identification code sequence, even with no items, while every other element here is
       // skipped when empty.
-      m_HangingProtocolUserIdentificationCodeSequence.Mandatory = Mandatories.Mandatory;}
+      m_HangingProtocolUserIdentificationCodeSequence.Mandatory = Mandatories.ReqEmpty;}
 
     /** Append PrivateDirectoryRecord
      * @return Appended PrivateDirectoryRecord.
@@ -312,42 +312,42 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
        // at least one value; so a Mandatory element is written even when empty, while Optional and
        // Conditional ones are dropped when empty. Renew is passed so the value held here is what
        // ends up in the output for that tag.
-       if (m_SpecificCharacterSet.Mandatory != Mandatories.Omine) 
-        if ((m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory)
+       if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend) 
+        if ((m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty)
             ||(m_SpecificCharacterSet.Count > 0))
-          outputMsg.Add(m_SpecificCharacterSet,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolName.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolName.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_SpecificCharacterSet,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolName.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolName.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolName.Count > 0))
-          outputMsg.Add(m_HangingProtocolName,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolDescription.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolDescription.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolName,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolDescription.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolDescription.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolDescription.Count > 0))
-          outputMsg.Add(m_HangingProtocolDescription,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolLevel.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolLevel.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolDescription,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolLevel.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolLevel.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolLevel.Count > 0))
-          outputMsg.Add(m_HangingProtocolLevel,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolCreator.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolCreator.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolLevel,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolCreator.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolCreator.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolCreator.Count > 0))
-          outputMsg.Add(m_HangingProtocolCreator,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolCreationDatetime.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolCreationDatetime.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolCreator,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolCreationDatetime.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolCreationDatetime.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolCreationDatetime.Count > 0))
-          outputMsg.Add(m_HangingProtocolCreationDatetime,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolDefinitionSequence.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolDefinitionSequence.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolCreationDatetime,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolDefinitionSequence.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolDefinitionSequence.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolDefinitionSequence.Count > 0))
-          outputMsg.Add(m_HangingProtocolDefinitionSequence,Sequence.DupFlag.Renew);
-      if (m_NumberOfPriorsReferenced.Mandatory != Mandatories.Omine) 
-        if ((m_NumberOfPriorsReferenced.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_HangingProtocolDefinitionSequence,Sequence.DupFlag.Replace);
+      if (m_NumberOfPriorsReferenced.Mandatory != Mandatories.DontSend) 
+        if ((m_NumberOfPriorsReferenced.Mandatory == Mandatories.ReqEmpty)
             ||(m_NumberOfPriorsReferenced.Count > 0))
-          outputMsg.Add(m_NumberOfPriorsReferenced,Sequence.DupFlag.Renew);
-      if (m_HangingProtocolUserIdentificationCodeSequence.Mandatory != Mandatories.Omine) 
-        if ((m_HangingProtocolUserIdentificationCodeSequence.Mandatory == Mandatories.Mandatory)
+          outputMsg.Add(m_NumberOfPriorsReferenced,Sequence.DupFlag.Replace);
+      if (m_HangingProtocolUserIdentificationCodeSequence.Mandatory != Mandatories.DontSend) 
+        if ((m_HangingProtocolUserIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty)
             ||(m_HangingProtocolUserIdentificationCodeSequence.Count > 0))
-          outputMsg.Add(m_HangingProtocolUserIdentificationCodeSequence,Sequence.DupFlag.Renew);}
+          outputMsg.Add(m_HangingProtocolUserIdentificationCodeSequence,Sequence.DupFlag.Replace);}
 
     /** Copy this dicom object.
      */

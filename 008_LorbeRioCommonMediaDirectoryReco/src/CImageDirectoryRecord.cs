@@ -1451,7 +1451,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // The group readers rely on this split, so a tag changed here must also be moved to
             // the matching switch case.
             m_SpecificCharacterSet = new CS(0x00080005);
-            m_SpecificCharacterSet.Mandatory = Mandatories.Conditional;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
             m_InstanceNumber = new IS(0x00200013);
             // Instance Number is the only simple field marked Optional. Every other simple field
             // is Conditional. None is Mandatory, so on write none of them is emitted while empty.
@@ -1459,45 +1459,45 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // The sequence collections get no Mandatory assignment here, unlike the simple fields.
             m_IconImageSequence = new ImageDirectoryRecord.IconImageSequence.Collection();
             m_PatientOrientation = new CS(0x00200020);
-            m_PatientOrientation.Mandatory = Mandatories.Conditional;
+            m_PatientOrientation.Mandatory = Mandatories.Optional;
             m_ContentDate = new DA(0x00080023);
-            m_ContentDate.Mandatory = Mandatories.Conditional;
+            m_ContentDate.Mandatory = Mandatories.Optional;
             m_ContentTime = new TM(0x00080033);
-            m_ContentTime.Mandatory = Mandatories.Conditional;
+            m_ContentTime.Mandatory = Mandatories.Optional;
             m_ImageType = new CS(0x00080008);
-            m_ImageType.Mandatory = Mandatories.Conditional;
+            m_ImageType.Mandatory = Mandatories.Optional;
             m_AcquisitionNumber = new IS(0x00200012);
-            m_AcquisitionNumber.Mandatory = Mandatories.Conditional;
+            m_AcquisitionNumber.Mandatory = Mandatories.Optional;
             m_AcquisitionDate = new DA(0x00080022);
-            m_AcquisitionDate.Mandatory = Mandatories.Conditional;
+            m_AcquisitionDate.Mandatory = Mandatories.Optional;
             m_AcquisitionTime = new TM(0x00080032);
-            m_AcquisitionTime.Mandatory = Mandatories.Conditional;
+            m_AcquisitionTime.Mandatory = Mandatories.Optional;
             m_AcquisitionDatetime = new DT(0x0008002A);
-            m_AcquisitionDatetime.Mandatory = Mandatories.Conditional;
+            m_AcquisitionDatetime.Mandatory = Mandatories.Optional;
             m_ReferencedImageSequence = new ImageDirectoryRecord.ReferencedImageSequence.Collection();
             m_DerivationDescription = new ST(0x00082111);
-            m_DerivationDescription.Mandatory = Mandatories.Conditional;
+            m_DerivationDescription.Mandatory = Mandatories.Optional;
             m_DerivationCodeSequence = new ImageDirectoryRecord.DerivationCodeSequence.Collection();
             m_SourceImageSequence = new ImageDirectoryRecord.SourceImageSequence.Collection();
             m_ReferencedInstanceSequence = new ImageDirectoryRecord.ReferencedInstanceSequence.Collection();
             m_ImagesInAcquisition = new IS(0x00201002);
-            m_ImagesInAcquisition.Mandatory = Mandatories.Conditional;
+            m_ImagesInAcquisition.Mandatory = Mandatories.Optional;
             m_ImageComments = new LT(0x00204000);
-            m_ImageComments.Mandatory = Mandatories.Conditional;
+            m_ImageComments.Mandatory = Mandatories.Optional;
             m_QualityControlImage = new CS(0x00280300);
-            m_QualityControlImage.Mandatory = Mandatories.Conditional;
+            m_QualityControlImage.Mandatory = Mandatories.Optional;
             m_BurnedInAnnotation = new CS(0x00280301);
-            m_BurnedInAnnotation.Mandatory = Mandatories.Conditional;
+            m_BurnedInAnnotation.Mandatory = Mandatories.Optional;
             m_LossyImageCompression = new CS(0x00282110);
-            m_LossyImageCompression.Mandatory = Mandatories.Conditional;
+            m_LossyImageCompression.Mandatory = Mandatories.Optional;
             m_LossyImageCompressionRatio = new DS(0x00282112);
-            m_LossyImageCompressionRatio.Mandatory = Mandatories.Conditional;
+            m_LossyImageCompressionRatio.Mandatory = Mandatories.Optional;
             m_LossyImageCompressionMethod = new CS(0x00282114);
-            m_LossyImageCompressionMethod.Mandatory = Mandatories.Conditional;
+            m_LossyImageCompressionMethod.Mandatory = Mandatories.Optional;
             m_PresentationLUTShape = new CS(0x20500020);
-            m_PresentationLUTShape.Mandatory = Mandatories.Conditional;
+            m_PresentationLUTShape.Mandatory = Mandatories.Optional;
             m_IrradiationEventUID = new UI(0x00083010);
-            m_IrradiationEventUID.Mandatory = Mandatories.Conditional;
+            m_IrradiationEventUID.Mandatory = Mandatories.Optional;
         }
 
         /// <summary>
@@ -1713,26 +1713,26 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // Otherwise a Mandatory field is written even when it holds no values, and any other
             // field is written only when it holds at least one value. Every field below repeats
             // this two-step test.
-            if (m_SpecificCharacterSet.Mandatory != Mandatories.Identical)
+            if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
             {
-                if (m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory || m_SpecificCharacterSet.Count > 0)
+                if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
                 {
                     // DupFlag.Skip is passed so that a tag already present in the output sequence
                     // is not added a second time. That tag may have come from the base write. The
                     // same flag is used for every simple field below.
-                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_InstanceNumber.Mandatory != Mandatories.Identical)
+            if (m_InstanceNumber.Mandatory != Mandatories.DontSend)
             {
-                if (m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0)
+                if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
                 {
-                    outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_IconImageSequence.Mandatory != Mandatories.Identical)
+            if (m_IconImageSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_IconImageSequence.Mandatory == Mandatories.Mandatory || m_IconImageSequence.Count > 0)
+                if (m_IconImageSequence.Mandatory == Mandatories.ReqEmpty || m_IconImageSequence.Count > 0)
                 {
                     // Sequence collections write themselves into the output instead of being added
                     // as one element. Their Mandatory value is read here, but Create never assigns
@@ -1740,158 +1740,158 @@ namespace LorbeRio.Common.Media.DirectoryRecords
                     m_IconImageSequence.Write(outputMsg);
                 }
             }
-            if (m_PatientOrientation.Mandatory != Mandatories.Identical)
+            if (m_PatientOrientation.Mandatory != Mandatories.DontSend)
             {
-                if (m_PatientOrientation.Mandatory == Mandatories.Mandatory || m_PatientOrientation.Count > 0)
+                if (m_PatientOrientation.Mandatory == Mandatories.ReqEmpty || m_PatientOrientation.Count > 0)
                 {
-                    outputMsg.Add(m_PatientOrientation, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_PatientOrientation, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_ContentDate.Mandatory != Mandatories.Identical)
+            if (m_ContentDate.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContentDate.Mandatory == Mandatories.Mandatory || m_ContentDate.Count > 0)
+                if (m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0)
                 {
-                    outputMsg.Add(m_ContentDate, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_ContentDate, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_ContentTime.Mandatory != Mandatories.Identical)
+            if (m_ContentTime.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContentTime.Mandatory == Mandatories.Mandatory || m_ContentTime.Count > 0)
+                if (m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0)
                 {
-                    outputMsg.Add(m_ContentTime, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_ContentTime, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_ImageType.Mandatory != Mandatories.Identical)
+            if (m_ImageType.Mandatory != Mandatories.DontSend)
             {
-                if (m_ImageType.Mandatory == Mandatories.Mandatory || m_ImageType.Count > 0)
+                if (m_ImageType.Mandatory == Mandatories.ReqEmpty || m_ImageType.Count > 0)
                 {
-                    outputMsg.Add(m_ImageType, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_ImageType, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_AcquisitionNumber.Mandatory != Mandatories.Identical)
+            if (m_AcquisitionNumber.Mandatory != Mandatories.DontSend)
             {
-                if (m_AcquisitionNumber.Mandatory == Mandatories.Mandatory || m_AcquisitionNumber.Count > 0)
+                if (m_AcquisitionNumber.Mandatory == Mandatories.ReqEmpty || m_AcquisitionNumber.Count > 0)
                 {
-                    outputMsg.Add(m_AcquisitionNumber, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_AcquisitionNumber, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_AcquisitionDate.Mandatory != Mandatories.Identical)
+            if (m_AcquisitionDate.Mandatory != Mandatories.DontSend)
             {
-                if (m_AcquisitionDate.Mandatory == Mandatories.Mandatory || m_AcquisitionDate.Count > 0)
+                if (m_AcquisitionDate.Mandatory == Mandatories.ReqEmpty || m_AcquisitionDate.Count > 0)
                 {
-                    outputMsg.Add(m_AcquisitionDate, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_AcquisitionDate, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_AcquisitionTime.Mandatory != Mandatories.Identical)
+            if (m_AcquisitionTime.Mandatory != Mandatories.DontSend)
             {
-                if (m_AcquisitionTime.Mandatory == Mandatories.Mandatory || m_AcquisitionTime.Count > 0)
+                if (m_AcquisitionTime.Mandatory == Mandatories.ReqEmpty || m_AcquisitionTime.Count > 0)
                 {
-                    outputMsg.Add(m_AcquisitionTime, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_AcquisitionTime, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_AcquisitionDatetime.Mandatory != Mandatories.Identical)
+            if (m_AcquisitionDatetime.Mandatory != Mandatories.DontSend)
             {
-                if (m_AcquisitionDatetime.Mandatory == Mandatories.Mandatory || m_AcquisitionDatetime.Count > 0)
+                if (m_AcquisitionDatetime.Mandatory == Mandatories.ReqEmpty || m_AcquisitionDatetime.Count > 0)
                 {
-                    outputMsg.Add(m_AcquisitionDatetime, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_AcquisitionDatetime, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_ReferencedImageSequence.Mandatory != Mandatories.Identical)
+            if (m_ReferencedImageSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_ReferencedImageSequence.Mandatory == Mandatories.Mandatory || m_ReferencedImageSequence.Count > 0)
+                if (m_ReferencedImageSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedImageSequence.Count > 0)
                 {
                     m_ReferencedImageSequence.Write(outputMsg);
                 }
             }
-            if (m_DerivationDescription.Mandatory != Mandatories.Identical)
+            if (m_DerivationDescription.Mandatory != Mandatories.DontSend)
             {
-                if (m_DerivationDescription.Mandatory == Mandatories.Mandatory || m_DerivationDescription.Count > 0)
+                if (m_DerivationDescription.Mandatory == Mandatories.ReqEmpty || m_DerivationDescription.Count > 0)
                 {
-                    outputMsg.Add(m_DerivationDescription, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_DerivationDescription, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_DerivationCodeSequence.Mandatory != Mandatories.Identical)
+            if (m_DerivationCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_DerivationCodeSequence.Mandatory == Mandatories.Mandatory || m_DerivationCodeSequence.Count > 0)
+                if (m_DerivationCodeSequence.Mandatory == Mandatories.ReqEmpty || m_DerivationCodeSequence.Count > 0)
                 {
                     m_DerivationCodeSequence.Write(outputMsg);
                 }
             }
-            if (m_SourceImageSequence.Mandatory != Mandatories.Identical)
+            if (m_SourceImageSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_SourceImageSequence.Mandatory == Mandatories.Mandatory || m_SourceImageSequence.Count > 0)
+                if (m_SourceImageSequence.Mandatory == Mandatories.ReqEmpty || m_SourceImageSequence.Count > 0)
                 {
                     m_SourceImageSequence.Write(outputMsg);
                 }
             }
-            if (m_ReferencedInstanceSequence.Mandatory != Mandatories.Identical)
+            if (m_ReferencedInstanceSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_ReferencedInstanceSequence.Mandatory == Mandatories.Mandatory || m_ReferencedInstanceSequence.Count > 0)
+                if (m_ReferencedInstanceSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedInstanceSequence.Count > 0)
                 {
                     m_ReferencedInstanceSequence.Write(outputMsg);
                 }
             }
-            if (m_ImagesInAcquisition.Mandatory != Mandatories.Identical)
+            if (m_ImagesInAcquisition.Mandatory != Mandatories.DontSend)
             {
-                if (m_ImagesInAcquisition.Mandatory == Mandatories.Mandatory || m_ImagesInAcquisition.Count > 0)
+                if (m_ImagesInAcquisition.Mandatory == Mandatories.ReqEmpty || m_ImagesInAcquisition.Count > 0)
                 {
-                    outputMsg.Add(m_ImagesInAcquisition, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_ImagesInAcquisition, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_ImageComments.Mandatory != Mandatories.Identical)
+            if (m_ImageComments.Mandatory != Mandatories.DontSend)
             {
-                if (m_ImageComments.Mandatory == Mandatories.Mandatory || m_ImageComments.Count > 0)
+                if (m_ImageComments.Mandatory == Mandatories.ReqEmpty || m_ImageComments.Count > 0)
                 {
-                    outputMsg.Add(m_ImageComments, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_ImageComments, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_QualityControlImage.Mandatory != Mandatories.Identical)
+            if (m_QualityControlImage.Mandatory != Mandatories.DontSend)
             {
-                if (m_QualityControlImage.Mandatory == Mandatories.Mandatory || m_QualityControlImage.Count > 0)
+                if (m_QualityControlImage.Mandatory == Mandatories.ReqEmpty || m_QualityControlImage.Count > 0)
                 {
-                    outputMsg.Add(m_QualityControlImage, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_QualityControlImage, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_BurnedInAnnotation.Mandatory != Mandatories.Identical)
+            if (m_BurnedInAnnotation.Mandatory != Mandatories.DontSend)
             {
-                if (m_BurnedInAnnotation.Mandatory == Mandatories.Mandatory || m_BurnedInAnnotation.Count > 0)
+                if (m_BurnedInAnnotation.Mandatory == Mandatories.ReqEmpty || m_BurnedInAnnotation.Count > 0)
                 {
-                    outputMsg.Add(m_BurnedInAnnotation, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_BurnedInAnnotation, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_LossyImageCompression.Mandatory != Mandatories.Identical)
+            if (m_LossyImageCompression.Mandatory != Mandatories.DontSend)
             {
-                if (m_LossyImageCompression.Mandatory == Mandatories.Mandatory || m_LossyImageCompression.Count > 0)
+                if (m_LossyImageCompression.Mandatory == Mandatories.ReqEmpty || m_LossyImageCompression.Count > 0)
                 {
-                    outputMsg.Add(m_LossyImageCompression, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_LossyImageCompression, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_LossyImageCompressionRatio.Mandatory != Mandatories.Identical)
+            if (m_LossyImageCompressionRatio.Mandatory != Mandatories.DontSend)
             {
-                if (m_LossyImageCompressionRatio.Mandatory == Mandatories.Mandatory || m_LossyImageCompressionRatio.Count > 0)
+                if (m_LossyImageCompressionRatio.Mandatory == Mandatories.ReqEmpty || m_LossyImageCompressionRatio.Count > 0)
                 {
-                    outputMsg.Add(m_LossyImageCompressionRatio, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_LossyImageCompressionRatio, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_LossyImageCompressionMethod.Mandatory != Mandatories.Identical)
+            if (m_LossyImageCompressionMethod.Mandatory != Mandatories.DontSend)
             {
-                if (m_LossyImageCompressionMethod.Mandatory == Mandatories.Mandatory || m_LossyImageCompressionMethod.Count > 0)
+                if (m_LossyImageCompressionMethod.Mandatory == Mandatories.ReqEmpty || m_LossyImageCompressionMethod.Count > 0)
                 {
-                    outputMsg.Add(m_LossyImageCompressionMethod, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_LossyImageCompressionMethod, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_PresentationLUTShape.Mandatory != Mandatories.Identical)
+            if (m_PresentationLUTShape.Mandatory != Mandatories.DontSend)
             {
-                if (m_PresentationLUTShape.Mandatory == Mandatories.Mandatory || m_PresentationLUTShape.Count > 0)
+                if (m_PresentationLUTShape.Mandatory == Mandatories.ReqEmpty || m_PresentationLUTShape.Count > 0)
                 {
-                    outputMsg.Add(m_PresentationLUTShape, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_PresentationLUTShape, Sequence.DupFlag.Ignore);
                 }
             }
-            if (m_IrradiationEventUID.Mandatory != Mandatories.Identical)
+            if (m_IrradiationEventUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_IrradiationEventUID.Mandatory == Mandatories.Mandatory || m_IrradiationEventUID.Count > 0)
+                if (m_IrradiationEventUID.Mandatory == Mandatories.ReqEmpty || m_IrradiationEventUID.Count > 0)
                 {
-                    outputMsg.Add(m_IrradiationEventUID, Sequence.DupFlag.Skip);
+                    outputMsg.Add(m_IrradiationEventUID, Sequence.DupFlag.Ignore);
                 }
             }
         }

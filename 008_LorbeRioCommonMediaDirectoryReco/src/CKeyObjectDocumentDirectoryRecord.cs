@@ -157,22 +157,22 @@ public class CKeyObjectDocumentDirectoryRecord : DirectoryRecordBase
 		// Every element must be built here before any accessor, Read or DoWrite runs, because they
 		// all dereference these fields.
 		m_SpecificCharacterSet	= new CS(DicomTag.SpecificCharacterSet);
-		m_SpecificCharacterSet.Mandatory	= Mandatories.Type2;
+		m_SpecificCharacterSet.Mandatory	= Mandatories.Optional;
 		m_InstanceNumber	= new IS(DicomTag.InstanceNumber);
-		m_InstanceNumber.Mandatory	= Mandatories.Undefined;
+		m_InstanceNumber.Mandatory	= Mandatories.Unspecified;
 		m_ContentDate	= new DA(DicomTag.ContentDate);
-		m_ContentDate.Mandatory	= Mandatories.Undefined;
+		m_ContentDate.Mandatory	= Mandatories.Unspecified;
 		m_ContentTime	= new TM(DicomTag.ContentTime);
-		m_ContentTime.Mandatory	= Mandatories.Undefined;
+		m_ContentTime.Mandatory	= Mandatories.Unspecified;
 		m_ConceptNameCodeSequence	= new SQ(DicomTag.ConceptNameCodeSequence);
-		m_ConceptNameCodeSequence.Mandatory	= Mandatories.Undefined;
+		m_ConceptNameCodeSequence.Mandatory	= Mandatories.Unspecified;
 		m_ContentSequence	= new SQ(DicomTag.ContentSequence);
-		m_ContentSequence.Mandatory	= Mandatories.Type2;
+		m_ContentSequence.Mandatory	= Mandatories.Optional;
 
 		_instanceCreationDate = new DA(DicomTag.InstanceCreationDate);
-		_instanceCreationDate.Mandatory = Mandatories.Undefined;
+		_instanceCreationDate.Mandatory = Mandatories.Unspecified;
 		_instanceCreationTime = new TM(DicomTag.InstanceCreationTime);
-		_instanceCreationTime.Mandatory = Mandatories.Undefined;
+		_instanceCreationTime.Mandatory = Mandatories.Unspecified;
 	}
 
 	/// <summary>
@@ -301,35 +301,35 @@ public class CKeyObjectDocumentDirectoryRecord : DirectoryRecordBase
 
 		// Type3 elements are never written. Otherwise an element is written when it is Type1 or
 		// holds at least one value, so an empty Type2 element is left out.
-		if (m_SpecificCharacterSet.Mandatory != Mandatories.Type3)
+		if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
 		{																// CS
-			if (m_SpecificCharacterSet.Mandatory == Mandatories.Type1 || m_SpecificCharacterSet.Count > 0)
-				outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.DuplicateCheck);
+			if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
+				outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Error);
 		}
-		if (m_InstanceNumber.Mandatory != Mandatories.Type3)
+		if (m_InstanceNumber.Mandatory != Mandatories.DontSend)
 		{																// IS
-			if (m_InstanceNumber.Mandatory == Mandatories.Type1 || m_InstanceNumber.Count > 0)
-				outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.DuplicateCheck);
+			if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
+				outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Error);
 		}
-		if (m_ContentDate.Mandatory != Mandatories.Type3)
+		if (m_ContentDate.Mandatory != Mandatories.DontSend)
 		{																// DA
-			if (m_ContentDate.Mandatory == Mandatories.Type1 || m_ContentDate.Count > 0)
-				outputMsg.Add(m_ContentDate, Sequence.DupFlag.DuplicateCheck);
+			if (m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0)
+				outputMsg.Add(m_ContentDate, Sequence.DupFlag.Error);
 		}
-		if (m_ContentTime.Mandatory != Mandatories.Type3)
+		if (m_ContentTime.Mandatory != Mandatories.DontSend)
 		{																// TM
-			if (m_ContentTime.Mandatory == Mandatories.Type1 || m_ContentTime.Count > 0)
-				outputMsg.Add(m_ContentTime, Sequence.DupFlag.DuplicateCheck);
+			if (m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0)
+				outputMsg.Add(m_ContentTime, Sequence.DupFlag.Error);
 		}
-		if (m_ConceptNameCodeSequence.Mandatory != Mandatories.Type3)
+		if (m_ConceptNameCodeSequence.Mandatory != Mandatories.DontSend)
 		{																// SQ
-			if (m_ConceptNameCodeSequence.Mandatory == Mandatories.Type1 || m_ConceptNameCodeSequence.Count > 0)
-				outputMsg.Add(m_ConceptNameCodeSequence, Sequence.DupFlag.DuplicateCheck);
+			if (m_ConceptNameCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0)
+				outputMsg.Add(m_ConceptNameCodeSequence, Sequence.DupFlag.Error);
 		}
-		if (m_ContentSequence.Mandatory != Mandatories.Type3)
+		if (m_ContentSequence.Mandatory != Mandatories.DontSend)
 		{																// SQ
-			if (m_ContentSequence.Mandatory == Mandatories.Type1 || m_ContentSequence.Count > 0)
-				outputMsg.Add(m_ContentSequence, Sequence.DupFlag.DuplicateCheck);
+			if (m_ContentSequence.Mandatory == Mandatories.ReqEmpty || m_ContentSequence.Count > 0)
+				outputMsg.Add(m_ContentSequence, Sequence.DupFlag.Error);
 		}
 	}
 
@@ -388,7 +388,7 @@ public class CKeyObjectDocumentDirectoryRecord : DirectoryRecordBase
 		{
 			// A failure is logged only if the subsystem's level allows errors. The caller gets a
 			// fixed error text instead of an exception.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				LogMsg.Error(LogInfo.Subsystem, e);
 		}
 		return	"*** Dump Error ***";

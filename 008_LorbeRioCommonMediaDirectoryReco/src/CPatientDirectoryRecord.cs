@@ -682,46 +682,46 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// The tag packs the group in the high 16 bits and the element in the low 16, so
 			// 0x00080005 is group 0x0008, element 0x0005. The read methods match on that low part.
 			m_SpecificCharacterSet = new LorbeRio.Common.Lib.DataElement.CS(0x00080005);
-			m_SpecificCharacterSet.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_SpecificCharacterSet.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientsName = new LorbeRio.Common.Lib.DataElement.PN(0x00100010);
-			m_PatientsName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.M;
+			m_PatientsName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty;
 			m_PatientID = new LorbeRio.Common.Lib.DataElement.LO(0x00100020);
-			m_PatientID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.C0;
+			m_PatientID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_IssuerOfPatientID = new LorbeRio.Common.Lib.DataElement.LO(0x00100021);
-			m_IssuerOfPatientID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_IssuerOfPatientID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientsBirthDate = new LorbeRio.Common.Lib.DataElement.DA(0x00100030);
-			m_PatientsBirthDate.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.M;
+			m_PatientsBirthDate.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty;
 			m_PatientsSex = new LorbeRio.Common.Lib.DataElement.CS(0x00100040);
-			m_PatientsSex.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.M;
+			m_PatientsSex.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty;
 			m_ReferencedPatientSequence = new PatientDirectoryRecord.ReferencedPatientSequence.Collection();
 			m_PatientsBirthTime = new LorbeRio.Common.Lib.DataElement.TM(0x00100032);
-			m_PatientsBirthTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_PatientsBirthTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_OtherPatientIDs = new LorbeRio.Common.Lib.DataElement.LO(0x00101000);
-			m_OtherPatientIDs.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_OtherPatientIDs.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_OtherPatientIDsSequence = new PatientDirectoryRecord.OtherPatientIDsSequence.Collection();
 			m_OtherPatientNames = new LorbeRio.Common.Lib.DataElement.PN(0x00101001);
-			m_OtherPatientNames.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_OtherPatientNames.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_EthnicGroup = new LorbeRio.Common.Lib.DataElement.SH(0x00102160);
-			m_EthnicGroup.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_EthnicGroup.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientComments = new LorbeRio.Common.Lib.DataElement.LT(0x00104000);
-			m_PatientComments.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_PatientComments.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientSpeciesDescription = new LorbeRio.Common.Lib.DataElement.LO(0x00102201);
-			m_PatientSpeciesDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_PatientSpeciesDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientSpeciesCodeSequence = new PatientDirectoryRecord.PatientSpeciesCodeSequence.Collection();
 			m_PatientBreedDescription = new LorbeRio.Common.Lib.DataElement.LO(0x00102292);
-			m_PatientBreedDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_PatientBreedDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientBreedCodeSequence = new PatientDirectoryRecord.PatientBreedCodeSequence.Collection();
 			m_BreedRegistrationSequence = new PatientDirectoryRecord.BreedRegistrationSequence.Collection();
 			m_ResponsiblePerson = new LorbeRio.Common.Lib.DataElement.PN(0x00102297);
-			m_ResponsiblePerson.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_ResponsiblePerson.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ResponsiblePersonRole = new LorbeRio.Common.Lib.DataElement.CS(0x00102298);
-			m_ResponsiblePersonRole.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_ResponsiblePersonRole.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ResponsibleOrganization = new LorbeRio.Common.Lib.DataElement.LO(0x00102299);
-			m_ResponsibleOrganization.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_ResponsibleOrganization.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_PatientIdentityRemoved = new LorbeRio.Common.Lib.DataElement.CS(0x00120062);
-			m_PatientIdentityRemoved.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_PatientIdentityRemoved.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_DeIdentificationMethod = new LorbeRio.Common.Lib.DataElement.LO(0x00120063);
-			m_DeIdentificationMethod.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.S1;
+			m_DeIdentificationMethod.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_DeIdentificationMethodCodeSequence = new PatientDirectoryRecord.DeIdentificationMethodCodeSequence.Collection();
 		}
 
@@ -970,126 +970,126 @@ namespace LorbeRio.Common.Media.DirectoryRecords
         public override void DoWrite(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
         {
             base.DoWrite(outputMsg);
-			if (m_SpecificCharacterSet.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_SpecificCharacterSet.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_SpecificCharacterSet.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_SpecificCharacterSet.Count > 0))
+                if ((m_SpecificCharacterSet.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_SpecificCharacterSet.Count > 0))
 				    outputMsg.Add(m_SpecificCharacterSet, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientsName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientsName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientsName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientsName.Count > 0))
+                if ((m_PatientsName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientsName.Count > 0))
 				    outputMsg.Add(m_PatientsName, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientID.Count > 0))
+                if ((m_PatientID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientID.Count > 0))
 				    outputMsg.Add(m_PatientID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_IssuerOfPatientID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_IssuerOfPatientID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_IssuerOfPatientID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_IssuerOfPatientID.Count > 0))
+                if ((m_IssuerOfPatientID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_IssuerOfPatientID.Count > 0))
 				    outputMsg.Add(m_IssuerOfPatientID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientsBirthDate.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientsBirthDate.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientsBirthDate.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientsBirthDate.Count > 0))
+                if ((m_PatientsBirthDate.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientsBirthDate.Count > 0))
 				    outputMsg.Add(m_PatientsBirthDate, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientsSex.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientsSex.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientsSex.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientsSex.Count > 0))
+                if ((m_PatientsSex.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientsSex.Count > 0))
 				    outputMsg.Add(m_PatientsSex, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
 			// Sequences write themselves into outputMsg instead of being added as one element, but
 			// they follow the same RET / M / non-empty rule.
-			if (m_ReferencedPatientSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_ReferencedPatientSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_ReferencedPatientSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_ReferencedPatientSequence.Count > 0))
+                if ((m_ReferencedPatientSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_ReferencedPatientSequence.Count > 0))
 				    m_ReferencedPatientSequence.Write(outputMsg);
 			}
-			if (m_PatientsBirthTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientsBirthTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientsBirthTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientsBirthTime.Count > 0))
+                if ((m_PatientsBirthTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientsBirthTime.Count > 0))
 				    outputMsg.Add(m_PatientsBirthTime, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_OtherPatientIDs.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_OtherPatientIDs.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_OtherPatientIDs.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_OtherPatientIDs.Count > 0))
+                if ((m_OtherPatientIDs.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_OtherPatientIDs.Count > 0))
 				    outputMsg.Add(m_OtherPatientIDs, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_OtherPatientIDsSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_OtherPatientIDsSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_OtherPatientIDsSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_OtherPatientIDsSequence.Count > 0))
+                if ((m_OtherPatientIDsSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_OtherPatientIDsSequence.Count > 0))
 				    m_OtherPatientIDsSequence.Write(outputMsg);
 			}
-			if (m_OtherPatientNames.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_OtherPatientNames.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_OtherPatientNames.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_OtherPatientNames.Count > 0))
+                if ((m_OtherPatientNames.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_OtherPatientNames.Count > 0))
 				    outputMsg.Add(m_OtherPatientNames, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_EthnicGroup.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_EthnicGroup.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_EthnicGroup.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_EthnicGroup.Count > 0))
+                if ((m_EthnicGroup.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_EthnicGroup.Count > 0))
 				    outputMsg.Add(m_EthnicGroup, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientComments.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientComments.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientComments.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientComments.Count > 0))
+                if ((m_PatientComments.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientComments.Count > 0))
 				    outputMsg.Add(m_PatientComments, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientSpeciesDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientSpeciesDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientSpeciesDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientSpeciesDescription.Count > 0))
+                if ((m_PatientSpeciesDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientSpeciesDescription.Count > 0))
 				    outputMsg.Add(m_PatientSpeciesDescription, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientSpeciesCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientSpeciesCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientSpeciesCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientSpeciesCodeSequence.Count > 0))
+                if ((m_PatientSpeciesCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientSpeciesCodeSequence.Count > 0))
 				    m_PatientSpeciesCodeSequence.Write(outputMsg);
 			}
-			if (m_PatientBreedDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientBreedDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientBreedDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientBreedDescription.Count > 0))
+                if ((m_PatientBreedDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientBreedDescription.Count > 0))
 				    outputMsg.Add(m_PatientBreedDescription, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientBreedCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientBreedCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientBreedCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientBreedCodeSequence.Count > 0))
+                if ((m_PatientBreedCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientBreedCodeSequence.Count > 0))
 				    m_PatientBreedCodeSequence.Write(outputMsg);
 			}
-			if (m_BreedRegistrationSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_BreedRegistrationSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_BreedRegistrationSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_BreedRegistrationSequence.Count > 0))
+                if ((m_BreedRegistrationSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_BreedRegistrationSequence.Count > 0))
 				    m_BreedRegistrationSequence.Write(outputMsg);
 			}
-			if (m_ResponsiblePerson.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_ResponsiblePerson.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_ResponsiblePerson.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_ResponsiblePerson.Count > 0))
+                if ((m_ResponsiblePerson.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_ResponsiblePerson.Count > 0))
 				    outputMsg.Add(m_ResponsiblePerson, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_ResponsiblePersonRole.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_ResponsiblePersonRole.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_ResponsiblePersonRole.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_ResponsiblePersonRole.Count > 0))
+                if ((m_ResponsiblePersonRole.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_ResponsiblePersonRole.Count > 0))
 				    outputMsg.Add(m_ResponsiblePersonRole, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_ResponsibleOrganization.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_ResponsibleOrganization.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_ResponsibleOrganization.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_ResponsibleOrganization.Count > 0))
+                if ((m_ResponsibleOrganization.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_ResponsibleOrganization.Count > 0))
 				    outputMsg.Add(m_ResponsibleOrganization, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_PatientIdentityRemoved.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_PatientIdentityRemoved.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_PatientIdentityRemoved.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_PatientIdentityRemoved.Count > 0))
+                if ((m_PatientIdentityRemoved.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PatientIdentityRemoved.Count > 0))
 				    outputMsg.Add(m_PatientIdentityRemoved, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_DeIdentificationMethod.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_DeIdentificationMethod.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_DeIdentificationMethod.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_DeIdentificationMethod.Count > 0))
+                if ((m_DeIdentificationMethod.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_DeIdentificationMethod.Count > 0))
 				    outputMsg.Add(m_DeIdentificationMethod, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
-			if (m_DeIdentificationMethodCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.RET)
+			if (m_DeIdentificationMethodCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-                if ((m_DeIdentificationMethodCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M) || (m_DeIdentificationMethodCodeSequence.Count > 0))
+                if ((m_DeIdentificationMethodCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_DeIdentificationMethodCodeSequence.Count > 0))
 				    m_DeIdentificationMethodCodeSequence.Write(outputMsg);
 			}
         }
@@ -1199,7 +1199,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Fatal))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -352,7 +352,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // Mandatory levels decide writing: Mandatory attributes are written even when empty,
             // Optional and Conditional ones only when they hold a value.
             m_SpecificCharacterSet = new CS(DicomTag.SpecificCharacterSet);
-            m_SpecificCharacterSet.Mandatory = Mandatories.Conditional;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
             m_PresentationCreationDate = new DA(DicomTag.PresentationCreationDate);
             m_PresentationCreationDate.Mandatory = Mandatories.Optional;
             m_PresentationCreationTime = new TM(DicomTag.PresentationCreationTime);
@@ -364,9 +364,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             m_ContentDescription = new LO(DicomTag.ContentDescription);
             // Description and creator name are Mandatory, so DoWrite emits them even when no value
             // was set.
-            m_ContentDescription.Mandatory = Mandatories.Mandatory;
+            m_ContentDescription.Mandatory = Mandatories.ReqEmpty;
             m_ContentCreatorsName = new PN(DicomTag.ContentCreatorsName);
-            m_ContentCreatorsName.Mandatory = Mandatories.Mandatory;
+            m_ContentCreatorsName.Mandatory = Mandatories.ReqEmpty;
             // The two sequence collections get no Mandatory level here, so whether they are
             // written rests on the collection's own default.
             m_ContentCreatorsIdentificationCodeSequence = new ContentCreatorsIdentificationCodeSequence.Collection();
@@ -523,52 +523,52 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
             // Ignored always suppresses writing; otherwise the attribute is written if it is
             // Mandatory or holds at least one value.
-            if (m_SpecificCharacterSet.Mandatory != Mandatories.Ignored &&
-			      (m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory || m_SpecificCharacterSet.Count > 0))
+            if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend &&
+			      (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0))
             {
                 // DupDisplay is the duplicate-handling mode passed to the sequence for every
                 // attribute this record adds.
-                outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace);
             }
-            if (m_PresentationCreationDate.Mandatory != Mandatories.Ignored &&
-			      (m_PresentationCreationDate.Mandatory == Mandatories.Mandatory || m_PresentationCreationDate.Count > 0))
+            if (m_PresentationCreationDate.Mandatory != Mandatories.DontSend &&
+			      (m_PresentationCreationDate.Mandatory == Mandatories.ReqEmpty || m_PresentationCreationDate.Count > 0))
             {
-                outputMsg.Add(m_PresentationCreationDate, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_PresentationCreationDate, Sequence.DupFlag.Replace);
             }
-            if (m_PresentationCreationTime.Mandatory != Mandatories.Ignored &&
-			      (m_PresentationCreationTime.Mandatory == Mandatories.Mandatory || m_PresentationCreationTime.Count > 0))
+            if (m_PresentationCreationTime.Mandatory != Mandatories.DontSend &&
+			      (m_PresentationCreationTime.Mandatory == Mandatories.ReqEmpty || m_PresentationCreationTime.Count > 0))
             {
-                outputMsg.Add(m_PresentationCreationTime, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_PresentationCreationTime, Sequence.DupFlag.Replace);
             }
-            if (m_InstanceNumber.Mandatory != Mandatories.Ignored &&
-			      (m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0))
+            if (m_InstanceNumber.Mandatory != Mandatories.DontSend &&
+			      (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0))
             {
-                outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Replace);
             }
-            if (m_ContentLabel.Mandatory != Mandatories.Ignored &&
-			      (m_ContentLabel.Mandatory == Mandatories.Mandatory || m_ContentLabel.Count > 0))
+            if (m_ContentLabel.Mandatory != Mandatories.DontSend &&
+			      (m_ContentLabel.Mandatory == Mandatories.ReqEmpty || m_ContentLabel.Count > 0))
             {
-                outputMsg.Add(m_ContentLabel, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_ContentLabel, Sequence.DupFlag.Replace);
             }
-            if (m_ContentDescription.Mandatory != Mandatories.Ignored &&
-			      (m_ContentDescription.Mandatory == Mandatories.Mandatory || m_ContentDescription.Count > 0))
+            if (m_ContentDescription.Mandatory != Mandatories.DontSend &&
+			      (m_ContentDescription.Mandatory == Mandatories.ReqEmpty || m_ContentDescription.Count > 0))
             {
-                outputMsg.Add(m_ContentDescription, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_ContentDescription, Sequence.DupFlag.Replace);
             }
-            if (m_ContentCreatorsName.Mandatory != Mandatories.Ignored &&
-			      (m_ContentCreatorsName.Mandatory == Mandatories.Mandatory || m_ContentCreatorsName.Count > 0))
+            if (m_ContentCreatorsName.Mandatory != Mandatories.DontSend &&
+			      (m_ContentCreatorsName.Mandatory == Mandatories.ReqEmpty || m_ContentCreatorsName.Count > 0))
             {
-                outputMsg.Add(m_ContentCreatorsName, Sequence.DupFlag.DupDisplay);
+                outputMsg.Add(m_ContentCreatorsName, Sequence.DupFlag.Replace);
             }
-            if (m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.Ignored &&
-			      (m_ContentCreatorsIdentificationCodeSequence.Mandatory == Mandatories.Mandatory || m_ContentCreatorsIdentificationCodeSequence.Count > 0))
+            if (m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.DontSend &&
+			      (m_ContentCreatorsIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ContentCreatorsIdentificationCodeSequence.Count > 0))
             {
                 // A sequence writes its own element into the output instead of being added like a
                 // single attribute.
                 m_ContentCreatorsIdentificationCodeSequence.Write(outputMsg);
             }
-            if (m_ReferencedSeriesSequence.Mandatory != Mandatories.Ignored &&
-			      (m_ReferencedSeriesSequence.Mandatory == Mandatories.Mandatory || m_ReferencedSeriesSequence.Count > 0))
+            if (m_ReferencedSeriesSequence.Mandatory != Mandatories.DontSend &&
+			      (m_ReferencedSeriesSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedSeriesSequence.Count > 0))
             {
                 m_ReferencedSeriesSequence.Write(outputMsg);
             }

@@ -172,16 +172,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// These Mandatory settings drive DoWrite's decision to emit each element. The tag
 			// numbers must match the group and element cases in the ReadGroup methods.
 			m_SpecificCharacterSet = new CS((DicomTag) 0x00080005);
-			m_SpecificCharacterSet.Mandatory = Mandatories.MandatoryNotEmpty;
+			m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
 
 			m_InstanceNumber = new IS((DicomTag) 0x00200013);
-			m_InstanceNumber.Mandatory = Mandatories.MandatoryEmpty;
+			m_InstanceNumber.Mandatory = Mandatories.Req;
 
 			m_DoseSummationType = new CS((DicomTag) 0x3004000A);
-			m_DoseSummationType.Mandatory = Mandatories.MandatoryEmpty;
+			m_DoseSummationType.Mandatory = Mandatories.Req;
 
 			m_DoseComment = new LO((DicomTag) 0x30040006);
-			m_DoseComment.Mandatory = Mandatories.MandatoryNotEmpty;
+			m_DoseComment.Mandatory = Mandatories.Optional;
 
 			m_IconImageSequence = new DirectoryRecords.RTDoseDirectoryRecord.IconImageSequence.Collection();
 		}
@@ -330,34 +330,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// Never written when MandatoryMayEmpty. Otherwise written when it holds a value, and
 			// always when MandatoryMustEmpty even with none. For example, MandatoryNotEmpty with
 			// Count 0 is not written. The four blocks below follow the same rule.
-			if (m_SpecificCharacterSet.Mandatory != Mandatories.MandatoryMayEmpty
-				&& (m_SpecificCharacterSet.Mandatory == Mandatories.MandatoryMustEmpty || m_SpecificCharacterSet.Count > 0))
+			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend
+				&& (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0))
 			{
 				outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace);
 			}
 
-			if (m_InstanceNumber.Mandatory != Mandatories.MandatoryMayEmpty
-				&& (m_InstanceNumber.Mandatory == Mandatories.MandatoryMustEmpty || m_InstanceNumber.Count > 0))
+			if (m_InstanceNumber.Mandatory != Mandatories.DontSend
+				&& (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0))
 			{
 				outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Replace);
 			}
 
-			if (m_DoseSummationType.Mandatory != Mandatories.MandatoryMayEmpty
-				&& (m_DoseSummationType.Mandatory == Mandatories.MandatoryMustEmpty || m_DoseSummationType.Count > 0))
+			if (m_DoseSummationType.Mandatory != Mandatories.DontSend
+				&& (m_DoseSummationType.Mandatory == Mandatories.ReqEmpty || m_DoseSummationType.Count > 0))
 			{
 				outputMsg.Add(m_DoseSummationType, Sequence.DupFlag.Replace);
 			}
 
-			if (m_DoseComment.Mandatory != Mandatories.MandatoryMayEmpty
-				&& (m_DoseComment.Mandatory == Mandatories.MandatoryMustEmpty || m_DoseComment.Count > 0))
+			if (m_DoseComment.Mandatory != Mandatories.DontSend
+				&& (m_DoseComment.Mandatory == Mandatories.ReqEmpty || m_DoseComment.Count > 0))
 			{
 				outputMsg.Add(m_DoseComment, Sequence.DupFlag.Replace);
 			}
 
 			// With the default Optional setting, the sequence is written only when Optional
 			// differs from MandatoryMayEmpty and at least one item exists.
-			if (m_IconImageSequence.Mandatory != Mandatories.MandatoryMayEmpty
-				&& (m_IconImageSequence.Mandatory == Mandatories.MandatoryMustEmpty || m_IconImageSequence.Count > 0))
+			if (m_IconImageSequence.Mandatory != Mandatories.DontSend
+				&& (m_IconImageSequence.Mandatory == Mandatories.ReqEmpty || m_IconImageSequence.Count > 0))
 			{
 				m_IconImageSequence.Write(outputMsg);
 			}

@@ -86,11 +86,11 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
     private void Create() {
       // Presence rules used by DoWrite and ValidateCount: character set is conditional (Type1C),
       // instance number and plan label are Type1, plan date and time are Type2.
-      m_SpecificCharacterSet = new CS((DicomTag)0x00080005u); m_SpecificCharacterSet.Mandatory = Mandatories.Type1C;
-      m_InstanceNumber = new IS((DicomTag)0x00200013u); m_InstanceNumber.Mandatory = Mandatories.Type1;
-      m_RTPlanLabel = new SH((DicomTag)0x300A0002u); m_RTPlanLabel.Mandatory = Mandatories.Type1;
-      m_RTPlanDate = new DA((DicomTag)0x300A0006u); m_RTPlanDate.Mandatory = Mandatories.Type2;
-      m_RTPlanTime = new TM((DicomTag)0x300A0007u); m_RTPlanTime.Mandatory = Mandatories.Type2;
+      m_SpecificCharacterSet = new CS((DicomTag)0x00080005u); m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
+      m_InstanceNumber = new IS((DicomTag)0x00200013u); m_InstanceNumber.Mandatory = Mandatories.Req;
+      m_RTPlanLabel = new SH((DicomTag)0x300A0002u); m_RTPlanLabel.Mandatory = Mandatories.Req;
+      m_RTPlanDate = new DA((DicomTag)0x300A0006u); m_RTPlanDate.Mandatory = Mandatories.ReqEmpty;
+      m_RTPlanTime = new TM((DicomTag)0x300A0007u); m_RTPlanTime.Mandatory = Mandatories.ReqEmpty;
     }
 
     /// <summary>
@@ -192,11 +192,11 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
       // value, so Type2 date and time go out even when empty, while Type1 and Type1C elements with
       // no value are left out. Overwrite replaces any element with the same tag that the base
       // class already added.
-      if (m_SpecificCharacterSet.Mandatory != Mandatories.Type3) { if (m_SpecificCharacterSet.Mandatory == Mandatories.Type2 || m_SpecificCharacterSet.Count > 0) { outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Overwrite); } }
-      if (m_InstanceNumber.Mandatory != Mandatories.Type3) { if (m_InstanceNumber.Mandatory == Mandatories.Type2 || m_InstanceNumber.Count > 0) { outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Overwrite); } }
-      if (m_RTPlanLabel.Mandatory != Mandatories.Type3) { if (m_RTPlanLabel.Mandatory == Mandatories.Type2 || m_RTPlanLabel.Count > 0) { outputMsg.Add(m_RTPlanLabel, Sequence.DupFlag.Overwrite); } }
-      if (m_RTPlanDate.Mandatory != Mandatories.Type3) { if (m_RTPlanDate.Mandatory == Mandatories.Type2 || m_RTPlanDate.Count > 0) { outputMsg.Add(m_RTPlanDate, Sequence.DupFlag.Overwrite); } }
-      if (m_RTPlanTime.Mandatory != Mandatories.Type3) { if (m_RTPlanTime.Mandatory == Mandatories.Type2 || m_RTPlanTime.Count > 0) { outputMsg.Add(m_RTPlanTime, Sequence.DupFlag.Overwrite); } }
+      if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend) { if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0) { outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace); } }
+      if (m_InstanceNumber.Mandatory != Mandatories.DontSend) { if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0) { outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Replace); } }
+      if (m_RTPlanLabel.Mandatory != Mandatories.DontSend) { if (m_RTPlanLabel.Mandatory == Mandatories.ReqEmpty || m_RTPlanLabel.Count > 0) { outputMsg.Add(m_RTPlanLabel, Sequence.DupFlag.Replace); } }
+      if (m_RTPlanDate.Mandatory != Mandatories.DontSend) { if (m_RTPlanDate.Mandatory == Mandatories.ReqEmpty || m_RTPlanDate.Count > 0) { outputMsg.Add(m_RTPlanDate, Sequence.DupFlag.Replace); } }
+      if (m_RTPlanTime.Mandatory != Mandatories.DontSend) { if (m_RTPlanTime.Mandatory == Mandatories.ReqEmpty || m_RTPlanTime.Count > 0) { outputMsg.Add(m_RTPlanTime, Sequence.DupFlag.Replace); } }
     }
     #endregion
 
@@ -251,7 +251,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
       catch (Exception excep) {
         // A failure while building the dump is logged and turned into a fixed marker string, so a
         // diagnostic dump never throws to its caller.
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR)) { LogMsg.Error(LogInfo.Subsystem, excep); }
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) { LogMsg.Error(LogInfo.Subsystem, excep); }
         return "*** Dump Error ***";
       }
     }

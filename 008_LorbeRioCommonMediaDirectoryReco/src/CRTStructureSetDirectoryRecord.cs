@@ -315,28 +315,28 @@ namespace LorbeRio . Common . Media . DirectoryRecords
          // The mandatory level set here controls DoWrite. This element is T2, so it is written
          // only when it holds a value.
          m_SpecificCharacterSet = new CS ( (DicomTag)0x00080005 );
-         m_SpecificCharacterSet.Mandatory = Mandatories.T2;
+         m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
 
 
             m_InstanceNumber = new IS ( (DicomTag)0x00200013 );
                // The Unknown level is neither T1 nor T3. DoWrite therefore writes this element
                // only when it has at least one value.
-               m_InstanceNumber.Mandatory = Mandatories.Unknown;
+               m_InstanceNumber.Mandatory = Mandatories.Unspecified;
 
 
 
             m_StructureSetLabel = new SH ( (DicomTag)0x30060002 );
-               m_StructureSetLabel.Mandatory = Mandatories.Unknown;
+               m_StructureSetLabel.Mandatory = Mandatories.Unspecified;
 
 
 
             m_StructureSetDate = new DA ( (DicomTag)0x30060008 );
          // The date and time are T1, so DoWrite always emits them, even when they are empty.
-         m_StructureSetDate.Mandatory = Mandatories.T1;
+         m_StructureSetDate.Mandatory = Mandatories.ReqEmpty;
 
 
             m_StructureSetTime = new TM ( (DicomTag)0x30060009 );
-         m_StructureSetTime.Mandatory = Mandatories.T1;
+         m_StructureSetTime.Mandatory = Mandatories.ReqEmpty;
 
       }
       #endregion
@@ -477,16 +477,16 @@ namespace LorbeRio . Common . Media . DirectoryRecords
          base.DoWrite(outputMsg);
 
          // Specific Character Set
-   if(m_SpecificCharacterSet.Mandatory != Mandatories.T3)
+   if(m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
          {
       // A T1 element is written even when it has no values, so a required element is still present
       // in the output with zero length. Other levels are written only when they hold at least one
       // value.
-      if(m_SpecificCharacterSet.Mandatory == Mandatories.T1 || m_SpecificCharacterSet.Count > 0)
+      if(m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
             {
       // ForceAdd is used so this record's element is added to the output sequence even if a
       // matching tag is already present.
-      outputMsg.Add ( m_SpecificCharacterSet, Sequence.DupFlag.ForceAdd );
+      outputMsg.Add ( m_SpecificCharacterSet, Sequence.DupFlag.Replace );
          }
       }
 
@@ -494,11 +494,11 @@ namespace LorbeRio . Common . Media . DirectoryRecords
 
          
          // Instance Number
-   if(m_InstanceNumber.Mandatory != Mandatories.T3)
+   if(m_InstanceNumber.Mandatory != Mandatories.DontSend)
          {
-      if(m_InstanceNumber.Mandatory == Mandatories.T1 || m_InstanceNumber.Count > 0)
+      if(m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
             {
-      outputMsg.Add ( m_InstanceNumber, Sequence.DupFlag.ForceAdd );
+      outputMsg.Add ( m_InstanceNumber, Sequence.DupFlag.Replace );
          }
       }
 
@@ -506,11 +506,11 @@ namespace LorbeRio . Common . Media . DirectoryRecords
 
          
          // Structure Set Label
-   if(m_StructureSetLabel.Mandatory != Mandatories.T3)
+   if(m_StructureSetLabel.Mandatory != Mandatories.DontSend)
          {
-      if(m_StructureSetLabel.Mandatory == Mandatories.T1 || m_StructureSetLabel.Count > 0)
+      if(m_StructureSetLabel.Mandatory == Mandatories.ReqEmpty || m_StructureSetLabel.Count > 0)
       {
-         outputMsg.Add ( m_StructureSetLabel, Sequence.DupFlag.ForceAdd );
+         outputMsg.Add ( m_StructureSetLabel, Sequence.DupFlag.Replace );
       }
       }
 
@@ -518,11 +518,11 @@ namespace LorbeRio . Common . Media . DirectoryRecords
 
          
          // Structure Set Date
-   if(m_StructureSetDate.Mandatory != Mandatories.T3)
+   if(m_StructureSetDate.Mandatory != Mandatories.DontSend)
          {
-      if(m_StructureSetDate.Mandatory == Mandatories.T1 || m_StructureSetDate.Count > 0)
+      if(m_StructureSetDate.Mandatory == Mandatories.ReqEmpty || m_StructureSetDate.Count > 0)
       {
-         outputMsg.Add ( m_StructureSetDate, Sequence.DupFlag.ForceAdd );
+         outputMsg.Add ( m_StructureSetDate, Sequence.DupFlag.Replace );
       }
       }
 
@@ -530,11 +530,11 @@ namespace LorbeRio . Common . Media . DirectoryRecords
 
          
          // Structure Set Time
-   if(m_StructureSetTime.Mandatory != Mandatories.T3)
+   if(m_StructureSetTime.Mandatory != Mandatories.DontSend)
          {
-      if(m_StructureSetTime.Mandatory == Mandatories.T1 || m_StructureSetTime.Count > 0)
+      if(m_StructureSetTime.Mandatory == Mandatories.ReqEmpty || m_StructureSetTime.Count > 0)
       {
-         outputMsg.Add ( m_StructureSetTime, Sequence.DupFlag.ForceAdd );
+         outputMsg.Add ( m_StructureSetTime, Sequence.DupFlag.Replace );
       }
       }
 

@@ -71,20 +71,20 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// Tag (0008,0005) in decimal. The record uses Conditional, so DoWrite emits it only
 			// when it holds a value.
 			m_SpecificCharacterSet			= new CS(new DicomTag(8, 5));
-			m_SpecificCharacterSet.Mandatory= Mandatories.Conditional;
+			m_SpecificCharacterSet.Mandatory= Mandatories.Optional;
 
 			// Tag (0020,0013) in decimal. Optional: an empty value is left out of the output.
 			m_InstanceNumber				= new IS(new DicomTag(32, 19));
-			m_InstanceNumber.Mandatory		= Mandatories.Option;
+			m_InstanceNumber.Mandatory		= Mandatories.Req;
 
 			// Tag (3008,0250) in decimal. Mandatory, so DoWrite always emits it, even when it is
 			// empty.
 			m_TreatmentDate					= new DA(new DicomTag(12296, 592));
-			m_TreatmentDate.Mandatory		= Mandatories.Mandatory;
+			m_TreatmentDate.Mandatory		= Mandatories.ReqEmpty;
 
 			// Tag (3008,0251) in decimal. Like the treatment date, it is written even when empty.
 			m_TreatmentTime					= new TM(new DicomTag(12296, 593));
-			m_TreatmentTime.Mandatory		= Mandatories.Mandatory;
+			m_TreatmentTime.Mandatory		= Mandatories.ReqEmpty;
 
 		}
 		#endregion //Structors
@@ -253,35 +253,35 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// Rule for each field: elements marked Not are never written. Mandatory ones are
 			// written even when empty. Conditional and optional ones are written only when Count >
 			// 0. Overwrite replaces a tag of the same value already put in by base.DoWrite.
-			if (m_SpecificCharacterSet.Mandatory != Mandatories.Not)
+			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
 			{
-				if (m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory || m_SpecificCharacterSet.Count > 0)
+				if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
 				{
-					outputMsg.Add( m_SpecificCharacterSet, Sequence.DupFlag.Overwrite );
+					outputMsg.Add( m_SpecificCharacterSet, Sequence.DupFlag.Replace );
 				}
 			}
 
-			if (m_InstanceNumber.Mandatory != Mandatories.Not)
+			if (m_InstanceNumber.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0)
+				if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
 				{
-					outputMsg.Add( m_InstanceNumber, Sequence.DupFlag.Overwrite );
+					outputMsg.Add( m_InstanceNumber, Sequence.DupFlag.Replace );
 				}
 			}
 
-			if (m_TreatmentDate.Mandatory != Mandatories.Not)
+			if (m_TreatmentDate.Mandatory != Mandatories.DontSend)
 			{
-				if (m_TreatmentDate.Mandatory == Mandatories.Mandatory || m_TreatmentDate.Count > 0)
+				if (m_TreatmentDate.Mandatory == Mandatories.ReqEmpty || m_TreatmentDate.Count > 0)
 				{
-					outputMsg.Add( m_TreatmentDate, Sequence.DupFlag.Overwrite );
+					outputMsg.Add( m_TreatmentDate, Sequence.DupFlag.Replace );
 				}
 			}
 
-			if (m_TreatmentTime.Mandatory != Mandatories.Not)
+			if (m_TreatmentTime.Mandatory != Mandatories.DontSend)
 			{
-				if (m_TreatmentTime.Mandatory == Mandatories.Mandatory || m_TreatmentTime.Count > 0)
+				if (m_TreatmentTime.Mandatory == Mandatories.ReqEmpty || m_TreatmentTime.Count > 0)
 				{
-					outputMsg.Add( m_TreatmentTime, Sequence.DupFlag.Overwrite );
+					outputMsg.Add( m_TreatmentTime, Sequence.DupFlag.Replace );
 				}
 			}
 		}

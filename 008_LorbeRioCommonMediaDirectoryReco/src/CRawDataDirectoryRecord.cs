@@ -224,10 +224,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords
         {
             // The Mandatory levels set here drive DoWrite. Only InstanceNumber (Mandatory1) is
             // written even when empty; the others go out only once they hold a value.
-            m_SpecificCharacterSet = new CS( SpecificCharacterSetTags.SpecificCharacterSetTag ) { Mandatory = Mandatories.Mandatory2 };
-            m_ContentDate = new DA( ContentDateTags.ContentDateTag ) { Mandatory = Mandatories.NotDefined0 };
-            m_ContentTime = new TM( ContentTimeTags.ContentTimeTag ) { Mandatory = Mandatories.NotDefined0 };
-            m_InstanceNumber = new IS( InstanceNumberTags.InstanceNumberTag ) { Mandatory = Mandatories.Mandatory1 };
+            m_SpecificCharacterSet = new CS( SpecificCharacterSetTags.SpecificCharacterSetTag ) { Mandatory = Mandatories.Optional };
+            m_ContentDate = new DA( ContentDateTags.ContentDateTag ) { Mandatory = Mandatories.Unspecified };
+            m_ContentTime = new TM( ContentTimeTags.ContentTimeTag ) { Mandatory = Mandatories.Unspecified };
+            m_InstanceNumber = new IS( InstanceNumberTags.InstanceNumberTag ) { Mandatory = Mandatories.ReqEmpty };
             m_IconImageSequence = new Collection();
         }
 
@@ -377,30 +377,30 @@ private void ReadGroup0088( Group group )
 			// Each attribute is skipped when DisallowedByMediaStorage. Otherwise it is written if
 			// it is Mandatory1 or non-empty. An empty InstanceNumber therefore still goes out as
 			// an empty element, while an empty ContentDate is left out.
-			if( m_SpecificCharacterSet.Mandatory != Mandatories.DisallowedByMediaStorage )
-				if( m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory1 || 
+			if( m_SpecificCharacterSet.Mandatory != Mandatories.DontSend )
+				if( m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || 
 					m_SpecificCharacterSet.Count > 0 )
-					outputMsg.Add( m_SpecificCharacterSet, Sequence.DupFlag.ReplaceIfExists );
+					outputMsg.Add( m_SpecificCharacterSet, Sequence.DupFlag.Replace );
 
-			if( m_ContentDate.Mandatory != Mandatories.DisallowedByMediaStorage )
-				if( m_ContentDate.Mandatory == Mandatories.Mandatory1 || 
+			if( m_ContentDate.Mandatory != Mandatories.DontSend )
+				if( m_ContentDate.Mandatory == Mandatories.ReqEmpty || 
 					m_ContentDate.Count > 0 )
-					outputMsg.Add( m_ContentDate, Sequence.DupFlag.ReplaceIfExists );
+					outputMsg.Add( m_ContentDate, Sequence.DupFlag.Replace );
 
-			if( m_ContentTime.Mandatory != Mandatories.DisallowedByMediaStorage )
-				if( m_ContentTime.Mandatory == Mandatories.Mandatory1 || 
+			if( m_ContentTime.Mandatory != Mandatories.DontSend )
+				if( m_ContentTime.Mandatory == Mandatories.ReqEmpty || 
 					m_ContentTime.Count > 0 )
-					outputMsg.Add( m_ContentTime, Sequence.DupFlag.ReplaceIfExists );
+					outputMsg.Add( m_ContentTime, Sequence.DupFlag.Replace );
 
-			if( m_InstanceNumber.Mandatory != Mandatories.DisallowedByMediaStorage )
-				if( m_InstanceNumber.Mandatory == Mandatories.Mandatory1 || 
+			if( m_InstanceNumber.Mandatory != Mandatories.DontSend )
+				if( m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || 
 					m_InstanceNumber.Count > 0 )
-					outputMsg.Add( m_InstanceNumber, Sequence.DupFlag.ReplaceIfExists );
+					outputMsg.Add( m_InstanceNumber, Sequence.DupFlag.Replace );
 
 			// The collection builds its own SQ and replaces any IconImageSequence already in
 			// outputMsg.
-			if( m_IconImageSequence.Mandatory != Mandatories.DisallowedByMediaStorage )
-				if( m_IconImageSequence.Mandatory == Mandatories.Mandatory1 || 
+			if( m_IconImageSequence.Mandatory != Mandatories.DontSend )
+				if( m_IconImageSequence.Mandatory == Mandatories.ReqEmpty || 
 					m_IconImageSequence.Count > 0 )
 					m_IconImageSequence.Write( outputMsg );
 

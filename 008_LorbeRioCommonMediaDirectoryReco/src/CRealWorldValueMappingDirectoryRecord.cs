@@ -381,7 +381,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
             // only when it holds a value, since the Mandatory check there never matches
             // ThrowReader.
             m_SpecificCharacterSet = new CS ( (DicomTag) 0x00080005u );
-            m_SpecificCharacterSet.Mandatory = Mandatories.ThrowReader;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
 
             m_ContentDate = new DA ( (DicomTag) 0x00080023u );
             m_ContentDate.Mandatory = Mandatories.Optional;
@@ -398,10 +398,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
             m_ContentDescription = new LO ( (DicomTag) 0x00700081u );
             // ContentDescription and ContentCreatorsName are Mandatory, so DoWrite writes them
             // even while they are empty.
-            m_ContentDescription.Mandatory = Mandatories.Mandatory;
+            m_ContentDescription.Mandatory = Mandatories.ReqEmpty;
 
             m_ContentCreatorsName = new PN ( (DicomTag) 0x00700084u );
-            m_ContentCreatorsName.Mandatory = Mandatories.Mandatory;
+            m_ContentCreatorsName.Mandatory = Mandatories.ReqEmpty;
             // The nested collection keeps its default Mandatory of Undefined, so DoWrite writes it
             // only when it holds at least one item.
             m_ContentCreatorsIdentificationCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryRecord.ContentCreatorsIdentificationCodeSequence.Collection();
@@ -542,50 +542,50 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
             // each tag appears only once in the output.
             base.DoWrite ( outputMsg );
 
-            if ( m_SpecificCharacterSet.Mandatory != Mandatories.NotUsed ) {
-                if ( m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory || m_SpecificCharacterSet.Count > 0  ) {
+            if ( m_SpecificCharacterSet.Mandatory != Mandatories.DontSend ) {
+                if ( m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0  ) {
                     outputMsg.Add ( m_SpecificCharacterSet, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentDate.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentDate.Mandatory == Mandatories.Mandatory || m_ContentDate.Count > 0  ) {
+            if ( m_ContentDate.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0  ) {
                     outputMsg.Add ( m_ContentDate, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentTime.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentTime.Mandatory == Mandatories.Mandatory || m_ContentTime.Count > 0  ) {
+            if ( m_ContentTime.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0  ) {
                     outputMsg.Add ( m_ContentTime, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_InstanceNumber.Mandatory != Mandatories.NotUsed ) {
-                if ( m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0  ) {
+            if ( m_InstanceNumber.Mandatory != Mandatories.DontSend ) {
+                if ( m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0  ) {
                     outputMsg.Add ( m_InstanceNumber, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentLabel.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentLabel.Mandatory == Mandatories.Mandatory || m_ContentLabel.Count > 0  ) {
+            if ( m_ContentLabel.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentLabel.Mandatory == Mandatories.ReqEmpty || m_ContentLabel.Count > 0  ) {
                     outputMsg.Add ( m_ContentLabel, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentDescription.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentDescription.Mandatory == Mandatories.Mandatory || m_ContentDescription.Count > 0  ) {
+            if ( m_ContentDescription.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentDescription.Mandatory == Mandatories.ReqEmpty || m_ContentDescription.Count > 0  ) {
                     outputMsg.Add ( m_ContentDescription, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentCreatorsName.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentCreatorsName.Mandatory == Mandatories.Mandatory || m_ContentCreatorsName.Count > 0  ) {
+            if ( m_ContentCreatorsName.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentCreatorsName.Mandatory == Mandatories.ReqEmpty || m_ContentCreatorsName.Count > 0  ) {
                     outputMsg.Add ( m_ContentCreatorsName, Sequence.DupFlag.Replace );
                 }
             }
 
-            if ( m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.NotUsed ) {
-                if ( m_ContentCreatorsIdentificationCodeSequence.Mandatory == Mandatories.Mandatory || m_ContentCreatorsIdentificationCodeSequence.Count > 0  ) {
+            if ( m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.DontSend ) {
+                if ( m_ContentCreatorsIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ContentCreatorsIdentificationCodeSequence.Count > 0  ) {
                     // The collection builds its own (0070,0086) sequence element and adds it to
                     // the message with Replace.
                     m_ContentCreatorsIdentificationCodeSequence.Write ( outputMsg );
@@ -659,7 +659,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords {
                 result.Append ( m_ContentCreatorsIdentificationCodeSequence.Dump ( margin + "  " ) );
                 return result.ToString ( );
             } catch ( Exception exc ) {
-                if ( LogInfo.Subsystem.CheckLevel ( LogLevel.ERROR ) ) LogMsg.Error ( LogInfo.Subsystem, exc );
+                if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Error ) ) LogMsg.Error ( LogInfo.Subsystem, exc );
                 return "*** Dump Error ***";
             }
         }

@@ -207,37 +207,37 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			m_SpecificCharacterSet					= new CS(0x00080005);
 			// The Mandatory setting controls DoWrite. Only MANDATORY forces an element out even
 			// when it is empty, and NOT_ALLOWED keeps it out even when it holds values.
-			m_SpecificCharacterSet.Mandatory		= Mandatories.CONDITIONAL;
+			m_SpecificCharacterSet.Mandatory		= Mandatories.Optional;
 
 			m_InstanceNumber						= new IS(0x00200013);
-			m_InstanceNumber.Mandatory				= Mandatories.OPTIONAL;
+			m_InstanceNumber.Mandatory				= Mandatories.Req;
 
 			m_CompletionFlag						= new CS(0x0040A491);
-			m_CompletionFlag.Mandatory				= Mandatories.OPTIONAL;
+			m_CompletionFlag.Mandatory				= Mandatories.Req;
 
 			m_VerificationFlag						= new CS(0x0040A493);
-			m_VerificationFlag.Mandatory			= Mandatories.OPTIONAL;
+			m_VerificationFlag.Mandatory			= Mandatories.Req;
 
 			m_ContentDate							= new DA(0x00080023);
-			m_ContentDate.Mandatory					= Mandatories.OPTIONAL;
+			m_ContentDate.Mandatory					= Mandatories.Req;
 
 			m_ContentTime							= new TM(0x00080033);
-			m_ContentTime.Mandatory					= Mandatories.OPTIONAL;
+			m_ContentTime.Mandatory					= Mandatories.Req;
 
 			m_VerificationDateTime					= new DT(0x0040A030);
-			m_VerificationDateTime.Mandatory		= Mandatories.CONDITIONAL;
+			m_VerificationDateTime.Mandatory		= Mandatories.Optional;
 
 			_instanceCreationDate					= new DA(0x00080012);
-			_instanceCreationDate.Mandatory			= Mandatories.OPTIONAL;
+			_instanceCreationDate.Mandatory			= Mandatories.Req;
 
 			_instanceCreationTime					= new TM(0x00080013);
-			_instanceCreationTime.Mandatory			= Mandatories.OPTIONAL;
+			_instanceCreationTime.Mandatory			= Mandatories.Req;
 
 			m_ConceptNameCodeSequence				= new SQ(0x0040A043);
-			m_ConceptNameCodeSequence.Mandatory		= Mandatories.OPTIONAL;
+			m_ConceptNameCodeSequence.Mandatory		= Mandatories.Req;
 
 			m_ContentSequence						= new SQ(0x0040A730);
-			m_ContentSequence.Mandatory				= Mandatories.CONDITIONAL;
+			m_ContentSequence.Mandatory				= Mandatories.Optional;
 		}
 
 
@@ -371,67 +371,67 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			base.DoWrite(outputMsg);
 
 			// write... SpecificCharacterSet
-			if (m_SpecificCharacterSet.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_SpecificCharacterSet.Mandatory == Mandatories.MANDATORY || m_SpecificCharacterSet.Count > 0)
-					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.ERROR);
+			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
+				if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
+					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Error);
 
 
 			// write... InstanceNumber
-			if (m_InstanceNumber.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_InstanceNumber.Mandatory == Mandatories.MANDATORY || m_InstanceNumber.Count > 0)
-					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.ERROR);
+			if (m_InstanceNumber.Mandatory != Mandatories.DontSend)
+				if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
+					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Error);
 
 
 			// write... CompletionFlag
-			if (m_CompletionFlag.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_CompletionFlag.Mandatory == Mandatories.MANDATORY || m_CompletionFlag.Count > 0)
-					outputMsg.Add(m_CompletionFlag, Sequence.DupFlag.ERROR);
+			if (m_CompletionFlag.Mandatory != Mandatories.DontSend)
+				if (m_CompletionFlag.Mandatory == Mandatories.ReqEmpty || m_CompletionFlag.Count > 0)
+					outputMsg.Add(m_CompletionFlag, Sequence.DupFlag.Error);
 
 
 			// write... VerificationFlag
-			if (m_VerificationFlag.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_VerificationFlag.Mandatory == Mandatories.MANDATORY || m_VerificationFlag.Count > 0)
-					outputMsg.Add(m_VerificationFlag, Sequence.DupFlag.ERROR);
+			if (m_VerificationFlag.Mandatory != Mandatories.DontSend)
+				if (m_VerificationFlag.Mandatory == Mandatories.ReqEmpty || m_VerificationFlag.Count > 0)
+					outputMsg.Add(m_VerificationFlag, Sequence.DupFlag.Error);
 
 
 			// write... ContentDate
-			if (m_ContentDate.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_ContentDate.Mandatory == Mandatories.MANDATORY || m_ContentDate.Count > 0)
-					outputMsg.Add(m_ContentDate, Sequence.DupFlag.ERROR);
+			if (m_ContentDate.Mandatory != Mandatories.DontSend)
+				if (m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0)
+					outputMsg.Add(m_ContentDate, Sequence.DupFlag.Error);
 
 
 			// write... ContentTime
-			if (m_ContentTime.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_ContentTime.Mandatory == Mandatories.MANDATORY || m_ContentTime.Count > 0)
-					outputMsg.Add(m_ContentTime, Sequence.DupFlag.ERROR);
+			if (m_ContentTime.Mandatory != Mandatories.DontSend)
+				if (m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0)
+					outputMsg.Add(m_ContentTime, Sequence.DupFlag.Error);
 
 
 			// write... VerificationDateTime
-			if (m_VerificationDateTime.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_VerificationDateTime.Mandatory == Mandatories.MANDATORY || m_VerificationDateTime.Count > 0)
-					outputMsg.Add(m_VerificationDateTime, Sequence.DupFlag.ERROR);
+			if (m_VerificationDateTime.Mandatory != Mandatories.DontSend)
+				if (m_VerificationDateTime.Mandatory == Mandatories.ReqEmpty || m_VerificationDateTime.Count > 0)
+					outputMsg.Add(m_VerificationDateTime, Sequence.DupFlag.Error);
 
 
 			// write... InstanceCreationDate
 			if (_instanceCreationDate.Count > 0)
-				outputMsg.Add(_instanceCreationDate, Sequence.DupFlag.ERROR);
+				outputMsg.Add(_instanceCreationDate, Sequence.DupFlag.Error);
 
 
 			// write... InstanceCreationTime
 			if (_instanceCreationTime.Count > 0)
-				outputMsg.Add(_instanceCreationTime, Sequence.DupFlag.ERROR);
+				outputMsg.Add(_instanceCreationTime, Sequence.DupFlag.Error);
 
 
 			// write... ConceptNameCodeSequence
-			if (m_ConceptNameCodeSequence.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_ConceptNameCodeSequence.Mandatory == Mandatories.MANDATORY || m_ConceptNameCodeSequence.Count > 0)
-					outputMsg.Add(m_ConceptNameCodeSequence, Sequence.DupFlag.ERROR);
+			if (m_ConceptNameCodeSequence.Mandatory != Mandatories.DontSend)
+				if (m_ConceptNameCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0)
+					outputMsg.Add(m_ConceptNameCodeSequence, Sequence.DupFlag.Error);
 
 
 			// write... ContentSequence
-			if (m_ContentSequence.Mandatory != Mandatories.NOT_ALLOWED)
-				if (m_ContentSequence.Mandatory == Mandatories.MANDATORY || m_ContentSequence.Count > 0)
-					outputMsg.Add(m_ContentSequence, Sequence.DupFlag.ERROR);
+			if (m_ContentSequence.Mandatory != Mandatories.DontSend)
+				if (m_ContentSequence.Mandatory == Mandatories.ReqEmpty || m_ContentSequence.Count > 0)
+					outputMsg.Add(m_ContentSequence, Sequence.DupFlag.Error);
 		}
 
 
@@ -510,7 +510,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			}
 			catch (Exception error)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, error);
 				return("*** Dump Error ***");
 			}

@@ -657,53 +657,53 @@
              m_SpecificCharacterSet = new LorbeRio.Common.Lib.DataElement.CS(new DicomTag(0x00080005));
              // Type 1C is written only when it has a value. Type 1, used by Modality,
              // SeriesInstanceUID and SeriesNumber, follows the same write rule in DoWrite.
-             m_SpecificCharacterSet.Mandatory = Mandatories._1C;
+             m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
              m_Modality = new LorbeRio.Common.Lib.DataElement.CS(new DicomTag(0x00080060));
-             m_Modality.Mandatory = Mandatories._1;
+             m_Modality.Mandatory = Mandatories.Req;
              m_SeriesInstanceUID = new LorbeRio.Common.Lib.DataElement.UI(new DicomTag(0x0020000e));
-             m_SeriesInstanceUID.Mandatory = Mandatories._1;
+             m_SeriesInstanceUID.Mandatory = Mandatories.Req;
              m_SeriesNumber = new LorbeRio.Common.Lib.DataElement.IS(new DicomTag(0x00200011));
-             m_SeriesNumber.Mandatory = Mandatories._1;
+             m_SeriesNumber.Mandatory = Mandatories.Req;
              m_IconImageSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.IconImageSequence.Collection();
              m_Laterality = new LorbeRio.Common.Lib.DataElement.CS(new DicomTag(0x00200060));
-             m_Laterality.Mandatory = Mandatories._1C;
+             m_Laterality.Mandatory = Mandatories.Optional;
              m_SeriesDate = new LorbeRio.Common.Lib.DataElement.DA(new DicomTag(0x00080021));
-             m_SeriesDate.Mandatory = Mandatories._1C;
+             m_SeriesDate.Mandatory = Mandatories.Optional;
              m_SeriesTime = new LorbeRio.Common.Lib.DataElement.TM(new DicomTag(0x00080031));
-             m_SeriesTime.Mandatory = Mandatories._1C;
+             m_SeriesTime.Mandatory = Mandatories.Optional;
              m_PerformingPhysiciansName = new LorbeRio.Common.Lib.DataElement.PN(new DicomTag(0x00081050));
-             m_PerformingPhysiciansName.Mandatory = Mandatories._1C;
+             m_PerformingPhysiciansName.Mandatory = Mandatories.Optional;
              m_PerformingPhysicianIdentificationSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformingPhysicianIdentificationSequence.Collection();
              m_ProtocolName = new LorbeRio.Common.Lib.DataElement.LO(new DicomTag(0x00181030));
-             m_ProtocolName.Mandatory = Mandatories._1C;
+             m_ProtocolName.Mandatory = Mandatories.Optional;
              m_SeriesDescription = new LorbeRio.Common.Lib.DataElement.LO(new DicomTag(0x0008103e));
-             m_SeriesDescription.Mandatory = Mandatories._1C;
+             m_SeriesDescription.Mandatory = Mandatories.Optional;
              m_OperatorsName = new LorbeRio.Common.Lib.DataElement.PN(new DicomTag(0x00081070));
-             m_OperatorsName.Mandatory = Mandatories._1C;
+             m_OperatorsName.Mandatory = Mandatories.Optional;
              m_OperatorIdentificationSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorIdentificationSequence.Collection();
              m_ReferencedPerformedProcedureStepSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.ReferencedPerformedProcedureStepSequence.Collection();
              m_RelatedSeriesSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSeriesSequence.Collection();
              m_BodyPartExamined = new LorbeRio.Common.Lib.DataElement.CS(new DicomTag(0x00180015));
-             m_BodyPartExamined.Mandatory = Mandatories._1C;
+             m_BodyPartExamined.Mandatory = Mandatories.Optional;
              m_PatientPosition = new LorbeRio.Common.Lib.DataElement.CS(new DicomTag(0x00185100));
-             m_PatientPosition.Mandatory = Mandatories._1C;
+             m_PatientPosition.Mandatory = Mandatories.Optional;
              // The starting element is a US. A later Set or Read may turn it into an SS.
              m_SmallestPixelValueInSeries = new LorbeRio.Common.Lib.DataElement.US(new DicomTag(0x00280108));
-             m_SmallestPixelValueInSeries.Mandatory = Mandatories._1C;
+             m_SmallestPixelValueInSeries.Mandatory = Mandatories.Optional;
              m_LargestPixelValueInSeries = new LorbeRio.Common.Lib.DataElement.US(new DicomTag(0x00280109));
-             m_LargestPixelValueInSeries.Mandatory = Mandatories._1C;
+             m_LargestPixelValueInSeries.Mandatory = Mandatories.Optional;
              m_RequestAttributesSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence.Collection();
              m_PerformedProcedureStepID = new LorbeRio.Common.Lib.DataElement.SH(new DicomTag(0x00400253));
-             m_PerformedProcedureStepID.Mandatory = Mandatories._1C;
+             m_PerformedProcedureStepID.Mandatory = Mandatories.Optional;
              m_PerformedProcedureStepStartDate = new LorbeRio.Common.Lib.DataElement.DA(new DicomTag(0x00400244));
-             m_PerformedProcedureStepStartDate.Mandatory = Mandatories._1C;
+             m_PerformedProcedureStepStartDate.Mandatory = Mandatories.Optional;
              m_PerformedProcedureStepStartTime = new LorbeRio.Common.Lib.DataElement.TM(new DicomTag(0x00400245));
-             m_PerformedProcedureStepStartTime.Mandatory = Mandatories._1C;
+             m_PerformedProcedureStepStartTime.Mandatory = Mandatories.Optional;
              m_PerformedProcedureStepDescription = new LorbeRio.Common.Lib.DataElement.LO(new DicomTag(0x00400254));
-             m_PerformedProcedureStepDescription.Mandatory = Mandatories._1C;
+             m_PerformedProcedureStepDescription.Mandatory = Mandatories.Optional;
              m_PerformedProtocolCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.Collection();
              m_CommentsOnThePerformedProcedureStep = new LorbeRio.Common.Lib.DataElement.ST(new DicomTag(0x00400280));
-             m_CommentsOnThePerformedProcedureStep.Mandatory = Mandatories._1C;
+             m_CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Optional;
 
          }
 
@@ -1081,117 +1081,117 @@
  			// 1 or 1C, is written only when it holds at least one value. A type 1 attribute with
  			// no value is therefore left out here rather than causing an error; Validate is where
  			// the value count is checked.
- 			if (m_SpecificCharacterSet.Mandatory != Mandatories._3)
- 				if(m_SpecificCharacterSet.Mandatory == Mandatories._2 || m_SpecificCharacterSet.Count > 0)
+ 			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
+ 				if(m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
  					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Ignore);
 
- 			if (m_Modality.Mandatory != Mandatories._3)
- 				if(m_Modality.Mandatory == Mandatories._2 || m_Modality.Count > 0)
+ 			if (m_Modality.Mandatory != Mandatories.DontSend)
+ 				if(m_Modality.Mandatory == Mandatories.ReqEmpty || m_Modality.Count > 0)
  					outputMsg.Add(m_Modality, Sequence.DupFlag.Ignore);
 
- 			if (m_SeriesInstanceUID.Mandatory != Mandatories._3)
- 				if(m_SeriesInstanceUID.Mandatory == Mandatories._2 || m_SeriesInstanceUID.Count > 0)
+ 			if (m_SeriesInstanceUID.Mandatory != Mandatories.DontSend)
+ 				if(m_SeriesInstanceUID.Mandatory == Mandatories.ReqEmpty || m_SeriesInstanceUID.Count > 0)
  					outputMsg.Add(m_SeriesInstanceUID, Sequence.DupFlag.Ignore);
 
- 			if (m_SeriesNumber.Mandatory != Mandatories._3)
- 				if(m_SeriesNumber.Mandatory == Mandatories._2 || m_SeriesNumber.Count > 0)
+ 			if (m_SeriesNumber.Mandatory != Mandatories.DontSend)
+ 				if(m_SeriesNumber.Mandatory == Mandatories.ReqEmpty || m_SeriesNumber.Count > 0)
  					outputMsg.Add(m_SeriesNumber, Sequence.DupFlag.Ignore);
 
  			// Sequences are written through their own Write method instead of being added as a
  			// single element. They are subject to the same Mandatory and Count rule as plain
  			// elements.
- 			if (m_IconImageSequence.Mandatory != Mandatories._3)
- 				if(m_IconImageSequence.Mandatory == Mandatories._2 || m_IconImageSequence.Count > 0)
+ 			if (m_IconImageSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_IconImageSequence.Mandatory == Mandatories.ReqEmpty || m_IconImageSequence.Count > 0)
  					m_IconImageSequence.Write(outputMsg);
 
- 			if (m_Laterality.Mandatory != Mandatories._3)
- 				if(m_Laterality.Mandatory == Mandatories._2 || m_Laterality.Count > 0)
+ 			if (m_Laterality.Mandatory != Mandatories.DontSend)
+ 				if(m_Laterality.Mandatory == Mandatories.ReqEmpty || m_Laterality.Count > 0)
  					outputMsg.Add(m_Laterality, Sequence.DupFlag.Ignore);
 
- 			if (m_SeriesDate.Mandatory != Mandatories._3)
- 				if(m_SeriesDate.Mandatory == Mandatories._2 || m_SeriesDate.Count > 0)
+ 			if (m_SeriesDate.Mandatory != Mandatories.DontSend)
+ 				if(m_SeriesDate.Mandatory == Mandatories.ReqEmpty || m_SeriesDate.Count > 0)
  					outputMsg.Add(m_SeriesDate, Sequence.DupFlag.Ignore);
 
- 			if (m_SeriesTime.Mandatory != Mandatories._3)
- 				if(m_SeriesTime.Mandatory == Mandatories._2 || m_SeriesTime.Count > 0)
+ 			if (m_SeriesTime.Mandatory != Mandatories.DontSend)
+ 				if(m_SeriesTime.Mandatory == Mandatories.ReqEmpty || m_SeriesTime.Count > 0)
  					outputMsg.Add(m_SeriesTime, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformingPhysiciansName.Mandatory != Mandatories._3)
- 				if(m_PerformingPhysiciansName.Mandatory == Mandatories._2 || m_PerformingPhysiciansName.Count > 0)
+ 			if (m_PerformingPhysiciansName.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformingPhysiciansName.Mandatory == Mandatories.ReqEmpty || m_PerformingPhysiciansName.Count > 0)
  					outputMsg.Add(m_PerformingPhysiciansName, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformingPhysicianIdentificationSequence.Mandatory != Mandatories._3)
- 				if(m_PerformingPhysicianIdentificationSequence.Mandatory == Mandatories._2 || m_PerformingPhysicianIdentificationSequence.Count > 0)
+ 			if (m_PerformingPhysicianIdentificationSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformingPhysicianIdentificationSequence.Mandatory == Mandatories.ReqEmpty || m_PerformingPhysicianIdentificationSequence.Count > 0)
  					m_PerformingPhysicianIdentificationSequence.Write(outputMsg);
 
- 			if (m_ProtocolName.Mandatory != Mandatories._3)
- 				if(m_ProtocolName.Mandatory == Mandatories._2 || m_ProtocolName.Count > 0)
+ 			if (m_ProtocolName.Mandatory != Mandatories.DontSend)
+ 				if(m_ProtocolName.Mandatory == Mandatories.ReqEmpty || m_ProtocolName.Count > 0)
  					outputMsg.Add(m_ProtocolName, Sequence.DupFlag.Ignore);
 
- 			if (m_SeriesDescription.Mandatory != Mandatories._3)
- 				if(m_SeriesDescription.Mandatory == Mandatories._2 || m_SeriesDescription.Count > 0)
+ 			if (m_SeriesDescription.Mandatory != Mandatories.DontSend)
+ 				if(m_SeriesDescription.Mandatory == Mandatories.ReqEmpty || m_SeriesDescription.Count > 0)
  					outputMsg.Add(m_SeriesDescription, Sequence.DupFlag.Ignore);
 
- 			if (m_OperatorsName.Mandatory != Mandatories._3)
- 				if(m_OperatorsName.Mandatory == Mandatories._2 || m_OperatorsName.Count > 0)
+ 			if (m_OperatorsName.Mandatory != Mandatories.DontSend)
+ 				if(m_OperatorsName.Mandatory == Mandatories.ReqEmpty || m_OperatorsName.Count > 0)
  					outputMsg.Add(m_OperatorsName, Sequence.DupFlag.Ignore);
 
- 			if (m_OperatorIdentificationSequence.Mandatory != Mandatories._3)
- 				if(m_OperatorIdentificationSequence.Mandatory == Mandatories._2 || m_OperatorIdentificationSequence.Count > 0)
+ 			if (m_OperatorIdentificationSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_OperatorIdentificationSequence.Mandatory == Mandatories.ReqEmpty || m_OperatorIdentificationSequence.Count > 0)
  					m_OperatorIdentificationSequence.Write(outputMsg);
 
- 			if (m_ReferencedPerformedProcedureStepSequence.Mandatory != Mandatories._3)
- 				if(m_ReferencedPerformedProcedureStepSequence.Mandatory == Mandatories._2 || m_ReferencedPerformedProcedureStepSequence.Count > 0)
+ 			if (m_ReferencedPerformedProcedureStepSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_ReferencedPerformedProcedureStepSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedPerformedProcedureStepSequence.Count > 0)
  					m_ReferencedPerformedProcedureStepSequence.Write(outputMsg);
 
- 			if (m_RelatedSeriesSequence.Mandatory != Mandatories._3)
- 				if(m_RelatedSeriesSequence.Mandatory == Mandatories._2 || m_RelatedSeriesSequence.Count > 0)
+ 			if (m_RelatedSeriesSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_RelatedSeriesSequence.Mandatory == Mandatories.ReqEmpty || m_RelatedSeriesSequence.Count > 0)
  					m_RelatedSeriesSequence.Write(outputMsg);
 
- 			if (m_BodyPartExamined.Mandatory != Mandatories._3)
- 				if(m_BodyPartExamined.Mandatory == Mandatories._2 || m_BodyPartExamined.Count > 0)
+ 			if (m_BodyPartExamined.Mandatory != Mandatories.DontSend)
+ 				if(m_BodyPartExamined.Mandatory == Mandatories.ReqEmpty || m_BodyPartExamined.Count > 0)
  					outputMsg.Add(m_BodyPartExamined, Sequence.DupFlag.Ignore);
 
- 			if (m_PatientPosition.Mandatory != Mandatories._3)
- 				if(m_PatientPosition.Mandatory == Mandatories._2 || m_PatientPosition.Count > 0)
+ 			if (m_PatientPosition.Mandatory != Mandatories.DontSend)
+ 				if(m_PatientPosition.Mandatory == Mandatories.ReqEmpty || m_PatientPosition.Count > 0)
  					outputMsg.Add(m_PatientPosition, Sequence.DupFlag.Ignore);
 
  			// This field may hold a US or an SS element, depending on the last Set or Read call.
  			// Whichever object is current is written, with its own Mandatory setting.
- 			if (m_SmallestPixelValueInSeries.Mandatory != Mandatories._3)
- 				if(m_SmallestPixelValueInSeries.Mandatory == Mandatories._2 || m_SmallestPixelValueInSeries.Count > 0)
+ 			if (m_SmallestPixelValueInSeries.Mandatory != Mandatories.DontSend)
+ 				if(m_SmallestPixelValueInSeries.Mandatory == Mandatories.ReqEmpty || m_SmallestPixelValueInSeries.Count > 0)
  					outputMsg.Add(m_SmallestPixelValueInSeries, Sequence.DupFlag.Ignore);
 
- 			if (m_LargestPixelValueInSeries.Mandatory != Mandatories._3)
- 				if(m_LargestPixelValueInSeries.Mandatory == Mandatories._2 || m_LargestPixelValueInSeries.Count > 0)
+ 			if (m_LargestPixelValueInSeries.Mandatory != Mandatories.DontSend)
+ 				if(m_LargestPixelValueInSeries.Mandatory == Mandatories.ReqEmpty || m_LargestPixelValueInSeries.Count > 0)
  					outputMsg.Add(m_LargestPixelValueInSeries, Sequence.DupFlag.Ignore);
 
- 			if (m_RequestAttributesSequence.Mandatory != Mandatories._3)
- 				if(m_RequestAttributesSequence.Mandatory == Mandatories._2 || m_RequestAttributesSequence.Count > 0)
+ 			if (m_RequestAttributesSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_RequestAttributesSequence.Mandatory == Mandatories.ReqEmpty || m_RequestAttributesSequence.Count > 0)
  					m_RequestAttributesSequence.Write(outputMsg);
 
- 			if (m_PerformedProcedureStepID.Mandatory != Mandatories._3)
- 				if(m_PerformedProcedureStepID.Mandatory == Mandatories._2 || m_PerformedProcedureStepID.Count > 0)
+ 			if (m_PerformedProcedureStepID.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformedProcedureStepID.Mandatory == Mandatories.ReqEmpty || m_PerformedProcedureStepID.Count > 0)
  					outputMsg.Add(m_PerformedProcedureStepID, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformedProcedureStepStartDate.Mandatory != Mandatories._3)
- 				if(m_PerformedProcedureStepStartDate.Mandatory == Mandatories._2 || m_PerformedProcedureStepStartDate.Count > 0)
+ 			if (m_PerformedProcedureStepStartDate.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformedProcedureStepStartDate.Mandatory == Mandatories.ReqEmpty || m_PerformedProcedureStepStartDate.Count > 0)
  					outputMsg.Add(m_PerformedProcedureStepStartDate, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformedProcedureStepStartTime.Mandatory != Mandatories._3)
- 				if(m_PerformedProcedureStepStartTime.Mandatory == Mandatories._2 || m_PerformedProcedureStepStartTime.Count > 0)
+ 			if (m_PerformedProcedureStepStartTime.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformedProcedureStepStartTime.Mandatory == Mandatories.ReqEmpty || m_PerformedProcedureStepStartTime.Count > 0)
  					outputMsg.Add(m_PerformedProcedureStepStartTime, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformedProcedureStepDescription.Mandatory != Mandatories._3)
- 				if(m_PerformedProcedureStepDescription.Mandatory == Mandatories._2 || m_PerformedProcedureStepDescription.Count > 0)
+ 			if (m_PerformedProcedureStepDescription.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformedProcedureStepDescription.Mandatory == Mandatories.ReqEmpty || m_PerformedProcedureStepDescription.Count > 0)
  					outputMsg.Add(m_PerformedProcedureStepDescription, Sequence.DupFlag.Ignore);
 
- 			if (m_PerformedProtocolCodeSequence.Mandatory != Mandatories._3)
- 				if(m_PerformedProtocolCodeSequence.Mandatory == Mandatories._2 || m_PerformedProtocolCodeSequence.Count > 0)
+ 			if (m_PerformedProtocolCodeSequence.Mandatory != Mandatories.DontSend)
+ 				if(m_PerformedProtocolCodeSequence.Mandatory == Mandatories.ReqEmpty || m_PerformedProtocolCodeSequence.Count > 0)
  					m_PerformedProtocolCodeSequence.Write(outputMsg);
 
- 			if (m_CommentsOnThePerformedProcedureStep.Mandatory != Mandatories._3)
- 				if(m_CommentsOnThePerformedProcedureStep.Mandatory == Mandatories._2 || m_CommentsOnThePerformedProcedureStep.Count > 0)
+ 			if (m_CommentsOnThePerformedProcedureStep.Mandatory != Mandatories.DontSend)
+ 				if(m_CommentsOnThePerformedProcedureStep.Mandatory == Mandatories.ReqEmpty || m_CommentsOnThePerformedProcedureStep.Count > 0)
  					outputMsg.Add(m_CommentsOnThePerformedProcedureStep, Sequence.DupFlag.Ignore);
 
  		}
@@ -1320,7 +1320,7 @@
              catch(Exception e) {
                  // The error is logged only when the subsystem's level admits errors. The marker
                  // string is returned either way.
-                 if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR)) LogMsg.Error(LogInfo.Subsystem, e);
+                 if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e);
                  // Callers get this fixed text instead of an exception, so a failed dump cannot be
                  // told apart from real output except by comparing strings.
                  return "*** Dump Error ***";
@@ -1449,7 +1449,7 @@
              }
              // The child has already been appended to Children at this point. Everything below
              // only fills in the referenced-file attributes of that appended record.
-             if (LogInfo.Subsystem.CheckLevel(LogLevel.INFO)) LogMsg.Info(LogInfo.Subsystem,
+             if (LogInfo.Subsystem.CheckLevel(LogLevel.Info)) LogMsg.Info(LogInfo.Subsystem,
                  "Creating new {0} Record for ImageInstance '{1}'",
                  childRecord.GetType().ToString(),
                  sopInstanceUid

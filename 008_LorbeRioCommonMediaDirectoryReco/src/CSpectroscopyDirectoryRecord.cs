@@ -230,7 +230,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// example, 0x00080005 is group 0x0008, element 0x0005, which is how ReadGroup0008
 			// finds it. SpecificCharacterSet is the only Conditional attribute here, and DoWrite
 			// leaves it out while it is empty.
-			m_SpecificCharacterSet = new CS(0x00080005) {Mandatory = Mandatories.Conditional};
+			m_SpecificCharacterSet = new CS(0x00080005) {Mandatory = Mandatories.Optional};
 			m_ImageType = new CS(0x00080008) {Mandatory = Mandatories.Optional};
 			m_ContentDate = new DA(0x00080023) {Mandatory = Mandatories.Optional};
 			m_ContentTime = new TM(0x00080033) {Mandatory = Mandatories.Optional};
@@ -383,43 +383,43 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 		/// </summary>
 		public override void DoWrite(Sequence outputMsg) {
 			base.DoWrite(outputMsg);
-			if (m_SpecificCharacterSet.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_SpecificCharacterSet.Mandatory == Mandatories.Mandatory || m_SpecificCharacterSet.Count > 0)
-					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Quiet);
-			if (m_ImageType.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_ImageType.Mandatory == Mandatories.Mandatory || m_ImageType.Count > 0)
-					outputMsg.Add(m_ImageType, Sequence.DupFlag.Quiet);
-			if (m_ContentDate.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_ContentDate.Mandatory == Mandatories.Mandatory || m_ContentDate.Count > 0)
-					outputMsg.Add(m_ContentDate, Sequence.DupFlag.Quiet);
-			if (m_ContentTime.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_ContentTime.Mandatory == Mandatories.Mandatory || m_ContentTime.Count > 0)
-					outputMsg.Add(m_ContentTime, Sequence.DupFlag.Quiet);
-			if (m_InstanceNumber.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0)
-					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Quiet);
+			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
+				if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
+					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Ignore);
+			if (m_ImageType.Mandatory != Mandatories.DontSend)
+				if (m_ImageType.Mandatory == Mandatories.ReqEmpty || m_ImageType.Count > 0)
+					outputMsg.Add(m_ImageType, Sequence.DupFlag.Ignore);
+			if (m_ContentDate.Mandatory != Mandatories.DontSend)
+				if (m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0)
+					outputMsg.Add(m_ContentDate, Sequence.DupFlag.Ignore);
+			if (m_ContentTime.Mandatory != Mandatories.DontSend)
+				if (m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0)
+					outputMsg.Add(m_ContentTime, Sequence.DupFlag.Ignore);
+			if (m_InstanceNumber.Mandatory != Mandatories.DontSend)
+				if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
+					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Ignore);
 			// The two sequences are written by their own Write method rather than added as one
 			// element. The same Mandatory and Count test still decides whether they appear.
-			if (m_ReferencedImageEvidenceSequence.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_ReferencedImageEvidenceSequence.Mandatory == Mandatories.Mandatory || m_ReferencedImageEvidenceSequence.Count > 0)
+			if (m_ReferencedImageEvidenceSequence.Mandatory != Mandatories.DontSend)
+				if (m_ReferencedImageEvidenceSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedImageEvidenceSequence.Count > 0)
 					m_ReferencedImageEvidenceSequence.Write(outputMsg);
-			if (m_NumberOfFrames.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_NumberOfFrames.Mandatory == Mandatories.Mandatory || m_NumberOfFrames.Count > 0)
-					outputMsg.Add(m_NumberOfFrames, Sequence.DupFlag.Quiet);
-			if (m_Rows.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_Rows.Mandatory == Mandatories.Mandatory || m_Rows.Count > 0)
-					outputMsg.Add(m_Rows, Sequence.DupFlag.Quiet);
-			if (m_Columns.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_Columns.Mandatory == Mandatories.Mandatory || m_Columns.Count > 0)
-					outputMsg.Add(m_Columns, Sequence.DupFlag.Quiet);
-			if (m_DataPointRows.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_DataPointRows.Mandatory == Mandatories.Mandatory || m_DataPointRows.Count > 0)
-					outputMsg.Add(m_DataPointRows, Sequence.DupFlag.Quiet);
-			if (m_DataPointColumns.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_DataPointColumns.Mandatory == Mandatories.Mandatory || m_DataPointColumns.Count > 0)
-					outputMsg.Add(m_DataPointColumns, Sequence.DupFlag.Quiet);
-			if (m_IconImageSequence.Mandatory != Mandatories.ShouldNotBeUsed)
-				if (m_IconImageSequence.Mandatory == Mandatories.Mandatory || m_IconImageSequence.Count > 0)
+			if (m_NumberOfFrames.Mandatory != Mandatories.DontSend)
+				if (m_NumberOfFrames.Mandatory == Mandatories.ReqEmpty || m_NumberOfFrames.Count > 0)
+					outputMsg.Add(m_NumberOfFrames, Sequence.DupFlag.Ignore);
+			if (m_Rows.Mandatory != Mandatories.DontSend)
+				if (m_Rows.Mandatory == Mandatories.ReqEmpty || m_Rows.Count > 0)
+					outputMsg.Add(m_Rows, Sequence.DupFlag.Ignore);
+			if (m_Columns.Mandatory != Mandatories.DontSend)
+				if (m_Columns.Mandatory == Mandatories.ReqEmpty || m_Columns.Count > 0)
+					outputMsg.Add(m_Columns, Sequence.DupFlag.Ignore);
+			if (m_DataPointRows.Mandatory != Mandatories.DontSend)
+				if (m_DataPointRows.Mandatory == Mandatories.ReqEmpty || m_DataPointRows.Count > 0)
+					outputMsg.Add(m_DataPointRows, Sequence.DupFlag.Ignore);
+			if (m_DataPointColumns.Mandatory != Mandatories.DontSend)
+				if (m_DataPointColumns.Mandatory == Mandatories.ReqEmpty || m_DataPointColumns.Count > 0)
+					outputMsg.Add(m_DataPointColumns, Sequence.DupFlag.Ignore);
+			if (m_IconImageSequence.Mandatory != Mandatories.DontSend)
+				if (m_IconImageSequence.Mandatory == Mandatories.ReqEmpty || m_IconImageSequence.Count > 0)
 					m_IconImageSequence.Write(outputMsg);
 		}
 
@@ -478,7 +478,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			} catch (Exception exception) {
 				// The error is logged only when the subsystem's level allows Detail. The fallback
 				// text is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Detail))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				return "*** Dump Error ***";
 			}

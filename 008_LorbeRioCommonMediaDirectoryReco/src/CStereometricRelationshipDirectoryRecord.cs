@@ -54,7 +54,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
         {
             // Tag group 0x0008, element 0x0005; ReadGroup0008 matches on these same numbers.
             m_SpecificCharacterSet = new CS((DicomTag)0x00080005u);
-            m_SpecificCharacterSet.Mandatory = Mandatories.Type1C;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
         }
 
         /// <summary>
@@ -129,15 +129,15 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // The base writes its own elements first, so this element follows them in the output
             // message.
             base.DoWrite(outputMsg);
-            if (m_SpecificCharacterSet.Mandatory != Mandatories.Invalid)
+            if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
             {
                 // Type1 is always written, even when empty; any other mandatory type is written
                 // only when it holds at least one value, so an unset Type1C element is left out.
-                if (m_SpecificCharacterSet.Mandatory == Mandatories.Type1 || m_SpecificCharacterSet.Count > 0)
+                if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
                 {
                     // NoReplace keeps an element already present in the message with the same tag
                     // instead of overwriting it.
-                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.NoReplace);
+                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Error);
                 }
             }
         }

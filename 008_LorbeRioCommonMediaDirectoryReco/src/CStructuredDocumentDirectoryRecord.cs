@@ -347,7 +347,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			m_SpecificCharacterSet = new CS(DicomTag.SpecificCharacterSet);
 			// Dependent and Optional elements are written only when they hold values; DoWrite
 			// forces an empty element out only for Required.
-			m_SpecificCharacterSet.Mandatory = Mandatories.Dependent;
+			m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
 
 			// Allocate non mandatory common elements.
 			m_HL7InstanceIdentifier = new ST(DicomTag.HL7InstanceIdentifier);
@@ -358,7 +358,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			// has at least one item.
 			m_HL7DocumentTypeCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.StructuredDocumentDirectoryRecord.HL7DocumentTypeCodeSequence.Collection();
 			m_DocumentTitle = new ST(DicomTag.DocumentTitle);
-			m_DocumentTitle.Mandatory = Mandatories.Dependent;
+			m_DocumentTitle.Mandatory = Mandatories.Optional;
 		}
 
 		/// <summary>
@@ -521,21 +521,21 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			base.DoWrite (outputMsg);
 			// ReplaceOnDup lets repeated writes into the same message overwrite earlier values
 			// instead of duplicating them.
-			if (m_SpecificCharacterSet.Mandatory != Mandatories.NotUsed)
-				if (m_SpecificCharacterSet.Mandatory == Mandatories.Required || m_SpecificCharacterSet.Count > 0)
-					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.ReplaceOnDup);
-			if (m_HL7InstanceIdentifier.Mandatory != Mandatories.NotUsed)
-				if (m_HL7InstanceIdentifier.Mandatory == Mandatories.Required || m_HL7InstanceIdentifier.Count > 0)
-					outputMsg.Add(m_HL7InstanceIdentifier, Sequence.DupFlag.ReplaceOnDup);
-			if (m_HL7DocumentEffectiveTime.Mandatory != Mandatories.NotUsed)
-				if (m_HL7DocumentEffectiveTime.Mandatory == Mandatories.Required || m_HL7DocumentEffectiveTime.Count > 0)
-					outputMsg.Add(m_HL7DocumentEffectiveTime, Sequence.DupFlag.ReplaceOnDup);
-			if (m_HL7DocumentTypeCodeSequence.Mandatory != Mandatories.NotUsed)
-				if (m_HL7DocumentTypeCodeSequence.Mandatory == Mandatories.Required || m_HL7DocumentTypeCodeSequence.Count > 0)
+			if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
+				if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
+					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace);
+			if (m_HL7InstanceIdentifier.Mandatory != Mandatories.DontSend)
+				if (m_HL7InstanceIdentifier.Mandatory == Mandatories.ReqEmpty || m_HL7InstanceIdentifier.Count > 0)
+					outputMsg.Add(m_HL7InstanceIdentifier, Sequence.DupFlag.Replace);
+			if (m_HL7DocumentEffectiveTime.Mandatory != Mandatories.DontSend)
+				if (m_HL7DocumentEffectiveTime.Mandatory == Mandatories.ReqEmpty || m_HL7DocumentEffectiveTime.Count > 0)
+					outputMsg.Add(m_HL7DocumentEffectiveTime, Sequence.DupFlag.Replace);
+			if (m_HL7DocumentTypeCodeSequence.Mandatory != Mandatories.DontSend)
+				if (m_HL7DocumentTypeCodeSequence.Mandatory == Mandatories.ReqEmpty || m_HL7DocumentTypeCodeSequence.Count > 0)
 					m_HL7DocumentTypeCodeSequence.Write(outputMsg);
-			if (m_DocumentTitle.Mandatory != Mandatories.NotUsed)
-				if (m_DocumentTitle.Mandatory == Mandatories.Required || m_DocumentTitle.Count > 0)
-					outputMsg.Add(m_DocumentTitle, Sequence.DupFlag.ReplaceOnDup);
+			if (m_DocumentTitle.Mandatory != Mandatories.DontSend)
+				if (m_DocumentTitle.Mandatory == Mandatories.ReqEmpty || m_DocumentTitle.Count > 0)
+					outputMsg.Add(m_DocumentTitle, Sequence.DupFlag.Replace);
 		}
 
 		/// <summary>

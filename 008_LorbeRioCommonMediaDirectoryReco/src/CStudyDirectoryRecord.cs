@@ -823,30 +823,30 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // ReadGroup0008 or ReadGroup0020 must change with it, or values read from a file will
             // not reach this field.
             m_SpecificCharacterSet = new CS(0x00080005);
-            m_SpecificCharacterSet.Mandatory = Mandatories.MC;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
 
             m_StudyDate = new DA(0x00080020);
-            m_StudyDate.Mandatory = Mandatories.Type1;
+            m_StudyDate.Mandatory = Mandatories.Optional;
 
             m_StudyTime = new TM(0x00080030);
-            m_StudyTime.Mandatory = Mandatories.Type1;
+            m_StudyTime.Mandatory = Mandatories.Optional;
 
             m_StudyDescription = new LO(0x00081030);
-            m_StudyDescription.Mandatory = Mandatories.Type2;
+            m_StudyDescription.Mandatory = Mandatories.ReqEmpty;
 
             // StudyInstanceUID and StudyID carry group 0020 tags, so on input they are read only
             // through ReadGroup0020 and never through ReadGroup0008.
             m_StudyInstanceUID = new UI(0x0020000D);
-            m_StudyInstanceUID.Mandatory = Mandatories.MC;
+            m_StudyInstanceUID.Mandatory = Mandatories.Optional;
 
             m_StudyID = new SH(0x00200010);
-            m_StudyID.Mandatory = Mandatories.Type1;
+            m_StudyID.Mandatory = Mandatories.Optional;
 
             m_AccessionNumber = new SH(0x00080050);
-            m_AccessionNumber.Mandatory = Mandatories.Type2;
+            m_AccessionNumber.Mandatory = Mandatories.ReqEmpty;
 
             m_ReferringPhysiciansName = new PN(0x00080090);
-            m_ReferringPhysiciansName.Mandatory = Mandatories.Type2;
+            m_ReferringPhysiciansName.Mandatory = Mandatories.ReqEmpty;
 
             // The sequence collections are given no Mandatory type at this point; they keep
             // whatever value their own type starts with.
@@ -854,13 +854,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords
                 new ReferringPhysicianIdentificationSequence.Collection();
 
             m_PhysiciansOfRecord = new PN(0x00081048);
-            m_PhysiciansOfRecord.Mandatory = Mandatories.MC;
+            m_PhysiciansOfRecord.Mandatory = Mandatories.Optional;
 
             m_PhysiciansOfRecordIdentificationSequence =
                 new PhysiciansOfRecordIdentificationSequence.Collection();
 
             m_NameOfPhysiciansReadingStudy = new PN(0x00081060);
-            m_NameOfPhysiciansReadingStudy.Mandatory = Mandatories.MC;
+            m_NameOfPhysiciansReadingStudy.Mandatory = Mandatories.Optional;
 
             m_PhysiciansReadingStudyIdentificationSequence =
                 new PhysiciansReadingStudyIdentificationSequence.Collection();
@@ -1061,76 +1061,76 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // ReferringPhysiciansName are always written, while Type1 and MC entries left empty
             // are silently dropped here and are only caught by whatever checks ValidateCount
             // makes.
-            if (m_SpecificCharacterSet.Mandatory != Mandatories.DC)
+            if (m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
             {
-                if ((m_SpecificCharacterSet.Mandatory == Mandatories.Type2)
+                if ((m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty)
                     || (m_SpecificCharacterSet.Count > 0))
                 {
                     outputMsg.Add(m_SpecificCharacterSet,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_StudyDate.Mandatory != Mandatories.DC)
+            if (m_StudyDate.Mandatory != Mandatories.DontSend)
             {
-                if ((m_StudyDate.Mandatory == Mandatories.Type2)
+                if ((m_StudyDate.Mandatory == Mandatories.ReqEmpty)
                     || (m_StudyDate.Count > 0))
                 {
                     outputMsg.Add(m_StudyDate,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_StudyTime.Mandatory != Mandatories.DC)
+            if (m_StudyTime.Mandatory != Mandatories.DontSend)
             {
-                if ((m_StudyTime.Mandatory == Mandatories.Type2)
+                if ((m_StudyTime.Mandatory == Mandatories.ReqEmpty)
                     || (m_StudyTime.Count > 0))
                 {
                     outputMsg.Add(m_StudyTime,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_StudyDescription.Mandatory != Mandatories.DC)
+            if (m_StudyDescription.Mandatory != Mandatories.DontSend)
             {
-                if ((m_StudyDescription.Mandatory == Mandatories.Type2)
+                if ((m_StudyDescription.Mandatory == Mandatories.ReqEmpty)
                     || (m_StudyDescription.Count > 0))
                 {
                     outputMsg.Add(m_StudyDescription,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_StudyInstanceUID.Mandatory != Mandatories.DC)
+            if (m_StudyInstanceUID.Mandatory != Mandatories.DontSend)
             {
-                if ((m_StudyInstanceUID.Mandatory == Mandatories.Type2)
+                if ((m_StudyInstanceUID.Mandatory == Mandatories.ReqEmpty)
                     || (m_StudyInstanceUID.Count > 0))
                 {
                     outputMsg.Add(m_StudyInstanceUID,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_StudyID.Mandatory != Mandatories.DC)
+            if (m_StudyID.Mandatory != Mandatories.DontSend)
             {
-                if ((m_StudyID.Mandatory == Mandatories.Type2)
+                if ((m_StudyID.Mandatory == Mandatories.ReqEmpty)
                     || (m_StudyID.Count > 0))
                 {
                     outputMsg.Add(m_StudyID,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_AccessionNumber.Mandatory != Mandatories.DC)
+            if (m_AccessionNumber.Mandatory != Mandatories.DontSend)
             {
-                if ((m_AccessionNumber.Mandatory == Mandatories.Type2)
+                if ((m_AccessionNumber.Mandatory == Mandatories.ReqEmpty)
                     || (m_AccessionNumber.Count > 0))
                 {
                     outputMsg.Add(m_AccessionNumber,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
-            if (m_ReferringPhysiciansName.Mandatory != Mandatories.DC)
+            if (m_ReferringPhysiciansName.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ReferringPhysiciansName.Mandatory == Mandatories.Type2)
+                if ((m_ReferringPhysiciansName.Mandatory == Mandatories.ReqEmpty)
                     || (m_ReferringPhysiciansName.Count > 0))
                 {
                     outputMsg.Add(m_ReferringPhysiciansName,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
             // The five sequence collections are never given a Mandatory value in Create, so
@@ -1138,10 +1138,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // type. Under the shown rule, an empty sequence is skipped unless that default is
             // Type2.
             if (m_ReferringPhysicianIdentificationSequence.Mandatory
-                != Mandatories.DC)
+                != Mandatories.DontSend)
             {
                 if ((m_ReferringPhysicianIdentificationSequence.Mandatory
-                    == Mandatories.Type2)
+                    == Mandatories.ReqEmpty)
                     || (m_ReferringPhysicianIdentificationSequence.Count > 0))
                 {
                     // Sequences write themselves into the message through their own Write method
@@ -1150,57 +1150,57 @@ namespace LorbeRio.Common.Media.DirectoryRecords
                     m_ReferringPhysicianIdentificationSequence.Write(outputMsg);
                 }
             }
-            if (m_PhysiciansOfRecord.Mandatory != Mandatories.DC)
+            if (m_PhysiciansOfRecord.Mandatory != Mandatories.DontSend)
             {
-                if ((m_PhysiciansOfRecord.Mandatory == Mandatories.Type2)
+                if ((m_PhysiciansOfRecord.Mandatory == Mandatories.ReqEmpty)
                     || (m_PhysiciansOfRecord.Count > 0))
                 {
                     outputMsg.Add(m_PhysiciansOfRecord,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
             if (m_PhysiciansOfRecordIdentificationSequence.Mandatory
-                != Mandatories.DC)
+                != Mandatories.DontSend)
             {
                 if ((m_PhysiciansOfRecordIdentificationSequence.Mandatory
-                    == Mandatories.Type2)
+                    == Mandatories.ReqEmpty)
                     || (m_PhysiciansOfRecordIdentificationSequence.Count > 0))
                 {
                     m_PhysiciansOfRecordIdentificationSequence.Write(outputMsg);
                 }
             }
-            if (m_NameOfPhysiciansReadingStudy.Mandatory != Mandatories.DC)
+            if (m_NameOfPhysiciansReadingStudy.Mandatory != Mandatories.DontSend)
             {
-                if ((m_NameOfPhysiciansReadingStudy.Mandatory == Mandatories.Type2)
+                if ((m_NameOfPhysiciansReadingStudy.Mandatory == Mandatories.ReqEmpty)
                     || (m_NameOfPhysiciansReadingStudy.Count > 0))
                 {
                     outputMsg.Add(m_NameOfPhysiciansReadingStudy,
-                        Sequence.DupFlag.NotDup);
+                        Sequence.DupFlag.Error);
                 }
             }
             if (m_PhysiciansReadingStudyIdentificationSequence.Mandatory
-                != Mandatories.DC)
+                != Mandatories.DontSend)
             {
                 if ((m_PhysiciansReadingStudyIdentificationSequence.Mandatory
-                    == Mandatories.Type2)
+                    == Mandatories.ReqEmpty)
                     || (m_PhysiciansReadingStudyIdentificationSequence.Count > 0))
                 {
                     m_PhysiciansReadingStudyIdentificationSequence.Write(outputMsg);
                 }
             }
 
-            if (m_ReferencedStudySequence.Mandatory != Mandatories.DC)
+            if (m_ReferencedStudySequence.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ReferencedStudySequence.Mandatory == Mandatories.Type2)
+                if ((m_ReferencedStudySequence.Mandatory == Mandatories.ReqEmpty)
                     || (m_ReferencedStudySequence.Count > 0))
                 {
                     m_ReferencedStudySequence.Write(outputMsg);
                 }
             }
 
-            if (m_ProcedureCodeSequence.Mandatory != Mandatories.DC)
+            if (m_ProcedureCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ProcedureCodeSequence.Mandatory == Mandatories.Type2)
+                if ((m_ProcedureCodeSequence.Mandatory == Mandatories.ReqEmpty)
                     || (m_ProcedureCodeSequence.Count > 0))
                 {
                     m_ProcedureCodeSequence.Write(outputMsg);

@@ -112,16 +112,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords
     private void Create()
     {
       m_ContentDate = new DA(DicomTag.ContentDate);
-      m_ContentDate.Mandatory = Mandatories.Mandatory;
+      m_ContentDate.Mandatory = Mandatories.ReqEmpty;
 
       m_ContentTime = new TM(DicomTag.ContentTime);
-      m_ContentTime.Mandatory = Mandatories.Mandatory;
+      m_ContentTime.Mandatory = Mandatories.ReqEmpty;
 
       m_InstanceNumber = new IS(DicomTag.InstanceNumber);
       m_InstanceNumber.Mandatory = Mandatories.Optional;
 
       m_DocumentTitle = new ST(DicomTag.DocumentTitle);
-      m_DocumentTitle.Mandatory = Mandatories.Mandatory;
+      m_DocumentTitle.Mandatory = Mandatories.ReqEmpty;
 
       m_ConceptNameCodeSequence = new EncapsulatedDocumentDirectoryRecord.ConceptNameCodeSequence.Collection();
 
@@ -129,7 +129,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
       m_MIMETypeOfEncapsulatedDocument.Mandatory = Mandatories.Optional;
 
       m_AcquisitionDatetime = new DT(DicomTag.AcquisitionDatetime);
-      m_AcquisitionDatetime.Mandatory = Mandatories.Mandatory;
+      m_AcquisitionDatetime.Mandatory = Mandatories.ReqEmpty;
 
       m_BurnedInAnnotation = new CS(DicomTag.BurnedInAnnotation);
       m_BurnedInAnnotation.Mandatory = Mandatories.Optional;
@@ -137,7 +137,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
       m_SourceInstanceSequence = new EncapsulatedDocumentDirectoryRecord.SourceInstanceSequence.Collection();
 
       m_VerificationFlag = new CS(DicomTag.VerificationFlag);
-      m_VerificationFlag.Mandatory = Mandatories.Conditional;
+      m_VerificationFlag.Mandatory = Mandatories.Optional;
 
       m_EncapsulatedDocument = new OB(DicomTag.EncapsulatedDocument);
       m_EncapsulatedDocument.Mandatory = Mandatories.Optional;
@@ -316,96 +316,96 @@ namespace LorbeRio.Common.Media.DirectoryRecords
       // even when it holds no value, so ContentDate, ContentTime, DocumentTitle and
       // AcquisitionDatetime always appear, possibly empty. Optional and Conditional ones appear
       // only when Count > 0.
-      if ((m_ContentDate.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_ContentDate.Mandatory != Mandatories.DontSend))
       {
-        if ((m_ContentDate.Mandatory == Mandatories.Mandatory || m_ContentDate.Count > 0))
+        if ((m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0))
         {
           // AddNewer decides what happens when the output already holds this tag, for example one
           // written by base.DoWrite. The flag names that case for the sequence to handle.
-          outputMsg.Add((DataElementBase)m_ContentDate, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_ContentDate, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_ContentTime.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_ContentTime.Mandatory != Mandatories.DontSend))
       {
-        if ((m_ContentTime.Mandatory == Mandatories.Mandatory || m_ContentTime.Count > 0))
+        if ((m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_ContentTime, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_ContentTime, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_InstanceNumber.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_InstanceNumber.Mandatory != Mandatories.DontSend))
       {
-        if ((m_InstanceNumber.Mandatory == Mandatories.Mandatory || m_InstanceNumber.Count > 0))
+        if ((m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_InstanceNumber, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_InstanceNumber, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_DocumentTitle.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_DocumentTitle.Mandatory != Mandatories.DontSend))
       {
-        if ((m_DocumentTitle.Mandatory == Mandatories.Mandatory || m_DocumentTitle.Count > 0))
+        if ((m_DocumentTitle.Mandatory == Mandatories.ReqEmpty || m_DocumentTitle.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_DocumentTitle, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_DocumentTitle, Sequence.DupFlag.Replace);
         }
       }
 
       // The two sequences are written through their own Write methods rather than added as single
       // elements. Their Mandatory value is the collection's own, because Create does not set it
       // here.
-      if ((m_ConceptNameCodeSequence.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_ConceptNameCodeSequence.Mandatory != Mandatories.DontSend))
       {
-        if ((m_ConceptNameCodeSequence.Mandatory == Mandatories.Mandatory || m_ConceptNameCodeSequence.Count > 0))
+        if ((m_ConceptNameCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0))
         {
           m_ConceptNameCodeSequence.Write(outputMsg);
         }
       }
 
-      if ((m_MIMETypeOfEncapsulatedDocument.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_MIMETypeOfEncapsulatedDocument.Mandatory != Mandatories.DontSend))
       {
-        if ((m_MIMETypeOfEncapsulatedDocument.Mandatory == Mandatories.Mandatory || m_MIMETypeOfEncapsulatedDocument.Count > 0))
+        if ((m_MIMETypeOfEncapsulatedDocument.Mandatory == Mandatories.ReqEmpty || m_MIMETypeOfEncapsulatedDocument.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_MIMETypeOfEncapsulatedDocument, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_MIMETypeOfEncapsulatedDocument, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_AcquisitionDatetime.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_AcquisitionDatetime.Mandatory != Mandatories.DontSend))
       {
-        if ((m_AcquisitionDatetime.Mandatory == Mandatories.Mandatory || m_AcquisitionDatetime.Count > 0))
+        if ((m_AcquisitionDatetime.Mandatory == Mandatories.ReqEmpty || m_AcquisitionDatetime.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_AcquisitionDatetime, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_AcquisitionDatetime, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_BurnedInAnnotation.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_BurnedInAnnotation.Mandatory != Mandatories.DontSend))
       {
-        if ((m_BurnedInAnnotation.Mandatory == Mandatories.Mandatory || m_BurnedInAnnotation.Count > 0))
+        if ((m_BurnedInAnnotation.Mandatory == Mandatories.ReqEmpty || m_BurnedInAnnotation.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_BurnedInAnnotation, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_BurnedInAnnotation, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_SourceInstanceSequence.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_SourceInstanceSequence.Mandatory != Mandatories.DontSend))
       {
-        if ((m_SourceInstanceSequence.Mandatory == Mandatories.Mandatory || m_SourceInstanceSequence.Count > 0))
+        if ((m_SourceInstanceSequence.Mandatory == Mandatories.ReqEmpty || m_SourceInstanceSequence.Count > 0))
         {
           m_SourceInstanceSequence.Write(outputMsg);
         }
       }
 
-      if ((m_VerificationFlag.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_VerificationFlag.Mandatory != Mandatories.DontSend))
       {
-        if ((m_VerificationFlag.Mandatory == Mandatories.Mandatory || m_VerificationFlag.Count > 0))
+        if ((m_VerificationFlag.Mandatory == Mandatories.ReqEmpty || m_VerificationFlag.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_VerificationFlag, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_VerificationFlag, Sequence.DupFlag.Replace);
         }
       }
 
-      if ((m_EncapsulatedDocument.Mandatory != Mandatories.MandatoryImplicit))
+      if ((m_EncapsulatedDocument.Mandatory != Mandatories.DontSend))
       {
-        if ((m_EncapsulatedDocument.Mandatory == Mandatories.Mandatory || m_EncapsulatedDocument.Count > 0))
+        if ((m_EncapsulatedDocument.Mandatory == Mandatories.ReqEmpty || m_EncapsulatedDocument.Count > 0))
         {
-          outputMsg.Add((DataElementBase)m_EncapsulatedDocument, Sequence.DupFlag.AddNewer);
+          outputMsg.Add((DataElementBase)m_EncapsulatedDocument, Sequence.DupFlag.Replace);
         }
       }
     }

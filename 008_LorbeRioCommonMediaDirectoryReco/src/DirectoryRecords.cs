@@ -193,16 +193,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             m_SpecificCharacterSet = new CS((DicomTag)0x00080005u);
             // Character set uses level N2, while the other three fields use N3. DoWrite writes
             // neither level when the element is empty.
-            m_SpecificCharacterSet.Mandatory = Mandatories.N2;
+            m_SpecificCharacterSet.Mandatory = Mandatories.Optional;
             // InstanceNumber
             m_InstanceNumber = new IS((DicomTag)0x00200013u);
-            m_InstanceNumber.Mandatory = Mandatories.N3;
+            m_InstanceNumber.Mandatory = Mandatories.Req;
             // ContentDate
             m_ContentDate = new DA((DicomTag)0x00080023u);
-            m_ContentDate.Mandatory = Mandatories.N3;
+            m_ContentDate.Mandatory = Mandatories.Req;
             // ContentTime
             m_ContentTime = new TM((DicomTag)0x00080033u);
-            m_ContentTime.Mandatory = Mandatories.N3;
+            m_ContentTime.Mandatory = Mandatories.Req;
         }
 		//****************** Methods  ********************************
 		public CPrivateDirectoryRecord AppendPrivate ()
@@ -292,25 +292,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // An element marked NA is never written. One marked N1 is written even when it holds
             // no values, so a required element still appears empty. Any other level is written
             // only when it has at least one value.
-            if( m_SpecificCharacterSet.Mandatory != Mandatories.NA)
+            if( m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
             {
-                if (m_SpecificCharacterSet.Mandatory == Mandatories.N1 || m_SpecificCharacterSet.Count > 0)
-                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.AllowDuplicates);
+                if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
+                    outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace);
             }
-            if( m_InstanceNumber.Mandatory != Mandatories.NA)
+            if( m_InstanceNumber.Mandatory != Mandatories.DontSend)
             {
-                if (m_InstanceNumber.Mandatory == Mandatories.N1 || m_InstanceNumber.Count > 0)
-                    outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.AllowDuplicates);
+                if (m_InstanceNumber.Mandatory == Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
+                    outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Replace);
             }
-            if( m_ContentDate.Mandatory != Mandatories.NA)
+            if( m_ContentDate.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContentDate.Mandatory == Mandatories.N1 || m_ContentDate.Count > 0)
-                    outputMsg.Add(m_ContentDate, Sequence.DupFlag.AllowDuplicates);
+                if (m_ContentDate.Mandatory == Mandatories.ReqEmpty || m_ContentDate.Count > 0)
+                    outputMsg.Add(m_ContentDate, Sequence.DupFlag.Replace);
             }
-            if( m_ContentTime.Mandatory != Mandatories.NA)
+            if( m_ContentTime.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContentTime.Mandatory == Mandatories.N1 || m_ContentTime.Count > 0)
-                    outputMsg.Add(m_ContentTime, Sequence.DupFlag.AllowDuplicates);
+                if (m_ContentTime.Mandatory == Mandatories.ReqEmpty || m_ContentTime.Count > 0)
+                    outputMsg.Add(m_ContentTime, Sequence.DupFlag.Replace);
             }
         }
         public CWaveformDirectoryRecord CopyTo (CWaveformDirectoryRecord to)

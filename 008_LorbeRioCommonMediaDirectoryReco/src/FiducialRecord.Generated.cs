@@ -311,19 +311,19 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 		void Create()
 		{
 			m_SpecificCharacterSet = new CS((DicomTag)0x00080005u);
-			m_SpecificCharacterSet.Mandatory=Mandatories.Type1C;
+			m_SpecificCharacterSet.Mandatory=Mandatories.Optional;
 			m_ContentDate = new DA((DicomTag)0x00080023u);
-			m_ContentDate.Mandatory=Mandatories.Type2;
+			m_ContentDate.Mandatory=Mandatories.Req;
 			m_ContentTime = new TM((DicomTag)0x00080033u);
-			m_ContentTime.Mandatory=Mandatories.Type2;
+			m_ContentTime.Mandatory=Mandatories.Req;
 			m_InstanceNumber = new IS((DicomTag)0x00200013u);
-			m_InstanceNumber.Mandatory=Mandatories.Type2;
+			m_InstanceNumber.Mandatory=Mandatories.Req;
 			m_ContentLabel = new CS((DicomTag)0x00700080u);
-			m_ContentLabel.Mandatory=Mandatories.Type2;
+			m_ContentLabel.Mandatory=Mandatories.Req;
 			m_ContentDescription = new LO((DicomTag)0x00700081u);
-			m_ContentDescription.Mandatory=Mandatories.Type1;
+			m_ContentDescription.Mandatory=Mandatories.ReqEmpty;
 			m_ContentCreatorsName = new PN((DicomTag)0x00700084u);
-			m_ContentCreatorsName.Mandatory=Mandatories.Type1;
+			m_ContentCreatorsName.Mandatory=Mandatories.ReqEmpty;
 			m_ContentCreatorsIdentificationCodeSequence = 
 				new FiducialDirectoryRecord.ContentCreatorsIdentificationCodeSequence.Collection();
 
@@ -462,68 +462,68 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 		public override void DoWrite(Sequence outputMsg)
 		{
 			base.DoWrite (outputMsg);
-			if(m_SpecificCharacterSet.Mandatory != Mandatories.Type4)
+			if(m_SpecificCharacterSet.Mandatory != Mandatories.DontSend)
 			{
-				if(m_SpecificCharacterSet.Mandatory==Mandatories.Type1 || m_SpecificCharacterSet.Count > 0)
+				if(m_SpecificCharacterSet.Mandatory==Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
 				{
-					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Add);
+					outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_ContentDate.Mandatory != Mandatories.Type4)
+			if(m_ContentDate.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentDate.Mandatory==Mandatories.Type1 || m_ContentDate.Count > 0)
+				if(m_ContentDate.Mandatory==Mandatories.ReqEmpty || m_ContentDate.Count > 0)
 				{
-					outputMsg.Add(m_ContentDate, Sequence.DupFlag.Add);
+					outputMsg.Add(m_ContentDate, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_ContentTime.Mandatory != Mandatories.Type4)
+			if(m_ContentTime.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentTime.Mandatory==Mandatories.Type1 || m_ContentTime.Count > 0)
+				if(m_ContentTime.Mandatory==Mandatories.ReqEmpty || m_ContentTime.Count > 0)
 				{
-					outputMsg.Add(m_ContentTime, Sequence.DupFlag.Add);
+					outputMsg.Add(m_ContentTime, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_InstanceNumber.Mandatory != Mandatories.Type4)
+			if(m_InstanceNumber.Mandatory != Mandatories.DontSend)
 			{
-				if(m_InstanceNumber.Mandatory==Mandatories.Type1 || m_InstanceNumber.Count > 0)
+				if(m_InstanceNumber.Mandatory==Mandatories.ReqEmpty || m_InstanceNumber.Count > 0)
 				{
-					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Add);
+					outputMsg.Add(m_InstanceNumber, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_ContentLabel.Mandatory != Mandatories.Type4)
+			if(m_ContentLabel.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentLabel.Mandatory==Mandatories.Type1 || m_ContentLabel.Count > 0)
+				if(m_ContentLabel.Mandatory==Mandatories.ReqEmpty || m_ContentLabel.Count > 0)
 				{
-					outputMsg.Add(m_ContentLabel, Sequence.DupFlag.Add);
+					outputMsg.Add(m_ContentLabel, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_ContentDescription.Mandatory != Mandatories.Type4)
+			if(m_ContentDescription.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentDescription.Mandatory==Mandatories.Type1 || m_ContentDescription.Count > 0)
+				if(m_ContentDescription.Mandatory==Mandatories.ReqEmpty || m_ContentDescription.Count > 0)
 				{
-					outputMsg.Add(m_ContentDescription, Sequence.DupFlag.Add);
+					outputMsg.Add(m_ContentDescription, Sequence.DupFlag.Replace);
 				}
 			}
-			if(m_ContentCreatorsName.Mandatory != Mandatories.Type4)
+			if(m_ContentCreatorsName.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentCreatorsName.Mandatory==Mandatories.Type1 || m_ContentCreatorsName.Count > 0)
+				if(m_ContentCreatorsName.Mandatory==Mandatories.ReqEmpty || m_ContentCreatorsName.Count > 0)
 				{
-					outputMsg.Add(m_ContentCreatorsName, Sequence.DupFlag.Add);
+					outputMsg.Add(m_ContentCreatorsName, Sequence.DupFlag.Replace);
 				}
 			}
 			// The sequences follow the same Type4/Type1/count rule, but they write themselves into
 			// outputMsg instead of being added with DupFlag.Add.
-			if(m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.Type4)
+			if(m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ContentCreatorsIdentificationCodeSequence.Mandatory==Mandatories.Type1 
+				if(m_ContentCreatorsIdentificationCodeSequence.Mandatory==Mandatories.ReqEmpty 
 					|| m_ContentCreatorsIdentificationCodeSequence.Count > 0)
 				{
 					m_ContentCreatorsIdentificationCodeSequence.Write(outputMsg);
 				}
 			}
-			if(m_FiducialSetSequence.Mandatory != Mandatories.Type4)
+			if(m_FiducialSetSequence.Mandatory != Mandatories.DontSend)
 			{
-				if(m_FiducialSetSequence.Mandatory==Mandatories.Type1 
+				if(m_FiducialSetSequence.Mandatory==Mandatories.ReqEmpty 
 					|| m_FiducialSetSequence.Count > 0)
 				{
 					m_FiducialSetSequence.Write(outputMsg);

@@ -52,7 +52,7 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
         /// With MandatoryEmptyOK the owning record's DoWrite skips this sequence while it has no
         /// items. Only MandatoryError forces an empty sequence to be written.
         /// </summary>
-        Mandatories m_Mandatory = Mandatories.MandatoryEmptyOK;
+        Mandatories m_Mandatory = Mandatories.Unspecified;
         public Mandatories Mandatory
         {
             get { return m_Mandatory; }
@@ -108,7 +108,7 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             }
             catch (System.Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }
@@ -162,7 +162,7 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             Write(sq);
             // The filled SQ is handed to the message with DupFlag.NoAdd, so the message's
             // duplicate-tag rule decides what happens if that tag is already present.
-            outputMsg.Add(sq, Sequence.DupFlag.NoAdd);
+            outputMsg.Add(sq, Sequence.DupFlag.Ignore);
         }
 
         /////////////////////////////////////////////////////////////////////
@@ -505,33 +505,33 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             // SpecificCharacterSet
             m_SpecificCharacterSet = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)8) << 16) | 5u));
             // MandatoryWarning is written only when the element holds values.
-            m_SpecificCharacterSet.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryWarning;
+            m_SpecificCharacterSet.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 
             // ContentDate
             m_ContentDate = new LorbeRio.Common.Lib.DataElement.DA((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)8) << 16) | 35u));
-            m_ContentDate.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryOptional;
+            m_ContentDate.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 
             // ContentTime
             m_ContentTime = new LorbeRio.Common.Lib.DataElement.TM((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)8) << 16) | 51u));
-            m_ContentTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryOptional;
+            m_ContentTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 
             // InstanceNumber
             m_InstanceNumber = new LorbeRio.Common.Lib.DataElement.IS((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)32) << 16) | 19u));
-            m_InstanceNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryOptional;
+            m_InstanceNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 
             // ContentLabel
             m_ContentLabel = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)112) << 16) | 128u));
-            m_ContentLabel.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryOptional;
+            m_ContentLabel.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 
             // ContentDescription
             m_ContentDescription = new LorbeRio.Common.Lib.DataElement.LO((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)112) << 16) | 129u));
             // MandatoryError makes DoWrite emit this element even when it is empty.
-            m_ContentDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError;
+            m_ContentDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty;
 
             // ContentCreatorsName
             m_ContentCreatorsName = new LorbeRio.Common.Lib.DataElement.PN((LorbeRio.Common.Lib.DataElement.DicomTag)((((uint)112) << 16) | 132u));
             // Like ContentDescription, this element is always written, empty or not.
-            m_ContentCreatorsName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError;
+            m_ContentCreatorsName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty;
 
             // ContentCreatorsIdentificationCodeSequence
             m_ContentCreatorsIdentificationCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.Collection();
@@ -738,62 +738,62 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             base.DoWrite(outputMsg);
 
             // SpecificCharacterSet
-            if (m_SpecificCharacterSet.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
+            if (m_SpecificCharacterSet.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
                 // The same rule applies to each element. Forbid never writes. Error always writes,
                 // even when empty. Any other level writes only when the element holds at least one
                 // value.
-                if (m_SpecificCharacterSet.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_SpecificCharacterSet.Count > 0) {
-                    outputMsg.Add(m_SpecificCharacterSet, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+                if (m_SpecificCharacterSet.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0) {
+                    outputMsg.Add(m_SpecificCharacterSet, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentDate
-            if (m_ContentDate.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_ContentDate.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentDate.Count > 0) {
-                    outputMsg.Add(m_ContentDate, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_ContentDate.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_ContentDate.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentDate.Count > 0) {
+                    outputMsg.Add(m_ContentDate, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentTime
-            if (m_ContentTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_ContentTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentTime.Count > 0) {
-                    outputMsg.Add(m_ContentTime, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_ContentTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_ContentTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentTime.Count > 0) {
+                    outputMsg.Add(m_ContentTime, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // InstanceNumber
-            if (m_InstanceNumber.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_InstanceNumber.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_InstanceNumber.Count > 0) {
-                    outputMsg.Add(m_InstanceNumber, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_InstanceNumber.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_InstanceNumber.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_InstanceNumber.Count > 0) {
+                    outputMsg.Add(m_InstanceNumber, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentLabel
-            if (m_ContentLabel.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_ContentLabel.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentLabel.Count > 0) {
-                    outputMsg.Add(m_ContentLabel, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_ContentLabel.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_ContentLabel.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentLabel.Count > 0) {
+                    outputMsg.Add(m_ContentLabel, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentDescription
-            if (m_ContentDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_ContentDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentDescription.Count > 0) {
-                    outputMsg.Add(m_ContentDescription, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_ContentDescription.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_ContentDescription.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentDescription.Count > 0) {
+                    outputMsg.Add(m_ContentDescription, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentCreatorsName
-            if (m_ContentCreatorsName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
-                if (m_ContentCreatorsName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentCreatorsName.Count > 0) {
-                    outputMsg.Add(m_ContentCreatorsName, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoAdd);
+            if (m_ContentCreatorsName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if (m_ContentCreatorsName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentCreatorsName.Count > 0) {
+                    outputMsg.Add(m_ContentCreatorsName, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
                 }
             }
 
             // ContentCreatorsIdentificationCodeSequence
-            if (m_ContentCreatorsIdentificationCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryForbid) {
+            if (m_ContentCreatorsIdentificationCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
                 // With the default MandatoryEmptyOK, an empty sequence is left out of the output
                 // entirely.
-                if (m_ContentCreatorsIdentificationCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.MandatoryError || m_ContentCreatorsIdentificationCodeSequence.Count > 0) {
+                if (m_ContentCreatorsIdentificationCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentCreatorsIdentificationCodeSequence.Count > 0) {
                     m_ContentCreatorsIdentificationCodeSequence.Write(outputMsg);
                 }
             }
@@ -872,7 +872,7 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             }
             catch (System.Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }

@@ -70,7 +70,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
 
             // Describes whether the sequence is mandatory or not
-			private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.TM;	// mandatory field //
+			private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;	// mandatory field //
 
 			#endregion
 
@@ -155,7 +155,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 				}
 				catch (Exception ex)
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.LOG_ERROR))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					{
 						LogMsg.Error(LogInfo.Subsystem, ex);
 					}
@@ -230,7 +230,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 				// ACCEPT_DUP_NEW is passed so a ConceptCodeSequence element already in outputMsg
 				// is handled by that flag rather than left unchanged, which matters when Write is
 				// called twice on one message.
-				outputMsg.Add(outputSq, Sequence.DupFlag.ACCEPT_DUP_NEW);
+				outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 			}
 	
 			#endregion

@@ -89,9 +89,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord
 			private void	Create ()
 			{
 				m_ReferencedSOPClassUID	= new UI(DicomTag.ReferencedSOPClassUID);
-				m_ReferencedSOPClassUID.Mandatory	= Mandatories.Type2;
+				m_ReferencedSOPClassUID.Mandatory	= Mandatories.Req;
 				m_ReferencedSOPInstanceUID	= new UI(DicomTag.ReferencedSOPInstanceUID);
-				m_ReferencedSOPInstanceUID.Mandatory	= Mandatories.Type2;
+				m_ReferencedSOPInstanceUID.Mandatory	= Mandatories.Req;
 			}
 			#endregion Create
 
@@ -138,14 +138,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord
 			{
 			// Type3 elements are never written. Type1 elements are always written, and other types
 			// are written only if they hold a value.
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Type3)
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{														// UI
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.Type1 || m_ReferencedSOPClassUID.Count > 0)
-				outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.DuplicateCheck);
-			}		if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Type3)
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0)
+				outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Error);
+			}		if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{														// UI
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Type1 || m_ReferencedSOPInstanceUID.Count > 0)
-				outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.DuplicateCheck);
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0)
+				outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Error);
 			}		}
 			#endregion DoWrite
 

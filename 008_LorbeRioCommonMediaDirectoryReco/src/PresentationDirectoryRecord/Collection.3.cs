@@ -19,7 +19,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 				/// Starts as Conditional, so an empty institution code list is not written unless
 				/// this flag is changed to Type2.
 				/// </summary>
-				private Common.Lib.DataElement.Mandatories m_Mandatory = Common.Lib.DataElement.Mandatories.Conditional;	// SQ Mandatory flag
+				private Common.Lib.DataElement.Mandatories m_Mandatory = Common.Lib.DataElement.Mandatories.Unspecified;	// SQ Mandatory flag
 
 				///<summary>
 				/// Indexer
@@ -170,7 +170,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 					// tag already in the message is replaced.
 					Common.Lib.DataElement.SQ outputSq = new Common.Lib.DataElement.SQ(Common.Lib.DataElement.DicomTag.InstitutionCodeSequence);
 					Write(outputSq);
-					outputMsg.Add(outputSq, Common.Lib.DataElement.Sequence.DupFlag.InsertDupReplaces);
+					outputMsg.Add(outputSq, Common.Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 
 				///<summary>

@@ -17,7 +17,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 			/// Starts as Conditional, so the owning writer skips an empty list unless this flag is
 			/// changed to Type2.
 			/// </summary>
-			private Common.Lib.DataElement.Mandatories m_Mandatory = Common.Lib.DataElement.Mandatories.Conditional;	// SQ Mandatory flag
+			private Common.Lib.DataElement.Mandatories m_Mandatory = Common.Lib.DataElement.Mandatories.Unspecified;	// SQ Mandatory flag
 
 			///<summary>
 			/// Indexer
@@ -167,7 +167,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 				// already in the message is replaced.
 				Common.Lib.DataElement.SQ outputSq = new Common.Lib.DataElement.SQ(Common.Lib.DataElement.DicomTag.ReferencedSeriesSequence);
 				Write(outputSq);
-				outputMsg.Add(outputSq, Common.Lib.DataElement.Sequence.DupFlag.InsertDupReplaces);
+				outputMsg.Add(outputSq, Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}
 
 			///<summary>

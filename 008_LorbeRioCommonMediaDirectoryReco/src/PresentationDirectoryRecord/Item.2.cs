@@ -108,9 +108,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 					// Both identifiers are marked Type1, so ValidateCount is expected to require a
 					// value for each.
 					m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
-					m_ReferencedSOPClassUID.Mandatory = Mandatories.Type1;
+					m_ReferencedSOPClassUID.Mandatory = Mandatories.Req;
 					m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
-					m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Type1;
+					m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Req;
 				}
 				
 				///<summary>
@@ -163,12 +163,12 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 				{
 					// NotAllowed elements are never written; Type2 is written even when empty, any
 					// other type only when it has a value.
-					if (m_ReferencedSOPClassUID.Mandatory != Common.Lib.DataElement.Mandatories.NotAllowed)
-						if (m_ReferencedSOPClassUID.Mandatory == Common.Lib.DataElement.Mandatories.Type2 || m_ReferencedSOPClassUID.Count > 0)
-							outputMsg.Add(m_ReferencedSOPClassUID, Common.Lib.DataElement.Sequence.DupFlag.InsertDupReplaces);
-					if (m_ReferencedSOPInstanceUID.Mandatory != Common.Lib.DataElement.Mandatories.NotAllowed)
-						if (m_ReferencedSOPInstanceUID.Mandatory == Common.Lib.DataElement.Mandatories.Type2 || m_ReferencedSOPInstanceUID.Count > 0)
-							outputMsg.Add(m_ReferencedSOPInstanceUID, Common.Lib.DataElement.Sequence.DupFlag.InsertDupReplaces);
+					if (m_ReferencedSOPClassUID.Mandatory != Common.Lib.DataElement.Mandatories.DontSend)
+						if (m_ReferencedSOPClassUID.Mandatory == Common.Lib.DataElement.Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0)
+							outputMsg.Add(m_ReferencedSOPClassUID, Common.Lib.DataElement.Sequence.DupFlag.Replace);
+					if (m_ReferencedSOPInstanceUID.Mandatory != Common.Lib.DataElement.Mandatories.DontSend)
+						if (m_ReferencedSOPInstanceUID.Mandatory == Common.Lib.DataElement.Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0)
+							outputMsg.Add(m_ReferencedSOPInstanceUID, Common.Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 
 				private void ReadGroup0008(Common.Lib.DataElement.Group group)

@@ -104,7 +104,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 				// Series Instance UID is marked Type1, so ValidateCount is expected to require a
 				// value for it.
 				m_SeriesInstanceUID = new Common.Lib.DataElement.UI(Common.Lib.DataElement.DicomTag.SeriesInstanceUID);
-				m_SeriesInstanceUID.Mandatory = Common.Lib.DataElement.Mandatories.Type1;
+				m_SeriesInstanceUID.Mandatory = Common.Lib.DataElement.Mandatories.Req;
 				m_ReferencedImageSequence = new ReferencedImageSequence.Collection();
 			}
 				
@@ -158,13 +158,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord
 			{
 				// NotAllowed elements are never written; Type2 is written even when empty, any
 				// other type only when it has a value.
-				if (m_SeriesInstanceUID.Mandatory != Common.Lib.DataElement.Mandatories.NotAllowed)
-					if (m_SeriesInstanceUID.Mandatory == Common.Lib.DataElement.Mandatories.Type2 || m_SeriesInstanceUID.Count > 0)
-						outputMsg.Add(m_SeriesInstanceUID, Common.Lib.DataElement.Sequence.DupFlag.InsertDupReplaces);
+				if (m_SeriesInstanceUID.Mandatory != Common.Lib.DataElement.Mandatories.DontSend)
+					if (m_SeriesInstanceUID.Mandatory == Common.Lib.DataElement.Mandatories.ReqEmpty || m_SeriesInstanceUID.Count > 0)
+						outputMsg.Add(m_SeriesInstanceUID, Common.Lib.DataElement.Sequence.DupFlag.Replace);
 				// The image list starts as Conditional, so with no items it is left out of the
 				// output entirely.
-				if (m_ReferencedImageSequence.Mandatory != Common.Lib.DataElement.Mandatories.NotAllowed)
-					if (m_ReferencedImageSequence.Mandatory == Common.Lib.DataElement.Mandatories.Type2 || m_ReferencedImageSequence.Count > 0)
+				if (m_ReferencedImageSequence.Mandatory != Common.Lib.DataElement.Mandatories.DontSend)
+					if (m_ReferencedImageSequence.Mandatory == Common.Lib.DataElement.Mandatories.ReqEmpty || m_ReferencedImageSequence.Count > 0)
 						m_ReferencedImageSequence.Write(outputMsg);
 			}
 

@@ -507,36 +507,36 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
             m_CodeValue = new SH((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080100u);
             // With Optional set, DoWrite leaves this element out until it holds a value. Changing
             // this to Must would make it write even when empty.
-            m_CodeValue.Mandatory = Mandatories.MANDATORY_Optional;
+            m_CodeValue.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeDesignator = new SH((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080102u);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.MANDATORY_Optional;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeVersion = new SH((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080103u);
-            m_CodingSchemeVersion.Mandatory = Mandatories.MANDATORY_Optional;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
             m_CodeMeaning = new LO((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080104u);
-            m_CodeMeaning.Mandatory = Mandatories.MANDATORY_Optional;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
 
             // This tag is handled out of numeric order here and in DoWrite. Write order within the
             // sequence follows the DoWrite statements.
             m_ContextIdentifier = new CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x0008010Fu);
-            m_ContextIdentifier.Mandatory = Mandatories.MANDATORY_Optional;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
             m_MappingResource = new CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080105u);
-            m_MappingResource.Mandatory = Mandatories.MANDATORY_Optional;
+            m_MappingResource.Mandatory = Mandatories.Optional;
 
             m_ContextGroupVersion = new DT((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080106u);
-            m_ContextGroupVersion.Mandatory = Mandatories.MANDATORY_Optional;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionFlag = new CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x0008010Bu);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.MANDATORY_Optional;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
             m_ContextGroupLocalVersion = new DT((LorbeRio.Common.Lib.DataElement.DicomTag)0x00080107u);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.MANDATORY_Optional;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionCreatorUID = new UI((LorbeRio.Common.Lib.DataElement.DicomTag)0x0008010Du);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.MANDATORY_Optional;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 
         }
 
@@ -598,45 +598,45 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
         {
             // Create marks every element here as Optional, so unless a caller changes Mandatory,
             // an element that was never set or read is left out of the output entirely.
-            if (m_CodeValue.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_CodeValue.Mandatory == Mandatories.MANDATORY_Must || m_CodeValue.Count > 0)
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.DUP_Exception);
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Error);
 
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.MANDATORY_Must || m_CodingSchemeDesignator.Count > 0)
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.DUP_Exception);
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Error);
 
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.MANDATORY_Must || m_CodingSchemeVersion.Count > 0)
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.DUP_Exception);
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Error);
 
-            if (m_CodeMeaning.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_CodeMeaning.Mandatory == Mandatories.MANDATORY_Must || m_CodeMeaning.Count > 0)
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.DUP_Exception);
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Error);
 
-            if (m_ContextIdentifier.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_ContextIdentifier.Mandatory == Mandatories.MANDATORY_Must || m_ContextIdentifier.Count > 0)
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.DUP_Exception);
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Error);
 
-            if (m_MappingResource.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_MappingResource.Mandatory == Mandatories.MANDATORY_Must || m_MappingResource.Count > 0)
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.DUP_Exception);
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Error);
 
-            if (m_ContextGroupVersion.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_ContextGroupVersion.Mandatory == Mandatories.MANDATORY_Must || m_ContextGroupVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.DUP_Exception);
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Error);
 
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.MANDATORY_Must || m_ContextGroupExtensionFlag.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.DUP_Exception);
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Error);
 
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.MANDATORY_Must || m_ContextGroupLocalVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.DUP_Exception);
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Error);
 
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.MANDATORY_Unnecessary)
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.MANDATORY_Must || m_ContextGroupExtensionCreatorUID.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.DUP_Exception);
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Error);
 
         }
 

@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		/// <summary>
 		/// Starts as Conditional; the value is only stored here and nothing in this class reads it.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public Item this[int index]
 		{
@@ -166,7 +166,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		{
 			SQ outputSq = new SQ(DicomTag.SourceInstanceSequence);
 			Write(outputSq);
-			outputMsg.Add(outputSq, Sequence.DupFlag.Fail);
+			outputMsg.Add(outputSq, Sequence.DupFlag.Error);
 		}
 
 		//********************* CopyTo ******************

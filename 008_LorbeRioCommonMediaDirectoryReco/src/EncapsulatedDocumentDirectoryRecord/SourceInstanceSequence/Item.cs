@@ -149,14 +149,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		{
 			// An element is written if it is Mandatory even when empty, or if it holds at least
 			// one value; Prohibited elements are never written.
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Prohibited)						//note: Mandatory should not be Prohibited anyway
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.Mandatory ||
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)						//note: Mandatory should not be Prohibited anyway
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ReferencedSOPClassUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Fail);
-			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Prohibited)						//note: Mandatory should not be Prohibited anyway
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Mandatory ||
+					outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Error);
+			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)						//note: Mandatory should not be Prohibited anyway
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ReferencedSOPInstanceUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Fail);
+					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Error);
 		}
 
 		private void ReadGroup0008(Group group)

@@ -236,13 +236,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodes.Collection ();
 			m_PersonsAddress = new DataElement.ST (DicomTag.PersonsAddress);
 			// Cond makes DoWrite skip this element while it is empty.
-			m_PersonsAddress.Mandatory = Mandatories.Cond;
+			m_PersonsAddress.Mandatory = Mandatories.Optional;
 			m_PersonsTelephoneNumbers = new DataElement.LO (DicomTag.PersonsTelephoneNumbers);
-			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Cond;
+			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new DataElement.LO (DicomTag.InstitutionName);
-			m_InstitutionName.Mandatory = Mandatories.Cond;
+			m_InstitutionName.Mandatory = Mandatories.Optional;
 			m_InstitutionAddress = new DataElement.ST (DicomTag.InstitutionAddress);
-			m_InstitutionAddress.Mandatory = Mandatories.Cond;
+			m_InstitutionAddress.Mandatory = Mandatories.Optional;
 			m_InstitutionCodeSequence = new InstitutionCodes.Collection ();
 
 		}
@@ -304,57 +304,57 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 		/// <param name="outputMsg">Sequence to write content to</param>
 		public void DoWrite (Sequence outputMsg)
 		{
-			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.U)
+			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
 			{
 				// The person code list keeps its default mandatory setting, which is neither U nor
 				// M, so it is written only when it holds at least one item; an empty list adds
 				// nothing to the output.
-				if (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.M || m_PersonIdentificationCodeSequence.Count > 0)
+				if (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || m_PersonIdentificationCodeSequence.Count > 0)
 				{
 					m_PersonIdentificationCodeSequence.Write (outputMsg);
 				}
 			}
 
-			if (m_PersonsAddress.Mandatory != Mandatories.U)
+			if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
 			{
 				// This element is created with Mandatory set to Cond, so it is written only when
 				// it holds a value. Replace means a second write into the same message overwrites
 				// the earlier element instead of adding a duplicate.
-				if (m_PersonsAddress.Mandatory == Mandatories.M || m_PersonsAddress.Count > 0)
+				if (m_PersonsAddress.Mandatory == Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
 				{
 					outputMsg.Add (m_PersonsAddress, Sequence.DupFlag.Replace);
 				}
 			}
 
-			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.U)
+			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.M || m_PersonsTelephoneNumbers.Count > 0)
+				if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
 				{
 					outputMsg.Add (m_PersonsTelephoneNumbers, Sequence.DupFlag.Replace);
 				}
 			}
 
-			if (m_InstitutionName.Mandatory != Mandatories.U)
+			if (m_InstitutionName.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionName.Mandatory == Mandatories.M || m_InstitutionName.Count > 0)
+				if (m_InstitutionName.Mandatory == Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
 				{
 					outputMsg.Add (m_InstitutionName, Sequence.DupFlag.Replace);
 				}
 			}
 
-			if (m_InstitutionAddress.Mandatory != Mandatories.U)
+			if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionAddress.Mandatory == Mandatories.M || m_InstitutionAddress.Count > 0)
+				if (m_InstitutionAddress.Mandatory == Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
 				{
 					outputMsg.Add (m_InstitutionAddress, Sequence.DupFlag.Replace);
 				}
 			}
 
-			if (m_InstitutionCodeSequence.Mandatory != Mandatories.U)
+			if (m_InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
 			{
 				// The institution code list works the same way as the person code list: with its
 				// default setting it is written only when it has items.
-				if (m_InstitutionCodeSequence.Mandatory == Mandatories.M || m_InstitutionCodeSequence.Count > 0)
+				if (m_InstitutionCodeSequence.Mandatory == Mandatories.ReqEmpty || m_InstitutionCodeSequence.Count > 0)
 				{
 					m_InstitutionCodeSequence.Write (outputMsg);
 				}
@@ -497,7 +497,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 		#region Private Members
 
 		System.Collections.ArrayList	m_Items = new System.Collections.ArrayList ();
-		Mandatories				m_Mandatory = Mandatories.Unknown;
+		Mandatories				m_Mandatory = Mandatories.Unspecified;
 		#endregion
 		#region Constructors
 

@@ -24,7 +24,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		/// While this stays Notset, a parent item writes the sequence only when it has items;
 		/// Required forces an empty sequence to be written.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Notset;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		//Public methods
 		
@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 				//Log the exception and return a generic error
 				//If you turn on the logger, this will be saved to the log module
 				//Please include this in your support request
-				if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
 					LogMsg.Error (LogInfo.Subsystem, eX);
 				
 				// Errors during dumping are logged and swallowed so that printing a record never

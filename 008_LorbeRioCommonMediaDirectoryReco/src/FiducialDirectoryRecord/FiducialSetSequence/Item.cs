@@ -178,27 +178,27 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		{
 			//Data elements with SetValue and GetValue
 
-			if (m_FrameOfReferenceUID.Mandatory != Mandatories.Unused)
+			if (m_FrameOfReferenceUID.Mandatory != Mandatories.DontSend)
 			{
 				// A field is written when marked Required or when it holds values; Unused
 				// suppresses it entirely.
-				if (m_FrameOfReferenceUID.Mandatory == Mandatories.Required || m_FrameOfReferenceUID.Count > 0)
+				if (m_FrameOfReferenceUID.Mandatory == Mandatories.ReqEmpty || m_FrameOfReferenceUID.Count > 0)
 					outputMsg.Add (m_FrameOfReferenceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			}
 
 			//Sequences
 						
-			if (m_ReferencedImageSequence.Mandatory != Mandatories.Unused)
+			if (m_ReferencedImageSequence.Mandatory != Mandatories.DontSend)
 			{
 				// An empty sequence is skipped unless Required, so a Notset sequence with no items
 				// leaves no element.
-				if (m_ReferencedImageSequence.Mandatory == Mandatories.Required ||  m_ReferencedImageSequence.Count > 0)
+				if (m_ReferencedImageSequence.Mandatory == Mandatories.ReqEmpty ||  m_ReferencedImageSequence.Count > 0)
 					m_ReferencedImageSequence.Write (outputMsg);
 			}
 						
-			if (m_FiducialSequence.Mandatory != Mandatories.Unused)
+			if (m_FiducialSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_FiducialSequence.Mandatory == Mandatories.Required ||  m_FiducialSequence.Count > 0)
+				if (m_FiducialSequence.Mandatory == Mandatories.ReqEmpty ||  m_FiducialSequence.Count > 0)
 					m_FiducialSequence.Write (outputMsg);
 			}
 			

@@ -138,7 +138,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Derivation
 			// the same collection twice into one message throws.
 			SQ Sq = new SQ((DicomTag)0x00089215u);
 			Write(Sq);
-			outputMsg.Add(Sq,Sequence.DupFlag.ThrowIfDup);
+			outputMsg.Add(Sq,Sequence.DupFlag.Error);
 		}
 
 		public Collection CopyTo(Collection to)
@@ -200,6 +200,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Derivation
 		}
 
 		private ArrayList m_Items = new ArrayList();
-		private Mandatories m_Mandatory = Mandatories.NotApplicable;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 	}
 }

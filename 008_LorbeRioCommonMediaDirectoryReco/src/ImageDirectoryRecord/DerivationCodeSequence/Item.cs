@@ -361,34 +361,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Derivation
         private void Create()
         {
             m_CodeValue = new SH(ConstTag.CodeValue);
-            m_CodeValue.Mandatory = Mandatories.Type2;
+            m_CodeValue.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeDesignator = new SH(ConstTag.CodingSchemeDesignator);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeVersion = new SH(ConstTag.CodingSchemeVersion);
-            m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
             m_CodeMeaning = new LO(ConstTag.CodeMeaning);
-            m_CodeMeaning.Mandatory = Mandatories.Type2;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
 
             m_ContextIdentifier = new CS(ConstTag.ContextIdentifier);
-            m_ContextIdentifier.Mandatory = Mandatories.Type2;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
             m_MappingResource = new CS(ConstTag.MappingResource);
-            m_MappingResource.Mandatory = Mandatories.Type2;
+            m_MappingResource.Mandatory = Mandatories.Optional;
 
             m_ContextGroupVersion = new DT(ConstTag.ContextGroupVersion);
-            m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionFlag = new CS(ConstTag.ContextGroupExtensionFlag);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
             m_ContextGroupLocalVersion = new DT(ConstTag.ContextGroupLocalVersion);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionCreatorUID = new UI(ConstTag.ContextGroupExtensionCreatorUID);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 
         /// <summary>
@@ -445,81 +445,81 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Derivation
         /// </summary>
         public void DoWrite(Sequence outputMsg)
         {
-            if (m_CodeValue.Mandatory != Mandatories.Invalid)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
-                if ((m_CodeValue.Mandatory == Mandatories.Type1) || (m_CodeValue.Count > 0))
+                if ((m_CodeValue.Mandatory == Mandatories.ReqEmpty) || (m_CodeValue.Count > 0))
                 {
                     outputMsg.Add(m_CodeValue);
                 }
             }
 
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Invalid)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if ((m_CodingSchemeDesignator.Mandatory == Mandatories.Type1) || (m_CodingSchemeDesignator.Count > 0))
+                if ((m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count > 0))
                 {
                     outputMsg.Add(m_CodingSchemeDesignator);
                 }
             }
 
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Invalid)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if ((m_CodingSchemeVersion.Mandatory == Mandatories.Type1) || (m_CodingSchemeVersion.Count > 0))
+                if ((m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count > 0))
                 {
                     outputMsg.Add(m_CodingSchemeVersion);
                 }
             }
 
-            if (m_CodeMeaning.Mandatory != Mandatories.Invalid)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if ((m_CodeMeaning.Mandatory == Mandatories.Type1) || (m_CodeMeaning.Count > 0))
+                if ((m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || (m_CodeMeaning.Count > 0))
                 {
                     outputMsg.Add(m_CodeMeaning);
                 }
             }
 
-            if (m_ContextIdentifier.Mandatory != Mandatories.Invalid)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ContextIdentifier.Mandatory == Mandatories.Type1) || (m_ContextIdentifier.Count > 0))
+                if ((m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || (m_ContextIdentifier.Count > 0))
                 {
                     outputMsg.Add(m_ContextIdentifier);
                 }
             }
 
-            if (m_MappingResource.Mandatory != Mandatories.Invalid)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if ((m_MappingResource.Mandatory == Mandatories.Type1) || (m_MappingResource.Count > 0))
+                if ((m_MappingResource.Mandatory == Mandatories.ReqEmpty) || (m_MappingResource.Count > 0))
                 {
                     outputMsg.Add(m_MappingResource);
                 }
             }
 
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ContextGroupVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupVersion.Count > 0))
+                if ((m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count > 0))
                 {
                     outputMsg.Add(m_ContextGroupVersion);
                 }
             }
 
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionFlag.Count > 0))
+                if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count > 0))
                 {
                     outputMsg.Add(m_ContextGroupExtensionFlag);
                 }
             }
 
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupLocalVersion.Count > 0))
+                if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count > 0))
                 {
                     outputMsg.Add(m_ContextGroupLocalVersion);
                 }
             }
 
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionCreatorUID.Count > 0))
+                if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count > 0))
                 {
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID);
                 }

@@ -24,7 +24,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageS
 		/// here. The owning item checks this flag to decide whether the sequence is written when it
 		/// has no items.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Undefined;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#endregion
 
@@ -129,7 +129,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageS
 			{
 				// Any failure while dumping is logged (only if error level is enabled), and the
 				// caller gets a marker string instead of the exception.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERR))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(
 						LogInfo.Subsystem, e);

@@ -139,21 +139,21 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageS
 			// this field. A tag changed here must also change in ReadGroup0028 or ReadGroup7FE0,
 			// or the element is written but never read back.
 			m_SamplesPerPixel = new US((DicomTag)0x00280002u);
-			m_SamplesPerPixel.Mandatory = Mandatories.Empty;
+			m_SamplesPerPixel.Mandatory = Mandatories.Req;
 			m_PhotometricInterpretation = new CS((DicomTag)0x00280004u);
-			m_PhotometricInterpretation.Mandatory = Mandatories.Empty;
+			m_PhotometricInterpretation.Mandatory = Mandatories.Req;
 			m_Rows = new US((DicomTag)0x00280010u);
-			m_Rows.Mandatory = Mandatories.Empty;
+			m_Rows.Mandatory = Mandatories.Req;
 			m_Columns = new US((DicomTag)0x00280011u);
-			m_Columns.Mandatory = Mandatories.Empty;
+			m_Columns.Mandatory = Mandatories.Req;
 			m_BitsAllocated = new US((DicomTag)0x00280100u);
-			m_BitsAllocated.Mandatory = Mandatories.Empty;
+			m_BitsAllocated.Mandatory = Mandatories.Req;
 			m_BitsStored = new US((DicomTag)0x00280101u);
-			m_BitsStored.Mandatory = Mandatories.Empty;
+			m_BitsStored.Mandatory = Mandatories.Req;
 			m_HighBit = new US((DicomTag)0x00280102u);
-			m_HighBit.Mandatory = Mandatories.Empty;
+			m_HighBit.Mandatory = Mandatories.Req;
 			m_PixelRepresentation = new US((DicomTag)0x00280103u);
-			m_PixelRepresentation.Mandatory = Mandatories.Empty;
+			m_PixelRepresentation.Mandatory = Mandatories.Req;
 			// Pixel data starts as OW, but Set_PixelData and Read may swap in an OB. Code that
 			// needs the concrete type must test it rather than assume OW.
 			m_PixelData = new OW((DicomTag)0x7FE00010u);
@@ -245,27 +245,27 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageS
 		/// while empty, just as the optional ones are.
 		/// </summary>
 		public void DoWrite(Sequence outputMsg) {
-			if (m_SamplesPerPixel.Mandatory != Mandatories.NotAllowed) if (m_SamplesPerPixel.Mandatory == Mandatories.Required || m_SamplesPerPixel.Count > 0) outputMsg.Add(m_SamplesPerPixel, Sequence.DupFlag.Replace);
-			if (m_PhotometricInterpretation.Mandatory != Mandatories.NotAllowed) if (m_PhotometricInterpretation.Mandatory == Mandatories.Required || m_PhotometricInterpretation.Count > 0) outputMsg.Add(m_PhotometricInterpretation, Sequence.DupFlag.Replace);
-			if (m_Rows.Mandatory != Mandatories.NotAllowed) if (m_Rows.Mandatory == Mandatories.Required || m_Rows.Count > 0) outputMsg.Add(m_Rows, Sequence.DupFlag.Replace);
-			if (m_Columns.Mandatory != Mandatories.NotAllowed) if (m_Columns.Mandatory == Mandatories.Required || m_Columns.Count > 0) outputMsg.Add(m_Columns, Sequence.DupFlag.Replace);
-			if (m_BitsAllocated.Mandatory != Mandatories.NotAllowed) if (m_BitsAllocated.Mandatory == Mandatories.Required || m_BitsAllocated.Count > 0) outputMsg.Add(m_BitsAllocated, Sequence.DupFlag.Replace);
-			if (m_BitsStored.Mandatory != Mandatories.NotAllowed) if (m_BitsStored.Mandatory == Mandatories.Required || m_BitsStored.Count > 0) outputMsg.Add(m_BitsStored, Sequence.DupFlag.Replace);
-			if (m_HighBit.Mandatory != Mandatories.NotAllowed) if (m_HighBit.Mandatory == Mandatories.Required || m_HighBit.Count > 0) outputMsg.Add(m_HighBit, Sequence.DupFlag.Replace);
-			if (m_PixelRepresentation.Mandatory != Mandatories.NotAllowed) if (m_PixelRepresentation.Mandatory == Mandatories.Required || m_PixelRepresentation.Count > 0) outputMsg.Add(m_PixelRepresentation, Sequence.DupFlag.Replace);
-			if (m_PixelData.Mandatory != Mandatories.NotAllowed) if (m_PixelData.Mandatory == Mandatories.Required || m_PixelData.Count > 0) outputMsg.Add(m_PixelData, Sequence.DupFlag.Replace);
-			if (m_PlanarConfiguration.Mandatory != Mandatories.NotAllowed) if (m_PlanarConfiguration.Mandatory == Mandatories.Required || m_PlanarConfiguration.Count > 0) outputMsg.Add(m_PlanarConfiguration, Sequence.DupFlag.Replace);
-			if (m_PixelAspectRatio.Mandatory != Mandatories.NotAllowed) if (m_PixelAspectRatio.Mandatory == Mandatories.Required || m_PixelAspectRatio.Count > 0) outputMsg.Add(m_PixelAspectRatio, Sequence.DupFlag.Replace);
-			if (m_SmallestImagePixelValue.Mandatory != Mandatories.NotAllowed) if (m_SmallestImagePixelValue.Mandatory == Mandatories.Required || m_SmallestImagePixelValue.Count > 0) outputMsg.Add(m_SmallestImagePixelValue, Sequence.DupFlag.Replace);
-			if (m_LargestImagePixelValue.Mandatory != Mandatories.NotAllowed) if (m_LargestImagePixelValue.Mandatory == Mandatories.Required || m_LargestImagePixelValue.Count > 0) outputMsg.Add(m_LargestImagePixelValue, Sequence.DupFlag.Replace);
-			if (m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotAllowed) if (m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.Required || m_RedPaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
-			if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotAllowed) if (m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.Required || m_GreenPaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
-			if (m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotAllowed) if (m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.Required || m_BluePaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
-			if (m_RedPaletteColorLookupTableData.Mandatory != Mandatories.NotAllowed) if (m_RedPaletteColorLookupTableData.Mandatory == Mandatories.Required || m_RedPaletteColorLookupTableData.Count > 0) outputMsg.Add(m_RedPaletteColorLookupTableData, Sequence.DupFlag.Replace);
-			if (m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.NotAllowed) if (m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.Required || m_GreenPaletteColorLookupTableData.Count > 0) outputMsg.Add(m_GreenPaletteColorLookupTableData, Sequence.DupFlag.Replace);
-			if (m_BluePaletteColorLookupTableData.Mandatory != Mandatories.NotAllowed) if (m_BluePaletteColorLookupTableData.Mandatory == Mandatories.Required || m_BluePaletteColorLookupTableData.Count > 0) outputMsg.Add(m_BluePaletteColorLookupTableData, Sequence.DupFlag.Replace);
-			if (m_ICCProfile.Mandatory != Mandatories.NotAllowed) if (m_ICCProfile.Mandatory == Mandatories.Required || m_ICCProfile.Count > 0) outputMsg.Add(m_ICCProfile, Sequence.DupFlag.Replace);
-			if (m_PixelDataProviderURL.Mandatory != Mandatories.NotAllowed) if (m_PixelDataProviderURL.Mandatory == Mandatories.Required || m_PixelDataProviderURL.Count > 0) outputMsg.Add(m_PixelDataProviderURL, Sequence.DupFlag.Replace);
+			if (m_SamplesPerPixel.Mandatory != Mandatories.DontSend) if (m_SamplesPerPixel.Mandatory == Mandatories.ReqEmpty || m_SamplesPerPixel.Count > 0) outputMsg.Add(m_SamplesPerPixel, Sequence.DupFlag.Replace);
+			if (m_PhotometricInterpretation.Mandatory != Mandatories.DontSend) if (m_PhotometricInterpretation.Mandatory == Mandatories.ReqEmpty || m_PhotometricInterpretation.Count > 0) outputMsg.Add(m_PhotometricInterpretation, Sequence.DupFlag.Replace);
+			if (m_Rows.Mandatory != Mandatories.DontSend) if (m_Rows.Mandatory == Mandatories.ReqEmpty || m_Rows.Count > 0) outputMsg.Add(m_Rows, Sequence.DupFlag.Replace);
+			if (m_Columns.Mandatory != Mandatories.DontSend) if (m_Columns.Mandatory == Mandatories.ReqEmpty || m_Columns.Count > 0) outputMsg.Add(m_Columns, Sequence.DupFlag.Replace);
+			if (m_BitsAllocated.Mandatory != Mandatories.DontSend) if (m_BitsAllocated.Mandatory == Mandatories.ReqEmpty || m_BitsAllocated.Count > 0) outputMsg.Add(m_BitsAllocated, Sequence.DupFlag.Replace);
+			if (m_BitsStored.Mandatory != Mandatories.DontSend) if (m_BitsStored.Mandatory == Mandatories.ReqEmpty || m_BitsStored.Count > 0) outputMsg.Add(m_BitsStored, Sequence.DupFlag.Replace);
+			if (m_HighBit.Mandatory != Mandatories.DontSend) if (m_HighBit.Mandatory == Mandatories.ReqEmpty || m_HighBit.Count > 0) outputMsg.Add(m_HighBit, Sequence.DupFlag.Replace);
+			if (m_PixelRepresentation.Mandatory != Mandatories.DontSend) if (m_PixelRepresentation.Mandatory == Mandatories.ReqEmpty || m_PixelRepresentation.Count > 0) outputMsg.Add(m_PixelRepresentation, Sequence.DupFlag.Replace);
+			if (m_PixelData.Mandatory != Mandatories.DontSend) if (m_PixelData.Mandatory == Mandatories.ReqEmpty || m_PixelData.Count > 0) outputMsg.Add(m_PixelData, Sequence.DupFlag.Replace);
+			if (m_PlanarConfiguration.Mandatory != Mandatories.DontSend) if (m_PlanarConfiguration.Mandatory == Mandatories.ReqEmpty || m_PlanarConfiguration.Count > 0) outputMsg.Add(m_PlanarConfiguration, Sequence.DupFlag.Replace);
+			if (m_PixelAspectRatio.Mandatory != Mandatories.DontSend) if (m_PixelAspectRatio.Mandatory == Mandatories.ReqEmpty || m_PixelAspectRatio.Count > 0) outputMsg.Add(m_PixelAspectRatio, Sequence.DupFlag.Replace);
+			if (m_SmallestImagePixelValue.Mandatory != Mandatories.DontSend) if (m_SmallestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_SmallestImagePixelValue.Count > 0) outputMsg.Add(m_SmallestImagePixelValue, Sequence.DupFlag.Replace);
+			if (m_LargestImagePixelValue.Mandatory != Mandatories.DontSend) if (m_LargestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_LargestImagePixelValue.Count > 0) outputMsg.Add(m_LargestImagePixelValue, Sequence.DupFlag.Replace);
+			if (m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend) if (m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
+			if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend) if (m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
+			if (m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend) if (m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableDescriptor.Count > 0) outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
+			if (m_RedPaletteColorLookupTableData.Mandatory != Mandatories.DontSend) if (m_RedPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableData.Count > 0) outputMsg.Add(m_RedPaletteColorLookupTableData, Sequence.DupFlag.Replace);
+			if (m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.DontSend) if (m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableData.Count > 0) outputMsg.Add(m_GreenPaletteColorLookupTableData, Sequence.DupFlag.Replace);
+			if (m_BluePaletteColorLookupTableData.Mandatory != Mandatories.DontSend) if (m_BluePaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableData.Count > 0) outputMsg.Add(m_BluePaletteColorLookupTableData, Sequence.DupFlag.Replace);
+			if (m_ICCProfile.Mandatory != Mandatories.DontSend) if (m_ICCProfile.Mandatory == Mandatories.ReqEmpty || m_ICCProfile.Count > 0) outputMsg.Add(m_ICCProfile, Sequence.DupFlag.Replace);
+			if (m_PixelDataProviderURL.Mandatory != Mandatories.DontSend) if (m_PixelDataProviderURL.Mandatory == Mandatories.ReqEmpty || m_PixelDataProviderURL.Count > 0) outputMsg.Add(m_PixelDataProviderURL, Sequence.DupFlag.Replace);
 		}
 
         /// <summary>

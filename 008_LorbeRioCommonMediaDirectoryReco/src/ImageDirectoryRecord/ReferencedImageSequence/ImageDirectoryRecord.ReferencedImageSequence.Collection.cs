@@ -23,7 +23,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		/// Defaults to Undefined, and Read and CopyTo never change it; a copy made by Copy always
 		/// has Undefined.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Undefined;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#endregion
 
@@ -128,7 +128,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			{
 				// Any exception is logged if error level is on, and a marker string is returned so
 				// the caller sees no exception.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERR))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(
 						LogInfo.Subsystem, e);

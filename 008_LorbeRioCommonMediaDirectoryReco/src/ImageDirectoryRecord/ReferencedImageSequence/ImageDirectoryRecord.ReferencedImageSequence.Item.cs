@@ -217,13 +217,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			m_ReferencedSOPClassUID = new UI((DicomTag) 0x00081150);
 			// The class and instance UIDs are marked Yes and the frame and segment numbers Data_N.
 			// In DoWrite both kinds are written only when they hold values.
-			m_ReferencedSOPClassUID.Mandatory = Mandatories.Yes;
+			m_ReferencedSOPClassUID.Mandatory = Mandatories.Req;
 			m_ReferencedSOPInstanceUID = new UI((DicomTag) 0x00081155);
-			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Yes;
+			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Req;
 			m_ReferencedFrameNumber = new IS((DicomTag) 0x00081160);
-			m_ReferencedFrameNumber.Mandatory = Mandatories.Data_N;
+			m_ReferencedFrameNumber.Mandatory = Mandatories.Optional;
 			m_ReferencedSegmentNumber = new US((DicomTag) 0x0062000B);
-			m_ReferencedSegmentNumber.Mandatory = Mandatories.Data_N;
+			m_ReferencedSegmentNumber.Mandatory = Mandatories.Optional;
 			m_PurposeOfReferenceCodeSequence = new PurposeOfReferenceCodeSequence.Collection();
 		}
 		#endregion
@@ -289,30 +289,30 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			// No always skips an element. Data_E writes it even when empty. Any other value writes
 			// it only when it holds at least one value, so an empty Yes element is left out rather
 			// than written with zero length.
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.No)			
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.Data_E || 
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)			
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || 
 					m_ReferencedSOPClassUID.Count > 0)
 					outputMsg.Add(m_ReferencedSOPClassUID);
 						
-			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.No)			
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Data_E || 
+			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)			
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || 
 					m_ReferencedSOPInstanceUID.Count > 0)
 					outputMsg.Add(m_ReferencedSOPInstanceUID);
 						
-			if (m_ReferencedFrameNumber.Mandatory != Mandatories.No)			
-				if (m_ReferencedFrameNumber.Mandatory == Mandatories.Data_E || 
+			if (m_ReferencedFrameNumber.Mandatory != Mandatories.DontSend)			
+				if (m_ReferencedFrameNumber.Mandatory == Mandatories.ReqEmpty || 
 					m_ReferencedFrameNumber.Count > 0)
 					outputMsg.Add(m_ReferencedFrameNumber);
 						
-			if (m_ReferencedSegmentNumber.Mandatory != Mandatories.No)			
-				if (m_ReferencedSegmentNumber.Mandatory == Mandatories.Data_E || 
+			if (m_ReferencedSegmentNumber.Mandatory != Mandatories.DontSend)			
+				if (m_ReferencedSegmentNumber.Mandatory == Mandatories.ReqEmpty || 
 					m_ReferencedSegmentNumber.Count > 0)
 					outputMsg.Add(m_ReferencedSegmentNumber);
 
 			// The collection flag starts Undefined, so the sequence is written only when it has
 			// items, unless the owner sets Data_E.
-			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.No)			
-				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.Data_E || 
+			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.DontSend)			
+				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.ReqEmpty || 
 					m_PurposeOfReferenceCodeSequence.Count > 0)
 					m_PurposeOfReferenceCodeSequence.Write(outputMsg);
 		}

@@ -170,20 +170,20 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		/// entirely; otherwise it is written when Mandatory even if empty, or when it has values.
 		/// </summary>
 		public void DoWrite (Sequence outputMsg) {
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Unknown) {
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.Mandatory || m_ReferencedSOPClassUID.Count > 0) {
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend) {
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0) {
 					// Added by reference, so the message and this item share the same element
 					// object.
-					outputMsg.Add (m_ReferencedSOPClassUID, Sequence.DupFlag.CopyRef);
+					outputMsg.Add (m_ReferencedSOPClassUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Unknown) {
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Mandatory || m_ReferencedSOPInstanceUID.Count > 0) {
-					outputMsg.Add (m_ReferencedSOPInstanceUID, Sequence.DupFlag.CopyRef);
+			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend) {
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0) {
+					outputMsg.Add (m_ReferencedSOPInstanceUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.Unknown) {
-				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.Mandatory || m_PurposeOfReferenceCodeSequence.Count > 0) {
+			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.DontSend) {
+				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.ReqEmpty || m_PurposeOfReferenceCodeSequence.Count > 0) {
 					m_PurposeOfReferenceCodeSequence.Write (outputMsg);
 				}
 			}
@@ -271,7 +271,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		/// Starts as Conditional, so the parent writes this sequence only when it holds items,
 		/// unless a caller raises it to Mandatory.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.ReferencedInstanceSequence.Item this[int index] {
 			get {
@@ -363,7 +363,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		public void Write (Sequence outputMsg) {
 			SQ outputSq = new SQ (DicomTag.ReferencedInstanceSequence);
 			Write (outputSq);
-			outputMsg.Add (outputSq, Sequence.DupFlag.CopyRef);
+			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);
 		}	// end of the Write method 
 		
 

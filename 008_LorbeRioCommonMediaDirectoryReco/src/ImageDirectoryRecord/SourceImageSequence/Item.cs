@@ -275,14 +275,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 			// Frame, segment, location and orientation elements are conditional and the class and
 			// instance elements optional; none is mandatory, so with the defaults DoWrite only
 			// writes those that have values.
-			m_ReferencedFrameNumber.Mandatory = Mandatories.Conditional;
+			m_ReferencedFrameNumber.Mandatory = Mandatories.Optional;
 			m_ReferencedSegmentNumber = new US((DicomTag)0x0062000Bu);
-			m_ReferencedSegmentNumber.Mandatory = Mandatories.Conditional;
+			m_ReferencedSegmentNumber.Mandatory = Mandatories.Optional;
 			m_PurposeOfReferenceCodeSequence = new PurposeOfReferenceCodeSequence.Collection();
 			m_SpatialLocationsPreserved = new CS((DicomTag)0x0028135Au);
-			m_SpatialLocationsPreserved.Mandatory = Mandatories.Conditional;
+			m_SpatialLocationsPreserved.Mandatory = Mandatories.Optional;
 			m_PatientOrientation = new CS((DicomTag)0x00200020u);
-			m_PatientOrientation.Mandatory = Mandatories.Conditional;
+			m_PatientOrientation.Mandatory = Mandatories.Optional;
 		}
 
 		public void Write(SQ outputSq)
@@ -325,61 +325,61 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 		/// </summary>
 		public void DoWrite(Sequence outputMsg)
 		{
-			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.Unsupported)
+			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{
-				if((m_ReferencedSOPClassUID.Mandatory == Mandatories.Mandatory) || (m_ReferencedSOPClassUID.Count > 0))
+				if((m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedSOPClassUID.Count > 0))
 				{
 					// ThrowIfDup makes writing into a message that already contains the tag throw,
 					// so DoWrite must target a fresh item.
-					outputMsg.Add(m_ReferencedSOPClassUID,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_ReferencedSOPClassUID,Sequence.DupFlag.Error);
 				}
 			}
 
-			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Unsupported)
+			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{
-				if((m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Mandatory) || (m_ReferencedSOPInstanceUID.Count > 0))
+				if((m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedSOPInstanceUID.Count > 0))
 				{
-					outputMsg.Add(m_ReferencedSOPInstanceUID,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_ReferencedSOPInstanceUID,Sequence.DupFlag.Error);
 				}
 			}
 
-			if(m_ReferencedFrameNumber.Mandatory != Mandatories.Unsupported)
+			if(m_ReferencedFrameNumber.Mandatory != Mandatories.DontSend)
 			{
-				if((m_ReferencedFrameNumber.Mandatory == Mandatories.Mandatory) || (m_ReferencedFrameNumber.Count > 0))
+				if((m_ReferencedFrameNumber.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedFrameNumber.Count > 0))
 				{
-					outputMsg.Add(m_ReferencedFrameNumber,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_ReferencedFrameNumber,Sequence.DupFlag.Error);
 				}
 			}
 
-			if(m_ReferencedSegmentNumber.Mandatory != Mandatories.Unsupported)
+			if(m_ReferencedSegmentNumber.Mandatory != Mandatories.DontSend)
 			{
-				if((m_ReferencedSegmentNumber.Mandatory == Mandatories.Mandatory) || (m_ReferencedSegmentNumber.Count > 0))
+				if((m_ReferencedSegmentNumber.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedSegmentNumber.Count > 0))
 				{
-					outputMsg.Add(m_ReferencedSegmentNumber,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_ReferencedSegmentNumber,Sequence.DupFlag.Error);
 				}
 			}
 
-			if(m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.Unsupported)
+			if(m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if((m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.Mandatory) || (m_PurposeOfReferenceCodeSequence.Count > 0))
+				if((m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.ReqEmpty) || (m_PurposeOfReferenceCodeSequence.Count > 0))
 				{
 					m_PurposeOfReferenceCodeSequence.Write(outputMsg);
 				}
 			}
 
-			if(m_SpatialLocationsPreserved.Mandatory != Mandatories.Unsupported)
+			if(m_SpatialLocationsPreserved.Mandatory != Mandatories.DontSend)
 			{
-				if((m_SpatialLocationsPreserved.Mandatory == Mandatories.Mandatory) || (m_SpatialLocationsPreserved.Count > 0))
+				if((m_SpatialLocationsPreserved.Mandatory == Mandatories.ReqEmpty) || (m_SpatialLocationsPreserved.Count > 0))
 				{
-					outputMsg.Add(m_SpatialLocationsPreserved,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_SpatialLocationsPreserved,Sequence.DupFlag.Error);
 				}
 			}
 
-			if(m_PatientOrientation.Mandatory != Mandatories.Unsupported)
+			if(m_PatientOrientation.Mandatory != Mandatories.DontSend)
 			{
-				if((m_PatientOrientation.Mandatory == Mandatories.Mandatory) || (m_PatientOrientation.Count > 0))
+				if((m_PatientOrientation.Mandatory == Mandatories.ReqEmpty) || (m_PatientOrientation.Count > 0))
 				{
-					outputMsg.Add(m_PatientOrientation,Sequence.DupFlag.ThrowIfDup);
+					outputMsg.Add(m_PatientOrientation,Sequence.DupFlag.Error);
 				}
 			}
 

@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
             {
                 // Errors are logged, then a marker string is returned, so printing a patient
                 // record never throws.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }
@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         {
             SQ sq = new SQ(DicomTag.ui16BreedRegistrationSequence);
             Write(sq);
-            outputMsg.Add(sq, Sequence.DupFlag.NONE);
+            outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }
         /// <summary>
         /// Each item is deep-copied into the target's list, and the target's current items stay in
@@ -141,7 +141,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
             return CopyTo(new Collection());
         }
         private ArrayList m_Items = new ArrayList();
-        private Mandatories m_Mandatory = Mandatories.Empty;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 		public void Clear()
 		{
 			m_Items.Clear();

@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
             m_BreedRegistrationNumber = new LO(DicomTag.ui16BreedRegistrationNumber);
             // Conditional makes DoWrite skip the number while it has no value; Mandatory would
             // write it even when empty.
-            m_BreedRegistrationNumber.Mandatory = Mandatories.Conditional;
+            m_BreedRegistrationNumber.Mandatory = Mandatories.Optional;
             m_BreedRegistryCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedRegistrationSequence.BreedRegistryCodeSequence.Collection();
         }
         public void Write(SQ outputSq)
@@ -114,14 +114,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         {
             // Omit always suppresses output. Otherwise an element is written if it is Mandatory or
             // holds data. For example, an empty Conditional number with zero codes writes nothing.
-            if(m_BreedRegistrationNumber.Mandatory != Mandatories.Omit)
+            if(m_BreedRegistrationNumber.Mandatory != Mandatories.DontSend)
             {
-                if (m_BreedRegistrationNumber.Mandatory == Mandatories.Mandatory  ||  m_BreedRegistrationNumber.Count > 0)
-                    outputMsg.Add(m_BreedRegistrationNumber, Sequence.DupFlag.NONE);
+                if (m_BreedRegistrationNumber.Mandatory == Mandatories.ReqEmpty  ||  m_BreedRegistrationNumber.Count > 0)
+                    outputMsg.Add(m_BreedRegistrationNumber, Sequence.DupFlag.Replace);
             }
-            if (m_BreedRegistryCodeSequence.Mandatory != Mandatories.Omit)
+            if (m_BreedRegistryCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_BreedRegistryCodeSequence.Mandatory == Mandatories.Mandatory  ||  m_BreedRegistryCodeSequence.Count > 0)
+                if (m_BreedRegistryCodeSequence.Mandatory == Mandatories.ReqEmpty  ||  m_BreedRegistryCodeSequence.Count > 0)
                     m_BreedRegistryCodeSequence.Write(outputMsg);
             }
         }

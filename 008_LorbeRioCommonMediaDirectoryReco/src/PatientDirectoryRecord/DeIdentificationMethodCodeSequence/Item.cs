@@ -510,25 +510,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.DeIdenti
       // 0x00080100 = (0008, 0100). All ten belong to group 0x0008, which is why Read only
       // dispatches that group. Every element is marked Type2, and DoWrite relies on that marking.
       m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(524544u);
-      m_CodeValue.Mandatory = Mandatories.Type2;
+      m_CodeValue.Mandatory = Mandatories.Optional;
       m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(524546u);
-      m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+      m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
       m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(524547u);
-      m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+      m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
       m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(524548u);
-      m_CodeMeaning.Mandatory = Mandatories.Type2;
+      m_CodeMeaning.Mandatory = Mandatories.Optional;
       m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(524559u);
-      m_ContextIdentifier.Mandatory = Mandatories.Type2;
+      m_ContextIdentifier.Mandatory = Mandatories.Optional;
       m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(524549u);
-      m_MappingResource.Mandatory = Mandatories.Type2;
+      m_MappingResource.Mandatory = Mandatories.Optional;
       m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(524550u);
-      m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+      m_ContextGroupVersion.Mandatory = Mandatories.Optional;
       m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(524555u);
-      m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+      m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
       m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(524551u);
-      m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+      m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
       m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(524557u);
-      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
     }
 
     /// <summary>
@@ -582,36 +582,36 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.DeIdenti
       // with no values is left out of the item entirely rather than written with zero length. The
       // same rule repeats for each element below, and RejectDup asks the sequence to refuse a
       // second element with the same tag.
-      if (m_CodeValue.Mandatory != Mandatories.Conditional)
-        if ((m_CodeValue.Mandatory == Mandatories.Type1) || (m_CodeValue.Count > 0))
-            outputMsg.Add(m_CodeValue, Sequence.DupFlag.RejectDup);
-      if (m_CodingSchemeDesignator.Mandatory != Mandatories.Conditional)
-        if ((m_CodingSchemeDesignator.Mandatory == Mandatories.Type1) || (m_CodingSchemeDesignator.Count > 0))
-            outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.RejectDup);
-      if (m_CodingSchemeVersion.Mandatory != Mandatories.Conditional)
-        if ((m_CodingSchemeVersion.Mandatory == Mandatories.Type1) || (m_CodingSchemeVersion.Count > 0))
-            outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.RejectDup);
-      if (m_CodeMeaning.Mandatory != Mandatories.Conditional)
-        if ((m_CodeMeaning.Mandatory == Mandatories.Type1) || (m_CodeMeaning.Count > 0))
-            outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.RejectDup);
-      if (m_ContextIdentifier.Mandatory != Mandatories.Conditional)
-        if ((m_ContextIdentifier.Mandatory == Mandatories.Type1) || (m_ContextIdentifier.Count > 0))
-            outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.RejectDup);
-      if (m_MappingResource.Mandatory != Mandatories.Conditional)
-        if ((m_MappingResource.Mandatory == Mandatories.Type1) || (m_MappingResource.Count > 0))
-            outputMsg.Add(m_MappingResource, Sequence.DupFlag.RejectDup);
-      if (m_ContextGroupVersion.Mandatory != Mandatories.Conditional)
-        if ((m_ContextGroupVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupVersion.Count > 0))
-            outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.RejectDup);
-      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Conditional)
-        if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionFlag.Count > 0))
-            outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.RejectDup);
-      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Conditional)
-        if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupLocalVersion.Count > 0))
-            outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.RejectDup);
-      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Conditional)
-        if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionCreatorUID.Count > 0))
-            outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.RejectDup);
+      if (m_CodeValue.Mandatory != Mandatories.DontSend)
+        if ((m_CodeValue.Mandatory == Mandatories.ReqEmpty) || (m_CodeValue.Count > 0))
+            outputMsg.Add(m_CodeValue, Sequence.DupFlag.Error);
+      if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
+        if ((m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count > 0))
+            outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Error);
+      if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
+        if ((m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count > 0))
+            outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Error);
+      if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
+        if ((m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || (m_CodeMeaning.Count > 0))
+            outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Error);
+      if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
+        if ((m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || (m_ContextIdentifier.Count > 0))
+            outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Error);
+      if (m_MappingResource.Mandatory != Mandatories.DontSend)
+        if ((m_MappingResource.Mandatory == Mandatories.ReqEmpty) || (m_MappingResource.Count > 0))
+            outputMsg.Add(m_MappingResource, Sequence.DupFlag.Error);
+      if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
+        if ((m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count > 0))
+            outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Error);
+      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
+        if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count > 0))
+            outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Error);
+      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
+        if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count > 0))
+            outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Error);
+      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
+        if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count > 0))
+            outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Error);
     }
 
     private void ReadGroup0008(Group group)

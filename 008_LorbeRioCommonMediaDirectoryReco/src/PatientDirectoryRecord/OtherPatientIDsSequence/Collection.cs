@@ -23,7 +23,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 		/// instances may be placed here.
 		/// </summary>
 		ArrayList m_Items = new ArrayList();
-		Mandatories m_Mandatory = Mandatories.Undefined;
+		Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#endregion
 

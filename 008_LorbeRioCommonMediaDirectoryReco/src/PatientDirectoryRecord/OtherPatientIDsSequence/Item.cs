@@ -233,23 +233,23 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 		{
 			// NotAllowed elements are never written; Mandatory ones are written even when empty,
 			// optional ones only when they have at least one value.
-			if (m_PatientsName.Mandatory != Mandatories.NotAllowed)
+			if (m_PatientsName.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_PatientsName.Mandatory == Mandatories.Mandatory) || (m_PatientsName.Count > 0))
+				if ((m_PatientsName.Mandatory == Mandatories.ReqEmpty) || (m_PatientsName.Count > 0))
 				{
 					outputMsg.Add(m_PatientsName);
 				}
 			}
-			if (m_IssuerOfPatientID.Mandatory != Mandatories.NotAllowed)
+			if (m_IssuerOfPatientID.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_IssuerOfPatientID.Mandatory == Mandatories.Mandatory) || (m_IssuerOfPatientID.Count > 0))
+				if ((m_IssuerOfPatientID.Mandatory == Mandatories.ReqEmpty) || (m_IssuerOfPatientID.Count > 0))
 				{
 					outputMsg.Add(m_IssuerOfPatientID);
 				}
 			}
-			if (m_TypeOfPatientID.Mandatory != Mandatories.NotAllowed)
+			if (m_TypeOfPatientID.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_TypeOfPatientID.Mandatory == Mandatories.Mandatory) || (m_TypeOfPatientID.Count > 0))
+				if ((m_TypeOfPatientID.Mandatory == Mandatories.ReqEmpty) || (m_TypeOfPatientID.Count > 0))
 				{
 					outputMsg.Add(m_TypeOfPatientID);
 				}

@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
             {
                 // The text is built in a try so a failing item Dump is logged and shows up as a
                 // marker string instead of an exception.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }
@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
         {
             SQ sq = new SQ(DicomTag.ui16PatientBreedCodeSequence);
             Write(sq);
-            outputMsg.Add(sq, Sequence.DupFlag.NONE);
+            outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }
         /// <summary>
         /// Each item is deep-copied into the target's list, and the target's current items stay in
@@ -141,7 +141,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
             return CopyTo(new Collection());
         }
         private ArrayList m_Items = new ArrayList();
-        private Mandatories m_Mandatory = Mandatories.Empty;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 		public void Clear()
 		{
 			m_Items.Clear();

@@ -348,25 +348,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
 			m_CodeValue = new SH((DicomTag)0x00080100u);
 			// All ten fields are marked Type1 here, including MappingResource whose summary says
 			// Type=1C; Validate and DoWrite act on this Mandatory value, not on the summary text.
-			m_CodeValue.Mandatory = Mandatories.Type1;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH((DicomTag)0x00080102u);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.Type1;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH((DicomTag)0x00080103u);
-			m_CodingSchemeVersion.Mandatory = Mandatories.Type1;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO((DicomTag)0x00080104u);
-			m_CodeMeaning.Mandatory = Mandatories.Type1;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS((DicomTag)0x0008010Fu);
-			m_ContextIdentifier.Mandatory = Mandatories.Type1;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS((DicomTag)0x00080105u);
-			m_MappingResource.Mandatory = Mandatories.Type1;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT((DicomTag)0x00080106u);
-			m_ContextGroupVersion.Mandatory = Mandatories.Type1;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010Bu);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type1;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107u);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.Type1;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010Du);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type1;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 		/// <summary> output to a Sequence </summary> 
 		public void Write(SQ outputSq)
@@ -416,25 +416,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
 			// an empty one is simply left out rather than written blank. Replace means a second
 			// write of the same item overwrites an existing element with that tag instead of
 			// adding a duplicate.
-			if (m_CodeValue.Mandatory != Mandatories.Excluded && (m_CodeValue.Mandatory == Mandatories.Type2 || m_CodeValue.Count > 0))
+			if (m_CodeValue.Mandatory != Mandatories.DontSend && (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0))
 				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.Excluded && (m_CodingSchemeDesignator.Mandatory == Mandatories.Type2 || m_CodingSchemeDesignator.Count > 0))
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend && (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0))
 				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.Excluded && (m_CodingSchemeVersion.Mandatory == Mandatories.Type2 || m_CodingSchemeVersion.Count > 0))
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend && (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0))
 				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
-			if (m_CodeMeaning.Mandatory != Mandatories.Excluded && (m_CodeMeaning.Mandatory == Mandatories.Type2 || m_CodeMeaning.Count > 0))
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend && (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0))
 				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
-			if (m_ContextIdentifier.Mandatory != Mandatories.Excluded && (m_ContextIdentifier.Mandatory == Mandatories.Type2 || m_ContextIdentifier.Count > 0))
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend && (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0))
 				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
-			if (m_MappingResource.Mandatory != Mandatories.Excluded && (m_MappingResource.Mandatory == Mandatories.Type2 || m_MappingResource.Count > 0))
+			if (m_MappingResource.Mandatory != Mandatories.DontSend && (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0))
 				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
-			if (m_ContextGroupVersion.Mandatory != Mandatories.Excluded && (m_ContextGroupVersion.Mandatory == Mandatories.Type2 || m_ContextGroupVersion.Count > 0))
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0))
 				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Excluded && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type2 || m_ContextGroupExtensionFlag.Count > 0))
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0))
 				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Excluded && (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type2 || m_ContextGroupLocalVersion.Count > 0))
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0))
 				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Excluded && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type2 || m_ContextGroupExtensionCreatorUID.Count > 0))
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0))
 				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 		}
 		/// <summary> Called by language bindings to extract data from an SQ </summary> 

@@ -119,7 +119,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientS
 			{
 				// A failed dump is logged when error logging is enabled and then reported as a
 				// fixed marker string, so callers never see the exception.
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.error)) Logger.LogMsg.Error(LogInfo.Subsystem, ex);
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error)) Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				constructedString = "*** Dump Error ***";
 			}
 			return constructedString;
@@ -176,7 +176,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientS
 			Write(outputSq);
 			// The overwrite flag replaces any existing Patient Species Code Sequence element in
 			// the output, so writing twice leaves one sequence, not two.
-			outputMsg.Add(outputSq, Sequence.DupFlag.overwrite);
+			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}
 		
 

@@ -463,25 +463,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientS
 			 // Every element here is set to Type2, so DoWrite writes an element only when it holds
 			 // at least one value. Changing an element to Type1 makes it always written, even when
 			 // empty. Changing it to Type3 stops it from ever being written.
-			 this.m_CodeValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_CodeValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_CodingSchemeDesignator = new SH((DicomTag)524546u); // (0008,0102)CodingSchemeDesignator
-			 this.m_CodingSchemeDesignator.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_CodingSchemeDesignator.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_CodingSchemeVersion = new SH((DicomTag)524547u); // (0008,0103)CodingSchemeVersion
-			 this.m_CodingSchemeVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_CodingSchemeVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_CodeMeaning = new LO((DicomTag)524548u); // (0008,0104)CodeMeaning
-			 this.m_CodeMeaning.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_CodeMeaning.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_ContextIdentifier = new CS((DicomTag)524559u); // (0008,010F)ContextIdentifier
-			 this.m_ContextIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_ContextIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_MappingResource = new CS((DicomTag)524549u); // (0008,0105)MappingResource
-			 this.m_MappingResource.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_MappingResource.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_ContextGroupVersion = new DT((DicomTag)524550u); // (0008,0106)ContextGroupVersion
-			 this.m_ContextGroupVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_ContextGroupVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_ContextGroupExtensionFlag = new CS((DicomTag)524555u); // (0008,010B)ContextGroupExtensionFlag
-			 this.m_ContextGroupExtensionFlag.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_ContextGroupExtensionFlag.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_ContextGroupLocalVersion = new DT((DicomTag)524551u); // (0008,0107)ContextGroupLocalVersion
-			 this.m_ContextGroupLocalVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_ContextGroupLocalVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			 this.m_ContextGroupExtensionCreatorUID = new UI((DicomTag)524557u); // (0008,010D)ContextGroupExtensionCreatorUID
-			 this.m_ContextGroupExtensionCreatorUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+			 this.m_ContextGroupExtensionCreatorUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 		}
 		#endregion
 	
@@ -538,45 +538,45 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientS
 			// The same two-step rule applies to every element below. Type3 is never written.
 			// Otherwise the element is written when it is Type1 or has a value. An empty Type2
 			// element is therefore left out of the item, not written with zero length.
-			if (this.CodeValue.Mandatory != Mandatories.Type3)
-				if (m_CodeValue.Mandatory == Mandatories.Type1 ||  m_CodeValue.Count > 0)
-					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Unchecked);
+			if (this.CodeValue.Mandatory != Mandatories.DontSend)
+				if (m_CodeValue.Mandatory == Mandatories.ReqEmpty ||  m_CodeValue.Count > 0)
+					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
 
-			if (this.CodingSchemeDesignator.Mandatory != Mandatories.Type3)
-				if (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 ||  m_CodingSchemeDesignator.Count > 0)
-					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Unchecked);
+			if (this.CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
+				if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty ||  m_CodingSchemeDesignator.Count > 0)
+					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
 
-			if (this.CodingSchemeVersion.Mandatory != Mandatories.Type3)
-				if (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 ||  m_CodingSchemeVersion.Count > 0)
-					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Unchecked);
+			if (this.CodingSchemeVersion.Mandatory != Mandatories.DontSend)
+				if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty ||  m_CodingSchemeVersion.Count > 0)
+					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
 
-			if (this.CodeMeaning.Mandatory != Mandatories.Type3)
-				if (m_CodeMeaning.Mandatory == Mandatories.Type1 ||  m_CodeMeaning.Count > 0)
-					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Unchecked);
+			if (this.CodeMeaning.Mandatory != Mandatories.DontSend)
+				if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty ||  m_CodeMeaning.Count > 0)
+					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
 
-			if (this.ContextIdentifier.Mandatory != Mandatories.Type3)
-				if (m_ContextIdentifier.Mandatory == Mandatories.Type1 ||  m_ContextIdentifier.Count > 0)
-					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Unchecked);
+			if (this.ContextIdentifier.Mandatory != Mandatories.DontSend)
+				if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty ||  m_ContextIdentifier.Count > 0)
+					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
 
-			if (this.MappingResource.Mandatory != Mandatories.Type3)
-				if (m_MappingResource.Mandatory == Mandatories.Type1 ||  m_MappingResource.Count > 0)
-					outputMsg.Add(m_MappingResource, Sequence.DupFlag.Unchecked);
+			if (this.MappingResource.Mandatory != Mandatories.DontSend)
+				if (m_MappingResource.Mandatory == Mandatories.ReqEmpty ||  m_MappingResource.Count > 0)
+					outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
 
-			if (this.ContextGroupVersion.Mandatory != Mandatories.Type3)
-				if (m_ContextGroupVersion.Mandatory == Mandatories.Type1 ||  m_ContextGroupVersion.Count > 0)
-					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Unchecked);
+			if (this.ContextGroupVersion.Mandatory != Mandatories.DontSend)
+				if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty ||  m_ContextGroupVersion.Count > 0)
+					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
 
-			if (this.ContextGroupExtensionFlag.Mandatory != Mandatories.Type3)
-				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 ||  m_ContextGroupExtensionFlag.Count > 0)
-					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Unchecked);
+			if (this.ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
+				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty ||  m_ContextGroupExtensionFlag.Count > 0)
+					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
 
-			if (this.ContextGroupLocalVersion.Mandatory != Mandatories.Type3)
-				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 ||  m_ContextGroupLocalVersion.Count > 0)
-					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Unchecked);
+			if (this.ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
+				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty ||  m_ContextGroupLocalVersion.Count > 0)
+					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
 
-			if (this.ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Type3)
-				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 ||  m_ContextGroupExtensionCreatorUID.Count > 0)
-					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Unchecked);
+			if (this.ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
+				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty ||  m_ContextGroupExtensionCreatorUID.Count > 0)
+					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 
 		}
 		#endregion

@@ -26,7 +26,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.Referenc
 		/// <summary>
 		/// Undefined until the owner sets it; nothing in this class reads the value.
 		/// </summary>
-		Mandatories m_Mandatory = Mandatories.Undefined;
+		Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#endregion
 

@@ -210,13 +210,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       {
          m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection() ;
          m_PersonsAddress = new ST(new DicomTag(0x00401102)) ;
-         m_PersonsAddress.Mandatory = Mandatories.U ;
+         m_PersonsAddress.Mandatory = Mandatories.Optional ;
          m_PersonsTelephoneNumbers = new LO(new DicomTag(0x00401103)) ;
-         m_PersonsTelephoneNumbers.Mandatory = Mandatories.U ;
+         m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional ;
          m_InstitutionName = new LO(new DicomTag(0x00080080)) ;
-         m_InstitutionName.Mandatory = Mandatories.U ;
+         m_InstitutionName.Mandatory = Mandatories.Optional ;
          m_InstitutionAddress = new ST(new DicomTag(0x00080081)) ;
-         m_InstitutionAddress.Mandatory = Mandatories.U ;
+         m_InstitutionAddress.Mandatory = Mandatories.Optional ;
          m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection() ;
       }
       
@@ -263,28 +263,28 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       /// </summary>
       public void DoWrite(Sequence outputMsg)
       {
-         if (PersonIdentificationCodeSequence.Mandatory != Mandatories.N)
-            if (PersonIdentificationCodeSequence.Mandatory == Mandatories.M || PersonIdentificationCodeSequence.Count > 0)
+         if (PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
+            if (PersonIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || PersonIdentificationCodeSequence.Count > 0)
                PersonIdentificationCodeSequence.Write(outputMsg) ;
 
-         if (m_PersonsAddress.Mandatory != Mandatories.N)
-            if (m_PersonsAddress.Mandatory == Mandatories.M || m_PersonsAddress.Count > 0)
+         if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
+            if (m_PersonsAddress.Mandatory == Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
                outputMsg.Add(m_PersonsAddress) ;
 
-         if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.N)
-            if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.M || m_PersonsTelephoneNumbers.Count > 0)
+         if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
+            if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
                outputMsg.Add(m_PersonsTelephoneNumbers) ;
 
-         if (m_InstitutionName.Mandatory != Mandatories.N)
-            if (m_InstitutionName.Mandatory == Mandatories.M || m_InstitutionName.Count > 0)
+         if (m_InstitutionName.Mandatory != Mandatories.DontSend)
+            if (m_InstitutionName.Mandatory == Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
                outputMsg.Add(m_InstitutionName) ;
 
-         if (m_InstitutionAddress.Mandatory != Mandatories.N)
-            if (m_InstitutionAddress.Mandatory == Mandatories.M || m_InstitutionAddress.Count > 0)
+         if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
+            if (m_InstitutionAddress.Mandatory == Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
                outputMsg.Add(m_InstitutionAddress) ;
 
-         if (InstitutionCodeSequence.Mandatory != Mandatories.N)
-            if (InstitutionCodeSequence.Mandatory == Mandatories.M || InstitutionCodeSequence.Count > 0)
+         if (InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
+            if (InstitutionCodeSequence.Mandatory == Mandatories.ReqEmpty || InstitutionCodeSequence.Count > 0)
                InstitutionCodeSequence.Write(outputMsg) ;
       }
 
@@ -436,7 +436,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       /// MF is the default, so DoWrite in the owning item writes this sequence only when it holds
       /// items.
       /// </summary>
-      private Mandatories m_Mandatory = Mandatories.MF ;
+      private Mandatories m_Mandatory = Mandatories.Unspecified ;
 
       public Item Append()
       {
@@ -481,7 +481,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
          }
          catch (Exception x)
          {
-            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                Logger.LogMsg.Error(LogInfo.Subsystem, x) ;
             outputString = "*** Dump Error ***" ;
          }

@@ -642,51 +642,51 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RTDoseDirectoryRecord.IconImage
             // example, 0x00280010 is group 0x0028, element 0x0010, and 0x7FE00010 is group 0x7FE0,
             // element 0x0010. Read splits tags the same way, first by group and then by element.
             this.m_SamplesPerPixel = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280002u);
-            this.m_SamplesPerPixel.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_SamplesPerPixel.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_PhotometricInterpretation = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280004u);
-            this.m_PhotometricInterpretation.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_PhotometricInterpretation.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_Rows = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280010u);
-            this.m_Rows.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_Rows.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_Columns = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280011u);
-            this.m_Columns.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_Columns.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_BitsAllocated = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280100u);
-            this.m_BitsAllocated.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_BitsAllocated.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_BitsStored = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280101u);
-            this.m_BitsStored.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_BitsStored.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_HighBit = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280102u);
-            this.m_HighBit.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_HighBit.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_PixelRepresentation = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280103u);
-            this.m_PixelRepresentation.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1;
+            this.m_PixelRepresentation.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             // Created as OW but held as OData, so either OW or OB can take its place through
             // Set_PixelData or Read. CopyTo casts to OData so that both survive a copy.
             this.m_PixelData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x7FE00010u);
-            this.m_PixelData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_PixelData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_PlanarConfiguration = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280006u);
-            this.m_PlanarConfiguration.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_PlanarConfiguration.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_PixelAspectRatio = new LorbeRio.Common.Lib.DataElement.IS((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280034u);
-            this.m_PixelAspectRatio.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_PixelAspectRatio.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             // The default element is US, but the Set_ overloads or Read may swap in an SS. That is
             // why the field is typed as DataElementBase and why CopyTo copies it without a cast.
             this.m_SmallestImagePixelValue = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280106u);
-            this.m_SmallestImagePixelValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_SmallestImagePixelValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_LargestImagePixelValue = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280107u);
-            this.m_LargestImagePixelValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_LargestImagePixelValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_RedPaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281101u);
-            this.m_RedPaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_RedPaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_GreenPaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281102u);
-            this.m_GreenPaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_GreenPaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_BluePaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281103u);
-            this.m_BluePaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_BluePaletteColorLookupTableDescriptor.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_RedPaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281201u);
-            this.m_RedPaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_RedPaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_GreenPaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281202u);
-            this.m_GreenPaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_GreenPaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_BluePaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281203u);
-            this.m_BluePaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_BluePaletteColorLookupTableData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_ICCProfile = new LorbeRio.Common.Lib.DataElement.OB((LorbeRio.Common.Lib.DataElement.DicomTag)0x00282000u);
-            this.m_ICCProfile.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_ICCProfile.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             this.m_PixelDataProviderURL = new LorbeRio.Common.Lib.DataElement.UT((LorbeRio.Common.Lib.DataElement.DicomTag)0x00287FE0u);
-            this.m_PixelDataProviderURL.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories._1C;
+            this.m_PixelDataProviderURL.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
         }
         #endregion
 
@@ -764,151 +764,151 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RTDoseDirectoryRecord.IconImage
         public void DoWrite(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
         {
             #region Write
-            if (m_SamplesPerPixel.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_SamplesPerPixel.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_SamplesPerPixel.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_SamplesPerPixel.Count > 0))
+                if ((m_SamplesPerPixel.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_SamplesPerPixel.Count > 0))
                 {
                     outputMsg.Add(m_SamplesPerPixel, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PhotometricInterpretation.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PhotometricInterpretation.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PhotometricInterpretation.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PhotometricInterpretation.Count > 0))
+                if ((m_PhotometricInterpretation.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PhotometricInterpretation.Count > 0))
                 {
                     outputMsg.Add(m_PhotometricInterpretation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_Rows.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_Rows.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_Rows.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_Rows.Count > 0))
+                if ((m_Rows.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_Rows.Count > 0))
                 {
                     outputMsg.Add(m_Rows, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_Columns.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_Columns.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_Columns.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_Columns.Count > 0))
+                if ((m_Columns.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_Columns.Count > 0))
                 {
                     outputMsg.Add(m_Columns, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BitsAllocated.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_BitsAllocated.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_BitsAllocated.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_BitsAllocated.Count > 0))
+                if ((m_BitsAllocated.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_BitsAllocated.Count > 0))
                 {
                     outputMsg.Add(m_BitsAllocated, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BitsStored.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_BitsStored.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_BitsStored.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_BitsStored.Count > 0))
+                if ((m_BitsStored.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_BitsStored.Count > 0))
                 {
                     outputMsg.Add(m_BitsStored, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_HighBit.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_HighBit.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_HighBit.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_HighBit.Count > 0))
+                if ((m_HighBit.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_HighBit.Count > 0))
                 {
                     outputMsg.Add(m_HighBit, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelRepresentation.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PixelRepresentation.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PixelRepresentation.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PixelRepresentation.Count > 0))
+                if ((m_PixelRepresentation.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PixelRepresentation.Count > 0))
                 {
                     outputMsg.Add(m_PixelRepresentation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
             // Tested like every other element, so an empty OW or OB in this slot is left out of
             // the output.
-            if (m_PixelData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PixelData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PixelData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PixelData.Count > 0))
+                if ((m_PixelData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PixelData.Count > 0))
                 {
                     outputMsg.Add(m_PixelData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PlanarConfiguration.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PlanarConfiguration.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PlanarConfiguration.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PlanarConfiguration.Count > 0))
+                if ((m_PlanarConfiguration.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PlanarConfiguration.Count > 0))
                 {
                     outputMsg.Add(m_PlanarConfiguration, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelAspectRatio.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PixelAspectRatio.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PixelAspectRatio.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PixelAspectRatio.Count > 0))
+                if ((m_PixelAspectRatio.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PixelAspectRatio.Count > 0))
                 {
                     outputMsg.Add(m_PixelAspectRatio, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_SmallestImagePixelValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_SmallestImagePixelValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_SmallestImagePixelValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_SmallestImagePixelValue.Count > 0))
+                if ((m_SmallestImagePixelValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_SmallestImagePixelValue.Count > 0))
                 {
                     outputMsg.Add(m_SmallestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_LargestImagePixelValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_LargestImagePixelValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_LargestImagePixelValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_LargestImagePixelValue.Count > 0))
+                if ((m_LargestImagePixelValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_LargestImagePixelValue.Count > 0))
                 {
                     outputMsg.Add(m_LargestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_RedPaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_RedPaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_RedPaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_RedPaletteColorLookupTableDescriptor.Count > 0))
+                if ((m_RedPaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_RedPaletteColorLookupTableDescriptor.Count > 0))
                 {
                     outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_GreenPaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_GreenPaletteColorLookupTableDescriptor.Count > 0))
+                if ((m_GreenPaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_GreenPaletteColorLookupTableDescriptor.Count > 0))
                 {
                     outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BluePaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_BluePaletteColorLookupTableDescriptor.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_BluePaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_BluePaletteColorLookupTableDescriptor.Count > 0))
+                if ((m_BluePaletteColorLookupTableDescriptor.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_BluePaletteColorLookupTableDescriptor.Count > 0))
                 {
                     outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_RedPaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_RedPaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_RedPaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_RedPaletteColorLookupTableData.Count > 0))
+                if ((m_RedPaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_RedPaletteColorLookupTableData.Count > 0))
                 {
                     outputMsg.Add(m_RedPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_GreenPaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_GreenPaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_GreenPaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_GreenPaletteColorLookupTableData.Count > 0))
+                if ((m_GreenPaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_GreenPaletteColorLookupTableData.Count > 0))
                 {
                     outputMsg.Add(m_GreenPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BluePaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_BluePaletteColorLookupTableData.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_BluePaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_BluePaletteColorLookupTableData.Count > 0))
+                if ((m_BluePaletteColorLookupTableData.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_BluePaletteColorLookupTableData.Count > 0))
                 {
                     outputMsg.Add(m_BluePaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ICCProfile.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_ICCProfile.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ICCProfile.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_ICCProfile.Count > 0))
+                if ((m_ICCProfile.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_ICCProfile.Count > 0))
                 {
                     outputMsg.Add(m_ICCProfile, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelDataProviderURL.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories._3)
+            if (m_PixelDataProviderURL.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_PixelDataProviderURL.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories._2) || (m_PixelDataProviderURL.Count > 0))
+                if ((m_PixelDataProviderURL.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty) || (m_PixelDataProviderURL.Count > 0))
                 {
                     outputMsg.Add(m_PixelDataProviderURL, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }

@@ -148,7 +148,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RawDataDirectoryRecord.IconImag
 			Write( outputSq );
 			// ReplaceIfExists swaps out an IconImageSequence already in outputMsg instead of
 			// adding a second one. An empty collection still writes an empty SQ.
-			outputMsg.Add( outputSq, Sequence.DupFlag.ReplaceIfExists );
+			outputMsg.Add( outputSq, Sequence.DupFlag.Replace );
 		}
 
 		/// <summary>

@@ -495,51 +495,51 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RawDataDirectoryRecord.IconImag
         private void Create()
         {
             m_SamplesPerPixel                     = new US(DicomTag.SamplesPerPixel);
-            m_SamplesPerPixel.Mandatory           = Mandatories.Type1;
+            m_SamplesPerPixel.Mandatory           = Mandatories.Req;
             m_PhotometricInterpretation           = new CS(DicomTag.PhotometricInterpretation);
-            m_PhotometricInterpretation.Mandatory = Mandatories.Type1;
+            m_PhotometricInterpretation.Mandatory = Mandatories.Req;
             m_Rows = new US(DicomTag.Rows);
-            m_Rows.Mandatory = Mandatories.Type1;
+            m_Rows.Mandatory = Mandatories.Req;
             m_Columns = new US(DicomTag.Columns);
-            m_Columns.Mandatory = Mandatories.Type1;
+            m_Columns.Mandatory = Mandatories.Req;
             m_BitsAllocated = new US(DicomTag.BitsAllocated);
-            m_BitsAllocated.Mandatory = Mandatories.Type1;
+            m_BitsAllocated.Mandatory = Mandatories.Req;
             m_BitsStored = new US(DicomTag.BitsStored);
-            m_BitsStored.Mandatory = Mandatories.Type1;
+            m_BitsStored.Mandatory = Mandatories.Req;
             m_HighBit = new US(DicomTag.HighBit);
-            m_HighBit.Mandatory = Mandatories.Type1;
+            m_HighBit.Mandatory = Mandatories.Req;
             m_PixelRepresentation = new US(DicomTag.PixelRepresentation);
-            m_PixelRepresentation.Mandatory = Mandatories.Type1;
+            m_PixelRepresentation.Mandatory = Mandatories.Req;
             // This starts as OW. Reading an OB element, or calling the OB overload of
             // Set_PixelData, replaces the object.
             m_PixelData                 = new OW(DicomTag.PixelData);
-            m_PixelData.Mandatory = Mandatories.Type3;
+            m_PixelData.Mandatory = Mandatories.Optional;
             m_PlanarConfiguration       = new US(DicomTag.PlanarConfiguration);
-            m_PlanarConfiguration.Mandatory = Mandatories.Type3;
+            m_PlanarConfiguration.Mandatory = Mandatories.Optional;
             m_PixelAspectRatio          = new IS(DicomTag.PixelAspectRatio);
-            m_PixelAspectRatio.Mandatory = Mandatories.Type3;
+            m_PixelAspectRatio.Mandatory = Mandatories.Optional;
             // This starts as US. Reading an SS element, or calling the SS overload of its Set_
             // method, replaces the object, so the runtime type of the field can change.
             m_SmallestImagePixelValue            = new US(DicomTag.SmallestImagePixelValue);
-            m_SmallestImagePixelValue.Mandatory  = Mandatories.Type3;
+            m_SmallestImagePixelValue.Mandatory  = Mandatories.Optional;
             m_LargestImagePixelValue             = new US(DicomTag.LargestImagePixelValue);
-            m_LargestImagePixelValue.Mandatory   = Mandatories.Type3;
+            m_LargestImagePixelValue.Mandatory   = Mandatories.Optional;
             m_RedPaletteColorLookupTableDescriptor           = new US((DicomTag.RedPaletteColorLookupTableDescriptor));
-            m_RedPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Type3;
+            m_RedPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
             m_GreenPaletteColorLookupTableDescriptor           = new US((DicomTag.GreenPaletteColorLookupTableDescriptor));
-            m_GreenPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Type3;
+            m_GreenPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
             m_BluePaletteColorLookupTableDescriptor           = new US((DicomTag.BluePaletteColorLookupTableDescriptor));
-            m_BluePaletteColorLookupTableDescriptor.Mandatory = Mandatories.Type3;
+            m_BluePaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
             m_RedPaletteColorLookupTableData                  = new OW((DicomTag.RedPaletteColorLookupTableData));
-            m_RedPaletteColorLookupTableData.Mandatory        = Mandatories.Type3;
+            m_RedPaletteColorLookupTableData.Mandatory        = Mandatories.Optional;
             m_GreenPaletteColorLookupTableData                = new OW((DicomTag.GreenPaletteColorLookupTableData));
-            m_GreenPaletteColorLookupTableData.Mandatory      = Mandatories.Type3;
+            m_GreenPaletteColorLookupTableData.Mandatory      = Mandatories.Optional;
             m_BluePaletteColorLookupTableData                 = new OW((DicomTag.BluePaletteColorLookupTableData));
-            m_BluePaletteColorLookupTableData.Mandatory       = Mandatories.Type3;
+            m_BluePaletteColorLookupTableData.Mandatory       = Mandatories.Optional;
             m_ICCProfile                      = new OB(DicomTag.ICCProfile);
-            m_ICCProfile.Mandatory            = Mandatories.Type3;
+            m_ICCProfile.Mandatory            = Mandatories.Optional;
             m_PixelDataProviderURL            = new UT(DicomTag.PixelDataProviderURL);
-            m_PixelDataProviderURL.Mandatory  = Mandatories.Type3;
+            m_PixelDataProviderURL.Mandatory  = Mandatories.Optional;
         }
 
         /// <summary>
@@ -604,149 +604,149 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RawDataDirectoryRecord.IconImag
             // Each element uses the same write rule. NotUsed is never written. Type 2 is written
             // even with no values. Type 1 and Type 3 are written only when they hold at least one
             // value, so an empty Type 1 element is left out rather than emitted empty.
-            if (m_SamplesPerPixel.Mandatory != Mandatories.NotUsed)
+            if (m_SamplesPerPixel.Mandatory != Mandatories.DontSend)
             {
-                if (m_SamplesPerPixel.Mandatory == Mandatories.Type2 || m_SamplesPerPixel.Count > 0)
+                if (m_SamplesPerPixel.Mandatory == Mandatories.ReqEmpty || m_SamplesPerPixel.Count > 0)
                 {
                     outputMsg.Add(m_SamplesPerPixel, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PhotometricInterpretation.Mandatory != Mandatories.NotUsed)
+            if (m_PhotometricInterpretation.Mandatory != Mandatories.DontSend)
             {
-                if (m_PhotometricInterpretation.Mandatory == Mandatories.Type2 || m_PhotometricInterpretation.Count > 0)
+                if (m_PhotometricInterpretation.Mandatory == Mandatories.ReqEmpty || m_PhotometricInterpretation.Count > 0)
                 {
                     outputMsg.Add(m_PhotometricInterpretation, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_Rows.Mandatory != Mandatories.NotUsed)
+            if (m_Rows.Mandatory != Mandatories.DontSend)
             {
-                if (m_Rows.Mandatory == Mandatories.Type2 || m_Rows.Count > 0)
+                if (m_Rows.Mandatory == Mandatories.ReqEmpty || m_Rows.Count > 0)
                 {
                     outputMsg.Add(m_Rows, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_Columns.Mandatory != Mandatories.NotUsed)
+            if (m_Columns.Mandatory != Mandatories.DontSend)
             {
-                if (m_Columns.Mandatory == Mandatories.Type2 || m_Columns.Count > 0)
+                if (m_Columns.Mandatory == Mandatories.ReqEmpty || m_Columns.Count > 0)
                 {
                     outputMsg.Add(m_Columns, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BitsAllocated.Mandatory != Mandatories.NotUsed)
+            if (m_BitsAllocated.Mandatory != Mandatories.DontSend)
             {
-                if (m_BitsAllocated.Mandatory == Mandatories.Type2 || m_BitsAllocated.Count > 0)
+                if (m_BitsAllocated.Mandatory == Mandatories.ReqEmpty || m_BitsAllocated.Count > 0)
                 {
                     outputMsg.Add(m_BitsAllocated, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BitsStored.Mandatory != Mandatories.NotUsed)
+            if (m_BitsStored.Mandatory != Mandatories.DontSend)
             {
-                if (m_BitsStored.Mandatory == Mandatories.Type2 || m_BitsStored.Count > 0)
+                if (m_BitsStored.Mandatory == Mandatories.ReqEmpty || m_BitsStored.Count > 0)
                 {
                     outputMsg.Add(m_BitsStored, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_HighBit.Mandatory != Mandatories.NotUsed)
+            if (m_HighBit.Mandatory != Mandatories.DontSend)
             {
-                if (m_HighBit.Mandatory == Mandatories.Type2 || m_HighBit.Count > 0)
+                if (m_HighBit.Mandatory == Mandatories.ReqEmpty || m_HighBit.Count > 0)
                 {
                     outputMsg.Add(m_HighBit, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelRepresentation.Mandatory != Mandatories.NotUsed)
+            if (m_PixelRepresentation.Mandatory != Mandatories.DontSend)
             {
-                if (m_PixelRepresentation.Mandatory == Mandatories.Type2 || m_PixelRepresentation.Count > 0)
+                if (m_PixelRepresentation.Mandatory == Mandatories.ReqEmpty || m_PixelRepresentation.Count > 0)
                 {
                     outputMsg.Add(m_PixelRepresentation, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelData.Mandatory != Mandatories.NotUsed)
+            if (m_PixelData.Mandatory != Mandatories.DontSend)
             {
-                if (m_PixelData.Mandatory == Mandatories.Type2 || m_PixelData.Count > 0)
+                if (m_PixelData.Mandatory == Mandatories.ReqEmpty || m_PixelData.Count > 0)
                 {
                     outputMsg.Add(m_PixelData, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PlanarConfiguration.Mandatory != Mandatories.NotUsed)
+            if (m_PlanarConfiguration.Mandatory != Mandatories.DontSend)
             {
-                if (m_PlanarConfiguration.Mandatory == Mandatories.Type2 || m_PlanarConfiguration.Count > 0)
+                if (m_PlanarConfiguration.Mandatory == Mandatories.ReqEmpty || m_PlanarConfiguration.Count > 0)
                 {
                     outputMsg.Add(m_PlanarConfiguration, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelAspectRatio.Mandatory != Mandatories.NotUsed)
+            if (m_PixelAspectRatio.Mandatory != Mandatories.DontSend)
             {
-                if (m_PixelAspectRatio.Mandatory == Mandatories.Type2 || m_PixelAspectRatio.Count > 0)
+                if (m_PixelAspectRatio.Mandatory == Mandatories.ReqEmpty || m_PixelAspectRatio.Count > 0)
                 {
                     outputMsg.Add(m_PixelAspectRatio, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_SmallestImagePixelValue.Mandatory != Mandatories.NotUsed)
+            if (m_SmallestImagePixelValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_SmallestImagePixelValue.Mandatory == Mandatories.Type2 || m_SmallestImagePixelValue.Count > 0)
+                if (m_SmallestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_SmallestImagePixelValue.Count > 0)
                 {
                     outputMsg.Add(m_SmallestImagePixelValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_LargestImagePixelValue.Mandatory != Mandatories.NotUsed)
+            if (m_LargestImagePixelValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_LargestImagePixelValue.Mandatory == Mandatories.Type2 || m_LargestImagePixelValue.Count > 0)
+                if (m_LargestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_LargestImagePixelValue.Count > 0)
                 {
                     outputMsg.Add(m_LargestImagePixelValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotUsed)
+            if (m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend)
             {
-                if (m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.Type2 || m_RedPaletteColorLookupTableDescriptor.Count > 0)
+                if (m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableDescriptor.Count > 0)
                 {
                     outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotUsed)
+            if (m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend)
             {
-                if (m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.Type2 || m_GreenPaletteColorLookupTableDescriptor.Count > 0)
+                if (m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableDescriptor.Count > 0)
                 {
                     outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.NotUsed)
+            if (m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend)
             {
-                if (m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.Type2 || m_BluePaletteColorLookupTableDescriptor.Count > 0)
+                if (m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableDescriptor.Count > 0)
                 {
                     outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_RedPaletteColorLookupTableData.Mandatory != Mandatories.NotUsed)
+            if (m_RedPaletteColorLookupTableData.Mandatory != Mandatories.DontSend)
             {
-                if (m_RedPaletteColorLookupTableData.Mandatory == Mandatories.Type2 || m_RedPaletteColorLookupTableData.Count > 0)
+                if (m_RedPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableData.Count > 0)
                 {
                     outputMsg.Add(m_RedPaletteColorLookupTableData, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.NotUsed)
+            if (m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.DontSend)
             {
-                if (m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.Type2 || m_GreenPaletteColorLookupTableData.Count > 0)
+                if (m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableData.Count > 0)
                 {
                     outputMsg.Add(m_GreenPaletteColorLookupTableData, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_BluePaletteColorLookupTableData.Mandatory != Mandatories.NotUsed)
+            if (m_BluePaletteColorLookupTableData.Mandatory != Mandatories.DontSend)
             {
-                if (m_BluePaletteColorLookupTableData.Mandatory == Mandatories.Type2 || m_BluePaletteColorLookupTableData.Count > 0)
+                if (m_BluePaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableData.Count > 0)
                 {
                     outputMsg.Add(m_BluePaletteColorLookupTableData, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ICCProfile.Mandatory != Mandatories.NotUsed)
+            if (m_ICCProfile.Mandatory != Mandatories.DontSend)
             {
-                if (m_ICCProfile.Mandatory == Mandatories.Type2 || m_ICCProfile.Count > 0)
+                if (m_ICCProfile.Mandatory == Mandatories.ReqEmpty || m_ICCProfile.Count > 0)
                 {
                     outputMsg.Add(m_ICCProfile, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_PixelDataProviderURL.Mandatory != Mandatories.NotUsed)
+            if (m_PixelDataProviderURL.Mandatory != Mandatories.DontSend)
             {
-                if (m_PixelDataProviderURL.Mandatory == Mandatories.Type2 || m_PixelDataProviderURL.Count > 0)
+                if (m_PixelDataProviderURL.Mandatory == Mandatories.ReqEmpty || m_PixelDataProviderURL.Count > 0)
                 {
                     outputMsg.Add(m_PixelDataProviderURL, Sequence.DupFlag.Replace);
                 }

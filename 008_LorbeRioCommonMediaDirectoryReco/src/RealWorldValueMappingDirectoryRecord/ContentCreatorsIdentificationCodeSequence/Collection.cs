@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 		/// <summary>
 		/// Type1C by default, so DoWrite-style callers write this sequence only when it has items.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Type1C;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public Item this[int index]
 		{
@@ -134,7 +134,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 		{
 			SQ sq = new SQ(new DicomTag(0x70,0x86));
 			Write( sq );	
-			outputMsg.Add( sq, Sequence.DupFlag.AllowDup );
+			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}
 		
 		public Collection CopyTo(Collection to)

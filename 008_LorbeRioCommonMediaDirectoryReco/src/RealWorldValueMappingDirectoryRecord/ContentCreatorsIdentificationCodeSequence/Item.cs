@@ -178,13 +178,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 			// Type2 means the attribute is written even with no value. DoWrite relies on this to
 			// emit these four elements empty rather than drop them.
 			m_PersonsAddress = new ST(new DicomTag(0x40,0x1102));
-			m_PersonsAddress.Mandatory = Mandatories.Type2;
+			m_PersonsAddress.Mandatory = Mandatories.Optional;
 			m_PersonsTelephoneNumbers = new LO(new DicomTag(0x40,0x1103));
-			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Type2;
+			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO(new DicomTag(0x8,0x80));
-			m_InstitutionName.Mandatory = Mandatories.Type2;
+			m_InstitutionName.Mandatory = Mandatories.Optional;
 			m_InstitutionAddress = new ST(new DicomTag(0x8,0x81));
-			m_InstitutionAddress.Mandatory = Mandatories.Type2;
+			m_InstitutionAddress.Mandatory = Mandatories.Optional;
 			m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection();
 		}
 
@@ -230,39 +230,39 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 		/// </summary>
 		public void DoWrite(Sequence outputMsg)
 		{
-			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.Type3)
+			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonIdentificationCodeSequence.Mandatory==Mandatories.Type1 || m_PersonIdentificationCodeSequence.Count>0)
+				if (m_PersonIdentificationCodeSequence.Mandatory==Mandatories.ReqEmpty || m_PersonIdentificationCodeSequence.Count>0)
 					m_PersonIdentificationCodeSequence.Write(outputMsg);
 			}
 
-			if (m_PersonsAddress.Mandatory != Mandatories.Type3)
+			if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonsAddress.Mandatory==Mandatories.Type1 || m_PersonsAddress.Count>0)
-					outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.AllowDup);
+				if (m_PersonsAddress.Mandatory==Mandatories.ReqEmpty || m_PersonsAddress.Count>0)
+					outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Replace);
 			}
 
-			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.Type3)
+			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonsTelephoneNumbers.Mandatory==Mandatories.Type1 || m_PersonsTelephoneNumbers.Count>0)
-					outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.AllowDup);
+				if (m_PersonsTelephoneNumbers.Mandatory==Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count>0)
+					outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Replace);
 			}
 
-			if (m_InstitutionName.Mandatory != Mandatories.Type3)
+			if (m_InstitutionName.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionName.Mandatory==Mandatories.Type1 || m_InstitutionName.Count>0)
-					outputMsg.Add(m_InstitutionName, Sequence.DupFlag.AllowDup);
+				if (m_InstitutionName.Mandatory==Mandatories.ReqEmpty || m_InstitutionName.Count>0)
+					outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Replace);
 			}
 
-			if (m_InstitutionAddress.Mandatory != Mandatories.Type3)
+			if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionAddress.Mandatory==Mandatories.Type1 || m_InstitutionAddress.Count>0)
-					outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.AllowDup);
+				if (m_InstitutionAddress.Mandatory==Mandatories.ReqEmpty || m_InstitutionAddress.Count>0)
+					outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Replace);
 			}
 
-			if (m_InstitutionCodeSequence.Mandatory != Mandatories.Type3)
+			if (m_InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionCodeSequence.Mandatory==Mandatories.Type1 || m_InstitutionCodeSequence.Count>0)
+				if (m_InstitutionCodeSequence.Mandatory==Mandatories.ReqEmpty || m_InstitutionCodeSequence.Count>0)
 					m_InstitutionCodeSequence.Write(outputMsg);
 			}
 		}

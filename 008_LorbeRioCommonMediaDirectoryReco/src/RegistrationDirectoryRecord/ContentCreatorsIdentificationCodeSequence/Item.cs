@@ -266,28 +266,28 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 		public void DoWrite(DataElement.Sequence outputMsg)
 		{
 			//***** Additional CCID attributes
-			if(m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_PersonIdentificationCodeSequence.Count > 0)
 					m_PersonIdentificationCodeSequence.Write(outputMsg);
-			if(m_PersonsAddress.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_PersonsAddress.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_PersonsAddress.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_PersonsAddress.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_PersonsAddress.Count > 0)
 					outputMsg.Add(m_PersonsAddress);
-			if(m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_PersonsTelephoneNumbers.Count > 0)
 					outputMsg.Add(m_PersonsTelephoneNumbers);
-			if(m_InstitutionName.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_InstitutionName.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_InstitutionName.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_InstitutionName.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_InstitutionName.Count > 0)
 					outputMsg.Add(m_InstitutionName);
-			if(m_InstitutionAddress.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_InstitutionAddress.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_InstitutionAddress.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_InstitutionAddress.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_InstitutionAddress.Count > 0)
 					outputMsg.Add(m_InstitutionAddress);
-			if(m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.Ignore)
-				if(m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.Mandatory ||
+			if(m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.DontSend)
+				if(m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty ||
 					m_InstitutionCodeSequence.Count > 0)
 					m_InstitutionCodeSequence.Write(outputMsg);
 		}
@@ -387,7 +387,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 		/// Conditional is the default, so a parent that checks this flag the way Item.DoWrite
 		/// checks its own sequences writes this list only when it holds at least one item.
 		/// </summary>
-		private	DataElement.Mandatories	m_Mandatory = DataElement.Mandatories.Conditional;
+		private	DataElement.Mandatories	m_Mandatory = DataElement.Mandatories.Unspecified;
 		public Item this[int index]
 		{
 			get

@@ -151,7 +151,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.IconImage
 			SQ sq = new SQ( Tag.IconImageSequence );
 			this.Write(sq);
 			// The SQ is added even when it holds no items.
-			outputMsg.Add( sq, Sequence.DupFlag.ThrowException );
+			outputMsg.Add( sq, Sequence.DupFlag.Error );
 		}
 
 		/// <summary>

@@ -356,52 +356,52 @@ public class Item
 		// example, 0x00280002 is group 0x0028, element 0x0002, and ReadGroup0028 matches on that
 		// low half.
 		m_SamplesPerPixel = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280002u);
-		m_SamplesPerPixel.Mandatory = Mandatories.OPTIONAL;
+		m_SamplesPerPixel.Mandatory = Mandatories.Req;
 		m_PhotometricInterpretation = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280004u);
-		m_PhotometricInterpretation.Mandatory = Mandatories.OPTIONAL;
+		m_PhotometricInterpretation.Mandatory = Mandatories.Req;
 		m_Rows = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280010u);
-		m_Rows.Mandatory = Mandatories.OPTIONAL;
+		m_Rows.Mandatory = Mandatories.Req;
 		m_Columns = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280011u);
-		m_Columns.Mandatory = Mandatories.OPTIONAL;
+		m_Columns.Mandatory = Mandatories.Req;
 		m_BitsAllocated = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280100u);
-		m_BitsAllocated.Mandatory = Mandatories.OPTIONAL;
+		m_BitsAllocated.Mandatory = Mandatories.Req;
 		m_BitsStored = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280101u);
-		m_BitsStored.Mandatory = Mandatories.OPTIONAL;
+		m_BitsStored.Mandatory = Mandatories.Req;
 		m_HighBit = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280102u);
-		m_HighBit.Mandatory = Mandatories.OPTIONAL;
+		m_HighBit.Mandatory = Mandatories.Req;
 		m_PixelRepresentation = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280103u);
-		m_PixelRepresentation.Mandatory = Mandatories.OPTIONAL;
+		m_PixelRepresentation.Mandatory = Mandatories.Req;
 		// Pixel data starts as OW. Read or Set_PixelData can swap in OB, so the field is typed
 		// OData.
 		m_PixelData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x7fe00010u);
-		m_PixelData.Mandatory = Mandatories.USER_OPTION;
+		m_PixelData.Mandatory = Mandatories.Optional;
 		m_PlanarConfiguration = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280006u);
-		m_PlanarConfiguration.Mandatory = Mandatories.USER_OPTION;
+		m_PlanarConfiguration.Mandatory = Mandatories.Optional;
 		m_PixelAspectRatio = new LorbeRio.Common.Lib.DataElement.IS((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280034u);
-		m_PixelAspectRatio.Mandatory = Mandatories.USER_OPTION;
+		m_PixelAspectRatio.Mandatory = Mandatories.Optional;
 		// The smallest and largest pixel values and the three palette descriptors start as US.
 		// Read or the SS setter overloads can replace them with SS, so their fields are typed
 		// DataElementBase.
 		m_SmallestImagePixelValue = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280106u);
-		m_SmallestImagePixelValue.Mandatory = Mandatories.USER_OPTION;
+		m_SmallestImagePixelValue.Mandatory = Mandatories.Optional;
 		m_LargestImagePixelValue = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00280107u);
-		m_LargestImagePixelValue.Mandatory = Mandatories.USER_OPTION;
+		m_LargestImagePixelValue.Mandatory = Mandatories.Optional;
 		m_RedPaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281101u);
-		m_RedPaletteColorLookupTableDescriptor.Mandatory = Mandatories.USER_OPTION;
+		m_RedPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 		m_GreenPaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281102u);
-		m_GreenPaletteColorLookupTableDescriptor.Mandatory = Mandatories.USER_OPTION;
+		m_GreenPaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 		m_BluePaletteColorLookupTableDescriptor = new LorbeRio.Common.Lib.DataElement.US((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281103u);
-		m_BluePaletteColorLookupTableDescriptor.Mandatory = Mandatories.USER_OPTION;
+		m_BluePaletteColorLookupTableDescriptor.Mandatory = Mandatories.Optional;
 		m_RedPaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281201u);
-		m_RedPaletteColorLookupTableData.Mandatory = Mandatories.USER_OPTION;
+		m_RedPaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 		m_GreenPaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281202u);
-		m_GreenPaletteColorLookupTableData.Mandatory = Mandatories.USER_OPTION;
+		m_GreenPaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 		m_BluePaletteColorLookupTableData = new LorbeRio.Common.Lib.DataElement.OW((LorbeRio.Common.Lib.DataElement.DicomTag)0x00281203u);
-		m_BluePaletteColorLookupTableData.Mandatory = Mandatories.USER_OPTION;
+		m_BluePaletteColorLookupTableData.Mandatory = Mandatories.Optional;
 		m_ICCProfile = new LorbeRio.Common.Lib.DataElement.OB((LorbeRio.Common.Lib.DataElement.DicomTag)0x00282000u);
-		m_ICCProfile.Mandatory = Mandatories.USER_OPTION;
+		m_ICCProfile.Mandatory = Mandatories.Optional;
 		m_PixelDataProviderURL = new LorbeRio.Common.Lib.DataElement.UT((LorbeRio.Common.Lib.DataElement.DicomTag)0x00287fe0u);
-		m_PixelDataProviderURL.Mandatory = Mandatories.USER_OPTION;
+		m_PixelDataProviderURL.Mandatory = Mandatories.Optional;
 	}
 	/// <summary>
     ///シーケンスに各メンバ変数の内容を出力します。
@@ -475,89 +475,89 @@ public class Item
 		// USER_OPTION, so an empty element is never written unless a setter has swapped in one
 		// with another setting. Elements are added in field order, not tag order: PixelData
 		// (7FE0,0010) is added before PlanarConfiguration (0028,0006).
-		if(m_SamplesPerPixel.Mandatory != Mandatories.CONDITIONAL){
-			if(m_SamplesPerPixel.Mandatory == Mandatories.REQUIRED || m_SamplesPerPixel.Count > 0)
-				outputMsg.Add(m_SamplesPerPixel, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_SamplesPerPixel.Mandatory != Mandatories.DontSend){
+			if(m_SamplesPerPixel.Mandatory == Mandatories.ReqEmpty || m_SamplesPerPixel.Count > 0)
+				outputMsg.Add(m_SamplesPerPixel, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PhotometricInterpretation.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PhotometricInterpretation.Mandatory == Mandatories.REQUIRED || m_PhotometricInterpretation.Count > 0)
-				outputMsg.Add(m_PhotometricInterpretation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PhotometricInterpretation.Mandatory != Mandatories.DontSend){
+			if(m_PhotometricInterpretation.Mandatory == Mandatories.ReqEmpty || m_PhotometricInterpretation.Count > 0)
+				outputMsg.Add(m_PhotometricInterpretation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_Rows.Mandatory != Mandatories.CONDITIONAL){
-			if(m_Rows.Mandatory == Mandatories.REQUIRED || m_Rows.Count > 0)
-				outputMsg.Add(m_Rows, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_Rows.Mandatory != Mandatories.DontSend){
+			if(m_Rows.Mandatory == Mandatories.ReqEmpty || m_Rows.Count > 0)
+				outputMsg.Add(m_Rows, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_Columns.Mandatory != Mandatories.CONDITIONAL){
-			if(m_Columns.Mandatory == Mandatories.REQUIRED || m_Columns.Count > 0)
-				outputMsg.Add(m_Columns, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_Columns.Mandatory != Mandatories.DontSend){
+			if(m_Columns.Mandatory == Mandatories.ReqEmpty || m_Columns.Count > 0)
+				outputMsg.Add(m_Columns, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_BitsAllocated.Mandatory != Mandatories.CONDITIONAL){
-			if(m_BitsAllocated.Mandatory == Mandatories.REQUIRED || m_BitsAllocated.Count > 0)
-				outputMsg.Add(m_BitsAllocated, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_BitsAllocated.Mandatory != Mandatories.DontSend){
+			if(m_BitsAllocated.Mandatory == Mandatories.ReqEmpty || m_BitsAllocated.Count > 0)
+				outputMsg.Add(m_BitsAllocated, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_BitsStored.Mandatory != Mandatories.CONDITIONAL){
-			if(m_BitsStored.Mandatory == Mandatories.REQUIRED || m_BitsStored.Count > 0)
-				outputMsg.Add(m_BitsStored, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_BitsStored.Mandatory != Mandatories.DontSend){
+			if(m_BitsStored.Mandatory == Mandatories.ReqEmpty || m_BitsStored.Count > 0)
+				outputMsg.Add(m_BitsStored, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_HighBit.Mandatory != Mandatories.CONDITIONAL){
-			if(m_HighBit.Mandatory == Mandatories.REQUIRED || m_HighBit.Count > 0)
-				outputMsg.Add(m_HighBit, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_HighBit.Mandatory != Mandatories.DontSend){
+			if(m_HighBit.Mandatory == Mandatories.ReqEmpty || m_HighBit.Count > 0)
+				outputMsg.Add(m_HighBit, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PixelRepresentation.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PixelRepresentation.Mandatory == Mandatories.REQUIRED || m_PixelRepresentation.Count > 0)
-				outputMsg.Add(m_PixelRepresentation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PixelRepresentation.Mandatory != Mandatories.DontSend){
+			if(m_PixelRepresentation.Mandatory == Mandatories.ReqEmpty || m_PixelRepresentation.Count > 0)
+				outputMsg.Add(m_PixelRepresentation, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PixelData.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PixelData.Mandatory == Mandatories.REQUIRED || m_PixelData.Count > 0)
-				outputMsg.Add(m_PixelData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PixelData.Mandatory != Mandatories.DontSend){
+			if(m_PixelData.Mandatory == Mandatories.ReqEmpty || m_PixelData.Count > 0)
+				outputMsg.Add(m_PixelData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PlanarConfiguration.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PlanarConfiguration.Mandatory == Mandatories.REQUIRED || m_PlanarConfiguration.Count > 0)
-				outputMsg.Add(m_PlanarConfiguration, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PlanarConfiguration.Mandatory != Mandatories.DontSend){
+			if(m_PlanarConfiguration.Mandatory == Mandatories.ReqEmpty || m_PlanarConfiguration.Count > 0)
+				outputMsg.Add(m_PlanarConfiguration, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PixelAspectRatio.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PixelAspectRatio.Mandatory == Mandatories.REQUIRED || m_PixelAspectRatio.Count > 0)
-				outputMsg.Add(m_PixelAspectRatio, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PixelAspectRatio.Mandatory != Mandatories.DontSend){
+			if(m_PixelAspectRatio.Mandatory == Mandatories.ReqEmpty || m_PixelAspectRatio.Count > 0)
+				outputMsg.Add(m_PixelAspectRatio, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_SmallestImagePixelValue.Mandatory != Mandatories.CONDITIONAL){
-			if(m_SmallestImagePixelValue.Mandatory == Mandatories.REQUIRED || m_SmallestImagePixelValue.Count > 0)
-				outputMsg.Add(m_SmallestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_SmallestImagePixelValue.Mandatory != Mandatories.DontSend){
+			if(m_SmallestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_SmallestImagePixelValue.Count > 0)
+				outputMsg.Add(m_SmallestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_LargestImagePixelValue.Mandatory != Mandatories.CONDITIONAL){
-			if(m_LargestImagePixelValue.Mandatory == Mandatories.REQUIRED || m_LargestImagePixelValue.Count > 0)
-				outputMsg.Add(m_LargestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_LargestImagePixelValue.Mandatory != Mandatories.DontSend){
+			if(m_LargestImagePixelValue.Mandatory == Mandatories.ReqEmpty || m_LargestImagePixelValue.Count > 0)
+				outputMsg.Add(m_LargestImagePixelValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.CONDITIONAL){
-			if(m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.REQUIRED || m_RedPaletteColorLookupTableDescriptor.Count > 0)
-				outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_RedPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend){
+			if(m_RedPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableDescriptor.Count > 0)
+				outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.CONDITIONAL){
-			if(m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.REQUIRED || m_GreenPaletteColorLookupTableDescriptor.Count > 0)
-				outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_GreenPaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend){
+			if(m_GreenPaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableDescriptor.Count > 0)
+				outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.CONDITIONAL){
-			if(m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.REQUIRED || m_BluePaletteColorLookupTableDescriptor.Count > 0)
-				outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_BluePaletteColorLookupTableDescriptor.Mandatory != Mandatories.DontSend){
+			if(m_BluePaletteColorLookupTableDescriptor.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableDescriptor.Count > 0)
+				outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_RedPaletteColorLookupTableData.Mandatory != Mandatories.CONDITIONAL){
-			if(m_RedPaletteColorLookupTableData.Mandatory == Mandatories.REQUIRED || m_RedPaletteColorLookupTableData.Count > 0)
-				outputMsg.Add(m_RedPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_RedPaletteColorLookupTableData.Mandatory != Mandatories.DontSend){
+			if(m_RedPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_RedPaletteColorLookupTableData.Count > 0)
+				outputMsg.Add(m_RedPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.CONDITIONAL){
-			if(m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.REQUIRED || m_GreenPaletteColorLookupTableData.Count > 0)
-				outputMsg.Add(m_GreenPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_GreenPaletteColorLookupTableData.Mandatory != Mandatories.DontSend){
+			if(m_GreenPaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableData.Count > 0)
+				outputMsg.Add(m_GreenPaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_BluePaletteColorLookupTableData.Mandatory != Mandatories.CONDITIONAL){
-			if(m_BluePaletteColorLookupTableData.Mandatory == Mandatories.REQUIRED || m_BluePaletteColorLookupTableData.Count > 0)
-				outputMsg.Add(m_BluePaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_BluePaletteColorLookupTableData.Mandatory != Mandatories.DontSend){
+			if(m_BluePaletteColorLookupTableData.Mandatory == Mandatories.ReqEmpty || m_BluePaletteColorLookupTableData.Count > 0)
+				outputMsg.Add(m_BluePaletteColorLookupTableData, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_ICCProfile.Mandatory != Mandatories.CONDITIONAL){
-			if(m_ICCProfile.Mandatory == Mandatories.REQUIRED || m_ICCProfile.Count > 0)
-				outputMsg.Add(m_ICCProfile, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_ICCProfile.Mandatory != Mandatories.DontSend){
+			if(m_ICCProfile.Mandatory == Mandatories.ReqEmpty || m_ICCProfile.Count > 0)
+				outputMsg.Add(m_ICCProfile, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
-		if(m_PixelDataProviderURL.Mandatory != Mandatories.CONDITIONAL){
-			if(m_PixelDataProviderURL.Mandatory == Mandatories.REQUIRED || m_PixelDataProviderURL.Count > 0)
-				outputMsg.Add(m_PixelDataProviderURL, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NOT_CHECK);
+		if(m_PixelDataProviderURL.Mandatory != Mandatories.DontSend){
+			if(m_PixelDataProviderURL.Mandatory == Mandatories.ReqEmpty || m_PixelDataProviderURL.Count > 0)
+				outputMsg.Add(m_PixelDataProviderURL, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
 	}
 	/// <summary>

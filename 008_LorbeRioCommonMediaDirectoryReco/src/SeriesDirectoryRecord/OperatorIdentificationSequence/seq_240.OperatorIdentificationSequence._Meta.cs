@@ -274,10 +274,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
             m_PersonIdentificationCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorIdentificationSequence.PersonIdentificationCodeSequence.Collection();
             // Each element is marked R; DoWrite writes R elements only when they hold values, and
             // ValidateCount checks them.
-            m_PersonsAddress = new ST(new DicomTag(0x00401102));   m_PersonsAddress.Mandatory = Mandatories.R;
-            m_PersonsTelephoneNumbers = new LO(new DicomTag(0x00401103));   m_PersonsTelephoneNumbers.Mandatory = Mandatories.R;
-            m_InstitutionName = new LO(new DicomTag(0x00080080));   m_InstitutionName.Mandatory = Mandatories.R;
-            m_InstitutionAddress = new ST(new DicomTag(0x00080081));   m_InstitutionAddress.Mandatory = Mandatories.R;
+            m_PersonsAddress = new ST(new DicomTag(0x00401102));   m_PersonsAddress.Mandatory = Mandatories.Optional;
+            m_PersonsTelephoneNumbers = new LO(new DicomTag(0x00401103));   m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
+            m_InstitutionName = new LO(new DicomTag(0x00080080));   m_InstitutionName.Mandatory = Mandatories.Optional;
+            m_InstitutionAddress = new ST(new DicomTag(0x00080081));   m_InstitutionAddress.Mandatory = Mandatories.Optional;
             m_InstitutionCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorIdentificationSequence.InstitutionCodeSequence.Collection();
         }
         /// <summary>
@@ -333,40 +333,40 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
         {
             // Each attribute follows the same rule: U is never written, M is always written even
             // when empty, and anything else is written only when it holds values.
-            if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.U)
+            if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (     m_PersonIdentificationCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (     m_PersonIdentificationCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||    m_PersonIdentificationCodeSequence.Count > 0)
                     m_PersonIdentificationCodeSequence.Write(outputMsg);
             }
-            if (m_PersonsAddress.Mandatory != Mandatories.U)
+            if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
             {
-                if (   m_PersonsAddress.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (   m_PersonsAddress.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||  m_PersonsAddress.Count > 0)
-                    outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Overwrite);
+                    outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Replace);
             }
-            if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.U)
+            if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
             {
-                if (   m_PersonsTelephoneNumbers.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (   m_PersonsTelephoneNumbers.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||  m_PersonsTelephoneNumbers.Count > 0)
-                    outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Overwrite);
+                    outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Replace);
             }
-            if (m_InstitutionName.Mandatory != Mandatories.U)
+            if (m_InstitutionName.Mandatory != Mandatories.DontSend)
             {
-                if (   m_InstitutionName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (   m_InstitutionName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||  m_InstitutionName.Count > 0)
-                    outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Overwrite);
+                    outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Replace);
             }
-            if (m_InstitutionAddress.Mandatory != Mandatories.U)
+            if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
             {
-                if (   m_InstitutionAddress.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (   m_InstitutionAddress.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||  m_InstitutionAddress.Count > 0)
-                    outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Overwrite);
+                    outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Replace);
             }
             // The sequence collections default to O, so an empty code sequence is left out.
-            if (m_InstitutionCodeSequence.Mandatory != Mandatories.U)
+            if (m_InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (     m_InstitutionCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.M 
+                if (     m_InstitutionCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty 
                    ||    m_InstitutionCodeSequence.Count > 0)
                     m_InstitutionCodeSequence.Write(outputMsg);
             }
@@ -628,7 +628,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
             // in outputMsg.
             var outputSq = new SQ(0x00081072);
             Write(outputSq);
-            outputMsg.Add(outputSq, Sequence.DupFlag.Overwrite);
+            outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
         }
 
         /// <summary>
@@ -673,7 +673,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
         /// <summary>
         /// Defaults to optional, so an empty collection is not written.
         /// </summary>
-        private Mandatories m_Mandatory = Mandatories.O;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 
         /// <summary>
         /// Sequence enumerator

@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 
         /// <summary>Defines the element as Mandatory, Conditional, Optional, NotAllowed</summary>
         /// <remarks>Not allowed</remarks>
-        private Mandatories m_Mandatory = Mandatories.NotAllowed;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 			
         /// <summary>Gets the Item with the specified index for the PerformedProtocolCodeSequence </summary>
         public Item this[int index]
@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             {
                 // Any failure while building the dump is logged when error logging is on, and the
                 // marker text is returned instead, so dumping never throws.
-                if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
                     LogMsg.Error (LogInfo.Subsystem, e);
 
                 st = "*** Dump Error ***";
@@ -152,7 +152,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			
             // Sequence.DupFlag.Reject is passed, so if the message already holds an element with
             // this tag the new sequence is not added on top of it.
-            outputMsg.Add(sq, Sequence.DupFlag.Reject) ;
+            outputMsg.Add(sq, Sequence.DupFlag.Error) ;
         }
 
         /// <summary>Copies the PerformedProtocolCodeSequence information into another items PerformedProtocolCodeSequence</summary>

@@ -492,25 +492,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// written out land on different tags. All are marked Type2, which DoWrite uses to skip
 			// empty fields.
 			m_CodeValue = new SH(0x08, 0x100);
-			m_CodeValue.Mandatory = Mandatories.Type2;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH(0x08, 0x102);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH(0x08, 0x103);
-			m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO(0x08, 0x104);
-			m_CodeMeaning.Mandatory = Mandatories.Type2;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS(0x08, 0x10F);
-			m_ContextIdentifier.Mandatory = Mandatories.Type2;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS(0x08, 0x105);
-			m_MappingResource.Mandatory = Mandatories.Type2;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT(0x08, 0x106);
-			m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS(0x08, 0x10B);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT(0x08, 0x107);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI(0x08, 0x10D);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 			// The nested collection keeps whatever Mandatory its own constructor gives; DoWrite
 			// and Validate rely on it.
 			m_ProtocolContextSequence = new ProtocolContextSequence.Collection();
@@ -591,42 +591,42 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// Every field here is set to Type2 in Create, so the Type1 branch never fires for them
 			// and an empty field is left out of the output; setting a field to Type1 makes it
 			// written even with no value, and NotUsed drops it entirely.
-			if (m_CodeValue.Mandatory != Mandatories.NotUsed) {
+			if (m_CodeValue.Mandatory != Mandatories.DontSend) {
 				// CreateNew is passed for each element; its handling of a tag already present in
 				// outputMsg is decided by Sequence.
-				if (m_CodeValue.Mandatory == Mandatories.Type1 || m_CodeValue.Count > 0) outputMsg.Add(m_CodeValue, Sequence.DupFlag.CreateNew);
+				if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0) outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
 			}
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.NotUsed) {
-				if (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 || m_CodingSchemeDesignator.Count > 0) outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.CreateNew);
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0) outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
 			}
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.NotUsed) {
-				if (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 || m_CodingSchemeVersion.Count > 0) outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.CreateNew);
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0) outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
 			}
-			if (m_CodeMeaning.Mandatory != Mandatories.NotUsed) {
-				if (m_CodeMeaning.Mandatory == Mandatories.Type1 || m_CodeMeaning.Count > 0) outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.CreateNew);
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+				if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0) outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
 			}
-			if (m_ContextIdentifier.Mandatory != Mandatories.NotUsed) {
-				if (m_ContextIdentifier.Mandatory == Mandatories.Type1 || m_ContextIdentifier.Count > 0) outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.CreateNew);
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+				if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0) outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
 			}
-			if (m_MappingResource.Mandatory != Mandatories.NotUsed) {
-				if (m_MappingResource.Mandatory == Mandatories.Type1 || m_MappingResource.Count > 0) outputMsg.Add(m_MappingResource, Sequence.DupFlag.CreateNew);
+			if (m_MappingResource.Mandatory != Mandatories.DontSend) {
+				if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0) outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
 			}
-			if (m_ContextGroupVersion.Mandatory != Mandatories.NotUsed) {
-				if (m_ContextGroupVersion.Mandatory == Mandatories.Type1 || m_ContextGroupVersion.Count > 0) outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.CreateNew);
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0) outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
 			}
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.NotUsed) {
-				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionFlag.Count > 0) outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.CreateNew);
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0) outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
 			}
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.NotUsed) {
-				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 || m_ContextGroupLocalVersion.Count > 0) outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.CreateNew);
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0) outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
 			}
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.NotUsed) {
-				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count > 0) outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.CreateNew);
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0) outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 			}
 			// The nested sequence writes itself into outputMsg; with no items and no Type1 rule it
 			// adds nothing.
-			if (m_ProtocolContextSequence.Mandatory != Mandatories.NotUsed) {
-				if (m_ProtocolContextSequence.Mandatory == Mandatories.Type1 || m_ProtocolContextSequence.Count > 0) m_ProtocolContextSequence.Write(outputMsg);
+			if (m_ProtocolContextSequence.Mandatory != Mandatories.DontSend) {
+				if (m_ProtocolContextSequence.Mandatory == Mandatories.ReqEmpty || m_ProtocolContextSequence.Count > 0) m_ProtocolContextSequence.Write(outputMsg);
 			}
 		}
 		#endregion

@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 			SQ sq = new SQ( Tag.PerformingPhysicianIdentificationSequence );
 			this.Write(sq);
 			// Written even with zero items; DoWrite in the owner decides whether to call this.
-			outputMsg.Add( sq, Sequence.DupFlag.ThrowException );
+			outputMsg.Add( sq, Sequence.DupFlag.Error );
 		}
 
 		/// <summary>

@@ -255,13 +255,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 			m_PersonsAddress = new ST( Tag.PersonsAddress );
 			// Only the four text elements are marked Required; the two code sequences keep the
 			// requirement their collections start with.
-			m_PersonsAddress.Mandatory = Mandatories.Required;
+			m_PersonsAddress.Mandatory = Mandatories.Optional;
 			m_PersonsTelephoneNumbers = new LO( Tag.PersonsTelephoneNumbers );
-			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Required;
+			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO( Tag.InstitutionName );
-			m_InstitutionName.Mandatory = Mandatories.Required;
+			m_InstitutionName.Mandatory = Mandatories.Optional;
 			m_InstitutionAddress = new ST( Tag.InstitutionAddress );
-			m_InstitutionAddress.Mandatory = Mandatories.Required;
+			m_InstitutionAddress.Mandatory = Mandatories.Optional;
 			m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection();
 		}
 
@@ -308,9 +308,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 		public void DoWrite(Sequence outputMsg)
 		{
 			//  Add the PersonIdentificationCodeSequence SQ
-			if( m_PersonIdentificationCodeSequence.Mandatory != Mandatories.Excluded )
+			if( m_PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.Mandatory) ||
+				if( (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty) ||
 					(m_PersonIdentificationCodeSequence.Count > 0) )
 				{
 					m_PersonIdentificationCodeSequence.Write( outputMsg );
@@ -318,49 +318,49 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 			}
 
 			//  Add the PersonsAddress 
-			if( m_PersonsAddress.Mandatory != Mandatories.Excluded )
+			if( m_PersonsAddress.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_PersonsAddress.Mandatory == Mandatories.Mandatory) ||
+				if( (m_PersonsAddress.Mandatory == Mandatories.ReqEmpty) ||
 					(m_PersonsAddress.Count > 0) )
 				{
-					outputMsg.Add( m_PersonsAddress, Sequence.DupFlag.ThrowException );
+					outputMsg.Add( m_PersonsAddress, Sequence.DupFlag.Error );
 				}
 			}
 
 			//  Add the PersonsTelephoneNumbers 
-			if( m_PersonsTelephoneNumbers.Mandatory != Mandatories.Excluded )
+			if( m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_PersonsTelephoneNumbers.Mandatory == Mandatories.Mandatory) ||
+				if( (m_PersonsTelephoneNumbers.Mandatory == Mandatories.ReqEmpty) ||
 					(m_PersonsTelephoneNumbers.Count > 0) )
 				{
-					outputMsg.Add( m_PersonsTelephoneNumbers, Sequence.DupFlag.ThrowException );
+					outputMsg.Add( m_PersonsTelephoneNumbers, Sequence.DupFlag.Error );
 				}
 			}
 
 			//  Add the InstitutionName 
-			if( m_InstitutionName.Mandatory != Mandatories.Excluded )
+			if( m_InstitutionName.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_InstitutionName.Mandatory == Mandatories.Mandatory) ||
+				if( (m_InstitutionName.Mandatory == Mandatories.ReqEmpty) ||
 					(m_InstitutionName.Count > 0) )
 				{
-					outputMsg.Add( m_InstitutionName, Sequence.DupFlag.ThrowException );
+					outputMsg.Add( m_InstitutionName, Sequence.DupFlag.Error );
 				}
 			}
 
 			//  Add the InstitutionAddress 
-			if( m_InstitutionAddress.Mandatory != Mandatories.Excluded )
+			if( m_InstitutionAddress.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_InstitutionAddress.Mandatory == Mandatories.Mandatory) ||
+				if( (m_InstitutionAddress.Mandatory == Mandatories.ReqEmpty) ||
 					(m_InstitutionAddress.Count > 0) )
 				{
-					outputMsg.Add( m_InstitutionAddress, Sequence.DupFlag.ThrowException );
+					outputMsg.Add( m_InstitutionAddress, Sequence.DupFlag.Error );
 				}
 			}
 
 			//  Add the InstitutionCodeSequence SQ
-			if( m_InstitutionCodeSequence.Mandatory != Mandatories.Excluded )
+			if( m_InstitutionCodeSequence.Mandatory != Mandatories.DontSend )
 			{
-				if( (m_InstitutionCodeSequence.Mandatory == Mandatories.Mandatory) ||
+				if( (m_InstitutionCodeSequence.Mandatory == Mandatories.ReqEmpty) ||
 					(m_InstitutionCodeSequence.Count > 0) )
 				{
 					m_InstitutionCodeSequence.Write( outputMsg );

@@ -150,7 +150,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Reference
 			// ReferencedPerformedProcedureStepSequence in outputMsg rather than duplicating it.
 			outputSq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedPerformedProcedureStepSequence);
 			Write(outputSq);
-			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DUP_REPLACE);
+			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}	// Collection.Write()
 		///<summary>Copies the collection to a new destination collection</summary>
 		///<param name="to">New collection to which values are copied</param>
@@ -181,7 +181,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Reference
 		private ArrayList m_Items = new ArrayList();
 		///<summary>Mandatory property is used for all Item in this collection</summary>
 		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory =
-			LorbeRio.Common.Lib.DataElement.Mandatories.Default;
+			LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 		///<summary>
 		/// Nested public class that allows Collection to be enumerated in a foreach statement.
 		///</summary>

@@ -105,9 +105,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Reference
 			// Both UIDs start as Conditional, so DoWrite writes them only when they hold at least
 			// one value.
 			m_ReferencedSOPClassUID = new LorbeRio.Common.Lib.DataElement.UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPClassUID);
-			m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;
+			m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_ReferencedSOPInstanceUID = new LorbeRio.Common.Lib.DataElement.UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPInstanceUID);
-			m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;
+			m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 		}	// Create()
 		///<summary>Write this item to output array of bytes.</summary>
 		///<param name="outputSq">This Item is written to the outputSq</param>
@@ -155,17 +155,17 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Reference
 		{
 			// A FORBIDDEN element is never written. A Mandatory element is written even when it is
 			// empty. Any other element is written only when it has values.
-			if (m_ReferencedSOPClassUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.FORBIDDEN)
+			if (m_ReferencedSOPClassUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPClassUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory
+				if (m_ReferencedSOPClassUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty
 					|| m_ReferencedSOPClassUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPClassUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DUP_REPLACE);
+					outputMsg.Add(m_ReferencedSOPClassUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}	// if should write element
-			if (m_ReferencedSOPInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.FORBIDDEN)
+			if (m_ReferencedSOPInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory
+				if (m_ReferencedSOPInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty
 					|| m_ReferencedSOPInstanceUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DUP_REPLACE);
+					outputMsg.Add(m_ReferencedSOPInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}	// if should write element
 		}	// Item.DoWrite()
 		///<summary>

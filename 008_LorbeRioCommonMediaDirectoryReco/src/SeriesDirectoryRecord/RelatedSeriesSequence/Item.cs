@@ -203,23 +203,23 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSe
 		{
 			// A FORBIDDEN element is never written. A Mandatory element is written even when
 			// empty. Any other element is written only when it has values.
-			if (m_StudyInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.FORBIDDEN)
+			if (m_StudyInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-				if (m_StudyInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory
+				if (m_StudyInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty
 					|| m_StudyInstanceUID.Count > 0)
-					outputMsg.Add(m_StudyInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DUP_REPLACE);
+					outputMsg.Add(m_StudyInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}	// if should write element
-			if (m_SeriesInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.FORBIDDEN)
+			if (m_SeriesInstanceUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-				if (m_SeriesInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory
+				if (m_SeriesInstanceUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty
 					|| m_SeriesInstanceUID.Count > 0)
-					outputMsg.Add(m_SeriesInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DUP_REPLACE);
+					outputMsg.Add(m_SeriesInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 			}	// if should write element
 			// The nested sequence follows the same rule. Its Write builds a new SQ that replaces
 			// any existing PurposeOfReferenceCodeSequence in outputMsg.
-			if (m_PurposeOfReferenceCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.FORBIDDEN)
+			if (m_PurposeOfReferenceCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
 			{
-				if (m_PurposeOfReferenceCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory
+				if (m_PurposeOfReferenceCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty
 					|| m_PurposeOfReferenceCodeSequence.Count > 0)
 					m_PurposeOfReferenceCodeSequence.Write(outputMsg);
 			}	// if - should write element

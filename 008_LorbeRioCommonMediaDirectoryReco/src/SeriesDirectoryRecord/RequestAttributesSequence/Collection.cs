@@ -106,7 +106,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			{
 				// A failure while dumping is logged, if the error level is enabled, and a marker
 				// string is returned, so diagnostics never throw to the caller.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, err);
 				return "*** Dump Error ***";
 			}
@@ -153,7 +153,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			Write(sq);
 			// The Reject flag governs what happens if the message already holds this tag. Calling
 			// this twice on the same message does not produce two sequences.
-			outputMsg.Add(sq, Sequence.DupFlag.Reject);
+			outputMsg.Add(sq, Sequence.DupFlag.Error);
 		}
 
 		public Collection CopyTo(Collection to)
@@ -186,7 +186,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// <summary>
 		/// Starts as Conditional. Read, Write, Copy and Validate leave this value unchanged.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 	}
 }
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence.ReferencedStudySequence
@@ -290,19 +290,19 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 
 		public void DoWrite(Sequence outputMsg)
 		{
-			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.Unset)
+			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{
 				// The element is written when it is marked Mandatory, even with no values, or when
 				// it holds at least one value. An element marked Unset is never written.
-				if(m_ReferencedSOPClassUID.Mandatory == Mandatories.Mandatory ||
+				if(m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ReferencedSOPClassUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Reject);
+					outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Error);
 			}
-			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Unset)
+			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Mandatory ||
+				if(m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ReferencedSOPInstanceUID.Count > 0)
-					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Reject);
+					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Error);
 			}
 		}
 
@@ -429,7 +429,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			}
 			catch(Exception err)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, err);
 				return "*** Dump Error ***";
 			}
@@ -469,7 +469,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// empty sequence.
 			SQ sq = new SQ(DicomTag.ReferencedStudySequence);
 			Write(sq);
-			outputMsg.Add(sq, Sequence.DupFlag.Reject);
+			outputMsg.Add(sq, Sequence.DupFlag.Error);
 		}
 
 		public Collection CopyTo(Collection to)
@@ -497,6 +497,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		}
 
 		private ArrayList m_Items = new ArrayList();
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 	}
 }

@@ -438,26 +438,26 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		void Create()
 		{
 			m_RequestedProcedureID = new DSDR.SH((DSDR.DicomTag)0x00401001u);
-			m_RequestedProcedureID.Mandatory = DSDR.Mandatories.Type1;
+			m_RequestedProcedureID.Mandatory = DSDR.Mandatories.Optional;
 			m_AccessionNumber = new DSDR.SH((DSDR.DicomTag)0x00080050u);
-			m_AccessionNumber.Mandatory = DSDR.Mandatories.Conditional;
+			m_AccessionNumber.Mandatory = DSDR.Mandatories.Optional;
 			m_StudyInstanceUID = new DSDR.UI((DSDR.DicomTag)0x0020000Du);
-			m_StudyInstanceUID.Mandatory = DSDR.Mandatories.Conditional;
+			m_StudyInstanceUID.Mandatory = DSDR.Mandatories.Optional;
 			m_ReferencedStudySequence = new ReferencedStudySequence.Collection();
 
 			m_RequestedProcedureDescription = new DSDR.LO((DSDR.DicomTag)0x00321060u);
-			m_RequestedProcedureDescription.Mandatory = DSDR.Mandatories.Conditional;
+			m_RequestedProcedureDescription.Mandatory = DSDR.Mandatories.Optional;
 			m_RequestedProcedureCodeSequence = new RequestedProcedureCodeSequence.Collection();
 
 			m_ReasonForTheRequestedProcedure = new DSDR.LO((DSDR.DicomTag)0x00401002u);
-			m_ReasonForTheRequestedProcedure.Mandatory = DSDR.Mandatories.Conditional;
+			m_ReasonForTheRequestedProcedure.Mandatory = DSDR.Mandatories.Optional;
 			m_ReasonForRequestedProcedureCodeSequence = new ReasonForRequestedProcedureCodeSequence.Collection();
 
 			m_ScheduledProcedureStepID = new DSDR.SH((DSDR.DicomTag)0x00400009u);
-			m_ScheduledProcedureStepID.Mandatory = DSDR.Mandatories.Type1;
+			m_ScheduledProcedureStepID.Mandatory = DSDR.Mandatories.Optional;
 
 			m_ScheduledProcedureStepDescription = new DSDR.LO((DSDR.DicomTag)0x00400007u);
-			m_ScheduledProcedureStepDescription.Mandatory = DSDR.Mandatories.Conditional;
+			m_ScheduledProcedureStepDescription.Mandatory = DSDR.Mandatories.Optional;
 			m_ScheduledProtocolCodeSequence = new ScheduledProtocolCodeSequence.Collection();
 
 		}
@@ -519,105 +519,105 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// </summary>
 		public void DoWrite(DSDR.Sequence outputMsg)
 		{
-			if (m_RequestedProcedureID.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_RequestedProcedureID.Mandatory != DSDR.Mandatories.DontSend) 
 			{
 				// With this test, an empty Type3 element is still emitted, while an empty Type1
 				// element such as RequestedProcedureID is skipped rather than written as empty.
-				if (	m_RequestedProcedureID.Mandatory == DSDR.Mandatories.Type3
+				if (	m_RequestedProcedureID.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_RequestedProcedureID.Count > 0
 					) 
 				{
 					// The element is added with the Clone flag, so the output item does not share
 					// this field with the data set it is written to.
-					outputMsg.Add(m_RequestedProcedureID, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_RequestedProcedureID, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_AccessionNumber.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_AccessionNumber.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_AccessionNumber.Mandatory == DSDR.Mandatories.Type3
+				if (	m_AccessionNumber.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_AccessionNumber.Count > 0
 					) 
 				{
-					outputMsg.Add(m_AccessionNumber, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_AccessionNumber, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_StudyInstanceUID.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_StudyInstanceUID.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_StudyInstanceUID.Mandatory == DSDR.Mandatories.Type3
+				if (	m_StudyInstanceUID.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_StudyInstanceUID.Count > 0
 					) 
 				{
-					outputMsg.Add(m_StudyInstanceUID, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_StudyInstanceUID, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
 			// Sequence collections go through the same Type4 and Type3 test as plain elements, but
 			// they write their own items through their Write method instead of outputMsg.Add.
-			if (m_ReferencedStudySequence.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ReferencedStudySequence.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ReferencedStudySequence.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ReferencedStudySequence.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ReferencedStudySequence.Count > 0
 					) 
 				{
 					m_ReferencedStudySequence.Write (outputMsg);
 				}
 			}
-			if (m_RequestedProcedureDescription.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_RequestedProcedureDescription.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_RequestedProcedureDescription.Mandatory == DSDR.Mandatories.Type3
+				if (	m_RequestedProcedureDescription.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_RequestedProcedureDescription.Count > 0
 					) 
 				{
-					outputMsg.Add(m_RequestedProcedureDescription, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_RequestedProcedureDescription, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_RequestedProcedureCodeSequence.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_RequestedProcedureCodeSequence.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_RequestedProcedureCodeSequence.Mandatory == DSDR.Mandatories.Type3
+				if (	m_RequestedProcedureCodeSequence.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_RequestedProcedureCodeSequence.Count > 0
 					) 
 				{
 					m_RequestedProcedureCodeSequence.Write (outputMsg);
 				}
 			}
-			if (m_ReasonForTheRequestedProcedure.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ReasonForTheRequestedProcedure.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ReasonForTheRequestedProcedure.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ReasonForTheRequestedProcedure.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ReasonForTheRequestedProcedure.Count > 0
 					) 
 				{
-					outputMsg.Add(m_ReasonForTheRequestedProcedure, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_ReasonForTheRequestedProcedure, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ReasonForRequestedProcedureCodeSequence.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ReasonForRequestedProcedureCodeSequence.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ReasonForRequestedProcedureCodeSequence.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ReasonForRequestedProcedureCodeSequence.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ReasonForRequestedProcedureCodeSequence.Count > 0
 					) 
 				{
 					m_ReasonForRequestedProcedureCodeSequence.Write (outputMsg);
 				}
 			}
-			if (m_ScheduledProcedureStepID.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ScheduledProcedureStepID.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ScheduledProcedureStepID.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ScheduledProcedureStepID.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ScheduledProcedureStepID.Count > 0
 					) 
 				{
-					outputMsg.Add(m_ScheduledProcedureStepID, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_ScheduledProcedureStepID, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ScheduledProcedureStepDescription.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ScheduledProcedureStepDescription.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ScheduledProcedureStepDescription.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ScheduledProcedureStepDescription.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ScheduledProcedureStepDescription.Count > 0
 					) 
 				{
-					outputMsg.Add(m_ScheduledProcedureStepDescription, DSDR.Sequence.DupFlag.Clone);
+					outputMsg.Add(m_ScheduledProcedureStepDescription, DSDR.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ScheduledProtocolCodeSequence.Mandatory != DSDR.Mandatories.Type4) 
+			if (m_ScheduledProtocolCodeSequence.Mandatory != DSDR.Mandatories.DontSend) 
 			{
-				if (	m_ScheduledProtocolCodeSequence.Mandatory == DSDR.Mandatories.Type3
+				if (	m_ScheduledProtocolCodeSequence.Mandatory == DSDR.Mandatories.ReqEmpty
 					||	m_ScheduledProtocolCodeSequence.Count > 0
 					) 
 				{

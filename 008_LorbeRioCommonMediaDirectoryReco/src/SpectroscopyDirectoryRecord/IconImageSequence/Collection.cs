@@ -15,7 +15,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ico
 	public class Collection
 	{
 		private ArrayList m_Items = new ArrayList();
-		private Mandatories m_Mandatory = Mandatories.Type3;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ico
 			}
 			catch(Exception exc)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, exc);
 				}
@@ -197,7 +197,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ico
 			// collection is empty.
 			SQ NewSq = new SQ((DicomTag)0x00880200u);
 			Write(NewSq);
-			outputMsg.Add(NewSq, Sequence.DupFlag.invalid);
+			outputMsg.Add(NewSq, Sequence.DupFlag.Error);
 		}
 
 

@@ -569,107 +569,107 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ico
         {
         //    {(0028,0002),	US,   M,   "Samples per Pixel"},	N	
             m_SamplesPerPixel=new US((DicomTag)0x00280002u);
-            m_SamplesPerPixel.Mandatory= Mandatories.Required;
+            m_SamplesPerPixel.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0004),	CS,   M,   "Photometric Interpretation"},	N	
             m_PhotometricInterpretation=new CS((DicomTag)0x00280004u);
-            m_PhotometricInterpretation.Mandatory= Mandatories.Required;
+            m_PhotometricInterpretation.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0010),	US,   M,   "Rows"},	N	
             m_Rows=new US((DicomTag)0x00280010u);
-            m_Rows.Mandatory= Mandatories.Required;
+            m_Rows.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0011),	US,   M,   "Columns"},	N	
             m_Columns=new US((DicomTag)0x00280011u);
-            m_Columns.Mandatory= Mandatories.Required;
+            m_Columns.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0100),	US,   M,   "Bits Allocated"},	N	
             m_BitsAllocated=new US((DicomTag)0x00280100u);
-            m_BitsAllocated.Mandatory= Mandatories.Required;
+            m_BitsAllocated.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0101),	US,   M,   "Bits Stored"},	N	
             m_BitsStored=new US((DicomTag)0x00280101u);
-            m_BitsStored.Mandatory= Mandatories.Required;
+            m_BitsStored.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0102),	US,   M,   "High Bit"},	N	
             m_HighBit=new US((DicomTag)0x00280102u);
-            m_HighBit.Mandatory= Mandatories.Required;
+            m_HighBit.Mandatory= Mandatories.Req;
             
 
         //    {(0028,0103),	US,   M,   "Pixel Representation"},	N	
             m_PixelRepresentation=new US((DicomTag)0x00280103u);
-            m_PixelRepresentation.Mandatory= Mandatories.Required;
+            m_PixelRepresentation.Mandatory= Mandatories.Req;
             
 
         //    {(7FE0,0010),	OW or OB,   M,   "Pixel Data"},	N	
             m_PixelData=new OW((DicomTag)0x7FE00010u);
-            m_PixelData.Mandatory= Mandatories.Conditionnal;
+            m_PixelData.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,0006),	US,   C,   "Planar Configuration"},	Y	THE PS3.1 2009  CONDITION IS   : Required if Samples per Pixel (0028,0002) has a value greater than 1. May be present if Samples per Pixel (0028,0002) has a value of 1.
             m_PlanarConfiguration=new US((DicomTag)0x00280006u);
-            m_PlanarConfiguration.Mandatory= Mandatories.Conditionnal;
+            m_PlanarConfiguration.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,0034),	IS,   C,   "Pixel Aspect Ratio"},	Y	THE PS3.1 2009  CONDITION IS   : Required if the aspect ratio values do not have a ratio of 1:1 and the physical pixel spacing is not specified by Pixel Spacing (0028,0030), Imager Pixel Spacing (0018,1164), or Nominal Scanned Pixel Spacing (0018,2010)..In the case of a pixel aspect ratio of N:M, where the N value specifies the width of the pixels and M specifies the height of the pixels. This attribute is mainly used in case of ultrasound acquisition modality (US) and RF data.
             m_PixelAspectRatio=new IS((DicomTag)0x00280034u);
-            m_PixelAspectRatio.Mandatory= Mandatories.Conditionnal;
+            m_PixelAspectRatio.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,0106),	AT or US,   U,   "Smallest Image Pixel Value"},	Y	No condition
             m_SmallestImagePixelValue=new US((DicomTag)0x00280106u);
-            m_SmallestImagePixelValue.Mandatory= Mandatories.Conditionnal;
+            m_SmallestImagePixelValue.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,0107),	AT or US,   U,   "Largest Image Pixel Value"},	Y	No condition
             m_LargestImagePixelValue=new US((DicomTag)0x00280107u);
-            m_LargestImagePixelValue.Mandatory= Mandatories.Conditionnal;
+            m_LargestImagePixelValue.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1101),	AT or US or SS,   C,   "Red Palette Color Lookup Table Descriptor"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR.
             m_RedPaletteColorLookupTableDescriptor=new US((DicomTag)0x00281101u);
-            m_RedPaletteColorLookupTableDescriptor.Mandatory= Mandatories.Conditionnal;
+            m_RedPaletteColorLookupTableDescriptor.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1102),	AT or US or SS,   C,   "Green Palette Color Lookup Table Descriptor"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR.
             m_GreenPaletteColorLookupTableDescriptor=new US((DicomTag)0x00281102u);
-            m_GreenPaletteColorLookupTableDescriptor.Mandatory= Mandatories.Conditionnal;
+            m_GreenPaletteColorLookupTableDescriptor.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1103),	AT or US or SS,   C,   "Blue Palette Color Lookup Table Descriptor"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR.
             m_BluePaletteColorLookupTableDescriptor=new US((DicomTag)0x00281103u);
-            m_BluePaletteColorLookupTableDescriptor.Mandatory= Mandatories.Conditionnal;
+            m_BluePaletteColorLookupTableDescriptor.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1201),	OW,   C,   "Red Palette Color Lookup Table Data"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR
             m_RedPaletteColorLookupTableData=new OW((DicomTag)0x00281201u);
-            m_RedPaletteColorLookupTableData.Mandatory= Mandatories.Conditionnal;
+            m_RedPaletteColorLookupTableData.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1202),	OW,   C,   "Green Palette Color Lookup Table Data"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR
             m_GreenPaletteColorLookupTableData=new OW((DicomTag)0x00281202u);
-            m_GreenPaletteColorLookupTableData.Mandatory= Mandatories.Conditionnal;
+            m_GreenPaletteColorLookupTableData.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,1203),	OW,   C,   "Blue Palette Color Lookup Table Data"},	N	THE PS3.1 2009  CONDITION IS   : Required if Photometric Interpretation (0028,0004) has a value of PALETTE COLOR
             m_BluePaletteColorLookupTableData=new OW((DicomTag)0x00281203u);
-            m_BluePaletteColorLookupTableData.Mandatory= Mandatories.Conditionnal;
+            m_BluePaletteColorLookupTableData.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,2000),	OB,   C,   "ICC Profile"},	Y	THE PS3.1 2009  CONDITION IS   : Required if an ICC profile is used to describe the Performed Procedure Step representation in any of the referenced images of this document
             m_ICCProfile=new OB((DicomTag)0x00282000u);
-            m_ICCProfile.Mandatory= Mandatories.Conditionnal;
+            m_ICCProfile.Mandatory= Mandatories.Optional;
             
 
         //    {(0028,7FE0),	UT,   C,   "Pixel Data Provider URL"},	N	THE PS3.1 2009  CONDITION IS   : Required if data is stored outside of the DICOM stream. See Section C.7.6.16.2.7.
             m_PixelDataProviderURL=new UT((DicomTag)0x00287FE0u);
-            m_PixelDataProviderURL.Mandatory= Mandatories.Conditionnal;
+            m_PixelDataProviderURL.Mandatory= Mandatories.Optional;
             
         }
 		
@@ -747,108 +747,108 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ico
         public void DoWrite(Sequence outputMsg)
 		{
 			// Elements marked Copy are never written here, whatever values they hold.
-			if (m_SamplesPerPixel.Mandatory!=Mandatories.Copy)
-				if (m_SamplesPerPixel.Mandatory==Mandatories.Mandatory || m_SamplesPerPixel.Count>0)
+			if (m_SamplesPerPixel.Mandatory!=Mandatories.DontSend)
+				if (m_SamplesPerPixel.Mandatory==Mandatories.ReqEmpty || m_SamplesPerPixel.Count>0)
 					
 						outputMsg.Add(m_SamplesPerPixel, Sequence.DupFlag.Replace);
 					
-			if (m_PhotometricInterpretation.Mandatory!=Mandatories.Copy)
-				if (m_PhotometricInterpretation.Mandatory==Mandatories.Mandatory || m_PhotometricInterpretation.Count>0)
+			if (m_PhotometricInterpretation.Mandatory!=Mandatories.DontSend)
+				if (m_PhotometricInterpretation.Mandatory==Mandatories.ReqEmpty || m_PhotometricInterpretation.Count>0)
 					
 						outputMsg.Add(m_PhotometricInterpretation, Sequence.DupFlag.Replace);
 					
-			if (m_Rows.Mandatory!=Mandatories.Copy)
-				if (m_Rows.Mandatory==Mandatories.Mandatory || m_Rows.Count>0)
+			if (m_Rows.Mandatory!=Mandatories.DontSend)
+				if (m_Rows.Mandatory==Mandatories.ReqEmpty || m_Rows.Count>0)
 					
 						outputMsg.Add(m_Rows, Sequence.DupFlag.Replace);
 					
-			if (m_Columns.Mandatory!=Mandatories.Copy)
-				if (m_Columns.Mandatory==Mandatories.Mandatory || m_Columns.Count>0)
+			if (m_Columns.Mandatory!=Mandatories.DontSend)
+				if (m_Columns.Mandatory==Mandatories.ReqEmpty || m_Columns.Count>0)
 					
 						outputMsg.Add(m_Columns, Sequence.DupFlag.Replace);
 					
-			if (m_BitsAllocated.Mandatory!=Mandatories.Copy)
-				if (m_BitsAllocated.Mandatory==Mandatories.Mandatory || m_BitsAllocated.Count>0)
+			if (m_BitsAllocated.Mandatory!=Mandatories.DontSend)
+				if (m_BitsAllocated.Mandatory==Mandatories.ReqEmpty || m_BitsAllocated.Count>0)
 					
 						outputMsg.Add(m_BitsAllocated, Sequence.DupFlag.Replace);
 					
-			if (m_BitsStored.Mandatory!=Mandatories.Copy)
-				if (m_BitsStored.Mandatory==Mandatories.Mandatory || m_BitsStored.Count>0)
+			if (m_BitsStored.Mandatory!=Mandatories.DontSend)
+				if (m_BitsStored.Mandatory==Mandatories.ReqEmpty || m_BitsStored.Count>0)
 					
 						outputMsg.Add(m_BitsStored, Sequence.DupFlag.Replace);
 					
-			if (m_HighBit.Mandatory!=Mandatories.Copy)
-				if (m_HighBit.Mandatory==Mandatories.Mandatory || m_HighBit.Count>0)
+			if (m_HighBit.Mandatory!=Mandatories.DontSend)
+				if (m_HighBit.Mandatory==Mandatories.ReqEmpty || m_HighBit.Count>0)
 					
 						outputMsg.Add(m_HighBit, Sequence.DupFlag.Replace);
 					
-			if (m_PixelRepresentation.Mandatory!=Mandatories.Copy)
-				if (m_PixelRepresentation.Mandatory==Mandatories.Mandatory || m_PixelRepresentation.Count>0)
+			if (m_PixelRepresentation.Mandatory!=Mandatories.DontSend)
+				if (m_PixelRepresentation.Mandatory==Mandatories.ReqEmpty || m_PixelRepresentation.Count>0)
 					
 						outputMsg.Add(m_PixelRepresentation, Sequence.DupFlag.Replace);
 					
-			if (m_PixelData.Mandatory!=Mandatories.Copy)
-				if (m_PixelData.Mandatory==Mandatories.Mandatory || m_PixelData.Count>0)
+			if (m_PixelData.Mandatory!=Mandatories.DontSend)
+				if (m_PixelData.Mandatory==Mandatories.ReqEmpty || m_PixelData.Count>0)
 					
 						outputMsg.Add(m_PixelData, Sequence.DupFlag.Replace);
 					
-			if (m_PlanarConfiguration.Mandatory!=Mandatories.Copy)
-				if (m_PlanarConfiguration.Mandatory==Mandatories.Mandatory || m_PlanarConfiguration.Count>0)
+			if (m_PlanarConfiguration.Mandatory!=Mandatories.DontSend)
+				if (m_PlanarConfiguration.Mandatory==Mandatories.ReqEmpty || m_PlanarConfiguration.Count>0)
 					
 						outputMsg.Add(m_PlanarConfiguration, Sequence.DupFlag.Replace);
 					
-			if (m_PixelAspectRatio.Mandatory!=Mandatories.Copy)
-				if (m_PixelAspectRatio.Mandatory==Mandatories.Mandatory || m_PixelAspectRatio.Count>0)
+			if (m_PixelAspectRatio.Mandatory!=Mandatories.DontSend)
+				if (m_PixelAspectRatio.Mandatory==Mandatories.ReqEmpty || m_PixelAspectRatio.Count>0)
 					
 						outputMsg.Add(m_PixelAspectRatio, Sequence.DupFlag.Replace);
 					
-			if (m_SmallestImagePixelValue.Mandatory!=Mandatories.Copy)
-				if (m_SmallestImagePixelValue.Mandatory==Mandatories.Mandatory || m_SmallestImagePixelValue.Count>0)
+			if (m_SmallestImagePixelValue.Mandatory!=Mandatories.DontSend)
+				if (m_SmallestImagePixelValue.Mandatory==Mandatories.ReqEmpty || m_SmallestImagePixelValue.Count>0)
 					
 						outputMsg.Add(m_SmallestImagePixelValue, Sequence.DupFlag.Replace);
 					
-			if (m_LargestImagePixelValue.Mandatory!=Mandatories.Copy)
-				if (m_LargestImagePixelValue.Mandatory==Mandatories.Mandatory || m_LargestImagePixelValue.Count>0)
+			if (m_LargestImagePixelValue.Mandatory!=Mandatories.DontSend)
+				if (m_LargestImagePixelValue.Mandatory==Mandatories.ReqEmpty || m_LargestImagePixelValue.Count>0)
 					
 						outputMsg.Add(m_LargestImagePixelValue, Sequence.DupFlag.Replace);
 					
-			if (m_RedPaletteColorLookupTableDescriptor.Mandatory!=Mandatories.Copy)
-				if (m_RedPaletteColorLookupTableDescriptor.Mandatory==Mandatories.Mandatory || m_RedPaletteColorLookupTableDescriptor.Count>0)
+			if (m_RedPaletteColorLookupTableDescriptor.Mandatory!=Mandatories.DontSend)
+				if (m_RedPaletteColorLookupTableDescriptor.Mandatory==Mandatories.ReqEmpty || m_RedPaletteColorLookupTableDescriptor.Count>0)
 					
 						outputMsg.Add(m_RedPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
 					
-			if (m_GreenPaletteColorLookupTableDescriptor.Mandatory!=Mandatories.Copy)
-				if (m_GreenPaletteColorLookupTableDescriptor.Mandatory==Mandatories.Mandatory || m_GreenPaletteColorLookupTableDescriptor.Count>0)
+			if (m_GreenPaletteColorLookupTableDescriptor.Mandatory!=Mandatories.DontSend)
+				if (m_GreenPaletteColorLookupTableDescriptor.Mandatory==Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableDescriptor.Count>0)
 					
 						outputMsg.Add(m_GreenPaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
 					
-			if (m_BluePaletteColorLookupTableDescriptor.Mandatory!=Mandatories.Copy)
-				if (m_BluePaletteColorLookupTableDescriptor.Mandatory==Mandatories.Mandatory || m_BluePaletteColorLookupTableDescriptor.Count>0)
+			if (m_BluePaletteColorLookupTableDescriptor.Mandatory!=Mandatories.DontSend)
+				if (m_BluePaletteColorLookupTableDescriptor.Mandatory==Mandatories.ReqEmpty || m_BluePaletteColorLookupTableDescriptor.Count>0)
 					
 						outputMsg.Add(m_BluePaletteColorLookupTableDescriptor, Sequence.DupFlag.Replace);
 					
-			if (m_RedPaletteColorLookupTableData.Mandatory!=Mandatories.Copy)
-				if (m_RedPaletteColorLookupTableData.Mandatory==Mandatories.Mandatory || m_RedPaletteColorLookupTableData.Count>0)
+			if (m_RedPaletteColorLookupTableData.Mandatory!=Mandatories.DontSend)
+				if (m_RedPaletteColorLookupTableData.Mandatory==Mandatories.ReqEmpty || m_RedPaletteColorLookupTableData.Count>0)
 					
 						outputMsg.Add(m_RedPaletteColorLookupTableData, Sequence.DupFlag.Replace);
 					
-			if (m_GreenPaletteColorLookupTableData.Mandatory!=Mandatories.Copy)
-				if (m_GreenPaletteColorLookupTableData.Mandatory==Mandatories.Mandatory || m_GreenPaletteColorLookupTableData.Count>0)
+			if (m_GreenPaletteColorLookupTableData.Mandatory!=Mandatories.DontSend)
+				if (m_GreenPaletteColorLookupTableData.Mandatory==Mandatories.ReqEmpty || m_GreenPaletteColorLookupTableData.Count>0)
 					
 						outputMsg.Add(m_GreenPaletteColorLookupTableData, Sequence.DupFlag.Replace);
 					
-			if (m_BluePaletteColorLookupTableData.Mandatory!=Mandatories.Copy)
-				if (m_BluePaletteColorLookupTableData.Mandatory==Mandatories.Mandatory || m_BluePaletteColorLookupTableData.Count>0)
+			if (m_BluePaletteColorLookupTableData.Mandatory!=Mandatories.DontSend)
+				if (m_BluePaletteColorLookupTableData.Mandatory==Mandatories.ReqEmpty || m_BluePaletteColorLookupTableData.Count>0)
 					
 						outputMsg.Add(m_BluePaletteColorLookupTableData, Sequence.DupFlag.Replace);
 					
-			if (m_ICCProfile.Mandatory!=Mandatories.Copy)
-				if (m_ICCProfile.Mandatory==Mandatories.Mandatory || m_ICCProfile.Count>0)
+			if (m_ICCProfile.Mandatory!=Mandatories.DontSend)
+				if (m_ICCProfile.Mandatory==Mandatories.ReqEmpty || m_ICCProfile.Count>0)
 					
 						outputMsg.Add(m_ICCProfile, Sequence.DupFlag.Replace);
 					
-			if (m_PixelDataProviderURL.Mandatory!=Mandatories.Copy)
-				if (m_PixelDataProviderURL.Mandatory==Mandatories.Mandatory || m_PixelDataProviderURL.Count>0)
+			if (m_PixelDataProviderURL.Mandatory!=Mandatories.DontSend)
+				if (m_PixelDataProviderURL.Mandatory==Mandatories.ReqEmpty || m_PixelDataProviderURL.Count>0)
 					
 						outputMsg.Add(m_PixelDataProviderURL, Sequence.DupFlag.Replace);
 					

@@ -106,7 +106,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		private void Create()
 		{
 			m_StudyInstanceUID = new UI(0x0020000D);
-			m_StudyInstanceUID.Mandatory = Mandatories.Mandatory;
+			m_StudyInstanceUID.Mandatory = Mandatories.Req;
 			m_ReferencedSeriesSequence = new Media.DirectoryRecords.SpectroscopyDirectoryRecord.ReferencedImageEvidenceSequence.ReferencedSeriesSequence.Collection();
 		}
 
@@ -156,11 +156,11 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// An element is written when it is not Forbidden and is either Required or holds at
 			// least one value; so an empty Mandatory element is skipped here and only Validate
 			// reports it.
-			if (m_StudyInstanceUID.Mandatory != Mandatories.Forbidden && (m_StudyInstanceUID.Mandatory == Mandatories.Required || m_StudyInstanceUID.Count > 0))
+			if (m_StudyInstanceUID.Mandatory != Mandatories.DontSend && (m_StudyInstanceUID.Mandatory == Mandatories.ReqEmpty || m_StudyInstanceUID.Count > 0))
 				outputMsg.Add(m_StudyInstanceUID, Sequence.DupFlag.Replace);
 			// The nested sequence writes itself as a new SQ under tag (0008,1115), replacing any
 			// existing element with that tag.
-			if (m_ReferencedSeriesSequence.Mandatory != Mandatories.Forbidden && (m_ReferencedSeriesSequence.Mandatory == Mandatories.Required || m_ReferencedSeriesSequence.Count > 0))
+			if (m_ReferencedSeriesSequence.Mandatory != Mandatories.DontSend && (m_ReferencedSeriesSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedSeriesSequence.Count > 0))
 					m_ReferencedSeriesSequence.Write(outputMsg);
 		}
 

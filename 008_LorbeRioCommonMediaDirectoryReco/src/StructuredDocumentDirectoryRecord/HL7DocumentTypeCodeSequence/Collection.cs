@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StructuredDocumentDirectoryReco
 		/// Undefined by default, so DoWrite skips an empty sequence unless this is set to Required;
 		/// NotUsed suppresses writing even when items exist.
 		/// </summary>
-		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Undefined;
+		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 
 
 		#endregion
@@ -193,7 +193,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StructuredDocumentDirectoryReco
 			Write(seq);
 			// ReplaceOnDup makes a repeated write overwrite the earlier sequence element instead
 			// of adding a second one.
-			outputMsg.Add(seq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceOnDup);
+			outputMsg.Add(seq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
 
 

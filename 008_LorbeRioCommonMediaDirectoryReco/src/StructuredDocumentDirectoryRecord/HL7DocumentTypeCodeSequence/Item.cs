@@ -314,27 +314,27 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StructuredDocumentDirectoryReco
         private void Create()
         {
             m_CodeValue = new SH((DicomTag)0x00080100u);
-            ((DataElementBase)m_CodeValue).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_CodeValue).Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH((DicomTag)0x00080102u);
-            ((DataElementBase)m_CodingSchemeDesignator).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_CodingSchemeDesignator).Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH((DicomTag)0x00080103u);
-            ((DataElementBase)m_CodingSchemeVersion).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_CodingSchemeVersion).Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO((DicomTag)0x00080104u);
-            ((DataElementBase)m_CodeMeaning).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_CodeMeaning).Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS((DicomTag)0x0008010Fu);
-            ((DataElementBase)m_ContextIdentifier).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_ContextIdentifier).Mandatory = Mandatories.Optional;
             m_MappingResource = new CS((DicomTag)0x00080105u);
-            ((DataElementBase)m_MappingResource).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_MappingResource).Mandatory = Mandatories.Optional;
             // The two context group versions are DT elements holding DicomDateTime values, so
             // their setters and getters take and return DicomDateTime rather than string.
             m_ContextGroupVersion = new DT((DicomTag)0x00080106u);
-            ((DataElementBase)m_ContextGroupVersion).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_ContextGroupVersion).Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010Bu);
-            ((DataElementBase)m_ContextGroupExtensionFlag).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_ContextGroupExtensionFlag).Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107u);
-            ((DataElementBase)m_ContextGroupLocalVersion).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_ContextGroupLocalVersion).Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010Du);
-            ((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory = Mandatories.mdn_ifu;
+            ((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory = Mandatories.Optional;
         }
 
         public void Write(SQ outputSq)
@@ -384,78 +384,78 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StructuredDocumentDirectoryReco
         /// </summary>
         public void DoWrite(Sequence outputMsg)
         {
-            if (((DataElementBase)m_CodeValue).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_CodeValue).Mandatory != Mandatories.DontSend)
             {
                 // An element is written when it is flagged mandatory even if it holds no values,
                 // so a mandatory element goes out as an empty value; optional elements are written
                 // only once they hold at least one value, and not_allowed elements are never
                 // written.
-                if (((DataElementBase)m_CodeValue).Mandatory == Mandatories.mandatory || ((DataElementBase)m_CodeValue).Count > 0)
+                if (((DataElementBase)m_CodeValue).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_CodeValue).Count > 0)
                 {
                     // DupFlag.Replace makes writing the same item twice overwrite this tag rather
                     // than add a second copy, so DoWrite can be repeated on one sequence.
                     outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_CodingSchemeDesignator).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_CodingSchemeDesignator).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_CodingSchemeDesignator).Mandatory == Mandatories.mandatory || ((DataElementBase)m_CodingSchemeDesignator).Count > 0)
+                if (((DataElementBase)m_CodingSchemeDesignator).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_CodingSchemeDesignator).Count > 0)
                 {
                     outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_CodingSchemeVersion).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_CodingSchemeVersion).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_CodingSchemeVersion).Mandatory == Mandatories.mandatory || ((DataElementBase)m_CodingSchemeVersion).Count > 0)
+                if (((DataElementBase)m_CodingSchemeVersion).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_CodingSchemeVersion).Count > 0)
                 {
                     outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_CodeMeaning).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_CodeMeaning).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_CodeMeaning).Mandatory == Mandatories.mandatory || ((DataElementBase)m_CodeMeaning).Count > 0)
+                if (((DataElementBase)m_CodeMeaning).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_CodeMeaning).Count > 0)
                 {
                     outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_ContextIdentifier).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_ContextIdentifier).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_ContextIdentifier).Mandatory == Mandatories.mandatory || ((DataElementBase)m_ContextIdentifier).Count > 0)
+                if (((DataElementBase)m_ContextIdentifier).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_ContextIdentifier).Count > 0)
                 {
                     outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_MappingResource).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_MappingResource).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_MappingResource).Mandatory == Mandatories.mandatory || ((DataElementBase)m_MappingResource).Count > 0)
+                if (((DataElementBase)m_MappingResource).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_MappingResource).Count > 0)
                 {
                     outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_ContextGroupVersion).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_ContextGroupVersion).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_ContextGroupVersion).Mandatory == Mandatories.mandatory || ((DataElementBase)m_ContextGroupVersion).Count > 0)
+                if (((DataElementBase)m_ContextGroupVersion).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_ContextGroupVersion).Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_ContextGroupExtensionFlag).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_ContextGroupExtensionFlag).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_ContextGroupExtensionFlag).Mandatory == Mandatories.mandatory || ((DataElementBase)m_ContextGroupExtensionFlag).Count > 0)
+                if (((DataElementBase)m_ContextGroupExtensionFlag).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_ContextGroupExtensionFlag).Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_ContextGroupLocalVersion).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_ContextGroupLocalVersion).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_ContextGroupLocalVersion).Mandatory == Mandatories.mandatory || ((DataElementBase)m_ContextGroupLocalVersion).Count > 0)
+                if (((DataElementBase)m_ContextGroupLocalVersion).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_ContextGroupLocalVersion).Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory != Mandatories.not_allowed)
+            if (((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory != Mandatories.DontSend)
             {
-                if (((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory == Mandatories.mandatory || ((DataElementBase)m_ContextGroupExtensionCreatorUID).Count > 0)
+                if (((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory == Mandatories.ReqEmpty || ((DataElementBase)m_ContextGroupExtensionCreatorUID).Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }

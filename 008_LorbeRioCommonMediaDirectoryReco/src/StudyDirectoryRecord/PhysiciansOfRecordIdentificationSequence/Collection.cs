@@ -99,7 +99,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
       catch (Exception exc)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
           LogMsg.Error(LogInfo.Subsystem, exc);
 
         return "*** Dump Error ***";
@@ -145,7 +145,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
     {
       SQ sq = new SQ(DicomTag.PhysiciansOfRecordIdentificationSequence);
       Write(sq);
-      outputMsg.Add(sq, Sequence.DupFlag.Reject);
+      outputMsg.Add(sq, Sequence.DupFlag.Error);
     }
 
     /// <summary>

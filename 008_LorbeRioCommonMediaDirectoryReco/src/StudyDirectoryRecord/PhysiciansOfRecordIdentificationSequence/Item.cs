@@ -313,7 +313,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         if (m_PersonsAddress.Mandatory == mandatories.Mandatory 
           || m_PersonsAddress.Count > 0)
         {
-          outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Reject);
+          outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Error);
         }
       }
 
@@ -323,7 +323,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         if (m_PersonsTelephoneNumbers.Mandatory == mandatories.Mandatory 
           || m_PersonsTelephoneNumbers.Count > 0)
         {
-          outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Reject);
+          outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Error);
         }
       }
 
@@ -333,7 +333,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         if (m_InstitutionName.Mandatory == mandatories.Mandatory 
           || m_InstitutionName.Count > 0)
         {
-          outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Reject);
+          outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Error);
         }
       }
 
@@ -343,7 +343,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         if (m_InstitutionAddress.Mandatory == mandatories.Mandatory 
           || m_InstitutionAddress.Count > 0)
         {
-          outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Reject);
+          outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Error);
         }
       }
 

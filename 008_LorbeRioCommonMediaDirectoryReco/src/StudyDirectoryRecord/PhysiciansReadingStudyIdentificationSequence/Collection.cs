@@ -21,7 +21,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// this sequence only when it is nonempty. Mandatory forces an empty sequence to be
         /// written, and None suppresses it.
         /// </summary>
-        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Constrained;
+        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
         /// <summary>
         /// Gets or sets the item at the specified index.
         /// </summary>

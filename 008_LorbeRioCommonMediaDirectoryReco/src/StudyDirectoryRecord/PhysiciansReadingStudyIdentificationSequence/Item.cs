@@ -358,34 +358,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
             #region Write Group 0040
             // The same rule applies to every element: None never writes, Mandatory always writes
             // even when empty, and any other setting writes only when values or items are present.
-            if (m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.Mandatory || m_PersonIdentificationCodeSequence.Count > 0)
+            if (m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonIdentificationCodeSequence.Count > 0)
                     m_PersonIdentificationCodeSequence.Write(outputMsg);
             }
             #endregion
             #region Write Group 0040
-            if (m_PersonsAddress.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonsAddress.Mandatory == DataElement.Mandatories.Mandatory || m_PersonsAddress.Count > 0)
+            if (m_PersonsAddress.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonsAddress.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
                     outputMsg.Add(m_PersonsAddress);
             }
-            if (m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.Mandatory || m_PersonsTelephoneNumbers.Count > 0)
+            if (m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
                     outputMsg.Add(m_PersonsTelephoneNumbers);
             }
             #endregion
             #region Write Group 0008
             // Elements are emitted in field order, so the group 0040 elements are added before the
             // group 0008 ones.
-            if (m_InstitutionName.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionName.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionName.Count > 0)
+            if (m_InstitutionName.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionName.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
                     outputMsg.Add(m_InstitutionName);
             }
-            if (m_InstitutionAddress.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionAddress.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionAddress.Count > 0)
+            if (m_InstitutionAddress.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionAddress.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
                     outputMsg.Add(m_InstitutionAddress);
             }
-            if (m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionCodeSequence.Count > 0)
+            if (m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionCodeSequence.Count > 0)
                     m_InstitutionCodeSequence.Write(outputMsg);
             }
             #endregion

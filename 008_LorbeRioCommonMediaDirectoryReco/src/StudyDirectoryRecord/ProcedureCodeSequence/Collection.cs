@@ -157,7 +157,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ProcedureC
 			// element. Adding fails if the message already holds this tag.
 			SQ seq1 = new SQ((DicomTag) 0x00081032u);
 			Write(seq1);
-			outputMsg.Add(seq1, Sequence.DupFlag.ThrowError);
+			outputMsg.Add(seq1, Sequence.DupFlag.Error);
 		}
 		
 

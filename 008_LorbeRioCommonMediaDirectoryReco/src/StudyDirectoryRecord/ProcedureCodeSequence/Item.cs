@@ -418,9 +418,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ProcedureC
             // Mandatory field is always written, even with no values. An Optional field is written
             // only when it holds at least one value. An item that has just been created has every
             // field Optional and empty, so it writes nothing.
-            if (m_CodeValue.Mandatory != Mandatories.Absent)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
                 {
                     // Replace keeps the output to one copy of this tag. Calling DoWrite again on
                     // the same output overwrites the entry instead of adding a duplicate.
@@ -428,73 +428,73 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ProcedureC
                 }
             }
         
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Absent)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
                 {
                     outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Absent)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
                 {
                     outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_CodeMeaning.Mandatory != Mandatories.Absent)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
                 {
                     outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextIdentifier.Mandatory != Mandatories.Absent)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
                 {
                     outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_MappingResource.Mandatory != Mandatories.Absent)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
                 {
                     outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Absent)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Absent)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Absent)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Absent)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
                 {
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }

@@ -87,7 +87,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Referenced
             {
                 #pragma warning restore 0168
 
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Severity_Error))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, ex);
                 }

@@ -77,9 +77,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Referenced
         private void Create()
         {
             m_ReferencedSOPClassUID = new UI((DicomTag)0x81150);
-            m_ReferencedSOPClassUID.Mandatory = Mandatories.Required;
+            m_ReferencedSOPClassUID.Mandatory = Mandatories.Req;
             m_ReferencedSOPInstanceUID = new UI((DicomTag)0x81155);
-            m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Required;
+            m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Req;
         }
 
         public void Write(SQ outputSq)
@@ -107,16 +107,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Referenced
 
         public void DoWrite(Sequence outputMsg)
         {
-            if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Excluded)
+            if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ReferencedSOPClassUID.Mandatory == Mandatories.Mandatory) || (m_ReferencedSOPClassUID.Count > 0))
+                if ((m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedSOPClassUID.Count > 0))
                 {
                     outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Error);
                 }
             }
-            if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Excluded)
+            if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
             {
-                if ((m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Mandatory) || (m_ReferencedSOPInstanceUID.Count > 0))
+                if ((m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty) || (m_ReferencedSOPInstanceUID.Count > 0))
                 {
                     outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Error);
                 }

@@ -295,44 +295,44 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		/// </summary>
 		public void DoWrite (Sequence outputMsg)
 		{
-			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.Never)
+			if (m_PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.Always || m_PersonIdentificationCodeSequence.Count > 0)
+				if (m_PersonIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || m_PersonIdentificationCodeSequence.Count > 0)
 				{
 					m_PersonIdentificationCodeSequence.Write (outputMsg);
 				}
 			}
-			if (m_PersonsAddress.Mandatory != Mandatories.Never)
+			if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonsAddress.Mandatory == Mandatories.Always || m_PersonsAddress.Count > 0)
+				if (m_PersonsAddress.Mandatory == Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
 				{
-					outputMsg.Add (m_PersonsAddress, Sequence.DupFlag.Append);
+					outputMsg.Add (m_PersonsAddress, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.Never)
+			if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.Always || m_PersonsTelephoneNumbers.Count > 0)
+				if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
 				{
-					outputMsg.Add (m_PersonsTelephoneNumbers, Sequence.DupFlag.Append);
+					outputMsg.Add (m_PersonsTelephoneNumbers, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_InstitutionName.Mandatory != Mandatories.Never)
+			if (m_InstitutionName.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionName.Mandatory == Mandatories.Always || m_InstitutionName.Count > 0)
+				if (m_InstitutionName.Mandatory == Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
 				{
-					outputMsg.Add (m_InstitutionName, Sequence.DupFlag.Append);
+					outputMsg.Add (m_InstitutionName, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_InstitutionAddress.Mandatory != Mandatories.Never)
+			if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionAddress.Mandatory == Mandatories.Always || m_InstitutionAddress.Count > 0)
+				if (m_InstitutionAddress.Mandatory == Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
 				{
-					outputMsg.Add (m_InstitutionAddress, Sequence.DupFlag.Append);
+					outputMsg.Add (m_InstitutionAddress, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_InstitutionCodeSequence.Mandatory != Mandatories.Never)
+			if (m_InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_InstitutionCodeSequence.Mandatory == Mandatories.Always || m_InstitutionCodeSequence.Count > 0)
+				if (m_InstitutionCodeSequence.Mandatory == Mandatories.ReqEmpty || m_InstitutionCodeSequence.Count > 0)
 				{
 					m_InstitutionCodeSequence.Write (outputMsg);
 				}
@@ -486,7 +486,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		/// This starts as Conditional, so the owning item writes the sequence only when it has
 		/// entries.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 		public Mandatories Mandatory
 		{
 			get { return m_Mandatory; }
@@ -583,7 +583,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 			// item per entry. Writing twice appends a second SQ, because DupFlag.Append is used.
 			outputSq = new SQ ((DicomTag)0x00080096u);
 			Write (outputSq);
-			outputMsg.Add (outputSq, Sequence.DupFlag.Append);
+			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);
 		}
 
 		public Collection CopyTo (Collection to )

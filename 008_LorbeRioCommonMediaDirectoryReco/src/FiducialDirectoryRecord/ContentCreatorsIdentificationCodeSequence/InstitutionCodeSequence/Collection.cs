@@ -24,7 +24,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 		/// Notset is neither Unused nor Required, so a parent's DoWrite writes this sequence only
 		/// when it holds at least one item.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Notset;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		//Public methods
 		
@@ -124,7 +124,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 				//Log the exception and return a generic error
 				//If you turn on the logger, this will be saved to the log module
 				//Please include this in your support request
-				if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
 					LogMsg.Error (LogInfo.Subsystem, eX);
 				
 				// Any failure while dumping is logged and turned into this marker, so Dump itself

@@ -158,25 +158,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
         /// </summary>
         private void Create() {
             m_CodeValue = new SH( new DicomTag(0x0008,0x0100) );
-            m_CodeValue.Mandatory = Mandatories.TYPE_2;
+            m_CodeValue.Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH( new DicomTag(0x0008,0x0102) );
-            m_CodingSchemeDesignator.Mandatory = Mandatories.TYPE_2;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH( new DicomTag(0x0008,0x0103) );
-            m_CodingSchemeVersion.Mandatory = Mandatories.TYPE_2;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO( new DicomTag(0x0008,0x0104) );
-            m_CodeMeaning.Mandatory = Mandatories.TYPE_2;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS( new DicomTag(0x0008,0x010F) );
-            m_ContextIdentifier.Mandatory = Mandatories.TYPE_2;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
             m_MappingResource = new CS( new DicomTag(0x0008,0x0105) );
-            m_MappingResource.Mandatory = Mandatories.TYPE_2;
+            m_MappingResource.Mandatory = Mandatories.Optional;
             m_ContextGroupVersion = new DT( new DicomTag(0x0008,0x0106) );
-            m_ContextGroupVersion.Mandatory = Mandatories.TYPE_2;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS( new DicomTag(0x0008,0x010B) );
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.TYPE_2;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT( new DicomTag(0x0008,0x0107) );
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.TYPE_2;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI( new DicomTag(0x0008,0x010D) );
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.TYPE_2;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
         /// <summary>
         /// A new item is always appended to outputSq before DoWrite runs. If every element is
@@ -220,26 +220,26 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
         /// changed.
         /// </summary>
         public void DoWrite( Sequence outputMsg ) {
-            if ( m_CodeValue.Mandatory != Mandatories.TYPE_3 )
-                if( m_CodeValue.Mandatory == Mandatories.TYPE_1 || m_CodeValue.Count > 0)               outputMsg.Add(m_CodeValue);
-            if ( m_CodingSchemeDesignator.Mandatory != Mandatories.TYPE_3 )
-                if( m_CodingSchemeDesignator.Mandatory == Mandatories.TYPE_1 || m_CodingSchemeDesignator.Count > 0)               outputMsg.Add(m_CodingSchemeDesignator);
-            if ( m_CodingSchemeVersion.Mandatory != Mandatories.TYPE_3 )
-                if( m_CodingSchemeVersion.Mandatory == Mandatories.TYPE_1 || m_CodingSchemeVersion.Count > 0)               outputMsg.Add(m_CodingSchemeVersion);
-            if ( m_CodeMeaning.Mandatory != Mandatories.TYPE_3 )
-                if( m_CodeMeaning.Mandatory == Mandatories.TYPE_1 || m_CodeMeaning.Count > 0)               outputMsg.Add(m_CodeMeaning);
-            if ( m_ContextIdentifier.Mandatory != Mandatories.TYPE_3 )
-                if( m_ContextIdentifier.Mandatory == Mandatories.TYPE_1 || m_ContextIdentifier.Count > 0)               outputMsg.Add(m_ContextIdentifier);
-            if ( m_MappingResource.Mandatory != Mandatories.TYPE_3 )
-                if( m_MappingResource.Mandatory == Mandatories.TYPE_1 || m_MappingResource.Count > 0)               outputMsg.Add(m_MappingResource);
-            if ( m_ContextGroupVersion.Mandatory != Mandatories.TYPE_3 )
-                if( m_ContextGroupVersion.Mandatory == Mandatories.TYPE_1 || m_ContextGroupVersion.Count > 0)               outputMsg.Add(m_ContextGroupVersion);
-            if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.TYPE_3 )
-                if( m_ContextGroupExtensionFlag.Mandatory == Mandatories.TYPE_1 || m_ContextGroupExtensionFlag.Count > 0)               outputMsg.Add(m_ContextGroupExtensionFlag);
-            if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.TYPE_3 )
-                if( m_ContextGroupLocalVersion.Mandatory == Mandatories.TYPE_1 || m_ContextGroupLocalVersion.Count > 0)               outputMsg.Add(m_ContextGroupLocalVersion);
-            if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.TYPE_3 )
-                if( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.TYPE_1 || m_ContextGroupExtensionCreatorUID.Count > 0)               outputMsg.Add(m_ContextGroupExtensionCreatorUID);
+            if ( m_CodeValue.Mandatory != Mandatories.DontSend )
+                if( m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)               outputMsg.Add(m_CodeValue);
+            if ( m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend )
+                if( m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)               outputMsg.Add(m_CodingSchemeDesignator);
+            if ( m_CodingSchemeVersion.Mandatory != Mandatories.DontSend )
+                if( m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)               outputMsg.Add(m_CodingSchemeVersion);
+            if ( m_CodeMeaning.Mandatory != Mandatories.DontSend )
+                if( m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)               outputMsg.Add(m_CodeMeaning);
+            if ( m_ContextIdentifier.Mandatory != Mandatories.DontSend )
+                if( m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)               outputMsg.Add(m_ContextIdentifier);
+            if ( m_MappingResource.Mandatory != Mandatories.DontSend )
+                if( m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)               outputMsg.Add(m_MappingResource);
+            if ( m_ContextGroupVersion.Mandatory != Mandatories.DontSend )
+                if( m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)               outputMsg.Add(m_ContextGroupVersion);
+            if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend )
+                if( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)               outputMsg.Add(m_ContextGroupExtensionFlag);
+            if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend )
+                if( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)               outputMsg.Add(m_ContextGroupLocalVersion);
+            if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend )
+                if( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)               outputMsg.Add(m_ContextGroupExtensionCreatorUID);
         }
         /// <summary>
         /// Dispatches on the element number only. This is correct because Read calls it just for

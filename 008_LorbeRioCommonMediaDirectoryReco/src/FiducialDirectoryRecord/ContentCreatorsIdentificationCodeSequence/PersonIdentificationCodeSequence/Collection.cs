@@ -102,7 +102,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
             {
                 // Any failure while building the text is logged and replaced by a fixed marker, so
                 // Dump never throws to its caller.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Errors))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 LogMsg.Error(LogInfo.Subsystem, ex);
                 return "*** Dump Error ***";
             }
@@ -160,7 +160,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 			// duplicate.
 			SQ outputSq = new SQ((DicomTag)0x00401101);
 			Write(outputSq);
-            outputMsg.Add(outputSq, Sequence.DupFlag.ReplaceDE);
+            outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}
 
 		/// <summary>
@@ -238,7 +238,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
         /// <summary>
         /// New collections start with the U mandatory state until a caller sets another.
         /// </summary>
-        private Mandatories m_Mandatory = Mandatories.U;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
         #endregion
     }
 }

@@ -425,74 +425,74 @@ public class Item: LorbeRio.Common.Lib.IOD.Module.ItemBase {
         public void DoWrite(DataElement.Sequence outputMsg) {
 
             // (0008,0100)             Type 1C          SH      1                   Code Value
-            if (m_CodeValue.Mandatory!=DataElement.Mandatories.NotAllowed) {
+            if (m_CodeValue.Mandatory!=DataElement.Mandatories.DontSend) {
                 // Without this Count check an Optional element with no values would be written as
                 // an empty attribute; with it, an element that was never set is left out of the
                 // sequence item entirely.
-                if ( (m_CodeValue.Mandatory==DataElement.Mandatories.Mandatory || m_CodeValue.Count > 0) ) {
+                if ( (m_CodeValue.Mandatory==DataElement.Mandatories.ReqEmpty || m_CodeValue.Count > 0) ) {
                     outputMsg.Add(m_CodeValue);
                 }
             }
 
             // (0008,0102)             Type 1C          SH      1                   Coding Scheme Designator identifies the owner/publisher of the coding scheme.
-            if (m_CodingSchemeDesignator.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_CodingSchemeDesignator.Mandatory==DataElement.Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0) ) {
+            if (m_CodingSchemeDesignator.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_CodingSchemeDesignator.Mandatory==DataElement.Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0) ) {
                     outputMsg.Add(m_CodingSchemeDesignator);
                 }
             }
 
             // (0008,0103)             Type 3           SH      1                   Coding Scheme Version identifies the version of the Coding Scheme Designator.
-            if (m_CodingSchemeVersion.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_CodingSchemeVersion.Mandatory==DataElement.Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0) ) {
+            if (m_CodingSchemeVersion.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_CodingSchemeVersion.Mandatory==DataElement.Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0) ) {
                     outputMsg.Add(m_CodingSchemeVersion);
                 }
             }
 
             // (0008,0104)             Type 1C          LO      1                   Code Meaning
-            if (m_CodeMeaning.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_CodeMeaning.Mandatory==DataElement.Mandatories.Mandatory || m_CodeMeaning.Count > 0) ) {
+            if (m_CodeMeaning.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_CodeMeaning.Mandatory==DataElement.Mandatories.ReqEmpty || m_CodeMeaning.Count > 0) ) {
                     outputMsg.Add(m_CodeMeaning);
                 }
             }
 
             // (0008,010F)             Type 1           CS      1                   ContextIdentifier
-            if (m_ContextIdentifier.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_ContextIdentifier.Mandatory==DataElement.Mandatories.Mandatory || m_ContextIdentifier.Count > 0) ) {
+            if (m_ContextIdentifier.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_ContextIdentifier.Mandatory==DataElement.Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0) ) {
                     outputMsg.Add(m_ContextIdentifier);
                 }
             }
 
             // (0008,0105)             Type 1C          CS      1                   Mapping Resource 
-            if (m_MappingResource.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_MappingResource.Mandatory==DataElement.Mandatories.Mandatory || m_MappingResource.Count > 0) ) {
+            if (m_MappingResource.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_MappingResource.Mandatory==DataElement.Mandatories.ReqEmpty || m_MappingResource.Count > 0) ) {
                     outputMsg.Add(m_MappingResource);
                 }
             }
 
             // (0008,0106)             Type 1C          DT      1                   Context Group Version
-            if (m_ContextGroupVersion.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_ContextGroupVersion.Mandatory==DataElement.Mandatories.Mandatory || m_ContextGroupVersion.Count > 0) ) {
+            if (m_ContextGroupVersion.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_ContextGroupVersion.Mandatory==DataElement.Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0) ) {
                     outputMsg.Add(m_ContextGroupVersion);
                 }
             }
 
             // (0008,010B)             Type 1           CS      1                   ContextGroupExtensionFlag
-            if (m_ContextGroupExtensionFlag.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_ContextGroupExtensionFlag.Mandatory==DataElement.Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0) ) {
+            if (m_ContextGroupExtensionFlag.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_ContextGroupExtensionFlag.Mandatory==DataElement.Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0) ) {
                     outputMsg.Add(m_ContextGroupExtensionFlag);
                 }
             }
 
             // (0008,0107)             Type 1C          DT      1                   Context Group Local Version
-            if (m_ContextGroupLocalVersion.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_ContextGroupLocalVersion.Mandatory==DataElement.Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0) ) {
+            if (m_ContextGroupLocalVersion.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_ContextGroupLocalVersion.Mandatory==DataElement.Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0) ) {
                     outputMsg.Add(m_ContextGroupLocalVersion);
                 }
             }
 
             // (0008,010D)             Type 1C          UI      1                   Context Group Extension Creator UID
-            if (m_ContextGroupExtensionCreatorUID.Mandatory!=DataElement.Mandatories.NotAllowed) {
-                if ( (m_ContextGroupExtensionCreatorUID.Mandatory==DataElement.Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0) ) {
+            if (m_ContextGroupExtensionCreatorUID.Mandatory!=DataElement.Mandatories.DontSend) {
+                if ( (m_ContextGroupExtensionCreatorUID.Mandatory==DataElement.Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0) ) {
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID);
                 }
             }

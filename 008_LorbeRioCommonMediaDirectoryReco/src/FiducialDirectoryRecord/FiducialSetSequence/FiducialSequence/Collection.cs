@@ -40,7 +40,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		}
 
 
-		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unknown;
+		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
 
 		public DataElement.Mandatories Mandatory 
 		{

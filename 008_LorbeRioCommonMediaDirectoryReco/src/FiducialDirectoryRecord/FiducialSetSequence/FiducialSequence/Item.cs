@@ -379,20 +379,20 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		private void Create()
 		{
 			m_FiducialIdentifier = new SH(0x700310);
-			m_FiducialIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.mandatory1c;
+			m_FiducialIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_FiducialIdentifierCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.FiducialSetSequence.FiducialSequence.FiducialIdentifierCodeSequence.Collection();
 			m_FiducialUID = new UI(0x70031A);
-			m_FiducialUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.optional;
+			m_FiducialUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_FiducialDescription = new ST(0x70030F);
-			m_FiducialDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.optional;
+			m_FiducialDescription.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ShapeType = new CS(0x700306);
-			m_ShapeType.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.mandatory1c;
+			m_ShapeType.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_NumberOfContourPoints = new IS(0x30060046);
-			m_NumberOfContourPoints.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.optional;
+			m_NumberOfContourPoints.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ContourData = new DS(0x30060050);
-			m_ContourData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.optional;
+			m_ContourData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ContourUncertaintyRadius = new FD(0x700312);
-			m_ContourUncertaintyRadius.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.optional;
+			m_ContourUncertaintyRadius.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_GraphicCoordinatesDataSequence = new LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.FiducialSetSequence.FiducialSequence.GraphicCoordinatesDataSequence.Collection();
 		}
 		public void Write(LorbeRio.Common.Lib.DataElement.SQ outputSq)
@@ -434,32 +434,32 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		/// </summary>
 		public void DoWrite(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
 		{
-			if (m_FiducialIdentifier.Mandatory != Mandatories.notApplicable)
-				if (m_FiducialIdentifier.Mandatory == Mandatories.mandatory || m_FiducialIdentifier.Count > 0)
-					outputMsg.Add(m_FiducialIdentifier, Sequence.DupFlag.correct);
-			if (m_FiducialIdentifierCodeSequence.Mandatory != Mandatories.notApplicable)
-				if (m_FiducialIdentifierCodeSequence.Mandatory == Mandatories.mandatory || m_FiducialIdentifierCodeSequence.Count > 0)
+			if (m_FiducialIdentifier.Mandatory != Mandatories.DontSend)
+				if (m_FiducialIdentifier.Mandatory == Mandatories.ReqEmpty || m_FiducialIdentifier.Count > 0)
+					outputMsg.Add(m_FiducialIdentifier, Sequence.DupFlag.Replace);
+			if (m_FiducialIdentifierCodeSequence.Mandatory != Mandatories.DontSend)
+				if (m_FiducialIdentifierCodeSequence.Mandatory == Mandatories.ReqEmpty || m_FiducialIdentifierCodeSequence.Count > 0)
 					m_FiducialIdentifierCodeSequence.Write(outputMsg);
-			if (m_FiducialUID.Mandatory != Mandatories.notApplicable)
-				if (m_FiducialUID.Mandatory == Mandatories.mandatory || m_FiducialUID.Count > 0)
-					outputMsg.Add(m_FiducialUID, Sequence.DupFlag.correct);
-			if (m_FiducialDescription.Mandatory != Mandatories.notApplicable)
-				if (m_FiducialDescription.Mandatory == Mandatories.mandatory || m_FiducialDescription.Count > 0)
-					outputMsg.Add(m_FiducialDescription, Sequence.DupFlag.correct);
-			if (m_ShapeType.Mandatory != Mandatories.notApplicable)
-				if (m_ShapeType.Mandatory == Mandatories.mandatory || m_ShapeType.Count > 0)
-					outputMsg.Add(m_ShapeType, Sequence.DupFlag.correct);
-			if (m_NumberOfContourPoints.Mandatory != Mandatories.notApplicable)
-				if (m_NumberOfContourPoints.Mandatory == Mandatories.mandatory || m_NumberOfContourPoints.Count > 0)
-					outputMsg.Add(m_NumberOfContourPoints, Sequence.DupFlag.correct);
-			if (m_ContourData.Mandatory != Mandatories.notApplicable)
-				if (m_ContourData.Mandatory == Mandatories.mandatory || m_ContourData.Count > 0)
-					outputMsg.Add(m_ContourData, Sequence.DupFlag.correct);
-			if (m_ContourUncertaintyRadius.Mandatory != Mandatories.notApplicable)
-				if (m_ContourUncertaintyRadius.Mandatory == Mandatories.mandatory || m_ContourUncertaintyRadius.Count > 0)
-					outputMsg.Add(m_ContourUncertaintyRadius, Sequence.DupFlag.correct);
-			if (m_GraphicCoordinatesDataSequence.Mandatory != Mandatories.notApplicable)
-				if (m_GraphicCoordinatesDataSequence.Mandatory == Mandatories.mandatory || m_GraphicCoordinatesDataSequence.Count > 0)
+			if (m_FiducialUID.Mandatory != Mandatories.DontSend)
+				if (m_FiducialUID.Mandatory == Mandatories.ReqEmpty || m_FiducialUID.Count > 0)
+					outputMsg.Add(m_FiducialUID, Sequence.DupFlag.Replace);
+			if (m_FiducialDescription.Mandatory != Mandatories.DontSend)
+				if (m_FiducialDescription.Mandatory == Mandatories.ReqEmpty || m_FiducialDescription.Count > 0)
+					outputMsg.Add(m_FiducialDescription, Sequence.DupFlag.Replace);
+			if (m_ShapeType.Mandatory != Mandatories.DontSend)
+				if (m_ShapeType.Mandatory == Mandatories.ReqEmpty || m_ShapeType.Count > 0)
+					outputMsg.Add(m_ShapeType, Sequence.DupFlag.Replace);
+			if (m_NumberOfContourPoints.Mandatory != Mandatories.DontSend)
+				if (m_NumberOfContourPoints.Mandatory == Mandatories.ReqEmpty || m_NumberOfContourPoints.Count > 0)
+					outputMsg.Add(m_NumberOfContourPoints, Sequence.DupFlag.Replace);
+			if (m_ContourData.Mandatory != Mandatories.DontSend)
+				if (m_ContourData.Mandatory == Mandatories.ReqEmpty || m_ContourData.Count > 0)
+					outputMsg.Add(m_ContourData, Sequence.DupFlag.Replace);
+			if (m_ContourUncertaintyRadius.Mandatory != Mandatories.DontSend)
+				if (m_ContourUncertaintyRadius.Mandatory == Mandatories.ReqEmpty || m_ContourUncertaintyRadius.Count > 0)
+					outputMsg.Add(m_ContourUncertaintyRadius, Sequence.DupFlag.Replace);
+			if (m_GraphicCoordinatesDataSequence.Mandatory != Mandatories.DontSend)
+				if (m_GraphicCoordinatesDataSequence.Mandatory == Mandatories.ReqEmpty || m_GraphicCoordinatesDataSequence.Count > 0)
 					m_GraphicCoordinatesDataSequence.Write(outputMsg);
 		}
 		private void ReadGroup0070(LorbeRio.Common.Lib.DataElement.Group group)

@@ -74,7 +74,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 				r = sb.ToString();
 			} catch(Exception e) {
 
-				if (LorbeRio.Common.Media.LogInfo.Subsystem.CheckLevel(Logger.LogLevel.error)) Logger.LogMsg.Error(LorbeRio.Common.Media.LogInfo.Subsystem, e);
+				if (LorbeRio.Common.Media.LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error)) Logger.LogMsg.Error(LorbeRio.Common.Media.LogInfo.Subsystem, e);
 
 				r = "*** Dump Error ***";
 			}
@@ -112,7 +112,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		{
 			LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(0x81140);
 			Write(outputSq);
-			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.correct);
+			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
 		/// <summary>
 		/// Each item is deep-copied and appended to the target's existing items, so the items are
@@ -157,7 +157,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		}
 		public Enumerator GetEnumerator() { return new Enumerator(this); }
 		private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
-		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.undefined;
+		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 		public Collection()
 		{
 		}

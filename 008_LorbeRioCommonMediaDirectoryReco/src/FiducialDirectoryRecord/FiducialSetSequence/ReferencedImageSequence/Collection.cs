@@ -24,7 +24,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		/// Stays Notset unless a caller changes it, so an empty list is normally left out of the
 		/// parent on write.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Notset;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		//Public methods
 		
@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 				//Log the exception and return a generic error
 				//If you turn on the logger, this will be saved to the log module
 				//Please include this in your support request
-				if (LogInfo.Subsystem.CheckLevel (LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel (LogLevel.Error))
 					LogMsg.Error (LogInfo.Subsystem, eX);
 				
 				// Exceptions are logged and replaced by this text so Dump never throws.

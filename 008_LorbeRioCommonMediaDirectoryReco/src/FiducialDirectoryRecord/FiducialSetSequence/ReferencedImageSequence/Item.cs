@@ -141,11 +141,11 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 			m_ReferencedSOPClassUID =	new UI (DicomTag.ReferencedSOPClassUID);
 			// Mandatory is neither Required nor Unused, so DoWrite writes this UID only when it
 			// holds a value.
-			m_ReferencedSOPClassUID.Mandatory =	Mandatories.Mandatory;
+			m_ReferencedSOPClassUID.Mandatory =	Mandatories.Req;
 			
 			//Data element
 			m_ReferencedSOPInstanceUID =	new UI (DicomTag.ReferencedSOPInstanceUID);
-			m_ReferencedSOPInstanceUID.Mandatory =	Mandatories.Mandatory;
+			m_ReferencedSOPInstanceUID.Mandatory =	Mandatories.Req;
 			
 			//Data element
 			m_ReferencedFrameNumber =	new IS (DicomTag.ReferencedFrameNumber);
@@ -189,30 +189,30 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		{
 			//Data elements with SetValue and GetValue
 
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Unused)
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{
 				// With Mandatory set to Mandatory rather than Required, an empty UID is skipped
 				// here rather than written empty.
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.Required || m_ReferencedSOPClassUID.Count > 0)
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0)
 					outputMsg.Add (m_ReferencedSOPClassUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			}
 
-			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Unused)
+			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Required || m_ReferencedSOPInstanceUID.Count > 0)
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0)
 					outputMsg.Add (m_ReferencedSOPInstanceUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			}
 
-			if (m_ReferencedFrameNumber.Mandatory != Mandatories.Unused)
+			if (m_ReferencedFrameNumber.Mandatory != Mandatories.DontSend)
 			{
 				// Optional fields are written only when they hold at least one value.
-				if (m_ReferencedFrameNumber.Mandatory == Mandatories.Required || m_ReferencedFrameNumber.Count > 0)
+				if (m_ReferencedFrameNumber.Mandatory == Mandatories.ReqEmpty || m_ReferencedFrameNumber.Count > 0)
 					outputMsg.Add (m_ReferencedFrameNumber, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			}
 
-			if (m_ReferencedSegmentNumber.Mandatory != Mandatories.Unused)
+			if (m_ReferencedSegmentNumber.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedSegmentNumber.Mandatory == Mandatories.Required || m_ReferencedSegmentNumber.Count > 0)
+				if (m_ReferencedSegmentNumber.Mandatory == Mandatories.ReqEmpty || m_ReferencedSegmentNumber.Count > 0)
 					outputMsg.Add (m_ReferencedSegmentNumber, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			}
 		}

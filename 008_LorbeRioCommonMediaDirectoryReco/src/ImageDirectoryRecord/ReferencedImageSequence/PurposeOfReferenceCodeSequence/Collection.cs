@@ -89,7 +89,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 			catch(Exception e)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Errors))
+				if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return("*** Dump Error ***");
 			}

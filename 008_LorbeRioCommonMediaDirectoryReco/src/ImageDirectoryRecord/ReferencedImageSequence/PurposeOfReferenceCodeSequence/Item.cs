@@ -380,34 +380,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			m_CodeValue = new SH( 0x00080100);
 			// Every element of this item gets the same requirement, OneAndOnly. DoWrite and
 			// Validate both decide their behaviour from this setting.
-			m_CodeValue.Mandatory = Mandatories.OneAndOnly;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 
 			m_CodingSchemeDesignator = new SH( 0x00080102);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.OneAndOnly;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
 			m_CodingSchemeVersion = new SH( 0x00080103);
-			m_CodingSchemeVersion.Mandatory = Mandatories.OneAndOnly;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
 			m_CodeMeaning = new LO( 0x00080104);
-			m_CodeMeaning.Mandatory = Mandatories.OneAndOnly;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 
 			m_ContextIdentifier = new CS( 0x0008010F);
-			m_ContextIdentifier.Mandatory = Mandatories.OneAndOnly;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
 			m_MappingResource = new CS( 0x00080105);
-			m_MappingResource.Mandatory = Mandatories.OneAndOnly;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 
 			m_ContextGroupVersion = new DT( 0x00080106);
-			m_ContextGroupVersion.Mandatory = Mandatories.OneAndOnly;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
 			m_ContextGroupExtensionFlag = new CS( 0x0008010B);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.OneAndOnly;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
 			m_ContextGroupLocalVersion = new DT( 0x00080107);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.OneAndOnly;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
 			m_ContextGroupExtensionCreatorUID = new UI( 0x0008010D);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.OneAndOnly;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 
 		}
 
@@ -480,9 +480,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		public void DoWrite( Sequence outputMsg)
 		{
 			// write DataElement CodeValue.
-			if ( m_CodeValue.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_CodeValue.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodeValue.Mandatory == Mandatories.Invariably ||
+				if ( m_CodeValue.Mandatory == Mandatories.ReqEmpty ||
 					m_CodeValue.Count > 0)
 				{
 					outputMsg.Add( m_CodeValue);
@@ -490,9 +490,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement CodingSchemeDesignator.
-			if ( m_CodingSchemeDesignator.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.Invariably ||
+				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty ||
 					m_CodingSchemeDesignator.Count > 0)
 				{
 					outputMsg.Add( m_CodingSchemeDesignator);
@@ -500,9 +500,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement CodingSchemeVersion.
-			if ( m_CodingSchemeVersion.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodingSchemeVersion.Mandatory == Mandatories.Invariably ||
+				if ( m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_CodingSchemeVersion.Count > 0)
 				{
 					outputMsg.Add( m_CodingSchemeVersion);
@@ -510,9 +510,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement CodeMeaning.
-			if ( m_CodeMeaning.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_CodeMeaning.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodeMeaning.Mandatory == Mandatories.Invariably ||
+				if ( m_CodeMeaning.Mandatory == Mandatories.ReqEmpty ||
 					m_CodeMeaning.Count > 0)
 				{
 					outputMsg.Add( m_CodeMeaning);
@@ -520,9 +520,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement ContextIdentifier.
-			if ( m_ContextIdentifier.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_ContextIdentifier.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextIdentifier.Mandatory == Mandatories.Invariably ||
+				if ( m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextIdentifier.Count > 0)
 				{
 					outputMsg.Add( m_ContextIdentifier);
@@ -530,9 +530,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement MappingResource.
-			if ( m_MappingResource.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_MappingResource.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_MappingResource.Mandatory == Mandatories.Invariably ||
+				if ( m_MappingResource.Mandatory == Mandatories.ReqEmpty ||
 					m_MappingResource.Count > 0)
 				{
 					outputMsg.Add( m_MappingResource);
@@ -540,9 +540,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement ContextGroupVersion.
-			if ( m_ContextGroupVersion.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupVersion.Mandatory == Mandatories.Invariably ||
+				if ( m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupVersion.Count > 0)
 				{
 					outputMsg.Add( m_ContextGroupVersion);
@@ -550,9 +550,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement ContextGroupExtensionFlag.
-			if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.Invariably ||
+				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionFlag.Count > 0)
 				{
 					outputMsg.Add( m_ContextGroupExtensionFlag);
@@ -560,9 +560,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement ContextGroupLocalVersion.
-			if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.Invariably ||
+				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupLocalVersion.Count > 0)
 				{
 					outputMsg.Add( m_ContextGroupLocalVersion);
@@ -570,9 +570,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			}
 
 			// write DataElement ContextGroupExtensionCreatorUID.
-			if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.MostLikelyNot)
+			if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Invariably ||
+				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionCreatorUID.Count > 0)
 				{
 					outputMsg.Add( m_ContextGroupExtensionCreatorUID);

@@ -15,7 +15,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		/// <summary>
 		/// Defaults to Conditional; nothing in this class checks it, it is only held for callers.
 		/// </summary>
-		private  DataElement.Mandatories m_Mandatory 			  = DataElement.Mandatories.Conditional;
+		private  DataElement.Mandatories m_Mandatory 			  = DataElement.Mandatories.Unspecified;
 
 		#region Properties
 
@@ -113,7 +113,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			{
 				// Any failure while dumping is logged and swallowed, so callers always get a
 				// string back.
-				if( LogInfo.Subsystem.CheckLevel(LogLevel.ERROR) )
+				if( LogInfo.Subsystem.CheckLevel(LogLevel.Error) )
 					LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

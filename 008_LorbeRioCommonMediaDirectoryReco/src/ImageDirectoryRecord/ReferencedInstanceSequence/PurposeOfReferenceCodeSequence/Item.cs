@@ -308,25 +308,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 			// 0x0008 with element 0x0100, which is the same element number that ReadGroup0008
 			// matches.
 			m_CodeValue=new SH((DicomTag)0x00080100);
-			m_CodeValue.Mandatory=Mandatories.Required1C;
+			m_CodeValue.Mandatory=Mandatories.Optional;
 			m_CodingSchemeDesignator=new SH((DicomTag)0x00080102);
-			m_CodingSchemeDesignator.Mandatory=Mandatories.Required1C;
+			m_CodingSchemeDesignator.Mandatory=Mandatories.Optional;
 			m_CodingSchemeVersion=new SH((DicomTag)0x00080103);
-			m_CodingSchemeVersion.Mandatory=Mandatories.Required1C;
+			m_CodingSchemeVersion.Mandatory=Mandatories.Optional;
 			m_CodeMeaning=new LO((DicomTag)0x00080104);
-			m_CodeMeaning.Mandatory=Mandatories.Required1C;
+			m_CodeMeaning.Mandatory=Mandatories.Optional;
 			m_ContextIdentifier=new CS((DicomTag)0x0008010F);
-			m_ContextIdentifier.Mandatory=Mandatories.Required1C;
+			m_ContextIdentifier.Mandatory=Mandatories.Optional;
 			m_MappingResource=new CS((DicomTag)0x00080105);
-			m_MappingResource.Mandatory=Mandatories.Required1C;
+			m_MappingResource.Mandatory=Mandatories.Optional;
 			m_ContextGroupVersion=new DT((DicomTag)0x00080106);
-			m_ContextGroupVersion.Mandatory=Mandatories.Required1C;
+			m_ContextGroupVersion.Mandatory=Mandatories.Optional;
 			m_ContextGroupExtensionFlag=new CS((DicomTag)0x0008010B);
-			m_ContextGroupExtensionFlag.Mandatory=Mandatories.Required1C;
+			m_ContextGroupExtensionFlag.Mandatory=Mandatories.Optional;
 			m_ContextGroupLocalVersion=new DT((DicomTag)0x00080107);
-			m_ContextGroupLocalVersion.Mandatory=Mandatories.Required1C;
+			m_ContextGroupLocalVersion.Mandatory=Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID=new UI((DicomTag)0x0008010D);
-			m_ContextGroupExtensionCreatorUID.Mandatory=Mandatories.Required1C;
+			m_ContextGroupExtensionCreatorUID.Mandatory=Mandatories.Optional;
         }
 	
 		/// <summary>
@@ -386,44 +386,44 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
 		/// </summary>
 		public void DoWrite(Sequence outputMsg)
 		{
-			if(m_CodeValue.Mandatory!=Mandatories.Omit)
-				if(m_CodeValue.Mandatory==Mandatories.Required1 ||
+			if(m_CodeValue.Mandatory!=Mandatories.DontSend)
+				if(m_CodeValue.Mandatory==Mandatories.ReqEmpty ||
 					m_CodeValue.Count>0)
 				    outputMsg.Add(m_CodeValue,Sequence.DupFlag.Error);
-			if(m_CodingSchemeDesignator.Mandatory!=Mandatories.Omit)
-				if(m_CodingSchemeDesignator.Mandatory==Mandatories.Required1 ||
+			if(m_CodingSchemeDesignator.Mandatory!=Mandatories.DontSend)
+				if(m_CodingSchemeDesignator.Mandatory==Mandatories.ReqEmpty ||
 					m_CodingSchemeDesignator.Count>0)
 				    outputMsg.Add(m_CodingSchemeDesignator,Sequence.DupFlag.Error);
-			if(m_CodingSchemeVersion.Mandatory!=Mandatories.Omit)
-				if(m_CodingSchemeVersion.Mandatory==Mandatories.Required1 ||
+			if(m_CodingSchemeVersion.Mandatory!=Mandatories.DontSend)
+				if(m_CodingSchemeVersion.Mandatory==Mandatories.ReqEmpty ||
 					m_CodingSchemeVersion.Count>0)
 				    outputMsg.Add(m_CodingSchemeVersion,Sequence.DupFlag.Error);
-			if(m_CodeMeaning.Mandatory!=Mandatories.Omit)
-				if(m_CodeMeaning.Mandatory==Mandatories.Required1 ||
+			if(m_CodeMeaning.Mandatory!=Mandatories.DontSend)
+				if(m_CodeMeaning.Mandatory==Mandatories.ReqEmpty ||
 					m_CodeMeaning.Count>0)
 				    outputMsg.Add(m_CodeMeaning,Sequence.DupFlag.Error);
-			if(m_ContextIdentifier.Mandatory!=Mandatories.Omit)
-				if(m_ContextIdentifier.Mandatory==Mandatories.Required1 ||
+			if(m_ContextIdentifier.Mandatory!=Mandatories.DontSend)
+				if(m_ContextIdentifier.Mandatory==Mandatories.ReqEmpty ||
 					m_ContextIdentifier.Count>0)
 				    outputMsg.Add(m_ContextIdentifier,Sequence.DupFlag.Error);
-			if(m_MappingResource.Mandatory!=Mandatories.Omit)
-				if(m_MappingResource.Mandatory==Mandatories.Required1 ||
+			if(m_MappingResource.Mandatory!=Mandatories.DontSend)
+				if(m_MappingResource.Mandatory==Mandatories.ReqEmpty ||
 					m_MappingResource.Count>0)
 				    outputMsg.Add(m_MappingResource,Sequence.DupFlag.Error);
-			if(m_ContextGroupVersion.Mandatory!=Mandatories.Omit)
-				if(m_ContextGroupVersion.Mandatory==Mandatories.Required1 ||
+			if(m_ContextGroupVersion.Mandatory!=Mandatories.DontSend)
+				if(m_ContextGroupVersion.Mandatory==Mandatories.ReqEmpty ||
 					m_ContextGroupVersion.Count>0)
 				    outputMsg.Add(m_ContextGroupVersion,Sequence.DupFlag.Error);
-			if(m_ContextGroupExtensionFlag.Mandatory!=Mandatories.Omit)
-				if(m_ContextGroupExtensionFlag.Mandatory==Mandatories.Required1 ||
+			if(m_ContextGroupExtensionFlag.Mandatory!=Mandatories.DontSend)
+				if(m_ContextGroupExtensionFlag.Mandatory==Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionFlag.Count>0)
 				    outputMsg.Add(m_ContextGroupExtensionFlag,Sequence.DupFlag.Error);
-			if(m_ContextGroupLocalVersion.Mandatory!=Mandatories.Omit)
-				if(m_ContextGroupLocalVersion.Mandatory==Mandatories.Required1 ||
+			if(m_ContextGroupLocalVersion.Mandatory!=Mandatories.DontSend)
+				if(m_ContextGroupLocalVersion.Mandatory==Mandatories.ReqEmpty ||
 					m_ContextGroupLocalVersion.Count>0)
 				    outputMsg.Add(m_ContextGroupLocalVersion,Sequence.DupFlag.Error);
-			if(m_ContextGroupExtensionCreatorUID.Mandatory!=Mandatories.Omit)
-				if(m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.Required1 ||
+			if(m_ContextGroupExtensionCreatorUID.Mandatory!=Mandatories.DontSend)
+				if(m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionCreatorUID.Count>0)
 				    outputMsg.Add(m_ContextGroupExtensionCreatorUID,Sequence.DupFlag.Error);
 		}

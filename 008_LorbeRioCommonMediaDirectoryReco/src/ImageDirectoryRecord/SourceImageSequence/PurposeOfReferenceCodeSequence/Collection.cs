@@ -31,7 +31,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 		/// Starts as Conditional, so a parent writes this sequence only when it holds items, unless
 		/// a caller raises it to Mandatory.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImageSequence.PurposeOfReferenceCodeSequence.Item this[int index] {
 			get {
@@ -137,7 +137,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 		public void Write (Sequence outputMsg) {
 			SQ outputSq = new SQ (DicomTag.PurposeOfReferenceCodeSequence);
 			Write (outputSq);
-			outputMsg.Add (outputSq, Sequence.DupFlag.CopyRef);
+			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);
 		}	// end of the Write method 
 		
 

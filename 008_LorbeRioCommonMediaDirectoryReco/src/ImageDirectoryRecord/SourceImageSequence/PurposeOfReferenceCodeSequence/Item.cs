@@ -395,62 +395,62 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
     /// </summary>
     public void DoWrite(Sequence outputMsg)
     {
-      if(m_CodeValue.Mandatory != Mandatories.Mustnt) {
-        if((m_CodeValue.Mandatory == Mandatories.Type1)
+      if(m_CodeValue.Mandatory != Mandatories.DontSend) {
+        if((m_CodeValue.Mandatory == Mandatories.ReqEmpty)
          || (m_CodeValue.Count > 0)){
           outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
         }
       }
-      if(m_CodingSchemeDesignator.Mandatory != Mandatories.Mustnt) {
-        if((m_CodingSchemeDesignator.Mandatory == Mandatories.Type1)
+      if(m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+        if((m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty)
          || (m_CodingSchemeDesignator.Count > 0)){
           outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
         }
       }
-      if(m_CodingSchemeVersion.Mandatory != Mandatories.Mustnt) {
-        if((m_CodingSchemeVersion.Mandatory == Mandatories.Type1)
+      if(m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+        if((m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty)
          || (m_CodingSchemeVersion.Count > 0)){
           outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
         }
       }
-      if(m_CodeMeaning.Mandatory != Mandatories.Mustnt) {
-        if((m_CodeMeaning.Mandatory == Mandatories.Type1)
+      if(m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+        if((m_CodeMeaning.Mandatory == Mandatories.ReqEmpty)
          || (m_CodeMeaning.Count > 0)){
           outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
         }
       }
-      if(m_ContextIdentifier.Mandatory != Mandatories.Mustnt) {
-        if((m_ContextIdentifier.Mandatory == Mandatories.Type1)
+      if(m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+        if((m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty)
          || (m_ContextIdentifier.Count > 0)){
           outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
         }
       }
-      if(m_MappingResource.Mandatory != Mandatories.Mustnt) {
-        if((m_MappingResource.Mandatory == Mandatories.Type1)
+      if(m_MappingResource.Mandatory != Mandatories.DontSend) {
+        if((m_MappingResource.Mandatory == Mandatories.ReqEmpty)
          || (m_MappingResource.Count > 0)){
           outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
         }
       }
-      if(m_ContextGroupVersion.Mandatory != Mandatories.Mustnt) {
-        if((m_ContextGroupVersion.Mandatory == Mandatories.Type1)
+      if(m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+        if((m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty)
          || (m_ContextGroupVersion.Count > 0)){
           outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
         }
       }
-      if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.Mustnt) {
-        if((m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1)
+      if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+        if((m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty)
          || (m_ContextGroupExtensionFlag.Count > 0)){
           outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
         }
       }
-      if(m_ContextGroupLocalVersion.Mandatory != Mandatories.Mustnt) {
-        if((m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1)
+      if(m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+        if((m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty)
          || (m_ContextGroupLocalVersion.Count > 0)){
           outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
         }
       }
-      if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Mustnt) {
-        if((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1)
+      if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+        if((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty)
          || (m_ContextGroupExtensionCreatorUID.Count > 0)){
           outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
         }

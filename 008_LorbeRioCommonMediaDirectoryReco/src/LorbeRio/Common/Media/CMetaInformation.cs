@@ -184,7 +184,7 @@ namespace LorbeRio.Common.Media
 			// Conditional and Optional elements are written by DoWrite only when they hold values;
 			// none starts as Mandatory here.
 			m_FileMetaInformationVersion = new OB((DicomTag)0x00020001u);
-			m_FileMetaInformationVersion.Mandatory = Mandatories.Conditional;
+			m_FileMetaInformationVersion.Mandatory = Mandatories.Optional;
 			m_MediaStorageSOPClassUID = new UI((DicomTag)0x00020002u);
 			m_MediaStorageSOPClassUID.Mandatory = Mandatories.Optional;
 			m_MediaStorageSOPInstanceUID = new UI((DicomTag)0x00020003u);
@@ -194,9 +194,9 @@ namespace LorbeRio.Common.Media
 			m_ImplementationClassUID = new UI((DicomTag)0x00020012u);
 			m_ImplementationClassUID.Mandatory = Mandatories.Optional;
 			m_ImplementationVersionName = new SH((DicomTag)0x00020013u);
-			m_ImplementationVersionName.Mandatory = Mandatories.Conditional;
+			m_ImplementationVersionName.Mandatory = Mandatories.Optional;
 			m_SourceApplicationEntityTitle = new AE((DicomTag)0x00020016u);
-			m_SourceApplicationEntityTitle.Mandatory = Mandatories.Conditional;
+			m_SourceApplicationEntityTitle.Mandatory = Mandatories.Optional;
 		}
 		/// <summary>
 		/// Checks only the value counts of each element and leaves whether the group as a whole is
@@ -284,40 +284,40 @@ namespace LorbeRio.Common.Media
 		public override void DoWrite(Sequence outputMsg)
 		{
 			base.DoWrite(outputMsg);
-			if (m_FileMetaInformationVersion.Mandatory != Mandatories.NotFeasible) {
-				if (m_FileMetaInformationVersion.Mandatory == Mandatories.Mandatory || m_FileMetaInformationVersion.Count > 0) {
+			if (m_FileMetaInformationVersion.Mandatory != Mandatories.DontSend) {
+				if (m_FileMetaInformationVersion.Mandatory == Mandatories.ReqEmpty || m_FileMetaInformationVersion.Count > 0) {
 					// Replace overwrites any element with the same tag that outputMsg already
 					// holds, so writing twice never produces duplicates.
 					outputMsg.Add(m_FileMetaInformationVersion, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_MediaStorageSOPClassUID.Mandatory != Mandatories.NotFeasible) {
-				if (m_MediaStorageSOPClassUID.Mandatory == Mandatories.Mandatory || m_MediaStorageSOPClassUID.Count > 0) {
+			if (m_MediaStorageSOPClassUID.Mandatory != Mandatories.DontSend) {
+				if (m_MediaStorageSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_MediaStorageSOPClassUID.Count > 0) {
 					outputMsg.Add(m_MediaStorageSOPClassUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_MediaStorageSOPInstanceUID.Mandatory != Mandatories.NotFeasible) {
-				if (m_MediaStorageSOPInstanceUID.Mandatory == Mandatories.Mandatory || m_MediaStorageSOPInstanceUID.Count > 0) {
+			if (m_MediaStorageSOPInstanceUID.Mandatory != Mandatories.DontSend) {
+				if (m_MediaStorageSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_MediaStorageSOPInstanceUID.Count > 0) {
 					outputMsg.Add(m_MediaStorageSOPInstanceUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_TransferSyntaxUID.Mandatory != Mandatories.NotFeasible) {
-				if (m_TransferSyntaxUID.Mandatory == Mandatories.Mandatory || m_TransferSyntaxUID.Count > 0) {
+			if (m_TransferSyntaxUID.Mandatory != Mandatories.DontSend) {
+				if (m_TransferSyntaxUID.Mandatory == Mandatories.ReqEmpty || m_TransferSyntaxUID.Count > 0) {
 					outputMsg.Add(m_TransferSyntaxUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ImplementationClassUID.Mandatory != Mandatories.NotFeasible) {
-				if (m_ImplementationClassUID.Mandatory == Mandatories.Mandatory || m_ImplementationClassUID.Count > 0) {
+			if (m_ImplementationClassUID.Mandatory != Mandatories.DontSend) {
+				if (m_ImplementationClassUID.Mandatory == Mandatories.ReqEmpty || m_ImplementationClassUID.Count > 0) {
 					outputMsg.Add(m_ImplementationClassUID, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ImplementationVersionName.Mandatory != Mandatories.NotFeasible) {
-				if (m_ImplementationVersionName.Mandatory == Mandatories.Mandatory || m_ImplementationVersionName.Count > 0) {
+			if (m_ImplementationVersionName.Mandatory != Mandatories.DontSend) {
+				if (m_ImplementationVersionName.Mandatory == Mandatories.ReqEmpty || m_ImplementationVersionName.Count > 0) {
 					outputMsg.Add(m_ImplementationVersionName, Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_SourceApplicationEntityTitle.Mandatory != Mandatories.NotFeasible) {
-				if (m_SourceApplicationEntityTitle.Mandatory == Mandatories.Mandatory || m_SourceApplicationEntityTitle.Count > 0) {
+			if (m_SourceApplicationEntityTitle.Mandatory != Mandatories.DontSend) {
+				if (m_SourceApplicationEntityTitle.Mandatory == Mandatories.ReqEmpty || m_SourceApplicationEntityTitle.Count > 0) {
 					outputMsg.Add(m_SourceApplicationEntityTitle, Sequence.DupFlag.Replace);
 				}
 			}

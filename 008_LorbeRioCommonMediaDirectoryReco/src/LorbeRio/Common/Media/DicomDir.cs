@@ -337,7 +337,7 @@ namespace LorbeRio.Common.Media
             CPatientDirectoryRecord patientRec = FindPatient(patientId, m_DirectoryRecords);
             if (null != patientRec) return patientRec;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Patient Directory Record for patient '{0}'",
                                 patientId[0]);
@@ -387,7 +387,7 @@ namespace LorbeRio.Common.Media
             var studyRecord = FindStudy(studyInstanceUid, patientRecord.Children);
             if (null != studyRecord) return studyRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Study Directory Record for StudyInstance '{0}'",
                                 studyInstanceUid[0]);
@@ -436,7 +436,7 @@ namespace LorbeRio.Common.Media
             CSeriesDirectoryRecord seriesRecord = FindSeries(seriesInstanceUid, studyRecord.Children);
             if (null != seriesRecord) return seriesRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Series Directory Record for SeriesInstance '{0}'",
                                 seriesInstanceUid[0]);
@@ -480,7 +480,7 @@ namespace LorbeRio.Common.Media
             CImageDirectoryRecord imageRecord = FindImage(sopInstanceUID, seriesRecord.Children);
             if (null != imageRecord) return imageRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Image Directory Record for ImageInstance '{0}'",
                                 sopInstanceUID[0]);
@@ -617,7 +617,7 @@ namespace LorbeRio.Common.Media
             foreach (Group g in msg)
             {
                 DicomTag tag = new DicomTag(g.GroupNumber, 0x0000);
-                msg.Add(new UL(tag, 0), Sequence.DupFlag.Overwrite);
+                msg.Add(new UL(tag, 0), Sequence.DupFlag.Replace);
             }
         }
 
@@ -806,9 +806,9 @@ namespace LorbeRio.Common.Media
             // their size is counted. Their values are filled in afterwards, which does not change
             // the size.
             UL offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity);
-            msg.Add(offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Overwrite);
+            msg.Add(offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
             UL offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity);
-            msg.Add(offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Overwrite);
+            msg.Add(offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
             // Group lengths are enabled on the file so that the zero group length elements added
             // next get their values when the file is written.
             dicomFile.AddGroupLengths = true;

@@ -17,7 +17,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
 		/// <summary>
 		/// IfSent is the default until a caller sets another status.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.IfSent;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		/// <summary>
 		/// Get or set the BreedRegistryCodeSequence item at a specific index

@@ -84,25 +84,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
 		void Create()
 		{
 			m_CodeValue = new SH((DicomTag)0x00080100u);
-			m_CodeValue.Mandatory = Mandatories.MANDATORY_Type2;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH((DicomTag)0x00080102u);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.MANDATORY_Type2;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH((DicomTag)0x00080103u);
-			m_CodingSchemeVersion.Mandatory = Mandatories.MANDATORY_Type2;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO((DicomTag)0x00080104u);
-			m_CodeMeaning.Mandatory = Mandatories.MANDATORY_Type2;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS((DicomTag)0x0008010fu);
-			m_ContextIdentifier.Mandatory = Mandatories.MANDATORY_Type2;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS((DicomTag)0x00080105u);
-			m_MappingResource.Mandatory = Mandatories.MANDATORY_Type2;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT((DicomTag)0x00080106u);
-			m_ContextGroupVersion.Mandatory = Mandatories.MANDATORY_Type2;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010bu);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.MANDATORY_Type2;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107u);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.MANDATORY_Type2;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010du);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.MANDATORY_Type2;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 		public void Write(LorbeRio.Common.Lib.DataElement.SQ outputSq)
 		{
@@ -138,26 +138,26 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
 
 		public void DoWrite(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
 		{
-			if (m_CodeValue.Mandatory != Mandatories.MANDATORY_Prohibited && (m_CodeValue.Mandatory == Mandatories.MANDATORY_Type1 || m_CodeValue.Count > 0)) 
-				outputMsg.Add(m_CodeValue, Sequence.DupFlag.REPLACE);
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.MANDATORY_Prohibited && (m_CodingSchemeDesignator.Mandatory == Mandatories.MANDATORY_Type1 || m_CodingSchemeDesignator.Count > 0)) 
-				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.REPLACE);
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.MANDATORY_Prohibited && (m_CodingSchemeVersion.Mandatory == Mandatories.MANDATORY_Type1 || m_CodingSchemeVersion.Count > 0)) 
-				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.REPLACE);
-			if (m_CodeMeaning.Mandatory != Mandatories.MANDATORY_Prohibited && (m_CodeMeaning.Mandatory == Mandatories.MANDATORY_Type1 || m_CodeMeaning.Count > 0)) 
-				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.REPLACE);
-			if (m_ContextIdentifier.Mandatory != Mandatories.MANDATORY_Prohibited && (m_ContextIdentifier.Mandatory == Mandatories.MANDATORY_Type1 || m_ContextIdentifier.Count > 0)) 
-				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.REPLACE);
-			if (m_MappingResource.Mandatory != Mandatories.MANDATORY_Prohibited && (m_MappingResource.Mandatory == Mandatories.MANDATORY_Type1 || m_MappingResource.Count > 0)) 
-				outputMsg.Add(m_MappingResource, Sequence.DupFlag.REPLACE);
-			if (m_ContextGroupVersion.Mandatory != Mandatories.MANDATORY_Prohibited && (m_ContextGroupVersion.Mandatory == Mandatories.MANDATORY_Type1 || m_ContextGroupVersion.Count > 0)) 
-				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.REPLACE);
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.MANDATORY_Prohibited && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.MANDATORY_Type1 || m_ContextGroupExtensionFlag.Count > 0)) 
-				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.REPLACE);
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.MANDATORY_Prohibited && (m_ContextGroupLocalVersion.Mandatory == Mandatories.MANDATORY_Type1 || m_ContextGroupLocalVersion.Count > 0)) 
-				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.REPLACE);
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.MANDATORY_Prohibited && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.MANDATORY_Type1 || m_ContextGroupExtensionCreatorUID.Count > 0)) 
-				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.REPLACE);
+			if (m_CodeValue.Mandatory != Mandatories.DontSend && (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)) 
+				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend && (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)) 
+				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend && (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)) 
+				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend && (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)) 
+				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend && (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)) 
+				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
+			if (m_MappingResource.Mandatory != Mandatories.DontSend && (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)) 
+				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)) 
+				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)) 
+				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)) 
+				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)) 
+				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 		}
 		private void ReadGroup0008(Group group)
 		{

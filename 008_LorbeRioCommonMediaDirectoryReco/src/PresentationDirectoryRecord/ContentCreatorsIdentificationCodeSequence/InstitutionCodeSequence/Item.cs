@@ -309,76 +309,76 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
 		public void DoWrite(Lib.DataElement.Sequence outputMsg)
 		{
 			// An element marked NA is never written, whatever it holds.
-			if(this.m_CodeValue.Mandatory != Mandatories.NA)
+			if(this.m_CodeValue.Mandatory != Mandatories.DontSend)
 			{
 				// A Mandatory element is written even when it is empty. An Optional element is
 				// written only when Count is above 0.
-				if(this.m_CodeValue.Mandatory == Mandatories.Mandatory || this.m_CodeValue.Count > 0)
+				if(this.m_CodeValue.Mandatory == Mandatories.ReqEmpty || this.m_CodeValue.Count > 0)
 				{
-					outputMsg.Add(this.m_CodeValue, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_CodeValue, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.NA)
+			if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeDesignator.Count > 0)
+				if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeDesignator.Count > 0)
 				{
-					outputMsg.Add(this.m_CodingSchemeDesignator, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_CodingSchemeDesignator, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_CodingSchemeVersion.Mandatory != Mandatories.NA)
+			if(this.m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeVersion.Count > 0)
+				if(this.m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeVersion.Count > 0)
 				{
-					outputMsg.Add(this.m_CodingSchemeVersion, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_CodingSchemeVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_CodeMeaning.Mandatory != Mandatories.NA)
+			if(this.m_CodeMeaning.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodeMeaning.Mandatory == Mandatories.Mandatory || this.m_CodeMeaning.Count > 0)
+				if(this.m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || this.m_CodeMeaning.Count > 0)
 				{
-					outputMsg.Add(this.m_CodeMeaning, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_CodeMeaning, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_ContextIdentifier.Mandatory != Mandatories.NA)
+			if(this.m_ContextIdentifier.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextIdentifier.Mandatory == Mandatories.Mandatory || this.m_ContextIdentifier.Count > 0)
+				if(this.m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || this.m_ContextIdentifier.Count > 0)
 				{
-					outputMsg.Add(this.m_ContextIdentifier, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_ContextIdentifier, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_MappingResource.Mandatory != Mandatories.NA)
+			if(this.m_MappingResource.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_MappingResource.Mandatory == Mandatories.Mandatory || this.m_MappingResource.Count > 0)
+				if(this.m_MappingResource.Mandatory == Mandatories.ReqEmpty || this.m_MappingResource.Count > 0)
 				{
-					outputMsg.Add(this.m_MappingResource, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_MappingResource, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_ContextGroupVersion.Mandatory != Mandatories.NA)
+			if(this.m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupVersion.Count > 0)
+				if(this.m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupVersion.Count > 0)
 				{
-					outputMsg.Add(this.m_ContextGroupVersion, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_ContextGroupVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.NA)
+			if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionFlag.Count > 0)
+				if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionFlag.Count > 0)
 				{
-					outputMsg.Add(this.m_ContextGroupExtensionFlag, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_ContextGroupExtensionFlag, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.NA)
+			if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupLocalVersion.Count > 0)
+				if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupLocalVersion.Count > 0)
 				{
-					outputMsg.Add(this.m_ContextGroupLocalVersion, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_ContextGroupLocalVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.NA)
+			if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionCreatorUID.Count > 0)
+				if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionCreatorUID.Count > 0)
 				{
-					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Lib.DataElement.Sequence.DupFlag.allowDuplicate);
+					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
 		}

@@ -25,7 +25,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
         /// <summary>
         /// This field states if the sequence itself is mandatory
         /// </summary>
-        private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Encouraged;
+        private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 
         #endregion
 
@@ -141,7 +141,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
                 {
                 // Any failure in an item's dump is logged and replaced by a marker string, so Dump
                 // never throws to its caller. Output gathered before the failure is discarded.
-                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     Logger.LogMsg.Error(LogInfo.Subsystem, ex);
                 dumpString = "*** Dump Error ***";
                 }
@@ -212,7 +212,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
             LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomConstants.PersonIdentificationCodeSequence);
             Write(sq);
             // NoRemove is passed when adding the SQ to the existing Sequence.
-            outputMsg.Add(sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.NoRemove);
+            outputMsg.Add(sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);
             }
 
         /// <summary>

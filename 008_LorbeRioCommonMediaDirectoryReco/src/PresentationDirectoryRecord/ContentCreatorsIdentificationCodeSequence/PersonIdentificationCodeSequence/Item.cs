@@ -290,34 +290,34 @@ public class Item : ItemBase
       // Every element is created as Type2, so no element here is Type1 or Type3 unless a caller
       // changes Mandatory. DoWrite therefore writes an element only when it holds a value, and an
       // empty element is left out of the output.
-      m_CodeValue.Mandatory = Mandatories.Type2;
+      m_CodeValue.Mandatory = Mandatories.Optional;
       //(0008,0102) type 1 Coding Scheme Designator
       m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
-      m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+      m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
       //(0008,0103) type 1C Coding Scheme Version
       m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
-      m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+      m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
       //(0008,0104) type 1 Code Meaning
       m_CodeMeaning = new LO(DicomTag.CodeMeaning);
-      m_CodeMeaning.Mandatory = Mandatories.Type2;
+      m_CodeMeaning.Mandatory = Mandatories.Optional;
       //(0008,010F) type 1 Context Identifier
       m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
-      m_ContextIdentifier.Mandatory = Mandatories.Type2;
+      m_ContextIdentifier.Mandatory = Mandatories.Optional;
       //(0008,0105) type 1C Mapping Resource
       m_MappingResource = new CS(DicomTag.MappingResource);
-      m_MappingResource.Mandatory = Mandatories.Type2;
+      m_MappingResource.Mandatory = Mandatories.Optional;
       //(0008,0106) type 1C Context Group Version
       m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
-      m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+      m_ContextGroupVersion.Mandatory = Mandatories.Optional;
       //(0008,010B) type 1C Context Group Extension Flag
       m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
-      m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+      m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
       //(0008,0107) type 1C Context Group Local Version
       m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
-      m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+      m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
       //(0008,010D) type 1C Context Group Extension Creator UID
       m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
-      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
    }
    
 
@@ -368,34 +368,34 @@ public class Item : ItemBase
    public void DoWrite(Sequence outputMsg)
    {
       //(0008,0100) type 1 Code Value Identifier.
-      if (m_CodeValue.Mandatory != Mandatories.Type3 && (m_CodeValue.Mandatory == Mandatories.Type1 || m_CodeValue.Count > 0))
+      if (m_CodeValue.Mandatory != Mandatories.DontSend && (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0))
          outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
       //(0008,0102) type 1 Coding Scheme Designator.
-      if (m_CodingSchemeDesignator.Mandatory != Mandatories.Type3 && (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 || m_CodingSchemeDesignator.Count > 0))
+      if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend && (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0))
          outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
       //(0008,0103) type 1C Coding Scheme Version.
-      if (m_CodingSchemeVersion.Mandatory != Mandatories.Type3 && (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 || m_CodingSchemeVersion.Count > 0))
+      if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend && (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0))
          outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
       //(0008,0104) type 1 Code Meaning.
-      if (m_CodeMeaning.Mandatory != Mandatories.Type3 && (m_CodeMeaning.Mandatory == Mandatories.Type1 || m_CodeMeaning.Count > 0))
+      if (m_CodeMeaning.Mandatory != Mandatories.DontSend && (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0))
          outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
       //(0008,010F) type 1 Context Identifier.
-      if (m_ContextIdentifier.Mandatory != Mandatories.Type3 && (m_ContextIdentifier.Mandatory == Mandatories.Type1 || m_ContextIdentifier.Count > 0))
+      if (m_ContextIdentifier.Mandatory != Mandatories.DontSend && (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0))
          outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
       //(0008,0105) type 1C Mapping Resource.
-      if (m_MappingResource.Mandatory != Mandatories.Type3 && (m_MappingResource.Mandatory == Mandatories.Type1 || m_MappingResource.Count > 0))
+      if (m_MappingResource.Mandatory != Mandatories.DontSend && (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0))
          outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
       //(0008,0106) type 1C Context Group Version.
-      if (m_ContextGroupVersion.Mandatory != Mandatories.Type3 && (m_ContextGroupVersion.Mandatory == Mandatories.Type1 || m_ContextGroupVersion.Count > 0))
+      if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0))
          outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
       //(0008,010B) type 1C Context Group Extension Flag.
-      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Type3 && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionFlag.Count > 0))
+      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0))
          outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
       //(0008,0107) type 1C Context Group Local Version.
-      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Type3 && (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 || m_ContextGroupLocalVersion.Count > 0))
+      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend && (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0))
          outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
       //(0008,010D) type 1C Context Group Extension Creator UID.
-      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Type3 && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count > 0))
+      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend && (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0))
          outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 
    }

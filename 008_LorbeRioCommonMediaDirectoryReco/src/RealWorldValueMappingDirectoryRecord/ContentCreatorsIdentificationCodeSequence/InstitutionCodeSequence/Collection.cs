@@ -95,7 +95,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
                 }
                 return result.ToString ( );
             } catch ( Exception exc ) {
-                if ( LogInfo.Subsystem.CheckLevel ( LogLevel.ERROR ) ) LogMsg.Error ( LogInfo.Subsystem, exc );
+                if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Error ) ) LogMsg.Error ( LogInfo.Subsystem, exc );
                 return "*** Dump Error ***";
             }
         }
@@ -214,7 +214,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
         /// <summary>
         /// Mandatory
         /// </summary>
-        private Mandatories m_Mandatory = Mandatories.Undefined;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
         #endregion
     }
 }

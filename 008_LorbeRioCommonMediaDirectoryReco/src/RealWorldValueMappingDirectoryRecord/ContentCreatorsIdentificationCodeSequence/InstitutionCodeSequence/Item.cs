@@ -394,85 +394,85 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
         		public void DoWrite(Sequence outputMsg)
 		{
 			// An Empty flag suppresses the element whatever values it holds.
-			if (m_CodeValue.Mandatory != Mandatories.Empty)
+			if (m_CodeValue.Mandatory != Mandatories.DontSend)
 			{
 				// A Mandatory element is written even with zero values, so it appears as present
 				// but empty. An Optional element needs at least one value to be written.
-				if ( m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
+				if ( m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
 				{
-					outputMsg.Add(m_CodeValue, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.Empty)
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
+				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
 				{
-					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.Empty)
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
+				if ( m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
 				{
-					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_CodeMeaning.Mandatory != Mandatories.Empty)
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
+				if ( m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
 				{
-					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_ContextIdentifier.Mandatory != Mandatories.Empty)
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
+				if ( m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
 				{
-					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_MappingResource.Mandatory != Mandatories.Empty)
+			if (m_MappingResource.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
+				if ( m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
 				{
-					outputMsg.Add(m_MappingResource, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_MappingResource, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_ContextGroupVersion.Mandatory != Mandatories.Empty)
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
+				if ( m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Empty)
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
+				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Empty)
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
+				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Ignore);
 				}
 			}
 
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Empty)
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
 			{
-				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
+				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.UseOrg);
+					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Ignore);
 				}
 			}
 		}

@@ -8,7 +8,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
         /// This defaults to Mandatory until a caller changes it.
         /// </summary>
         private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory =
-            LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory;
+            LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
         #endregion Private members
 
         #region Public properties
@@ -167,7 +167,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
             // duplicated, so calling Write twice on one message leaves a single sequence.
             outputMsg.Add(
                 newSq,
-                LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.DoReplace
+                LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace
                 );
         }// Write()
 

@@ -355,74 +355,74 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 		public void DoWrite(Lib.DataElement.Sequence outputMsg)
 		{
 			// CodeValue
-			if (this.m_CodeValue.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_CodeValue.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
 				// This is the write rule used for every element. NotApplicable is never written.
 				// Mandatory is always written, even with zero values. Anything else is written
 				// only when Count > 0. DupFlag.Fail is passed as the duplicate policy, so writing
 				// the same Item twice into one Sequence does not silently merge the tags.
-				if (this.m_CodeValue.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_CodeValue.Count > 0)
-					outputMsg.Add(this.m_CodeValue, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_CodeValue.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_CodeValue.Count > 0)
+					outputMsg.Add(this.m_CodeValue, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// CodingSchemeDesignator
-			if (this.m_CodingSchemeDesignator.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_CodingSchemeDesignator.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_CodingSchemeDesignator.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_CodingSchemeDesignator.Count > 0)
-					outputMsg.Add(this.m_CodingSchemeDesignator, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_CodingSchemeDesignator.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_CodingSchemeDesignator.Count > 0)
+					outputMsg.Add(this.m_CodingSchemeDesignator, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// CodingSchemeVersion
-			if (this.m_CodingSchemeVersion.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_CodingSchemeVersion.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_CodingSchemeVersion.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_CodingSchemeVersion.Count > 0)
-					outputMsg.Add(this.m_CodingSchemeVersion, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_CodingSchemeVersion.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_CodingSchemeVersion.Count > 0)
+					outputMsg.Add(this.m_CodingSchemeVersion, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// CodeMeaning
-			if (this.m_CodeMeaning.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_CodeMeaning.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_CodeMeaning.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_CodeMeaning.Count > 0)
-					outputMsg.Add(this.m_CodeMeaning, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_CodeMeaning.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_CodeMeaning.Count > 0)
+					outputMsg.Add(this.m_CodeMeaning, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// ContextIdentifier
-			if (this.m_ContextIdentifier.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_ContextIdentifier.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
 				// Elements are added in field order, not tag order. ContextIdentifier (0008,010f)
 				// is therefore added before MappingResource (0008,0105).
-				if (this.m_ContextIdentifier.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_ContextIdentifier.Count > 0)
-					outputMsg.Add(this.m_ContextIdentifier, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_ContextIdentifier.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextIdentifier.Count > 0)
+					outputMsg.Add(this.m_ContextIdentifier, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// MappingResource
-			if (this.m_MappingResource.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_MappingResource.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_MappingResource.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_MappingResource.Count > 0)
-					outputMsg.Add(this.m_MappingResource, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_MappingResource.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_MappingResource.Count > 0)
+					outputMsg.Add(this.m_MappingResource, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// ContextGroupVersion
-			if (this.m_ContextGroupVersion.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_ContextGroupVersion.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
 				// DT elements carry DicomDateTime values rather than strings. The same Count rule
 				// still decides whether they are written.
-				if (this.m_ContextGroupVersion.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_ContextGroupVersion.Count > 0)
-					outputMsg.Add(this.m_ContextGroupVersion, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_ContextGroupVersion.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupVersion.Count > 0)
+					outputMsg.Add(this.m_ContextGroupVersion, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// ContextGroupExtensionFlag
-			if (this.m_ContextGroupExtensionFlag.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_ContextGroupExtensionFlag.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_ContextGroupExtensionFlag.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_ContextGroupExtensionFlag.Count > 0)
-					outputMsg.Add(this.m_ContextGroupExtensionFlag, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_ContextGroupExtensionFlag.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupExtensionFlag.Count > 0)
+					outputMsg.Add(this.m_ContextGroupExtensionFlag, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// ContextGroupLocalVersion
-			if (this.m_ContextGroupLocalVersion.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_ContextGroupLocalVersion.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
-				if (this.m_ContextGroupLocalVersion.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_ContextGroupLocalVersion.Count > 0)
-					outputMsg.Add(this.m_ContextGroupLocalVersion, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_ContextGroupLocalVersion.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupLocalVersion.Count > 0)
+					outputMsg.Add(this.m_ContextGroupLocalVersion, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 			// ContextGroupExtensionCreatorUID
-			if (this.m_ContextGroupExtensionCreatorUID.Mandatory != Lib.DataElement.Mandatories.NotApplicable)
+			if (this.m_ContextGroupExtensionCreatorUID.Mandatory != Lib.DataElement.Mandatories.DontSend)
 			{
 				// This is the last element of the item. Any new field needs its own block here, or
 				// it is kept in memory but never written.
-				if (this.m_ContextGroupExtensionCreatorUID.Mandatory == Lib.DataElement.Mandatories.Mandatory || this.m_ContextGroupExtensionCreatorUID.Count > 0)
-					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Lib.DataElement.Sequence.DupFlag.Fail);
+				if (this.m_ContextGroupExtensionCreatorUID.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupExtensionCreatorUID.Count > 0)
+					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Lib.DataElement.Sequence.DupFlag.Error);
 			}
 		}
 		/// <summary>

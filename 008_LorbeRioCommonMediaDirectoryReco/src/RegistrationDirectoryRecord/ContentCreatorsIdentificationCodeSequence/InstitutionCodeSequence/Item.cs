@@ -352,16 +352,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 			// Replace means a tag already present in the output is overwritten rather than
 			// duplicated, so calling DoWrite twice on the same sequence leaves one copy of each
 			// attribute.
-			if (m_CodeValue.Mandatory != Mandatories.Forbidden && ((m_CodeValue.Mandatory == Mandatories.Mandatory) || m_CodeValue.Count > 0)) outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.Forbidden && ((m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory) || m_CodingSchemeDesignator.Count > 0)) outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.Forbidden && ((m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory) || m_CodingSchemeVersion.Count > 0)) outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
-			if (m_CodeMeaning.Mandatory != Mandatories.Forbidden && ((m_CodeMeaning.Mandatory == Mandatories.Mandatory) || m_CodeMeaning.Count > 0)) outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
-			if (m_ContextIdentifier.Mandatory != Mandatories.Forbidden && ((m_ContextIdentifier.Mandatory == Mandatories.Mandatory) || m_ContextIdentifier.Count > 0)) outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
-			if (m_MappingResource.Mandatory != Mandatories.Forbidden && ((m_MappingResource.Mandatory == Mandatories.Mandatory) || m_MappingResource.Count > 0)) outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
-			if (m_ContextGroupVersion.Mandatory != Mandatories.Forbidden && ((m_ContextGroupVersion.Mandatory == Mandatories.Mandatory) || m_ContextGroupVersion.Count > 0)) outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Forbidden && ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory) || m_ContextGroupExtensionFlag.Count > 0)) outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Forbidden && ((m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory) || m_ContextGroupLocalVersion.Count > 0)) outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Forbidden && ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory) || m_ContextGroupExtensionCreatorUID.Count > 0)) outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
+			if (m_CodeValue.Mandatory != Mandatories.DontSend && ((m_CodeValue.Mandatory == Mandatories.ReqEmpty) || m_CodeValue.Count > 0)) outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend && ((m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || m_CodingSchemeDesignator.Count > 0)) outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend && ((m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || m_CodingSchemeVersion.Count > 0)) outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend && ((m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || m_CodeMeaning.Count > 0)) outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend && ((m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || m_ContextIdentifier.Count > 0)) outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
+			if (m_MappingResource.Mandatory != Mandatories.DontSend && ((m_MappingResource.Mandatory == Mandatories.ReqEmpty) || m_MappingResource.Count > 0)) outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend && ((m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || m_ContextGroupVersion.Count > 0)) outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend && ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || m_ContextGroupExtensionFlag.Count > 0)) outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend && ((m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || m_ContextGroupLocalVersion.Count > 0)) outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend && ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || m_ContextGroupExtensionCreatorUID.Count > 0)) outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 
 		}
 

@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
             {
                 // The error is logged only when the subsystem has ERROR level enabled; the marker
                 // is returned either way.
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, err);
                 return "*** Dump Error ***";
             }
@@ -155,7 +155,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 			// Add.
 			LorbeRio.Common.Lib.DataElement.SQ val = new LorbeRio.Common.Lib.DataElement.SQ((LorbeRio.Common.Lib.DataElement.DicomTag)0x401101u);
 			Write(val);
-			outputMsg.Add(val, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.AllowDups);
+			outputMsg.Add(val, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
 		}
 
 		/////////////////////////////////////
@@ -226,6 +226,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 		//////////////////////////////////////////
 		/// <summary>member holding the objects collection</summary>
 		private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
-		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ThreeAndThree;
+		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 	}
 }

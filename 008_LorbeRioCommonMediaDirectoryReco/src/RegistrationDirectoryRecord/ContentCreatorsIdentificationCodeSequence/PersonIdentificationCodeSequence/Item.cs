@@ -333,67 +333,67 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 			// An element is written only when it is not Inhibit and is either Key or holds at
 			// least one value, so a Key element goes out even with zero values. Every element here
 			// is created Optional, so by default only filled elements appear in the output.
-			if (m_CodeValue.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_CodeValue.Mandatory == mach100::Mandatories.Key
+			if (m_CodeValue.Mandatory != mach100::Mandatories.DontSend
+				&& (m_CodeValue.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_CodeValue.Count > 0))
 			{
 				// DupFlag.Deny is passed for every element, so each tag is written at most once
 				// per item under the duplicate rule of Sequence.Add.
-				outputMsg.Add( m_CodeValue, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_CodeValue, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_CodingSchemeDesignator.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_CodingSchemeDesignator.Mandatory == mach100::Mandatories.Key
+			if (m_CodingSchemeDesignator.Mandatory != mach100::Mandatories.DontSend
+				&& (m_CodingSchemeDesignator.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_CodingSchemeDesignator.Count > 0))
 			{
-				outputMsg.Add( m_CodingSchemeDesignator, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_CodingSchemeDesignator, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_CodingSchemeVersion.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_CodingSchemeVersion.Mandatory == mach100::Mandatories.Key
+			if (m_CodingSchemeVersion.Mandatory != mach100::Mandatories.DontSend
+				&& (m_CodingSchemeVersion.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_CodingSchemeVersion.Count > 0))
 			{
-				outputMsg.Add( m_CodingSchemeVersion, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_CodingSchemeVersion, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_CodeMeaning.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_CodeMeaning.Mandatory == mach100::Mandatories.Key
+			if (m_CodeMeaning.Mandatory != mach100::Mandatories.DontSend
+				&& (m_CodeMeaning.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_CodeMeaning.Count > 0))
 			{
-				outputMsg.Add( m_CodeMeaning, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_CodeMeaning, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_ContextIdentifier.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_ContextIdentifier.Mandatory == mach100::Mandatories.Key
+			if (m_ContextIdentifier.Mandatory != mach100::Mandatories.DontSend
+				&& (m_ContextIdentifier.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_ContextIdentifier.Count > 0))
 			{
-				outputMsg.Add( m_ContextIdentifier, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_ContextIdentifier, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_MappingResource.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_MappingResource.Mandatory == mach100::Mandatories.Key
+			if (m_MappingResource.Mandatory != mach100::Mandatories.DontSend
+				&& (m_MappingResource.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_MappingResource.Count > 0))
 			{
-				outputMsg.Add( m_MappingResource, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_MappingResource, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_ContextGroupVersion.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_ContextGroupVersion.Mandatory == mach100::Mandatories.Key
+			if (m_ContextGroupVersion.Mandatory != mach100::Mandatories.DontSend
+				&& (m_ContextGroupVersion.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_ContextGroupVersion.Count > 0))
 			{
-				outputMsg.Add( m_ContextGroupVersion, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_ContextGroupVersion, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_ContextGroupExtensionFlag.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_ContextGroupExtensionFlag.Mandatory == mach100::Mandatories.Key
+			if (m_ContextGroupExtensionFlag.Mandatory != mach100::Mandatories.DontSend
+				&& (m_ContextGroupExtensionFlag.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_ContextGroupExtensionFlag.Count > 0))
 			{
-				outputMsg.Add( m_ContextGroupExtensionFlag, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_ContextGroupExtensionFlag, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_ContextGroupLocalVersion.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_ContextGroupLocalVersion.Mandatory == mach100::Mandatories.Key
+			if (m_ContextGroupLocalVersion.Mandatory != mach100::Mandatories.DontSend
+				&& (m_ContextGroupLocalVersion.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_ContextGroupLocalVersion.Count > 0))
 			{
-				outputMsg.Add( m_ContextGroupLocalVersion, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_ContextGroupLocalVersion, mach100::Sequence.DupFlag.Error);
 			}
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != mach100::Mandatories.Inhibit
-				&& (m_ContextGroupExtensionCreatorUID.Mandatory == mach100::Mandatories.Key
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != mach100::Mandatories.DontSend
+				&& (m_ContextGroupExtensionCreatorUID.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_ContextGroupExtensionCreatorUID.Count > 0))
 			{
-				outputMsg.Add( m_ContextGroupExtensionCreatorUID, mach100::Sequence.DupFlag.Deny);
+				outputMsg.Add( m_ContextGroupExtensionCreatorUID, mach100::Sequence.DupFlag.Error);
 			}
 		}
 		#region Reading

@@ -9,7 +9,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
 	{
 		private ArrayList m_Items = new ArrayList();
 
-		private Mandatories m_Mandatory = Mandatories.Type3;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#region Public Methods
 
@@ -143,7 +143,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
 			this.Write(outpSq);
 			// DupFlag.Accept is passed when the sequence is added, so the message keeps any
 			// existing PersonIdentificationCodeSequence element alongside this one.
-			outputMsg.Add(outpSq, Sequence.DupFlag.Accept);
+			outputMsg.Add(outpSq, Sequence.DupFlag.Replace);
 		}
 
 		/// <summary>

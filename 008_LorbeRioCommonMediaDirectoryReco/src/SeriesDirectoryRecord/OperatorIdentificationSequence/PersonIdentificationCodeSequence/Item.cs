@@ -519,25 +519,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
 			m_CodeValue = new SH((DicomTag)0x00080100);
 			// All ten fields are Conditional, so DoWrite emits only those that hold a value and
 			// Validate leaves the presence rules to the caller.
-			m_CodeValue.Mandatory = Mandatories.Conditional;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH((DicomTag)0x00080102);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.Conditional;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH((DicomTag)0x00080103);
-			m_CodingSchemeVersion.Mandatory = Mandatories.Conditional;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO((DicomTag)0x00080104);
-			m_CodeMeaning.Mandatory = Mandatories.Conditional;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS((DicomTag)0x0008010f);
-			m_ContextIdentifier.Mandatory = Mandatories.Conditional;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS((DicomTag)0x00080105);
-			m_MappingResource.Mandatory = Mandatories.Conditional;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT((DicomTag)0x00080106);
-			m_ContextGroupVersion.Mandatory = Mandatories.Conditional;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010b);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Conditional;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.Conditional;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010d);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Conditional;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 		///<summary>
 		///write
@@ -600,47 +600,47 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
 			// An element is written when it is mandatory, or when it is conditional or optional
 			// and holds at least one value; NoNeed suppresses it even if values are set. Since
 			// Create marks every field Conditional, an empty field is left out of the output.
-			if(m_CodeValue.Mandatory != Mandatories.NoNeed &&(m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0))
+			if(m_CodeValue.Mandatory != Mandatories.DontSend &&(m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0))
 			{
 				// Overwrite replaces an element with the same tag already in the target, so
 				// writing twice into one sequence item leaves one copy of each element.
-				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
 			}
-			if(m_CodingSchemeDesignator.Mandatory != Mandatories.NoNeed &&(m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0))
+			if(m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend &&(m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0))
 			{
-				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
 			}
-			if(m_CodingSchemeVersion.Mandatory != Mandatories.NoNeed &&(m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0))
+			if(m_CodingSchemeVersion.Mandatory != Mandatories.DontSend &&(m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0))
 			{
-				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
 			}
-			if(m_CodeMeaning.Mandatory != Mandatories.NoNeed &&(m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0))
+			if(m_CodeMeaning.Mandatory != Mandatories.DontSend &&(m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0))
 			{
-				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
 			}
-			if(m_ContextIdentifier.Mandatory != Mandatories.NoNeed &&(m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0))
+			if(m_ContextIdentifier.Mandatory != Mandatories.DontSend &&(m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0))
 			{
-				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
 			}
-			if(m_MappingResource.Mandatory != Mandatories.NoNeed &&(m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0))
+			if(m_MappingResource.Mandatory != Mandatories.DontSend &&(m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0))
 			{
-				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
 			}
-			if(m_ContextGroupVersion.Mandatory != Mandatories.NoNeed &&(m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0))
+			if(m_ContextGroupVersion.Mandatory != Mandatories.DontSend &&(m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0))
 			{
-				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
 			}
-			if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.NoNeed &&(m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0))
+			if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend &&(m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0))
 			{
-				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
 			}
-			if(m_ContextGroupLocalVersion.Mandatory != Mandatories.NoNeed &&(m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0))
+			if(m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend &&(m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0))
 			{
-				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
 			}
-			if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.NoNeed &&(m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0))
+			if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend &&(m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0))
 			{
-				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Overwrite);
+				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 			}
 		}
 		///<summary>

@@ -8,7 +8,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	public class Collection
 	{
 		private ArrayList m_Items = new ArrayList();
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public Item this[int index]
 		{

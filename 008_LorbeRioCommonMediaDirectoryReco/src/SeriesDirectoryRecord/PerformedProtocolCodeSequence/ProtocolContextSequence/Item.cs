@@ -236,16 +236,16 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
         /// their own constructors give them.
         /// </summary>
         private void Create() {
-            m_ValueType = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A040); m_ValueType.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory;   // (0040,A040)
+            m_ValueType = new LorbeRio.Common.Lib.DataElement.CS((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A040); m_ValueType.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;   // (0040,A040)
             m_ConceptNameCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptNameCodeSequence.Collection();            // (0040,A043) 
-            m_DateTime = new LorbeRio.Common.Lib.DataElement.DT((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A120); m_DateTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A120)
-            m_Date = new LorbeRio.Common.Lib.DataElement.DA((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A121); m_Date.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A121)
-            m_Time = new LorbeRio.Common.Lib.DataElement.TM((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A122); m_Time.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A122)
-            m_PersonName = new LorbeRio.Common.Lib.DataElement.PN((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A123); m_PersonName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A123)
-            m_UID = new LorbeRio.Common.Lib.DataElement.UI((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A124); m_UID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A124)
-            m_TextValue = new LorbeRio.Common.Lib.DataElement.UT((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A160); m_TextValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A160)
+            m_DateTime = new LorbeRio.Common.Lib.DataElement.DT((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A120); m_DateTime.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A120)
+            m_Date = new LorbeRio.Common.Lib.DataElement.DA((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A121); m_Date.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A121)
+            m_Time = new LorbeRio.Common.Lib.DataElement.TM((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A122); m_Time.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A122)
+            m_PersonName = new LorbeRio.Common.Lib.DataElement.PN((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A123); m_PersonName.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A123)
+            m_UID = new LorbeRio.Common.Lib.DataElement.UI((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A124); m_UID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A124)
+            m_TextValue = new LorbeRio.Common.Lib.DataElement.UT((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A160); m_TextValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A160)
             m_ConceptCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.ProtocolContextSequence.ConceptCodeSequence.Collection();            // (0040,A168) 
-            m_NumericValue = new LorbeRio.Common.Lib.DataElement.DS((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A30A); m_NumericValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Conditional;   // (0040,A30A)
+            m_NumericValue = new LorbeRio.Common.Lib.DataElement.DS((LorbeRio.Common.Lib.DataElement.DicomTag)0x40A30A); m_NumericValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;   // (0040,A30A)
             m_MeasurementUnitsCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.ProtocolContextSequence.MeasurementUnitsCodeSequence.Collection();            // (0040,08EA) 
             m_ContentItemModifierSequence = new LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.Collection();            // (0040,0441) 
         }
@@ -292,67 +292,67 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             // Elements marked NotUsed are never written. Otherwise an element is written when it
             // is Required or holds at least one value, so empty elements that are not Required are
             // left out of the output.
-            if(m_ValueType.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_ValueType.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_ValueType.Count > 0) {
-                    outputMsg.Add(m_ValueType, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_ValueType.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_ValueType.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ValueType.Count > 0) {
+                    outputMsg.Add(m_ValueType, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
             // Sequences follow the same write rule, but they write themselves into the message
             // instead of being added as one element.
-            if(m_ConceptNameCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_ConceptNameCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_ConceptNameCodeSequence.Count > 0) {
+            if(m_ConceptNameCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_ConceptNameCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0) {
                     m_ConceptNameCodeSequence.Write(outputMsg);
                 }
             }
-            if(m_DateTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_DateTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_DateTime.Count > 0) {
-                    outputMsg.Add(m_DateTime, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_DateTime.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_DateTime.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_DateTime.Count > 0) {
+                    outputMsg.Add(m_DateTime, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_Date.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_Date.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_Date.Count > 0) {
-                    outputMsg.Add(m_Date, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_Date.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_Date.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_Date.Count > 0) {
+                    outputMsg.Add(m_Date, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_Time.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_Time.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_Time.Count > 0) {
-                    outputMsg.Add(m_Time, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_Time.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_Time.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_Time.Count > 0) {
+                    outputMsg.Add(m_Time, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_PersonName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_PersonName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_PersonName.Count > 0) {
-                    outputMsg.Add(m_PersonName, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_PersonName.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_PersonName.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_PersonName.Count > 0) {
+                    outputMsg.Add(m_PersonName, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_UID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_UID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_UID.Count > 0) {
-                    outputMsg.Add(m_UID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_UID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_UID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_UID.Count > 0) {
+                    outputMsg.Add(m_UID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_TextValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_TextValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_TextValue.Count > 0) {
-                    outputMsg.Add(m_TextValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_TextValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_TextValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_TextValue.Count > 0) {
+                    outputMsg.Add(m_TextValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
             // Elements are added in the order of the statements here. Changing this order changes
             // the order in which they are added to the message.
-            if(m_ConceptCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_ConceptCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_ConceptCodeSequence.Count > 0) {
+            if(m_ConceptCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_ConceptCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ConceptCodeSequence.Count > 0) {
                     m_ConceptCodeSequence.Write(outputMsg);
                 }
             }
-            if(m_NumericValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_NumericValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_NumericValue.Count > 0) {
-                    outputMsg.Add(m_NumericValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Sequence);
+            if(m_NumericValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_NumericValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_NumericValue.Count > 0) {
+                    outputMsg.Add(m_NumericValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
-            if(m_MeasurementUnitsCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_MeasurementUnitsCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_MeasurementUnitsCodeSequence.Count > 0) {
+            if(m_MeasurementUnitsCodeSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_MeasurementUnitsCodeSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_MeasurementUnitsCodeSequence.Count > 0) {
                     m_MeasurementUnitsCodeSequence.Write(outputMsg);
                 }
             }
-            if(m_ContentItemModifierSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed) {
-                if(m_ContentItemModifierSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Required || m_ContentItemModifierSequence.Count > 0) {
+            if(m_ContentItemModifierSequence.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                if(m_ContentItemModifierSequence.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || m_ContentItemModifierSequence.Count > 0) {
                     m_ContentItemModifierSequence.Write(outputMsg);
                 }
             }

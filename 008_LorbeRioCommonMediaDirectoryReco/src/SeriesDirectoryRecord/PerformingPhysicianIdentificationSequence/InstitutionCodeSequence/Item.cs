@@ -477,36 +477,36 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
                 this.m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH(0x00080100);
                 // Type2 means DoWrite emits this element only when it has values; changing it to
                 // Type1 would make it always written, and Type3 would make it never written.
-                this.m_CodeValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_CodeValue.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH(0x00080102);
-                this.m_CodingSchemeDesignator.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_CodingSchemeDesignator.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH(0x00080103);
-                this.m_CodingSchemeVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_CodingSchemeVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO(0x00080104);
-                this.m_CodeMeaning.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_CodeMeaning.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 // The CS, DT and UI fields follow the same pattern: the tag must agree with the
                 // matching case in ReadGroup0008.
                 this.m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS(0x0008010F);
-                this.m_ContextIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_ContextIdentifier.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS(0x00080105);
-                this.m_MappingResource.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_MappingResource.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT(0x00080106);
-                this.m_ContextGroupVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_ContextGroupVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS(0x0008010B);
-                this.m_ContextGroupExtensionFlag.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_ContextGroupExtensionFlag.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT(0x00080107);
-                this.m_ContextGroupLocalVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_ContextGroupLocalVersion.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
                 
                 this.m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI(0x0008010D);
-                this.m_ContextGroupExtensionCreatorUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type2;
+                this.m_ContextGroupExtensionCreatorUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
             }
             #endregion // データ要素作成
             #region register
@@ -572,61 +572,61 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
                             // always written, even with no values. Any other type is written only
                             // when it holds at least one value. Every element is created as Type2,
                             // so by default an element with Count 0 is left out of the output.
-                            if(this.m_CodeValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
+                            if(this.m_CodeValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
                                 // Overwrite means a second write of the same tag into the same
                                 // item replaces the earlier element instead of adding a duplicate.
-                                if(this.m_CodeValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_CodeValue.Count > 0) 
-                                    outputMsg.Add(this.m_CodeValue, Sequence.DupFlag.Overwrite);
+                                if(this.m_CodeValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_CodeValue.Count > 0) 
+                                    outputMsg.Add(this.m_CodeValue, Sequence.DupFlag.Replace);
                             }
                             // Same rule as CodeValue: skip Type3, always write Type1, otherwise
                             // write only when Count > 0.
-                            if(this.m_CodingSchemeDesignator.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_CodingSchemeDesignator.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_CodingSchemeDesignator.Count > 0) 
-                                    outputMsg.Add(this.m_CodingSchemeDesignator, Sequence.DupFlag.Overwrite);
+                            if(this.m_CodingSchemeDesignator.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_CodingSchemeDesignator.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_CodingSchemeDesignator.Count > 0) 
+                                    outputMsg.Add(this.m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                             }
                             // Same write rule; an unset CodingSchemeVersion is omitted while it
                             // stays Type2.
-                            if(this.m_CodingSchemeVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_CodingSchemeVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_CodingSchemeVersion.Count > 0) 
-                                    outputMsg.Add(this.m_CodingSchemeVersion, Sequence.DupFlag.Overwrite);
+                            if(this.m_CodingSchemeVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_CodingSchemeVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_CodingSchemeVersion.Count > 0) 
+                                    outputMsg.Add(this.m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                             }
                             // Same write rule; CodeMeaning is an LO element, but the check depends
                             // only on Mandatory and Count.
-                            if(this.m_CodeMeaning.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_CodeMeaning.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_CodeMeaning.Count > 0) 
-                                    outputMsg.Add(this.m_CodeMeaning, Sequence.DupFlag.Overwrite);
+                            if(this.m_CodeMeaning.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_CodeMeaning.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_CodeMeaning.Count > 0) 
+                                    outputMsg.Add(this.m_CodeMeaning, Sequence.DupFlag.Replace);
                             }
                             // Same write rule, applied to ContextIdentifier.
-                            if(this.m_ContextIdentifier.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_ContextIdentifier.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_ContextIdentifier.Count > 0) 
-                                    outputMsg.Add(this.m_ContextIdentifier, Sequence.DupFlag.Overwrite);
+                            if(this.m_ContextIdentifier.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_ContextIdentifier.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextIdentifier.Count > 0) 
+                                    outputMsg.Add(this.m_ContextIdentifier, Sequence.DupFlag.Replace);
                             }
                             // Same write rule, applied to MappingResource.
-                            if(this.m_MappingResource.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_MappingResource.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_MappingResource.Count > 0) 
-                                    outputMsg.Add(this.m_MappingResource, Sequence.DupFlag.Overwrite);
+                            if(this.m_MappingResource.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_MappingResource.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_MappingResource.Count > 0) 
+                                    outputMsg.Add(this.m_MappingResource, Sequence.DupFlag.Replace);
                             }
                             // Same write rule; DT elements are gated on Count exactly like the
                             // string elements.
-                            if(this.m_ContextGroupVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_ContextGroupVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_ContextGroupVersion.Count > 0) 
-                                    outputMsg.Add(this.m_ContextGroupVersion, Sequence.DupFlag.Overwrite);
+                            if(this.m_ContextGroupVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_ContextGroupVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupVersion.Count > 0) 
+                                    outputMsg.Add(this.m_ContextGroupVersion, Sequence.DupFlag.Replace);
                             }
                             // Same write rule, applied to ContextGroupExtensionFlag.
-                            if(this.m_ContextGroupExtensionFlag.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_ContextGroupExtensionFlag.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_ContextGroupExtensionFlag.Count > 0) 
-                                    outputMsg.Add(this.m_ContextGroupExtensionFlag, Sequence.DupFlag.Overwrite);
+                            if(this.m_ContextGroupExtensionFlag.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_ContextGroupExtensionFlag.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupExtensionFlag.Count > 0) 
+                                    outputMsg.Add(this.m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                             }
                             // Same write rule, applied to ContextGroupLocalVersion.
-                            if(this.m_ContextGroupLocalVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_ContextGroupLocalVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_ContextGroupLocalVersion.Count > 0) 
-                                    outputMsg.Add(this.m_ContextGroupLocalVersion, Sequence.DupFlag.Overwrite);
+                            if(this.m_ContextGroupLocalVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_ContextGroupLocalVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupLocalVersion.Count > 0) 
+                                    outputMsg.Add(this.m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                             }
                             // Same write rule, applied to ContextGroupExtensionCreatorUID, the
                             // last element this item writes.
-                            if(this.m_ContextGroupExtensionCreatorUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.Type3) {
-                                if(this.m_ContextGroupExtensionCreatorUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Type1 || this.m_ContextGroupExtensionCreatorUID.Count > 0) 
-                                    outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Overwrite);
+                            if(this.m_ContextGroupExtensionCreatorUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend) {
+                                if(this.m_ContextGroupExtensionCreatorUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty || this.m_ContextGroupExtensionCreatorUID.Count > 0) 
+                                    outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                             }
             }
             

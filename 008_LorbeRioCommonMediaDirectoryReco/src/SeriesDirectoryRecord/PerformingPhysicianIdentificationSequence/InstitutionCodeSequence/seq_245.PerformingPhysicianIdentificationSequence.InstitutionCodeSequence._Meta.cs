@@ -169,7 +169,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
             // the same tag already in outputMsg.
             var outputSq = new SQ(0x00080082);
             Write(outputSq);
-            outputMsg.Add(outputSq, Sequence.DupFlag.Overwrite);
+            outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
         /// Defaults to optional, so DoWrite in the owning item writes this sequence only when it
         /// holds items.
         /// </summary>
-        private Mandatories m_Mandatory = Mandatories.O;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 
         /// <summary>
         /// Sequence enumerator

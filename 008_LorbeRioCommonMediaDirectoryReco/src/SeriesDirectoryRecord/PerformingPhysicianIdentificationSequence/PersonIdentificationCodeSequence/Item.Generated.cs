@@ -284,25 +284,25 @@ public class Item
     {
       m_CodeValue = new SH( 0x00080100); 
       // UserOption means the field is written only when it has a value; see DoWrite.
-      m_CodeValue.Mandatory = Mandatories.UserOption;
+      m_CodeValue.Mandatory = Mandatories.Optional;
       m_CodingSchemeDesignator = new SH( 0x00080102); 
-      m_CodingSchemeDesignator.Mandatory = Mandatories.UserOption;
+      m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
       m_CodingSchemeVersion = new SH( 0x00080103); 
-      m_CodingSchemeVersion.Mandatory = Mandatories.UserOption;
+      m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
       m_CodeMeaning = new LO( 0x00080104); 
-      m_CodeMeaning.Mandatory = Mandatories.UserOption;
+      m_CodeMeaning.Mandatory = Mandatories.Optional;
       m_ContextIdentifier = new CS( 0x0008010f); 
-      m_ContextIdentifier.Mandatory = Mandatories.UserOption;
+      m_ContextIdentifier.Mandatory = Mandatories.Optional;
       m_MappingResource = new CS( 0x00080105); 
-      m_MappingResource.Mandatory = Mandatories.UserOption;
+      m_MappingResource.Mandatory = Mandatories.Optional;
       m_ContextGroupVersion = new DT( 0x00080106); 
-      m_ContextGroupVersion.Mandatory = Mandatories.UserOption;
+      m_ContextGroupVersion.Mandatory = Mandatories.Optional;
       m_ContextGroupExtensionFlag = new CS( 0x0008010B); 
-      m_ContextGroupExtensionFlag.Mandatory = Mandatories.UserOption;
+      m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
       m_ContextGroupLocalVersion = new DT( 0x00080107); 
-      m_ContextGroupLocalVersion.Mandatory = Mandatories.UserOption;
+      m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
       m_ContextGroupExtensionCreatorUID = new UI( 0x0008010D); 
-      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.UserOption;
+      m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
     }
 
     /// <summary>
@@ -352,72 +352,72 @@ public class Item
     {
       // Pattern for every field below: a Disabled field is never written, a Mandatory one is
       // written even when empty, and an optional one only when it holds at least one value.
-      if (m_CodeValue.Mandatory != Mandatories.Disabled)
+      if (m_CodeValue.Mandatory != Mandatories.DontSend)
       {
-        if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
+        if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
         {
           outputMsg.Add(m_CodeValue);
         }
       }
-      if (m_CodingSchemeDesignator.Mandatory != Mandatories.Disabled)
+      if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
       {
-        if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
+        if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
         {
           outputMsg.Add(m_CodingSchemeDesignator);
         }
       }
-      if (m_CodingSchemeVersion.Mandatory != Mandatories.Disabled)
+      if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
       {
-        if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
+        if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
         {
           outputMsg.Add(m_CodingSchemeVersion);
         }
       }
-      if (m_CodeMeaning.Mandatory != Mandatories.Disabled)
+      if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
       {
-        if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
+        if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
         {
           outputMsg.Add(m_CodeMeaning);
         }
       }
-      if (m_ContextIdentifier.Mandatory != Mandatories.Disabled)
+      if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
       {
-        if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
+        if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
         {
           outputMsg.Add(m_ContextIdentifier);
         }
       }
-      if (m_MappingResource.Mandatory != Mandatories.Disabled)
+      if (m_MappingResource.Mandatory != Mandatories.DontSend)
       {
-        if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
+        if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
         {
           outputMsg.Add(m_MappingResource);
         }
       }
-      if (m_ContextGroupVersion.Mandatory != Mandatories.Disabled)
+      if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
       {
-        if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
+        if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
         {
           outputMsg.Add(m_ContextGroupVersion);
         }
       }
-      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Disabled)
+      if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
       {
-        if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
+        if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
         {
           outputMsg.Add(m_ContextGroupExtensionFlag);
         }
       }
-      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Disabled)
+      if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
       {
-        if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
+        if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
         {
           outputMsg.Add(m_ContextGroupLocalVersion);
         }
       }
-      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Disabled)
+      if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
       {
-        if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
+        if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
         {
           outputMsg.Add(m_ContextGroupExtensionCreatorUID);
         }

@@ -19,7 +19,7 @@ namespace   LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Related
         /// Starts as conditionally required, type 1C, since whether the sequence must be present
         /// depends on other data in the record.
         /// </summary>
-        LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = Mandatories.Mandatory1CDependingOnOtherData;
+        LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = Mandatories.Unspecified;
         #endregion /* Class Member Variables */
         #region Instance Methods //////////////////(
 
@@ -177,7 +177,7 @@ namespace   LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Related
             // AddEvenIfDup appends a second PurposeOfReferenceCodeSequence element if the message
             // already holds one, so calling this twice on the same message writes the entries
             // twice.
-            outputMsg.Add(sq, Sequence.DupFlag.AddEvenIfDup);
+            outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }
         /// <summary>
         /// Copy

@@ -30,36 +30,36 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSe
         private void Create()
         {
     		m_CodeValue =						    new SH((DicomTag) 0x00080100);
-    		m_CodeValue.Mandatory =         Mandatories.MandatoryType2;
+    		m_CodeValue.Mandatory =         Mandatories.Optional;
 		
     		m_CodingSchemeDesignator =		    new SH((DicomTag) 0x00080102);
-    		m_CodingSchemeDesignator.Mandatory = Mandatories.MandatoryType2;
+    		m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 		
     		m_CodingSchemeVersion =			    new SH((DicomTag) 0x00080103);
-    		m_CodingSchemeVersion.Mandatory = 	Mandatories.MandatoryType2;
+    		m_CodingSchemeVersion.Mandatory = 	Mandatories.Optional;
 		
     		m_CodeMeaning =						new LO((DicomTag) 0x00080104);
-    		m_CodeMeaning.Mandatory =			Mandatories.MandatoryType2;
+    		m_CodeMeaning.Mandatory =			Mandatories.Optional;
 		
     		m_ContextIdentifier =				new CS((DicomTag) 0x0008010F);
-    		m_ContextIdentifier.Mandatory =		Mandatories.MandatoryType2;
+    		m_ContextIdentifier.Mandatory =		Mandatories.Optional;
 		
     		m_MappingResource =					new CS((DicomTag) 0x00080105);
-    		m_MappingResource.Mandatory =		Mandatories.MandatoryType2;
+    		m_MappingResource.Mandatory =		Mandatories.Optional;
 		
     		// The context group version fields use DT, so their setters and getters take
     		// DicomDateTime instead of string.
     		m_ContextGroupVersion =				new DT((DicomTag) 0x00080106);
-    		m_ContextGroupVersion.Mandatory =	Mandatories.MandatoryType2;
+    		m_ContextGroupVersion.Mandatory =	Mandatories.Optional;
 		
     		m_ContextGroupExtensionFlag =		new CS((DicomTag) 0x0008010B);
-    		m_ContextGroupExtensionFlag.Mandatory = Mandatories.MandatoryType2;
+    		m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 		
     		m_ContextGroupLocalVersion =		new DT((DicomTag) 0x00080107);
-    		m_ContextGroupLocalVersion.Mandatory = Mandatories.MandatoryType2;
+    		m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 		
     		m_ContextGroupExtensionCreatorUID =	new UI((DicomTag) 0x0008010D);
-    		m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.MandatoryType2;
+    		m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
         #endregion
     
@@ -116,44 +116,44 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSe
            // at least one value. Create sets every field to MandatoryType2, which is neither
            // Mandatory nor Unsupported, so a field with Count 0 is left out of the item rather
            // than written as an empty element.
-           if (m_CodeValue.Mandatory != Mandatories.Unsupported)
-    			if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
+           if (m_CodeValue.Mandatory != Mandatories.DontSend)
+    			if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
     				outputMsg.Add(m_CodeValue);
 		 		
-           if (m_CodingSchemeDesignator.Mandatory != Mandatories.Unsupported)
-    			if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
+           if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
+    			if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
     				outputMsg.Add(m_CodingSchemeDesignator);
 		 		
-           if (m_CodingSchemeVersion.Mandatory != Mandatories.Unsupported)
-    			if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
+           if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
+    			if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
     				outputMsg.Add(m_CodingSchemeVersion);
 		 		
-           if (m_CodeMeaning.Mandatory != Mandatories.Unsupported)
-    			if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
+           if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
+    			if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
     				outputMsg.Add(m_CodeMeaning);
 		 		
-           if (m_ContextIdentifier.Mandatory != Mandatories.Unsupported)
-    			if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
+           if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
+    			if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
     				outputMsg.Add(m_ContextIdentifier);
 		 		
-           if (m_MappingResource.Mandatory != Mandatories.Unsupported)
-    			if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
+           if (m_MappingResource.Mandatory != Mandatories.DontSend)
+    			if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
     				outputMsg.Add(m_MappingResource);
 		 		
-           if (m_ContextGroupVersion.Mandatory != Mandatories.Unsupported)
-    			if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
+           if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
+    			if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
     				outputMsg.Add(m_ContextGroupVersion);
 		 		
-           if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Unsupported)
-    			if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
+           if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
+    			if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
     				outputMsg.Add(m_ContextGroupExtensionFlag);
 		 		
-           if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Unsupported)
-    			if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
+           if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
+    			if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
     				outputMsg.Add(m_ContextGroupLocalVersion);
 		 		
-           if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Unsupported)
-    			if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
+           if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
+    			if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
     				outputMsg.Add(m_ContextGroupExtensionCreatorUID);
 		 		
         }

@@ -123,14 +123,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
          Write(sq);
          // An empty collection still adds an empty sequence element. The throwException flag makes
          // a second call on the same message throw instead of adding a duplicate tag.
-         outputMsg.Add(sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.throwException);
+         outputMsg.Add(sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
       }
 
       private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
       /// <summary>
       /// A new collection starts as type1 until Mandatory is set.
       /// </summary>
-      private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.type1;
+      private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 
       ///////////////////////////////////////////////////////////////////////////
       public Collection CopyTo(Collection to)

@@ -621,81 +621,81 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// Elements are written in field order, not tag order: Context Identifier (0008,010F)
 			// comes before Mapping Resource (0008,0105), and so on. Change this order only if the
 			// receiving Sequence is known to sort or not to care.
-			if( this.m_CodeValue.Mandatory != Mandatories.Excluded )
+			if( this.m_CodeValue.Mandatory != Mandatories.DontSend )
 			{
 				// An Excluded element is never written. A Mandatory element is written even with
 				// no values, which gives a zero-length element. Every other element is written
 				// only when it holds at least one value. Because Create marks all ten Optional, an
 				// untouched Item writes nothing.
-				if( m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0 )
+				if( m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0 )
 				{
 					// The same element object is handed to the output. Any later change to this
 					// Item's element may therefore show through in the written sequence, depending
 					// on how Sequence.Add stores it.
-					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_CodingSchemeDesignator.Mandatory != Mandatories.Excluded )
+			if( this.m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend )
 			{
-				if( m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0 )
+				if( m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0 )
 				{
-					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_CodingSchemeVersion.Mandatory != Mandatories.Excluded )
+			if( this.m_CodingSchemeVersion.Mandatory != Mandatories.DontSend )
 			{
-				if( m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0 )
+				if( m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0 )
 				{
-					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_CodeMeaning.Mandatory != Mandatories.Excluded )
+			if( this.m_CodeMeaning.Mandatory != Mandatories.DontSend )
 			{
-				if( m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0 )
+				if( m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0 )
 				{
-					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_ContextIdentifier.Mandatory != Mandatories.Excluded )
+			if( this.m_ContextIdentifier.Mandatory != Mandatories.DontSend )
 			{
-				if( m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0 )
+				if( m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0 )
 				{
-					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_MappingResource.Mandatory != Mandatories.Excluded )
+			if( this.m_MappingResource.Mandatory != Mandatories.DontSend )
 			{
-				if( m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0 )
+				if( m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0 )
 				{
-					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_ContextGroupVersion.Mandatory != Mandatories.Excluded )
+			if( this.m_ContextGroupVersion.Mandatory != Mandatories.DontSend )
 			{
-				if( m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0 )
+				if( m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0 )
 				{
-					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.Excluded )
+			if( this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend )
 			{
-				if( m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0 )
+				if( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0 )
 				{
-					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_ContextGroupLocalVersion.Mandatory != Mandatories.Excluded )
+			if( this.m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend )
 			{
-				if( m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0 )
+				if( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0 )
 				{
-					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Replace );
 				}
 			}
-			if( this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Excluded )
+			if( this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend )
 			{
-				if( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0 )
+				if( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0 )
 				{
-					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Duplicate );
+					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace );
 				}
 			}
 

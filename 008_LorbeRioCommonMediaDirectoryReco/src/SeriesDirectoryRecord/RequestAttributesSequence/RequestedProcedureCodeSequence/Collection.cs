@@ -110,7 +110,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			} 
 			catch (Exception Ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, Ex);
 				}
@@ -185,7 +185,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			this.Write(sq);
 
 			// And add sequence to output
-			outputMsg.Add(sq, Sequence.DupFlag.Fre);		// Msg Cannot Be NULL
+			outputMsg.Add(sq, Sequence.DupFlag.Replace);		// Msg Cannot Be NULL
 		}
 
 
@@ -238,7 +238,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// <summary>
 		/// The requirement defaults to conditional.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Cnd;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		#endregion
 		

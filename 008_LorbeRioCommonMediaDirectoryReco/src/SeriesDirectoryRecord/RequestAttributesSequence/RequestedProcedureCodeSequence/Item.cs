@@ -223,34 +223,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         /// </summary>
         private void Create() {
             m_CodeValue = new SH((DicomTag)0x00080100u);
-            m_CodeValue.Mandatory = Mandatories.Type2;
+            m_CodeValue.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeDesignator = new SH((DicomTag)0x00080102u);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
             m_CodingSchemeVersion = new SH((DicomTag)0x00080103u);
-            m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
             m_CodeMeaning = new LO((DicomTag)0x00080104u);
-            m_CodeMeaning.Mandatory = Mandatories.Type2;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
 
             m_ContextIdentifier = new CS((DicomTag)0x0008010Fu);
-            m_ContextIdentifier.Mandatory = Mandatories.Type2;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
             m_MappingResource = new CS((DicomTag)0x00080105u);
-            m_MappingResource.Mandatory = Mandatories.Type2;
+            m_MappingResource.Mandatory = Mandatories.Optional;
 
             m_ContextGroupVersion = new DT((DicomTag)0x00080106u);
-            m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010Bu);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
             m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107u);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
             m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010Du);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 
         /// <summary>
@@ -298,53 +298,53 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         public void DoWrite(Sequence outputMsg) {
             // An Absent element is never written. Otherwise a Type1 element is written even when
             // empty, and any other type is written only when Count > 0.
-            if (m_CodeValue.Mandatory != Mandatories.Absent) {
-                if (m_CodeValue.Mandatory == Mandatories.Type1 || m_CodeValue.Count > 0) {
+            if (m_CodeValue.Mandatory != Mandatories.DontSend) {
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0) {
                     outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Absent) {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 || m_CodingSchemeDesignator.Count > 0) {
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0) {
                     outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Absent) {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 || m_CodingSchemeVersion.Count > 0) {
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0) {
                     outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodeMeaning.Mandatory != Mandatories.Absent) {
-                if (m_CodeMeaning.Mandatory == Mandatories.Type1 || m_CodeMeaning.Count > 0) {
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0) {
                     outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextIdentifier.Mandatory != Mandatories.Absent) {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Type1 || m_ContextIdentifier.Count > 0) {
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0) {
                     outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_MappingResource.Mandatory != Mandatories.Absent) {
-                if (m_MappingResource.Mandatory == Mandatories.Type1 || m_MappingResource.Count > 0) {
+            if (m_MappingResource.Mandatory != Mandatories.DontSend) {
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0) {
                     outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Absent) {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Type1 || m_ContextGroupVersion.Count > 0) {
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0) {
                     outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Absent) {
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionFlag.Count > 0) {
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0) {
                     outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Absent) {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 || m_ContextGroupLocalVersion.Count > 0) {
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0) {
                     outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Absent) {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count > 0) {
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0) {
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }
             }

@@ -129,7 +129,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// message already holds that tag, so call this at most once per message.
 			SQ	outputSq = new SQ((DicomTag)0x00400008);
 			Write(outputSq);
-			outputMsg.Add(outputSq,Sequence.DupFlag.Abort);
+			outputMsg.Add(outputSq,Sequence.DupFlag.Error);
 		}
 
 		/// <summary>

@@ -236,25 +236,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             // Each element gets its tag here; all start with no values and as Type2, meaning
             // present but possibly empty, which DoWrite then omits when empty.
             m_CodeValue = new SH(0x00080100);
-            ((DataElementBase)m_CodeValue).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_CodeValue).Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH(0x00080102);
-            ((DataElementBase)m_CodingSchemeDesignator).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_CodingSchemeDesignator).Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH(0x00080103);
-            ((DataElementBase)m_CodingSchemeVersion).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_CodingSchemeVersion).Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO(0x00080104);
-            ((DataElementBase)m_CodeMeaning).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_CodeMeaning).Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS(0x0008010F);
-            ((DataElementBase)m_ContextIdentifier).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_ContextIdentifier).Mandatory = Mandatories.Optional;
             m_MappingResource = new CS(0x00080105);
-            ((DataElementBase)m_MappingResource).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_MappingResource).Mandatory = Mandatories.Optional;
             m_ContextGroupVersion = new DT(0x00080106);
-            ((DataElementBase)m_ContextGroupVersion).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_ContextGroupVersion).Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS(0x0008010B);
-            ((DataElementBase)m_ContextGroupExtensionFlag).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_ContextGroupExtensionFlag).Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT(0x00080107);
-            ((DataElementBase)m_ContextGroupLocalVersion).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_ContextGroupLocalVersion).Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI(0x0008010D);
-            ((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory = Mandatories.Type2;
+            ((DataElementBase)m_ContextGroupExtensionCreatorUID).Mandatory = Mandatories.Optional;
             // The nested collection is created empty; its own Mandatory setting drives whether
             // DoWrite emits it.
             m_ProtocolContextSequence = new ProtocolContextSequence.Collection();
@@ -303,96 +303,96 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             // NoExport suppresses the element entirely, whatever its count; this check must stay
             // ahead of the Type1/count test or a NoExport element marked Type1 would still be
             // written.
-            if (((DataElementBase)this.m_CodeValue).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_CodeValue).Mandatory != Mandatories.DontSend)
             {
                 // An element is written when it is Type1 even with zero values, otherwise only
                 // when it holds at least one value. Every element here is created as Type2, so an
                 // empty one is left out of the output unless its Mandatory setting is changed
                 // after construction.
-                if ((((DataElementBase)this.m_CodeValue).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_CodeValue).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_CodeValue).Count > 0))
                 {
-                   outputMsg.Add(m_CodeValue, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_CodingSchemeDesignator).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_CodingSchemeDesignator).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_CodingSchemeDesignator).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_CodingSchemeDesignator).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_CodingSchemeDesignator).Count > 0))
                 {
-                   outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_CodingSchemeVersion).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_CodingSchemeVersion).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_CodingSchemeVersion).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_CodingSchemeVersion).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_CodingSchemeVersion).Count > 0))
                 {
-                   outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_CodeMeaning).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_CodeMeaning).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_CodeMeaning).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_CodeMeaning).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_CodeMeaning).Count > 0))
                 {
-                   outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_ContextIdentifier).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_ContextIdentifier).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_ContextIdentifier).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_ContextIdentifier).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_ContextIdentifier).Count > 0))
                 {
-                   outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_MappingResource).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_MappingResource).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_MappingResource).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_MappingResource).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_MappingResource).Count > 0))
                 {
-                   outputMsg.Add(m_MappingResource, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_ContextGroupVersion).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_ContextGroupVersion).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_ContextGroupVersion).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_ContextGroupVersion).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_ContextGroupVersion).Count > 0))
                 {
-                   outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_ContextGroupExtensionFlag).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_ContextGroupExtensionFlag).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_ContextGroupExtensionFlag).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_ContextGroupExtensionFlag).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_ContextGroupExtensionFlag).Count > 0))
                 {
-                   outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_ContextGroupLocalVersion).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_ContextGroupLocalVersion).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_ContextGroupLocalVersion).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_ContextGroupLocalVersion).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_ContextGroupLocalVersion).Count > 0))
                 {
-                   outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (((DataElementBase)this.m_ContextGroupExtensionCreatorUID).Mandatory != Mandatories.NoExport)
+            if (((DataElementBase)this.m_ContextGroupExtensionCreatorUID).Mandatory != Mandatories.DontSend)
             {
-                if ((((DataElementBase)this.m_ContextGroupExtensionCreatorUID).Mandatory == Mandatories.Type1) ||
+                if ((((DataElementBase)this.m_ContextGroupExtensionCreatorUID).Mandatory == Mandatories.ReqEmpty) ||
                   (((DataElementBase)this.m_ContextGroupExtensionCreatorUID).Count > 0))
                 {
-                   outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Allow);
+                   outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }
             }
             // The nested sequence follows the same NoExport, Type1 and count rule as the plain
             // elements, but writes its own items through Write rather than being added as a single
             // element.
-            if (this.m_ProtocolContextSequence.Mandatory != Mandatories.NoExport)
+            if (this.m_ProtocolContextSequence.Mandatory != Mandatories.DontSend)
             {
-                if ((this.m_ProtocolContextSequence.Mandatory == Mandatories.Type1) ||
+                if ((this.m_ProtocolContextSequence.Mandatory == Mandatories.ReqEmpty) ||
                   (this.m_ProtocolContextSequence.Count > 0))
                 {
                     this.m_ProtocolContextSequence.Write(outputMsg);

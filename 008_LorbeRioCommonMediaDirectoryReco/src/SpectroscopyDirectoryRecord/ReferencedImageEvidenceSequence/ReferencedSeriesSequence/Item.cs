@@ -209,15 +209,15 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// Tags are full group-and-element values: 0x0020000E is group 0020, element 000E,
 			// matched in ReadGroup0020.
 			m_SeriesInstanceUID = new UI(0x0020000E);
-			m_SeriesInstanceUID.Mandatory = Mandatories.Mandatory;
+			m_SeriesInstanceUID.Mandatory = Mandatories.Req;
 			// 0x080054 is the same value as 0x00080054, group 0008, element 0054, which
 			// ReadGroup0008 matches.
 			m_RetrieveAETitle = new AE(0x080054);
-			m_RetrieveAETitle.Mandatory = Mandatories.Conditional;
+			m_RetrieveAETitle.Mandatory = Mandatories.Optional;
 			m_StorageMediaFileSetID = new SH(0x00880130);
-			m_StorageMediaFileSetID.Mandatory = Mandatories.Conditional;
+			m_StorageMediaFileSetID.Mandatory = Mandatories.Optional;
 			m_StorageMediaFileSetUID = new UI(0x00880140);
-			m_StorageMediaFileSetUID.Mandatory = Mandatories.Conditional;
+			m_StorageMediaFileSetUID.Mandatory = Mandatories.Optional;
 			m_ReferencedSOPSequence = new Media.DirectoryRecords.SpectroscopyDirectoryRecord.ReferencedImageEvidenceSequence.ReferencedSeriesSequence.ReferencedSOPSequence.Collection();
 		}
 
@@ -269,17 +269,17 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			// Each element is written only if not Forbidden and either Required or non-empty;
 			// Conditional elements are therefore written only when they hold a value.
-			if (m_SeriesInstanceUID.Mandatory != Mandatories.Forbidden && (m_SeriesInstanceUID.Mandatory == Mandatories.Required || m_SeriesInstanceUID.Count > 0))
+			if (m_SeriesInstanceUID.Mandatory != Mandatories.DontSend && (m_SeriesInstanceUID.Mandatory == Mandatories.ReqEmpty || m_SeriesInstanceUID.Count > 0))
 				outputMsg.Add(m_SeriesInstanceUID, Sequence.DupFlag.Replace);
-			if (m_RetrieveAETitle.Mandatory != Mandatories.Forbidden && (m_RetrieveAETitle.Mandatory == Mandatories.Required || m_RetrieveAETitle.Count > 0))
+			if (m_RetrieveAETitle.Mandatory != Mandatories.DontSend && (m_RetrieveAETitle.Mandatory == Mandatories.ReqEmpty || m_RetrieveAETitle.Count > 0))
 				outputMsg.Add(m_RetrieveAETitle, Sequence.DupFlag.Replace);
-			if (m_StorageMediaFileSetID.Mandatory != Mandatories.Forbidden && (m_StorageMediaFileSetID.Mandatory == Mandatories.Required || m_StorageMediaFileSetID.Count > 0))
+			if (m_StorageMediaFileSetID.Mandatory != Mandatories.DontSend && (m_StorageMediaFileSetID.Mandatory == Mandatories.ReqEmpty || m_StorageMediaFileSetID.Count > 0))
 				outputMsg.Add(m_StorageMediaFileSetID, Sequence.DupFlag.Replace);
-			if (m_StorageMediaFileSetUID.Mandatory != Mandatories.Forbidden && (m_StorageMediaFileSetUID.Mandatory == Mandatories.Required || m_StorageMediaFileSetUID.Count > 0))
+			if (m_StorageMediaFileSetUID.Mandatory != Mandatories.DontSend && (m_StorageMediaFileSetUID.Mandatory == Mandatories.ReqEmpty || m_StorageMediaFileSetUID.Count > 0))
 				outputMsg.Add(m_StorageMediaFileSetUID, Sequence.DupFlag.Replace);
 			// The SOP sequence is written as a new SQ through its collection, replacing an
 			// existing element with the same tag.
-			if (m_ReferencedSOPSequence.Mandatory != Mandatories.Forbidden && (m_ReferencedSOPSequence.Mandatory == Mandatories.Required || m_ReferencedSOPSequence.Count > 0))
+			if (m_ReferencedSOPSequence.Mandatory != Mandatories.DontSend && (m_ReferencedSOPSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPSequence.Count > 0))
 					m_ReferencedSOPSequence.Write(outputMsg);
 		}
 

@@ -104,25 +104,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		private void Create()
 		{
 			m_CodeValue = new SH((DicomTag)0x00080100);
-			m_CodeValue.Mandatory = Mandatories.No;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH((DicomTag)0x00080102);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.No;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH((DicomTag)0x00080103);
-			m_CodingSchemeVersion.Mandatory = Mandatories.No;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO((DicomTag)0x00080104);
-			m_CodeMeaning.Mandatory = Mandatories.No;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS((DicomTag)0x0008010F);
-			m_ContextIdentifier.Mandatory = Mandatories.No;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS((DicomTag)0x00080105);
-			m_MappingResource.Mandatory = Mandatories.No;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT((DicomTag)0x00080106);
-			m_ContextGroupVersion.Mandatory = Mandatories.No;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010B);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.No;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.No;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010D);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.No;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 
 		/// <summary>
@@ -177,64 +177,64 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		/// </summary>
 		public void DoWrite( Sequence outputMsg )
 		{
-			if ( m_CodeValue.Mandatory != Mandatories.Prohibited )
+			if ( m_CodeValue.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_CodeValue.Mandatory == Mandatories.Yes || m_CodeValue.Count > 0 )
-					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Exception );
+				if ( m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0 )
+					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Error );
 			}
 
-			if ( m_CodingSchemeDesignator.Mandatory != Mandatories.Prohibited )
+			if ( m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.Yes || m_CodingSchemeDesignator.Count > 0 )
-					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Exception );
+				if ( m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0 )
+					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Error );
 			}
 
-			if ( m_CodingSchemeVersion.Mandatory != Mandatories.Prohibited )
+			if ( m_CodingSchemeVersion.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_CodingSchemeVersion.Mandatory == Mandatories.Yes || m_CodingSchemeVersion.Count > 0 )
-					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Exception );
+				if ( m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0 )
+					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Error );
 			}
 
-			if ( m_CodeMeaning.Mandatory != Mandatories.Prohibited )
+			if ( m_CodeMeaning.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_CodeMeaning.Mandatory == Mandatories.Yes || m_CodeMeaning.Count > 0 )
-					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Exception );
+				if ( m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0 )
+					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Error );
 			}
 
-			if ( m_ContextIdentifier.Mandatory != Mandatories.Prohibited )
+			if ( m_ContextIdentifier.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_ContextIdentifier.Mandatory == Mandatories.Yes || m_ContextIdentifier.Count > 0 )
-					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Exception );
+				if ( m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0 )
+					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Error );
 			}
 
-			if ( m_MappingResource.Mandatory != Mandatories.Prohibited )
+			if ( m_MappingResource.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_MappingResource.Mandatory == Mandatories.Yes || m_MappingResource.Count > 0 )
-					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Exception );
+				if ( m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0 )
+					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Error );
 			}
 
-			if ( m_ContextGroupVersion.Mandatory != Mandatories.Prohibited )
+			if ( m_ContextGroupVersion.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_ContextGroupVersion.Mandatory == Mandatories.Yes || m_ContextGroupVersion.Count > 0 )
-					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Exception );
+				if ( m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0 )
+					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Error );
 			}
 
-			if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.Prohibited )
+			if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.Yes || m_ContextGroupExtensionFlag.Count > 0 )
-					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Exception );
+				if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0 )
+					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Error );
 			}
 
-			if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.Prohibited )
+			if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.Yes || m_ContextGroupLocalVersion.Count > 0 )
-					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Exception );
+				if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0 )
+					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Error );
 			}
 
-			if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Prohibited )
+			if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend )
 			{
-				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Yes || m_ContextGroupExtensionCreatorUID.Count > 0 )
-					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Exception );
+				if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0 )
+					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Error );
 			}
 		}
 

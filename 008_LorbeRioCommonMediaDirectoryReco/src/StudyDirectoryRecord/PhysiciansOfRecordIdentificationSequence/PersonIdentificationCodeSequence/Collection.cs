@@ -15,7 +15,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
   public class Collection
   {
     private ArrayList m_Items = new ArrayList();
-    private Mandatories m_Mandatory = Mandatories.M;
+    private Mandatories m_Mandatory = Mandatories.Unspecified;
     public Collection Copy()
     {
       return CopyTo(new Collection());
@@ -180,7 +180,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       Write(outputSq);
       // DupThrow makes the add throw if the message already holds this tag, so this overload must
       // run at most once per message.
-      outputMsg.Add((DataElementBase)outputSq, Sequence.DupFlag.DupThrow);
+      outputMsg.Add((DataElementBase)outputSq, Sequence.DupFlag.Error);
     }
   }
 }

@@ -227,25 +227,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         void Create()
         {
             m_CodeValue = new SH(DicomTag.CodeValue);
-            m_CodeValue.Mandatory = Mandatories.Type1C;
+            m_CodeValue.Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.Type1C;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
-            m_CodingSchemeVersion.Mandatory = Mandatories.Type1C;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO(DicomTag.CodeMeaning);
-            m_CodeMeaning.Mandatory = Mandatories.Type1C;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
-            m_ContextIdentifier.Mandatory = Mandatories.Type1C;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
             m_MappingResource = new CS(DicomTag.MappingResource);
-            m_MappingResource.Mandatory = Mandatories.Type1C;
+            m_MappingResource.Mandatory = Mandatories.Optional;
             m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
-            m_ContextGroupVersion.Mandatory = Mandatories.Type1C;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type1C;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.Type1C;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type1C;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 
 		/// <summary>
@@ -295,79 +295,79 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		{
             // TypeO members are skipped even when they hold values, so changing a member's
             // Mandatory to TypeO drops it from output entirely.
-            if (m_CodeValue.Mandatory != Mandatories.TypeO)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
                 // With every member created as Type1C, the Type1 branch is never taken for these
                 // fields, so an element is written only when it holds at least one value; an empty
                 // conditional element is left out rather than written with zero length.
-                if (m_CodeValue.Mandatory == Mandatories.Type1 || m_CodeValue.Count > 0)
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
                 {
                     // KeepDup is passed so that adding to the item never removes an element
                     // already present with the same tag.
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.TypeO)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 || m_CodingSchemeDesignator.Count > 0)
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
                 {
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.TypeO)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 || m_CodingSchemeVersion.Count > 0)
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
                 {
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_CodeMeaning.Mandatory != Mandatories.TypeO)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeMeaning.Mandatory == Mandatories.Type1 || m_CodeMeaning.Count > 0)
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
                 {
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextIdentifier.Mandatory != Mandatories.TypeO)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Type1 || m_ContextIdentifier.Count > 0)
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
                 {
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_MappingResource.Mandatory != Mandatories.TypeO)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if (m_MappingResource.Mandatory == Mandatories.Type1 || m_MappingResource.Count > 0)
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
                 {
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupVersion.Mandatory != Mandatories.TypeO)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Type1 || m_ContextGroupVersion.Count > 0)
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.TypeO)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionFlag.Count > 0)
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.TypeO)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 || m_ContextGroupLocalVersion.Count > 0)
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.TypeO)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count > 0)
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.KeepDup);
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }
             }
 		}

@@ -355,25 +355,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
             this.m_CodeValue = new SH((DicomTag)0x00080100);
             // All ten elements are Type2. DoWrite then writes an element only when it has a value,
             // and Validate checks each element's count against this setting.
-            this.m_CodeValue.Mandatory = Mandatories.Type2;
+            this.m_CodeValue.Mandatory = Mandatories.Optional;
             this.m_CodingSchemeDesignator = new SH((DicomTag)0x00080102);
-            this.m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+            this.m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             this.m_CodingSchemeVersion = new SH((DicomTag)0x00080103);
-            this.m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+            this.m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             this.m_CodeMeaning = new LO((DicomTag)0x00080104);
-            this.m_CodeMeaning.Mandatory = Mandatories.Type2;
+            this.m_CodeMeaning.Mandatory = Mandatories.Optional;
             this.m_ContextIdentifier = new CS((DicomTag)0x0008010F);
-            this.m_ContextIdentifier.Mandatory = Mandatories.Type2;
+            this.m_ContextIdentifier.Mandatory = Mandatories.Optional;
             this.m_MappingResource = new CS((DicomTag)0x00080105);
-            this.m_MappingResource.Mandatory = Mandatories.Type2;
+            this.m_MappingResource.Mandatory = Mandatories.Optional;
             this.m_ContextGroupVersion = new DT((DicomTag)0x00080106);
-            this.m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+            this.m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             this.m_ContextGroupExtensionFlag = new CS((DicomTag)0x0008010B);
-            this.m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+            this.m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             this.m_ContextGroupLocalVersion = new DT((DicomTag)0x00080107);
-            this.m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+            this.m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             this.m_ContextGroupExtensionCreatorUID = new UI((DicomTag)0x0008010D);
-            this.m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+            this.m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
           }
         #endregion
         #region Public Methods
@@ -437,60 +437,60 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
             // holds at least one value. Every element here is set to Type2 in Create, so an empty
             // element is left out and a filled one is written. The same test repeats for each
             // element below.
-            if (m_CodeValue.Mandatory != Mandatories.Type3)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
                 // Type1 forces a write even when Count is 0. This branch only decides anything if
                 // a caller changes Mandatory after construction.
-                if (m_CodeValue.Mandatory == Mandatories.Type1 || m_CodeValue.Count > 0)
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.NewElement);
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
             }
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Type3)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1 || m_CodingSchemeDesignator.Count > 0)
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.NewElement);
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
             }
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Type3)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Type1 || m_CodingSchemeVersion.Count > 0)
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.NewElement);
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
             }
-            if (m_CodeMeaning.Mandatory != Mandatories.Type3)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeMeaning.Mandatory == Mandatories.Type1 || m_CodeMeaning.Count > 0)
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.NewElement);
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
             }
-            if (m_ContextIdentifier.Mandatory != Mandatories.Type3)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Type1 || m_ContextIdentifier.Count > 0)
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.NewElement);
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
             }
-            if (m_MappingResource.Mandatory != Mandatories.Type3)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if (m_MappingResource.Mandatory == Mandatories.Type1 || m_MappingResource.Count > 0)
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.NewElement);
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
             }
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Type3)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Type1 || m_ContextGroupVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.NewElement);
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
             }
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Type3)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
                 // The extension flag is written only when it holds a value, and the same holds for
                 // its related version and creator elements. This code does not check that these
                 // values agree with one another.
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionFlag.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.NewElement);
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
             }
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Type3)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1 || m_ContextGroupLocalVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.NewElement);
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
             }
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Type3)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.NewElement);
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
             }
         }
 

@@ -106,7 +106,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 			}
 			catch( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, e );
 				}
@@ -200,7 +200,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		/// <summary>
 		/// A new collection starts out marked Absent.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Absent;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 		#region Nested type: Enumerator
 		public class Enumerator
 		{

@@ -338,57 +338,57 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
             // Each element is written only when it is not Unsupported and is either Mandatory or
             // holds at least one value. Every element here is created as Optional, so an empty
             // element is left out of the output unless its Mandatory setting is changed first.
-            if(this.m_CodeValue.Mandatory != Mandatories.Unsupported) {
-                if(this.m_CodeValue.Mandatory == Mandatories.Mandatory || this.m_CodeValue.Count > 0) {
+            if(this.m_CodeValue.Mandatory != Mandatories.DontSend) {
+                if(this.m_CodeValue.Mandatory == Mandatories.ReqEmpty || this.m_CodeValue.Count > 0) {
                     // Elements are appended in field order, not tag order. ContextIdentifier
                     // (010F) is written before MappingResource (0105), so any ordering by tag is
                     // left to Sequence.
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Append);
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.Unsupported) {
-                if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeDesignator.Count > 0) {
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Append);
+            if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+                if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeDesignator.Count > 0) {
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_CodingSchemeVersion.Mandatory != Mandatories.Unsupported) {
-                if(this.m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeVersion.Count > 0) {
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Append);
+            if(this.m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+                if(this.m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeVersion.Count > 0) {
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_CodeMeaning.Mandatory != Mandatories.Unsupported) {
-                if(this.m_CodeMeaning.Mandatory == Mandatories.Mandatory || this.m_CodeMeaning.Count > 0) {
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Append);
+            if(this.m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+                if(this.m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || this.m_CodeMeaning.Count > 0) {
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_ContextIdentifier.Mandatory != Mandatories.Unsupported) {
-                if(this.m_ContextIdentifier.Mandatory == Mandatories.Mandatory || this.m_ContextIdentifier.Count > 0) {
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Append);
+            if(this.m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+                if(this.m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || this.m_ContextIdentifier.Count > 0) {
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_MappingResource.Mandatory != Mandatories.Unsupported) {
-                if(this.m_MappingResource.Mandatory == Mandatories.Mandatory || this.m_MappingResource.Count > 0) {
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Append);
+            if(this.m_MappingResource.Mandatory != Mandatories.DontSend) {
+                if(this.m_MappingResource.Mandatory == Mandatories.ReqEmpty || this.m_MappingResource.Count > 0) {
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_ContextGroupVersion.Mandatory != Mandatories.Unsupported) {
-                if(this.m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupVersion.Count > 0) {
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Append);
+            if(this.m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+                if(this.m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupVersion.Count > 0) {
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.Unsupported) {
-                if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionFlag.Count > 0) {
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Append);
+            if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+                if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionFlag.Count > 0) {
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.Unsupported) {
-                if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupLocalVersion.Count > 0) {
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Append);
+            if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+                if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupLocalVersion.Count > 0) {
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
                             }
-            if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Unsupported) {
-                if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionCreatorUID.Count > 0) {
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Append);
+            if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+                if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionCreatorUID.Count > 0) {
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }
                             }
         }

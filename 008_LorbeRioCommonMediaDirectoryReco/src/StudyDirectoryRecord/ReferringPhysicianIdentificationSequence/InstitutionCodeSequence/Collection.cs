@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
       }
       catch (Exception exc)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
           LogMsg.Error(LogInfo.Subsystem, exc);
 
         return "*** Dump Error ***";
@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
     {
       SQ sq = new SQ(DicomTag.InstitutionCodeSequence);
       Write(sq);
-      outputMsg.Add(sq, Sequence.DupFlag.Reject);
+      outputMsg.Add(sq, Sequence.DupFlag.Error);
     }
 
     /// <summary>

@@ -407,27 +407,27 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
         private void Create()
         {
             m_CodeValue                       = new SH(new DicomTag(0x0008, 0x0100));
-            m_CodeValue.Mandatory             = Mandatories.F;
+            m_CodeValue.Mandatory             = Mandatories.Optional;
             m_CodingSchemeDesignator          = new SH(new DicomTag(0x0008, 0x0102));
-            m_CodingSchemeDesignator.Mandatory = Mandatories.F;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion             = new SH(new DicomTag(0x0008, 0x0103));
-            m_CodingSchemeVersion.Mandatory   = Mandatories.F;
+            m_CodingSchemeVersion.Mandatory   = Mandatories.Optional;
             m_CodeMeaning                     = new LO(new DicomTag(0x0008, 0x0104));
-            m_CodeMeaning.Mandatory           = Mandatories.F;
+            m_CodeMeaning.Mandatory           = Mandatories.Optional;
             // ContextIdentifier (0x010F) is built before MappingResource (0x0105), so field order
             // is not tag order. DoWrite adds elements in field order, not sorted by tag.
             m_ContextIdentifier               = new CS(new DicomTag(0x0008, 0x010F));
-            m_ContextIdentifier.Mandatory     = Mandatories.F;
+            m_ContextIdentifier.Mandatory     = Mandatories.Optional;
             m_MappingResource                 = new CS(new DicomTag(0x0008, 0x0105));
-            m_MappingResource.Mandatory       = Mandatories.F;
+            m_MappingResource.Mandatory       = Mandatories.Optional;
             m_ContextGroupVersion             = new DT(new DicomTag(0x0008, 0x0106));
-            m_ContextGroupVersion.Mandatory   = Mandatories.F;
+            m_ContextGroupVersion.Mandatory   = Mandatories.Optional;
             m_ContextGroupExtensionFlag       = new CS(new DicomTag(0x0008, 0x010B));
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.F;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion        = new DT(new DicomTag(0x0008, 0x0107));
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.F;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x0008, 0x010D));
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.F;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 
 		#region IDicomIO
@@ -481,82 +481,82 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		public void DoWrite(Sequence outputMsg)
 		{
 			// Do not write Type 3 (unused) data element
-			if(m_CodeValue.Mandatory != Mandatories.U)
+			if(m_CodeValue.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_CodeValue.Mandatory==Mandatories.M) || (m_CodeValue.Count>0) )
+				if( (m_CodeValue.Mandatory==Mandatories.ReqEmpty) || (m_CodeValue.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_CodeValue);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_CodingSchemeDesignator.Mandatory != Mandatories.U)
+			if(m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_CodingSchemeDesignator.Mandatory==Mandatories.M) || (m_CodingSchemeDesignator.Count>0) )
+				if( (m_CodingSchemeDesignator.Mandatory==Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_CodingSchemeDesignator);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_CodingSchemeVersion.Mandatory != Mandatories.U)
+			if(m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_CodingSchemeVersion.Mandatory==Mandatories.M) || (m_CodingSchemeVersion.Count>0) )
+				if( (m_CodingSchemeVersion.Mandatory==Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_CodingSchemeVersion);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_CodeMeaning.Mandatory != Mandatories.U)
+			if(m_CodeMeaning.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_CodeMeaning.Mandatory==Mandatories.M) || (m_CodeMeaning.Count>0) )
+				if( (m_CodeMeaning.Mandatory==Mandatories.ReqEmpty) || (m_CodeMeaning.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_CodeMeaning);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_ContextIdentifier.Mandatory != Mandatories.U)
+			if(m_ContextIdentifier.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_ContextIdentifier.Mandatory==Mandatories.M) || (m_ContextIdentifier.Count>0) )
+				if( (m_ContextIdentifier.Mandatory==Mandatories.ReqEmpty) || (m_ContextIdentifier.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_ContextIdentifier);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_MappingResource.Mandatory != Mandatories.U)
+			if(m_MappingResource.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_MappingResource.Mandatory==Mandatories.M) || (m_MappingResource.Count>0) )
+				if( (m_MappingResource.Mandatory==Mandatories.ReqEmpty) || (m_MappingResource.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_MappingResource);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_ContextGroupVersion.Mandatory != Mandatories.U)
+			if(m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_ContextGroupVersion.Mandatory==Mandatories.M) || (m_ContextGroupVersion.Count>0) )
+				if( (m_ContextGroupVersion.Mandatory==Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_ContextGroupVersion);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.U)
+			if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_ContextGroupExtensionFlag.Mandatory==Mandatories.M) || (m_ContextGroupExtensionFlag.Count>0) )
+				if( (m_ContextGroupExtensionFlag.Mandatory==Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_ContextGroupExtensionFlag);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_ContextGroupLocalVersion.Mandatory != Mandatories.U)
+			if(m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_ContextGroupLocalVersion.Mandatory==Mandatories.M) || (m_ContextGroupLocalVersion.Count>0) )
+				if( (m_ContextGroupLocalVersion.Mandatory==Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_ContextGroupLocalVersion);
 			}
 			// Do not write Type 3 (unused) data element
-			if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.U)
+			if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
 			{
 				// If data element is type 1 (mandatory) or count is greater than 0
-				if( (m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.M) || (m_ContextGroupExtensionCreatorUID.Count>0) )
+				if( (m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count>0) )
 					// Write data element to output message
 					outputMsg.Add(m_ContextGroupExtensionCreatorUID);
 			}

@@ -284,7 +284,7 @@ public  class Collection
 
 			// Dump must not throw to diagnostic callers, so any failure is logged and a marker
 			// string is returned instead.
-			if( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+			if( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 
 			{
 
@@ -464,7 +464,7 @@ public  class Collection
 
 		//	出力メッセージに書き込む。
 
-		outputMsg.Add( outputSq, Sequence.DupFlag.NoCheck );
+		outputMsg.Add( outputSq, Sequence.DupFlag.Replace );
 
 
 
@@ -495,7 +495,7 @@ public  class Collection
 	/// </summary>
 	private Mandatories
 
-							m_Mandatory = Mandatories.ForbidAll;
+							m_Mandatory = Mandatories.Unspecified;
 
 
 

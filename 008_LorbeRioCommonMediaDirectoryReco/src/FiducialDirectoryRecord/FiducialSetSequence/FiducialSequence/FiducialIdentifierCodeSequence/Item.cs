@@ -365,35 +365,35 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
         {
             // The outer test removes Conditional elements from output before the inner test looks
             // at Mandatory or Count.
-            if (m_CodeValue.Mandatory != Mandatories.Conditional)
-                if ((m_CodeValue.Mandatory == Mandatories.Mandatory) || (m_CodeValue.Count > 0))
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
+                if ((m_CodeValue.Mandatory == Mandatories.ReqEmpty) || (m_CodeValue.Count > 0))
                     outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Conditional)
-                if ((m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory) || (m_CodingSchemeDesignator.Count > 0))
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
+                if ((m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count > 0))
                     outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Conditional)
-                if ((m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory) || (m_CodingSchemeVersion.Count > 0))
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
+                if ((m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count > 0))
                     outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
-            if (m_CodeMeaning.Mandatory != Mandatories.Conditional)
-                if ((m_CodeMeaning.Mandatory == Mandatories.Mandatory) || (m_CodeMeaning.Count > 0))
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
+                if ((m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || (m_CodeMeaning.Count > 0))
                     outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
-            if (m_ContextIdentifier.Mandatory != Mandatories.Conditional)
-                if ((m_ContextIdentifier.Mandatory == Mandatories.Mandatory) || (m_ContextIdentifier.Count > 0))
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
+                if ((m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || (m_ContextIdentifier.Count > 0))
                     outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
-            if (m_MappingResource.Mandatory != Mandatories.Conditional)
-                if ((m_MappingResource.Mandatory == Mandatories.Mandatory) || (m_MappingResource.Count > 0))
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
+                if ((m_MappingResource.Mandatory == Mandatories.ReqEmpty) || (m_MappingResource.Count > 0))
                     outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Conditional)
-                if ((m_ContextGroupVersion.Mandatory == Mandatories.Mandatory) || (m_ContextGroupVersion.Count > 0))
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
+                if ((m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count > 0))
                     outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Conditional)
-                if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory) || (m_ContextGroupExtensionFlag.Count > 0))
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
+                if ((m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count > 0))
                     outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Conditional)
-                if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory) || (m_ContextGroupLocalVersion.Count > 0))
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
+                if ((m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count > 0))
                     outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Conditional)
-                if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory) || (m_ContextGroupExtensionCreatorUID.Count > 0))
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
+                if ((m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count > 0))
                     outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
         }
 

@@ -15,7 +15,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		/// Defaults to Type3. An owning item's write step can check it to decide whether an empty
 		/// sequence is emitted.
 		/// </summary>
-		private Mandatories		m_Mandatory = Mandatories.Type3;
+		private Mandatories		m_Mandatory = Mandatories.Unspecified;
 
 		public Item this[int index] 
 		{

@@ -85,7 +85,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 			// GraphicData is created as Type1, so an empty value is a fault for ValidateCount. The
 			// nested sequence keeps its own Type3 default.
 			m_GraphicData = new FL((DicomTag) 7340066);
-			m_GraphicData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type1;
+			m_GraphicData.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_ReferencedImageSequence = new LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.FiducialSetSequence.FiducialSequence.GraphicCoordinatesDataSequence.ReferencedImageSequence.Collection();
 		}
 
@@ -120,14 +120,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		{
 			// Type2C elements are never written here. Type2 elements are written even when empty,
 			// and all other types are written only when they hold values.
-			if(m_GraphicData.Mandatory != Mandatories.Type2C)
+			if(m_GraphicData.Mandatory != Mandatories.DontSend)
 			{
-				if(m_GraphicData.Mandatory == Mandatories.Type2 || m_GraphicData.Count > 0)
+				if(m_GraphicData.Mandatory == Mandatories.ReqEmpty || m_GraphicData.Count > 0)
 					outputMsg.Add(m_GraphicData, Sequence.DupFlag.Replace);
 			}
-			if(m_ReferencedImageSequence.Mandatory != Mandatories.Type2C)
+			if(m_ReferencedImageSequence.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedImageSequence.Mandatory == Mandatories.Type2 || m_ReferencedImageSequence.Count > 0)
+				if(m_ReferencedImageSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedImageSequence.Count > 0)
 					m_ReferencedImageSequence.Write(outputMsg);
 			}
 		}

@@ -210,25 +210,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			m_CodeValue = new LorbeRio.Common.Lib.DataElement.SH((DicomTag)0x00080100u);
 			// Every element is marked Type2. This decides both what DoWrite emits and what
 			// ValidateCount checks.
-			m_CodeValue.Mandatory = Mandatories.Type2;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new LorbeRio.Common.Lib.DataElement.SH((DicomTag)0x00080102u);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.Type2;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new LorbeRio.Common.Lib.DataElement.SH((DicomTag)0x00080103u);
-			m_CodingSchemeVersion.Mandatory = Mandatories.Type2;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LorbeRio.Common.Lib.DataElement.LO((DicomTag)0x00080104u);
-			m_CodeMeaning.Mandatory = Mandatories.Type2;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)0x0008010fu);
-			m_ContextIdentifier.Mandatory = Mandatories.Type2;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)0x00080105u);
-			m_MappingResource.Mandatory = Mandatories.Type2;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new LorbeRio.Common.Lib.DataElement.DT((DicomTag)0x00080106u);
-			m_ContextGroupVersion.Mandatory = Mandatories.Type2;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new LorbeRio.Common.Lib.DataElement.CS((DicomTag)0x0008010bu);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type2;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new LorbeRio.Common.Lib.DataElement.DT((DicomTag)0x00080107u);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.Type2;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new LorbeRio.Common.Lib.DataElement.UI((DicomTag)0x0008010du);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type2;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 		/// <summary>
 		/// Appends a new item to the given sequence and fills it. Calling this twice writes two
@@ -272,57 +272,57 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// hold no value. Anything else, such as the Type2 set in Create, is written only when
 			// it holds at least one value. So with the current settings an element left empty is
 			// omitted from the output.
-			if( m_CodeValue.Mandatory!=Mandatories.Type3) {
-				if( m_CodeValue.Mandatory==Mandatories.Type1 || m_CodeValue.Count>0){
+			if( m_CodeValue.Mandatory!=Mandatories.DontSend) {
+				if( m_CodeValue.Mandatory==Mandatories.ReqEmpty || m_CodeValue.Count>0){
 					// DupFlag.Copy is passed so that the element is added as a copy rather than as
 					// this item's own instance. Otherwise later Set_ calls on this item could
 					// change what was already written.
-					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Copy);
+					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_CodingSchemeDesignator.Mandatory!=Mandatories.Type3) {
-				if( m_CodingSchemeDesignator.Mandatory==Mandatories.Type1 || m_CodingSchemeDesignator.Count>0){
-					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Copy);
+			if( m_CodingSchemeDesignator.Mandatory!=Mandatories.DontSend) {
+				if( m_CodingSchemeDesignator.Mandatory==Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count>0){
+					outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_CodingSchemeVersion.Mandatory!=Mandatories.Type3) {
-				if( m_CodingSchemeVersion.Mandatory==Mandatories.Type1 || m_CodingSchemeVersion.Count>0){
-					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Copy);
+			if( m_CodingSchemeVersion.Mandatory!=Mandatories.DontSend) {
+				if( m_CodingSchemeVersion.Mandatory==Mandatories.ReqEmpty || m_CodingSchemeVersion.Count>0){
+					outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_CodeMeaning.Mandatory!=Mandatories.Type3) {
-				if( m_CodeMeaning.Mandatory==Mandatories.Type1 || m_CodeMeaning.Count>0){
-					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Copy);
+			if( m_CodeMeaning.Mandatory!=Mandatories.DontSend) {
+				if( m_CodeMeaning.Mandatory==Mandatories.ReqEmpty || m_CodeMeaning.Count>0){
+					outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_ContextIdentifier.Mandatory!=Mandatories.Type3) {
-				if( m_ContextIdentifier.Mandatory==Mandatories.Type1 || m_ContextIdentifier.Count>0){
-					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Copy);
+			if( m_ContextIdentifier.Mandatory!=Mandatories.DontSend) {
+				if( m_ContextIdentifier.Mandatory==Mandatories.ReqEmpty || m_ContextIdentifier.Count>0){
+					outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_MappingResource.Mandatory!=Mandatories.Type3) {
-				if( m_MappingResource.Mandatory==Mandatories.Type1 || m_MappingResource.Count>0){
-					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Copy);
+			if( m_MappingResource.Mandatory!=Mandatories.DontSend) {
+				if( m_MappingResource.Mandatory==Mandatories.ReqEmpty || m_MappingResource.Count>0){
+					outputMsg.Add( m_MappingResource, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_ContextGroupVersion.Mandatory!=Mandatories.Type3) {
-				if( m_ContextGroupVersion.Mandatory==Mandatories.Type1 || m_ContextGroupVersion.Count>0){
-					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Copy);
+			if( m_ContextGroupVersion.Mandatory!=Mandatories.DontSend) {
+				if( m_ContextGroupVersion.Mandatory==Mandatories.ReqEmpty || m_ContextGroupVersion.Count>0){
+					outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_ContextGroupExtensionFlag.Mandatory!=Mandatories.Type3) {
-				if( m_ContextGroupExtensionFlag.Mandatory==Mandatories.Type1 || m_ContextGroupExtensionFlag.Count>0){
-					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Copy);
+			if( m_ContextGroupExtensionFlag.Mandatory!=Mandatories.DontSend) {
+				if( m_ContextGroupExtensionFlag.Mandatory==Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count>0){
+					outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_ContextGroupLocalVersion.Mandatory!=Mandatories.Type3) {
-				if( m_ContextGroupLocalVersion.Mandatory==Mandatories.Type1 || m_ContextGroupLocalVersion.Count>0){
-					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Copy);
+			if( m_ContextGroupLocalVersion.Mandatory!=Mandatories.DontSend) {
+				if( m_ContextGroupLocalVersion.Mandatory==Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count>0){
+					outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
 				}
 			}
-			if( m_ContextGroupExtensionCreatorUID.Mandatory!=Mandatories.Type3) {
-				if( m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.Type1 || m_ContextGroupExtensionCreatorUID.Count>0){
-					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Copy);
+			if( m_ContextGroupExtensionCreatorUID.Mandatory!=Mandatories.DontSend) {
+				if( m_ContextGroupExtensionCreatorUID.Mandatory==Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count>0){
+					outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 				}
 			}
 		}

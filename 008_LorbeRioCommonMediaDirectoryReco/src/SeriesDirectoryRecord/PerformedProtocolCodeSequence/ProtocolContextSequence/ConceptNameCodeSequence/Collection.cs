@@ -41,7 +41,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
         /// <summary>
         /// Defaults to Required until a caller changes it.
         /// </summary>
-        private Mandatories m_Mandatory = Mandatories.Required;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 
         public DataElement.Mandatories Mandatory
         {
@@ -139,7 +139,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             this.Write(outputSq);
             // AllowDuplicate adds this sequence element even if the message already holds a
             // ConceptNameCodeSequence, so calling Write twice yields two copies.
-            outputMsg.Add(outputSq, Sequence.DupFlag.AllowDuplicate);
+            outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
         }
 
 

@@ -444,34 +444,34 @@ public class  Item : ItemBase
 		m_CodeValue = new SH(new DicomTag(0x0008,0x0100)); 
 		// With this setting an element is written only when it is non-empty, as DoWrite shows.
 		// What ValidateCount requires of it is decided by the element class.
-		m_CodeValue.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_CodeValue.Mandatory = Mandatories.Optional;
 		
 		m_CodingSchemeDesignator = new SH(new DicomTag(0x0008,0x0102)); 
-		m_CodingSchemeDesignator.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 		
 		m_CodingSchemeVersion = new SH(new DicomTag(0x0008,0x0103)); 
-		m_CodingSchemeVersion.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 		
 		m_CodeMeaning = new LO(new DicomTag(0x0008,0x0104)); 
-		m_CodeMeaning.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_CodeMeaning.Mandatory = Mandatories.Optional;
 		
 		m_ContextIdentifier = new CS(new DicomTag(0x0008,0x010f)); 
-		m_ContextIdentifier.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_ContextIdentifier.Mandatory = Mandatories.Optional;
 		
 		m_MappingResource = new CS(new DicomTag(0x0008,0x0105)); 
-		m_MappingResource.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_MappingResource.Mandatory = Mandatories.Optional;
 		
 		m_ContextGroupVersion = new DT(new DicomTag(0x0008,0x0106)); 
-		m_ContextGroupVersion.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 		
 		m_ContextGroupExtensionFlag = new CS(new DicomTag(0x0008,0x010b)); 
-		m_ContextGroupExtensionFlag.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 		
 		m_ContextGroupLocalVersion = new DT(new DicomTag(0x0008,0x0107)); 
-		m_ContextGroupLocalVersion.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 		
 		m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x0008,0x010d)); 
-		m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.MandatoryAndNotEmtpy;
+		m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 	}
 
 	/// <summary>
@@ -523,58 +523,58 @@ public class  Item : ItemBase
 
 		// Forbidden elements are never written, whatever they hold. This keeps a Forbidden marking
 		// set by a caller in force at write time.
-		if(m_CodeValue.Mandatory != Mandatories.Forbidden){
+		if(m_CodeValue.Mandatory != Mandatories.DontSend){
 			// Every element here is created with MandatoryAndNotEmtpy, so the test against
 			// Mandatory never matches. Each element is therefore written only when it holds at
 			// least one value, and an empty one is left out of the output item.
-			if(m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)	{
+			if(m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)	{
 				// Replace makes a second write of the same tag overwrite the first. Calling
 				// DoWrite twice on one item therefore leaves one copy of each element, not two.
 				outputMsg.Add(m_CodeValue,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_CodingSchemeDesignator.Mandatory != Mandatories.Forbidden){
-			if(m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)	{
+		if(m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend){
+			if(m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)	{
 				outputMsg.Add(m_CodingSchemeDesignator,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_CodingSchemeVersion.Mandatory != Mandatories.Forbidden){
-			if(m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)	{
+		if(m_CodingSchemeVersion.Mandatory != Mandatories.DontSend){
+			if(m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)	{
 				outputMsg.Add(m_CodingSchemeVersion,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_CodeMeaning.Mandatory != Mandatories.Forbidden){
-			if(m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)	{
+		if(m_CodeMeaning.Mandatory != Mandatories.DontSend){
+			if(m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)	{
 				outputMsg.Add(m_CodeMeaning,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_ContextIdentifier.Mandatory != Mandatories.Forbidden){
-			if(m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)	{
+		if(m_ContextIdentifier.Mandatory != Mandatories.DontSend){
+			if(m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)	{
 				outputMsg.Add(m_ContextIdentifier,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_MappingResource.Mandatory != Mandatories.Forbidden){
-			if(m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)	{
+		if(m_MappingResource.Mandatory != Mandatories.DontSend){
+			if(m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)	{
 				outputMsg.Add(m_MappingResource,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_ContextGroupVersion.Mandatory != Mandatories.Forbidden){
-			if(m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)	{
+		if(m_ContextGroupVersion.Mandatory != Mandatories.DontSend){
+			if(m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)	{
 				outputMsg.Add(m_ContextGroupVersion,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.Forbidden){
-			if(m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)	{
+		if(m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend){
+			if(m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)	{
 				outputMsg.Add(m_ContextGroupExtensionFlag,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_ContextGroupLocalVersion.Mandatory != Mandatories.Forbidden){
-			if(m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)	{
+		if(m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend){
+			if(m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)	{
 				outputMsg.Add(m_ContextGroupLocalVersion,Sequence.DupFlag.Replace);
 			}
 		}
-		if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Forbidden){
-			if(m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)	{
+		if(m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend){
+			if(m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)	{
 				outputMsg.Add(m_ContextGroupExtensionCreatorUID,Sequence.DupFlag.Replace);
 			}
 		}

@@ -8,7 +8,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	public class Collection
 	{
 		private ArrayList m_Items = new ArrayList();
-		private Mandatories m_Mandatory = Mandatories.OptionalNoCond;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public Collection()
 		{
@@ -140,7 +140,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			Write(outputSq);
 			// ThrowIfDup makes a second write of this sequence into the same message throw instead
 			// of adding a duplicate element.
-			outputMsg.Add(outputSq,LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ThrowIfDup);
+			outputMsg.Add(outputSq,LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 		}
 
 

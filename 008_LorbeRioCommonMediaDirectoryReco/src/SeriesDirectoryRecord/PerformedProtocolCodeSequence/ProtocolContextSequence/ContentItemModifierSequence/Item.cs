@@ -578,7 +578,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             // ValueType is the only element field marked Mandatory. All the other element fields
             // are Optional. The three sequence collections keep the Mandatory setting they start
             // with.
-            m_ValueType.Mandatory = Mandatories.Mandatory;
+            m_ValueType.Mandatory = Mandatories.Req;
 
             m_ConceptNameCodeSequence = new ConceptNameCodeSequence.Collection();
 
@@ -678,91 +678,91 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             // Required or hold at least one value. With Optional and empty, nothing is emitted.
             // The same rule is repeated for every field below, and the call order sets the order
             // in which elements are added.
-            if (m_ValueType.Mandatory != Mandatories.Conditional)
+            if (m_ValueType.Mandatory != Mandatories.DontSend)
             {
-                if (m_ValueType.Mandatory == Mandatories.Required || m_ValueType.Count > 0)
+                if (m_ValueType.Mandatory == Mandatories.ReqEmpty || m_ValueType.Count > 0)
                 {
-                    outputMsg.Add(m_ValueType, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_ValueType, Sequence.DupFlag.Ignore);
                 }
             }
 
             // Sequence collections are written through their own Write method into the same
             // outputMsg, not through outputMsg.Add.
-            if (m_ConceptNameCodeSequence.Mandatory != Mandatories.Conditional)
+            if (m_ConceptNameCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_ConceptNameCodeSequence.Mandatory == Mandatories.Required || m_ConceptNameCodeSequence.Count > 0)
+                if (m_ConceptNameCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0)
                 {
                     m_ConceptNameCodeSequence.Write(outputMsg);
                 }
             }
 
-            if (m_DateTime.Mandatory != Mandatories.Conditional)
+            if (m_DateTime.Mandatory != Mandatories.DontSend)
             {
-                if (m_DateTime.Mandatory == Mandatories.Required || m_DateTime.Count > 0)
+                if (m_DateTime.Mandatory == Mandatories.ReqEmpty || m_DateTime.Count > 0)
                 {
-                    outputMsg.Add(m_DateTime, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_DateTime, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_Date.Mandatory != Mandatories.Conditional)
+            if (m_Date.Mandatory != Mandatories.DontSend)
             {
-                if (m_Date.Mandatory == Mandatories.Required || m_Date.Count > 0)
+                if (m_Date.Mandatory == Mandatories.ReqEmpty || m_Date.Count > 0)
                 {
-                    outputMsg.Add(m_Date, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_Date, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_Time.Mandatory != Mandatories.Conditional)
+            if (m_Time.Mandatory != Mandatories.DontSend)
             {
-                if (m_Time.Mandatory == Mandatories.Required || m_Time.Count > 0)
+                if (m_Time.Mandatory == Mandatories.ReqEmpty || m_Time.Count > 0)
                 {
-                    outputMsg.Add(m_Time, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_Time, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_PersonName.Mandatory != Mandatories.Conditional)
+            if (m_PersonName.Mandatory != Mandatories.DontSend)
             {
-                if (m_PersonName.Mandatory == Mandatories.Required || m_PersonName.Count > 0)
+                if (m_PersonName.Mandatory == Mandatories.ReqEmpty || m_PersonName.Count > 0)
                 {
-                    outputMsg.Add(m_PersonName, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_PersonName, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_UID.Mandatory != Mandatories.Conditional)
+            if (m_UID.Mandatory != Mandatories.DontSend)
             {
-                if (m_UID.Mandatory == Mandatories.Required || m_UID.Count > 0)
+                if (m_UID.Mandatory == Mandatories.ReqEmpty || m_UID.Count > 0)
                 {
-                    outputMsg.Add(m_UID, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_UID, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_TextValue.Mandatory != Mandatories.Conditional)
+            if (m_TextValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_TextValue.Mandatory == Mandatories.Required || m_TextValue.Count > 0)
+                if (m_TextValue.Mandatory == Mandatories.ReqEmpty || m_TextValue.Count > 0)
                 {
-                    outputMsg.Add(m_TextValue, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_TextValue, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_ConceptCodeSequence.Mandatory != Mandatories.Conditional)
+            if (m_ConceptCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_ConceptCodeSequence.Mandatory == Mandatories.Required || m_ConceptCodeSequence.Count > 0)
+                if (m_ConceptCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptCodeSequence.Count > 0)
                 {
                     m_ConceptCodeSequence.Write(outputMsg);
                 }
             }
 
-            if (m_NumericValue.Mandatory != Mandatories.Conditional)
+            if (m_NumericValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_NumericValue.Mandatory == Mandatories.Required || m_NumericValue.Count > 0)
+                if (m_NumericValue.Mandatory == Mandatories.ReqEmpty || m_NumericValue.Count > 0)
                 {
-                    outputMsg.Add(m_NumericValue, Sequence.DupFlag.ReturnWithoutWrite);
+                    outputMsg.Add(m_NumericValue, Sequence.DupFlag.Ignore);
                 }
             }
 
-            if (m_MeasurementUnitsCodeSequence.Mandatory != Mandatories.Conditional)
+            if (m_MeasurementUnitsCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_MeasurementUnitsCodeSequence.Mandatory == Mandatories.Required || m_MeasurementUnitsCodeSequence.Count > 0)
+                if (m_MeasurementUnitsCodeSequence.Mandatory == Mandatories.ReqEmpty || m_MeasurementUnitsCodeSequence.Count > 0)
                 {
                     m_MeasurementUnitsCodeSequence.Write(outputMsg);
                 }

@@ -52,7 +52,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 		/// <summary>
 		/// Type3 is the default requirement level until a caller sets Mandatory.
 		/// </summary>
-		private Mandatories	m_Mandatory = Mandatories.Type3;
+		private Mandatories	m_Mandatory = Mandatories.Unspecified;
 
 		public Collection()
 		{
@@ -133,7 +133,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			}
 			catch (Exception except)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					Logger.Error(LogInfo.Subsystem, except);
 				}
@@ -181,7 +181,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			SQ outputSq = new SQ(DicomTag.MeasurementUnitsCodeSequence);
 			Write(outputSq);
 			// If we got this far we can add our sequence to the parent.
-			outputMsg.Add(outputSq, Sequence.DupFlag.ERROR);
+			outputMsg.Add(outputSq, Sequence.DupFlag.Error);
 		}
 
 		/// <summary>

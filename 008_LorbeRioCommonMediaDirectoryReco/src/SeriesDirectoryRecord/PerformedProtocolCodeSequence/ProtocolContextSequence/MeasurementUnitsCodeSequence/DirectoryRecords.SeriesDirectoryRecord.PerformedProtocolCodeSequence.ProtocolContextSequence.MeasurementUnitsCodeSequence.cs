@@ -427,25 +427,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// Every element is marked Type1 here. That means the Type2 branch in DoWrite is never
 			// taken for these elements, and an element is written only when it holds at least one
 			// value.
-			m_CodeValue.Mandatory = Mandatories.Type1;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH(524546);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.Type1;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			m_CodingSchemeVersion = new SH(524547);
-			m_CodingSchemeVersion.Mandatory = Mandatories.Type1;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			m_CodeMeaning = new LO(524548);
-			m_CodeMeaning.Mandatory = Mandatories.Type1;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 			m_ContextIdentifier = new CS(524559);
-			m_ContextIdentifier.Mandatory = Mandatories.Type1;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			m_MappingResource = new CS(524549);
-			m_MappingResource.Mandatory = Mandatories.Type1;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 			m_ContextGroupVersion = new DT(524550);
-			m_ContextGroupVersion.Mandatory = Mandatories.Type1;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS(524555);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Type1;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT(524551);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.Type1;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI(524557);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Type1;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 		// public method
 		public void Write( SQ outputSq){
@@ -492,45 +492,45 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 		{
 			// Overwrite means that if the item already holds this tag, the value from this object
 			// replaces it instead of being added twice.
-			if( m_CodeValue.Mandatory != Mandatories.MustNot) {
-				if( (m_CodeValue.Mandatory == Mandatories.Type2) || (m_CodeValue.Count >0))
-				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Overwrite);
+			if( m_CodeValue.Mandatory != Mandatories.DontSend) {
+				if( (m_CodeValue.Mandatory == Mandatories.ReqEmpty) || (m_CodeValue.Count >0))
+				outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
 			}
-			if( m_CodingSchemeDesignator.Mandatory != Mandatories.MustNot) {
-				if( (m_CodingSchemeDesignator.Mandatory == Mandatories.Type2) || (m_CodingSchemeDesignator.Count >0))
-				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Overwrite);
+			if( m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+				if( (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count >0))
+				outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
 			}
-			if( m_CodingSchemeVersion.Mandatory != Mandatories.MustNot) {
-				if( (m_CodingSchemeVersion.Mandatory == Mandatories.Type2) || (m_CodingSchemeVersion.Count >0))
-				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Overwrite);
+			if( m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+				if( (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count >0))
+				outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
 			}
-			if( m_CodeMeaning.Mandatory != Mandatories.MustNot) {
-				if( (m_CodeMeaning.Mandatory == Mandatories.Type2) || (m_CodeMeaning.Count >0))
-				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Overwrite);
+			if( m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+				if( (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || (m_CodeMeaning.Count >0))
+				outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
 			}
-			if( m_ContextIdentifier.Mandatory != Mandatories.MustNot) {
-				if( (m_ContextIdentifier.Mandatory == Mandatories.Type2) || (m_ContextIdentifier.Count >0))
-				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Overwrite);
+			if( m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+				if( (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || (m_ContextIdentifier.Count >0))
+				outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
 			}
-			if( m_MappingResource.Mandatory != Mandatories.MustNot) {
-				if( (m_MappingResource.Mandatory == Mandatories.Type2) || (m_MappingResource.Count >0))
-				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Overwrite);
+			if( m_MappingResource.Mandatory != Mandatories.DontSend) {
+				if( (m_MappingResource.Mandatory == Mandatories.ReqEmpty) || (m_MappingResource.Count >0))
+				outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
 			}
-			if( m_ContextGroupVersion.Mandatory != Mandatories.MustNot) {
-				if( (m_ContextGroupVersion.Mandatory == Mandatories.Type2) || (m_ContextGroupVersion.Count >0))
-				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Overwrite);
+			if( m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+				if( (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count >0))
+				outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
 			}
-			if( m_ContextGroupExtensionFlag.Mandatory != Mandatories.MustNot) {
-				if( (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type2) || (m_ContextGroupExtensionFlag.Count >0))
-				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Overwrite);
+			if( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+				if( (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count >0))
+				outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
 			}
-			if( m_ContextGroupLocalVersion.Mandatory != Mandatories.MustNot) {
-				if( (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type2) || (m_ContextGroupLocalVersion.Count >0))
-				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Overwrite);
+			if( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+				if( (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count >0))
+				outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
 			}
-			if( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.MustNot) {
-				if( (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type2) || (m_ContextGroupExtensionCreatorUID.Count >0))
-				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Overwrite);
+			if( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+				if( (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count >0))
+				outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
 			}
 
 		}

@@ -75,7 +75,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				    LogMsg.Error (LogInfo.Subsystem, e);
 
 				return "*** Dump Error ***";
@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			Write (outputSq);
 			// Reject makes the add fail rather than replace when outputMsg already holds this tag,
 			// so calling this overload twice on one message does not give two sequences.
-			outputMsg.Add (outputSq, DataElement.Sequence.DupFlag.Reject);
+			outputMsg.Add (outputSq, DataElement.Sequence.DupFlag.Error);
 		}
 
 

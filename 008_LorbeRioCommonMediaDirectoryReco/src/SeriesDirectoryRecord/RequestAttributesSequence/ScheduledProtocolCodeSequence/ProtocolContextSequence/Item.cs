@@ -379,23 +379,23 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			m_ValueType = new Dicom.CS(0x0040a040);
 			// ValueType is the only element given GENERAL. All other attributes are given U, and
 			// the sequences keep whatever default their collection has.
-			m_ValueType.Mandatory = Dicom.Mandatories.GENERAL;
+			m_ValueType.Mandatory = Dicom.Mandatories.Req;
 			m_ConceptNameCodeSequence = new ParentClass.ScheduledProtocolCodeSequence.ProtocolContextSequence.ConceptNameCodeSequence.Collection();
 			m_DateTime = new Dicom.DT(0x0040a120);
-			m_DateTime.Mandatory = Dicom.Mandatories.U;
+			m_DateTime.Mandatory = Dicom.Mandatories.Optional;
 			m_Date = new Dicom.DA(0x0040a121);
-			m_Date.Mandatory = Dicom.Mandatories.U;
+			m_Date.Mandatory = Dicom.Mandatories.Optional;
 			m_Time = new Dicom.TM(0x0040a122);
-			m_Time.Mandatory = Dicom.Mandatories.U;
+			m_Time.Mandatory = Dicom.Mandatories.Optional;
 			m_PersonName = new Dicom.PN(0x0040a123);
-			m_PersonName.Mandatory = Dicom.Mandatories.U;
+			m_PersonName.Mandatory = Dicom.Mandatories.Optional;
 			m_UID = new Dicom.UI(0x0040a124);
-			m_UID.Mandatory = Dicom.Mandatories.U;
+			m_UID.Mandatory = Dicom.Mandatories.Optional;
 			m_TextValue = new Dicom.UT(0x0040a160);
-			m_TextValue.Mandatory = Dicom.Mandatories.U;
+			m_TextValue.Mandatory = Dicom.Mandatories.Optional;
 			m_ConceptCodeSequence = new ParentClass.ScheduledProtocolCodeSequence.ProtocolContextSequence.ConceptCodeSequence.Collection();
 			m_NumericValue = new Dicom.DS(0x0040a30a);
-			m_NumericValue.Mandatory = Dicom.Mandatories.U;
+			m_NumericValue.Mandatory = Dicom.Mandatories.Optional;
 			m_MeasurementUnitsCodeSequence = new ParentClass.ScheduledProtocolCodeSequence.ProtocolContextSequence.MeasurementUnitsCodeSequence.Collection();
 			m_ContentItemModifierSequence = new ParentClass.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.Collection();
 		}
@@ -464,33 +464,33 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// item always carries it. An empty element with any other flag, GENERAL and U
 			// included, is left out. ValueType is set to GENERAL in Create, so it is written only
 			// once a value is set.
-			if (m_ValueType.Mandatory != Dicom.Mandatories.O && (m_ValueType.Mandatory == Dicom.Mandatories.ONE || m_ValueType.Count > 0))
+			if (m_ValueType.Mandatory != Dicom.Mandatories.DontSend && (m_ValueType.Mandatory == Dicom.Mandatories.ReqEmpty || m_ValueType.Count > 0))
 				outputMsg.Add(m_ValueType);
 			// The sequence collections are never given a Mandatory flag here, so whether an empty
 			// ConceptNameCodeSequence is written depends on the collection's own default flag.
 			// Sequences write themselves into outputMsg, while plain attributes are added to it
 			// directly.
-			if (m_ConceptNameCodeSequence.Mandatory != Dicom.Mandatories.O && (m_ConceptNameCodeSequence.Mandatory == Dicom.Mandatories.ONE || m_ConceptNameCodeSequence.Count > 0))
+			if (m_ConceptNameCodeSequence.Mandatory != Dicom.Mandatories.DontSend && (m_ConceptNameCodeSequence.Mandatory == Dicom.Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0))
 				m_ConceptNameCodeSequence.Write(outputMsg);
-			if (m_DateTime.Mandatory != Dicom.Mandatories.O && (m_DateTime.Mandatory == Dicom.Mandatories.ONE || m_DateTime.Count > 0))
+			if (m_DateTime.Mandatory != Dicom.Mandatories.DontSend && (m_DateTime.Mandatory == Dicom.Mandatories.ReqEmpty || m_DateTime.Count > 0))
 				outputMsg.Add(m_DateTime);
-			if (m_Date.Mandatory != Dicom.Mandatories.O && (m_Date.Mandatory == Dicom.Mandatories.ONE || m_Date.Count > 0))
+			if (m_Date.Mandatory != Dicom.Mandatories.DontSend && (m_Date.Mandatory == Dicom.Mandatories.ReqEmpty || m_Date.Count > 0))
 				outputMsg.Add(m_Date);
-			if (m_Time.Mandatory != Dicom.Mandatories.O && (m_Time.Mandatory == Dicom.Mandatories.ONE || m_Time.Count > 0))
+			if (m_Time.Mandatory != Dicom.Mandatories.DontSend && (m_Time.Mandatory == Dicom.Mandatories.ReqEmpty || m_Time.Count > 0))
 				outputMsg.Add(m_Time);
-			if (m_PersonName.Mandatory != Dicom.Mandatories.O && (m_PersonName.Mandatory == Dicom.Mandatories.ONE || m_PersonName.Count > 0))
+			if (m_PersonName.Mandatory != Dicom.Mandatories.DontSend && (m_PersonName.Mandatory == Dicom.Mandatories.ReqEmpty || m_PersonName.Count > 0))
 				outputMsg.Add(m_PersonName);
-			if (m_UID.Mandatory != Dicom.Mandatories.O && (m_UID.Mandatory == Dicom.Mandatories.ONE || m_UID.Count > 0))
+			if (m_UID.Mandatory != Dicom.Mandatories.DontSend && (m_UID.Mandatory == Dicom.Mandatories.ReqEmpty || m_UID.Count > 0))
 				outputMsg.Add(m_UID);
-			if (m_TextValue.Mandatory != Dicom.Mandatories.O && (m_TextValue.Mandatory == Dicom.Mandatories.ONE || m_TextValue.Count > 0))
+			if (m_TextValue.Mandatory != Dicom.Mandatories.DontSend && (m_TextValue.Mandatory == Dicom.Mandatories.ReqEmpty || m_TextValue.Count > 0))
 				outputMsg.Add(m_TextValue);
-			if (m_ConceptCodeSequence.Mandatory != Dicom.Mandatories.O && (m_ConceptCodeSequence.Mandatory == Dicom.Mandatories.ONE || m_ConceptCodeSequence.Count > 0))
+			if (m_ConceptCodeSequence.Mandatory != Dicom.Mandatories.DontSend && (m_ConceptCodeSequence.Mandatory == Dicom.Mandatories.ReqEmpty || m_ConceptCodeSequence.Count > 0))
 				m_ConceptCodeSequence.Write(outputMsg);
-			if (m_NumericValue.Mandatory != Dicom.Mandatories.O && (m_NumericValue.Mandatory == Dicom.Mandatories.ONE || m_NumericValue.Count > 0))
+			if (m_NumericValue.Mandatory != Dicom.Mandatories.DontSend && (m_NumericValue.Mandatory == Dicom.Mandatories.ReqEmpty || m_NumericValue.Count > 0))
 				outputMsg.Add(m_NumericValue);
-			if (m_MeasurementUnitsCodeSequence.Mandatory != Dicom.Mandatories.O && (m_MeasurementUnitsCodeSequence.Mandatory == Dicom.Mandatories.ONE || m_MeasurementUnitsCodeSequence.Count > 0))
+			if (m_MeasurementUnitsCodeSequence.Mandatory != Dicom.Mandatories.DontSend && (m_MeasurementUnitsCodeSequence.Mandatory == Dicom.Mandatories.ReqEmpty || m_MeasurementUnitsCodeSequence.Count > 0))
 				m_MeasurementUnitsCodeSequence.Write(outputMsg);
-			if (m_ContentItemModifierSequence.Mandatory != Dicom.Mandatories.O && (m_ContentItemModifierSequence.Mandatory == Dicom.Mandatories.ONE || m_ContentItemModifierSequence.Count > 0))
+			if (m_ContentItemModifierSequence.Mandatory != Dicom.Mandatories.DontSend && (m_ContentItemModifierSequence.Mandatory == Dicom.Mandatories.ReqEmpty || m_ContentItemModifierSequence.Count > 0))
 				m_ContentItemModifierSequence.Write(outputMsg);
 		}
 		/// <summary>

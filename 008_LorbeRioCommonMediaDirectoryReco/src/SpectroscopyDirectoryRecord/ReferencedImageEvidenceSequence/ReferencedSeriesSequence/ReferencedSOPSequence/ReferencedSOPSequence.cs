@@ -264,9 +264,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		private void Create()
 		{
 			m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
-			m_ReferencedSOPClassUID.Mandatory = Mandatories.Undefined;
+			m_ReferencedSOPClassUID.Mandatory = Mandatories.Unspecified;
 			m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
-			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Undefined;
+			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Unspecified;
 			m_PurposeOfReferenceCodeSequence = new PurposeOfReferenceCodeSequence.Collection();
 			m_ReferencedDigitalSignatureSequence = new ReferencedDigitalSignatureSequence.Collection();
 			m_ReferencedSOPInstanceMACSequence = new ReferencedSOPInstanceMACSequence.Collection();
@@ -333,9 +333,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// An element goes out when its Mandatory is R, even with no values, or when it holds
 			// any value; a Missing status suppresses it entirely. Create sets both UIDs to
 			// Undefined, so by default an empty UID is left out rather than written empty.
-			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.Missing)
+			if (m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.R || m_ReferencedSOPClassUID.Count > 0)
+				if (m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0)
 				{
 					// DupFlag.Error is passed so that adding a tag the output item already holds
 					// is treated as an error rather than merged or replaced.
@@ -343,9 +343,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 				}
 			}
 
-			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Missing)
+			if (m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.R || m_ReferencedSOPInstanceUID.Count > 0)
+				if (m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0)
 				{
 					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Error);
 				}
@@ -354,25 +354,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// Each sub-collection follows the same rule as the UIDs, using the collection's own
 			// Mandatory, which starts as Optional; an empty Optional collection therefore writes
 			// no SQ element at all.
-			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.Missing)
+			if (m_PurposeOfReferenceCodeSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.R || m_PurposeOfReferenceCodeSequence.Count > 0)
+				if (m_PurposeOfReferenceCodeSequence.Mandatory == Mandatories.ReqEmpty || m_PurposeOfReferenceCodeSequence.Count > 0)
 				{
 					m_PurposeOfReferenceCodeSequence.Write(outputMsg);
 				}
 			}
 
-			if (m_ReferencedDigitalSignatureSequence.Mandatory != Mandatories.Missing)
+			if (m_ReferencedDigitalSignatureSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedDigitalSignatureSequence.Mandatory == Mandatories.R || m_ReferencedDigitalSignatureSequence.Count > 0)
+				if (m_ReferencedDigitalSignatureSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedDigitalSignatureSequence.Count > 0)
 				{
 					m_ReferencedDigitalSignatureSequence.Write(outputMsg);
 				}
 			}
 
-			if (m_ReferencedSOPInstanceMACSequence.Mandatory != Mandatories.Missing)
+			if (m_ReferencedSOPInstanceMACSequence.Mandatory != Mandatories.DontSend)
 			{
-				if (m_ReferencedSOPInstanceMACSequence.Mandatory == Mandatories.R || m_ReferencedSOPInstanceMACSequence.Count > 0)
+				if (m_ReferencedSOPInstanceMACSequence.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceMACSequence.Count > 0)
 				{
 					m_ReferencedSOPInstanceMACSequence.Write(outputMsg);
 				}
@@ -603,7 +603,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}

@@ -9,7 +9,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
         /// <summary>
         /// Defaults to ANY, and no method of this collection reads it.
         /// </summary>
-        private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.ANY;
+        private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 
         /// <summary>
         /// Item
@@ -110,7 +110,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
             {
                 // Failures are logged only when the ERROR level is enabled, and the caller always
                 // gets a marker string instead of an exception.
-                if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.ERROR ) ) LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem,ex );
+                if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error ) ) LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem,ex );
                 return "*** Dump Error ***";
             }
         }
@@ -166,7 +166,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 
             // DupFlag.ERROR is passed, so adding this sequence to a message that already holds a
             // ReferencedImageSequence element is handled as an error instead of being merged.
-            outputMsg.Add( outputSq,LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ERROR );
+            outputMsg.Add( outputSq,LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error );
         }
 
         /// <summary>

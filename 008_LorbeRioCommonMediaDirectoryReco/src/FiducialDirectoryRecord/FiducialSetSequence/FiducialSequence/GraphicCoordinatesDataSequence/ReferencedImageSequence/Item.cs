@@ -133,13 +133,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 			// The two UIDs are Type1. Frame and segment numbers are Type1C, so their presence
 			// depends on a condition that Validate does not check.
 			m_ReferencedSOPClassUID = new UI((DicomTag) 528720);
-			m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type1;
+			m_ReferencedSOPClassUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_ReferencedSOPInstanceUID = new UI((DicomTag) 528725);
-			m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type1;
+			m_ReferencedSOPInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
 			m_ReferencedFrameNumber = new IS((DicomTag) 528736);
-			m_ReferencedFrameNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type1C;
+			m_ReferencedFrameNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 			m_ReferencedSegmentNumber = new US((DicomTag) 6422539);
-			m_ReferencedSegmentNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Type1C;
+			m_ReferencedSegmentNumber.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Optional;
 		}
 
 		public void Write(LorbeRio.Common.Lib.DataElement.SQ outputSq)
@@ -176,24 +176,24 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		{
 			// Each element is skipped if Type2C, written if Type2, and otherwise written only when
 			// it holds values. Empty Type1C numbers are therefore omitted.
-			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.Type2C)
+			if(m_ReferencedSOPClassUID.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedSOPClassUID.Mandatory == Mandatories.Type2 || m_ReferencedSOPClassUID.Count > 0)
+				if(m_ReferencedSOPClassUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPClassUID.Count > 0)
 					outputMsg.Add(m_ReferencedSOPClassUID, Sequence.DupFlag.Replace);
 			}
-			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.Type2C)
+			if(m_ReferencedSOPInstanceUID.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedSOPInstanceUID.Mandatory == Mandatories.Type2 || m_ReferencedSOPInstanceUID.Count > 0)
+				if(m_ReferencedSOPInstanceUID.Mandatory == Mandatories.ReqEmpty || m_ReferencedSOPInstanceUID.Count > 0)
 					outputMsg.Add(m_ReferencedSOPInstanceUID, Sequence.DupFlag.Replace);
 			}
-			if(m_ReferencedFrameNumber.Mandatory != Mandatories.Type2C)
+			if(m_ReferencedFrameNumber.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedFrameNumber.Mandatory == Mandatories.Type2 || m_ReferencedFrameNumber.Count > 0)
+				if(m_ReferencedFrameNumber.Mandatory == Mandatories.ReqEmpty || m_ReferencedFrameNumber.Count > 0)
 					outputMsg.Add(m_ReferencedFrameNumber, Sequence.DupFlag.Replace);
 			}
-			if(m_ReferencedSegmentNumber.Mandatory != Mandatories.Type2C)
+			if(m_ReferencedSegmentNumber.Mandatory != Mandatories.DontSend)
 			{
-				if(m_ReferencedSegmentNumber.Mandatory == Mandatories.Type2 || m_ReferencedSegmentNumber.Count > 0)
+				if(m_ReferencedSegmentNumber.Mandatory == Mandatories.ReqEmpty || m_ReferencedSegmentNumber.Count > 0)
 					outputMsg.Add(m_ReferencedSegmentNumber, Sequence.DupFlag.Replace);
 			}
 		}

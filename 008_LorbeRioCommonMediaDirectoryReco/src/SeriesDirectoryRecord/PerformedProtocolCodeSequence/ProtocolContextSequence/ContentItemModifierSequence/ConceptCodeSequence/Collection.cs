@@ -13,7 +13,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
     public class Collection
     {
         private ArrayList  m_Items          = new ArrayList();
-        private Mandatories m_Mandatory     = Mandatories.UsNotInUse;
+        private Mandatories m_Mandatory     = Mandatories.Unspecified;
 
         public Item this[int index]
         {
@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -387,25 +387,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	    private void Create()
 		{
 			this.m_CodeValue = new SH( 0x0008, 0x0100 );
-			this.m_CodeValue.Mandatory = Mandatories.U2;
+			this.m_CodeValue.Mandatory = Mandatories.Optional;
 			this.m_CodingSchemeDesignator = new SH( 0x0008, 0x0102 );
-			this.m_CodingSchemeDesignator.Mandatory = Mandatories.U2;
+			this.m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 			this.m_CodingSchemeVersion = new SH( 0x0008, 0x0103 );
-			this.m_CodingSchemeVersion.Mandatory = Mandatories.U2;
+			this.m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 			this.m_CodeMeaning = new LO( 0x0008, 0x0104 );
-			this.m_CodeMeaning.Mandatory = Mandatories.U2;
+			this.m_CodeMeaning.Mandatory = Mandatories.Optional;
 			this.m_ContextIdentifier = new CS( 0x0008, 0x010F );
-			this.m_ContextIdentifier.Mandatory = Mandatories.U2;
+			this.m_ContextIdentifier.Mandatory = Mandatories.Optional;
 			this.m_MappingResource = new CS( 0x0008, 0x0105 );
-			this.m_MappingResource.Mandatory = Mandatories.U2;
+			this.m_MappingResource.Mandatory = Mandatories.Optional;
 			this.m_ContextGroupVersion = new DT( 0x0008, 0x0106 );
-			this.m_ContextGroupVersion.Mandatory = Mandatories.U2;
+			this.m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 			this.m_ContextGroupExtensionFlag = new CS( 0x0008, 0x010B );
-			this.m_ContextGroupExtensionFlag.Mandatory = Mandatories.U2;
+			this.m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 			this.m_ContextGroupLocalVersion = new DT( 0x0008, 0x0107 );
-			this.m_ContextGroupLocalVersion.Mandatory = Mandatories.U2;
+			this.m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 			this.m_ContextGroupExtensionCreatorUID = new UI( 0x0008, 0x010D );
-			this.m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.U2;
+			this.m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 
 		public void Write( SQ outputSq )
@@ -466,91 +466,91 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 		
 			{
 				deb = this.m_CodeValue; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_CodingSchemeDesignator; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_CodingSchemeVersion; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_CodeMeaning; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_ContextIdentifier; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_MappingResource; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_ContextGroupVersion; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_ContextGroupExtensionFlag; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_ContextGroupLocalVersion; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			
 			{
 				deb = this.m_ContextGroupExtensionCreatorUID; 
-			if ( deb.Mandatory != Mandatories.U3 ) 
+			if ( deb.Mandatory != Mandatories.DontSend ) 
 			{
-				if ( deb.Mandatory == Mandatories.U1 || deb.Count > 0 )
-					outputMsg.Add( deb, Sequence.DupFlag.Clear );
+				if ( deb.Mandatory == Mandatories.ReqEmpty || deb.Count > 0 )
+					outputMsg.Add( deb, Sequence.DupFlag.Replace );
 			}
 			}
 			

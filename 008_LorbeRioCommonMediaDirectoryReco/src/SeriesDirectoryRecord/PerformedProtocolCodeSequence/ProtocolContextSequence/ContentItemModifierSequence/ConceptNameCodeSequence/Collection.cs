@@ -11,7 +11,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	public class Collection
 	{
 		private ArrayList m_Items = new ArrayList();
-		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = Mandatories.Required;
+		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = Mandatories.Unspecified;
 
 
 		/// <summary>
@@ -108,7 +108,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			{
 				// Any failure while dumping is logged rather than rethrown, so a diagnostic dump
 				// never aborts the caller; the caller only sees the marker string.
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				return "*** Dump Error ***";
 			}

@@ -527,73 +527,73 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// Elements marked Unknown are never written. The others are written when Mandatory,
 			// even with zero values, or when they hold at least one value. As Create marks every
 			// field Optional, an empty field is left out of the output.
-			if(this.m_CodeValue.Mandatory != Mandatories.Unknown)
+			if(this.m_CodeValue.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodeValue.Mandatory == Mandatories.Mandatory || this.m_CodeValue.Count > 0)
-					outputMsg.Add(this.m_CodeValue, Sequence.DupFlag.NoDuplicate);
+				if(this.m_CodeValue.Mandatory == Mandatories.ReqEmpty || this.m_CodeValue.Count > 0)
+					outputMsg.Add(this.m_CodeValue, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element CodingSchemeDesignator
-			if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.Unknown)
+			if(this.m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeDesignator.Count > 0)
-					outputMsg.Add(this.m_CodingSchemeDesignator, Sequence.DupFlag.NoDuplicate);
+				if(this.m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeDesignator.Count > 0)
+					outputMsg.Add(this.m_CodingSchemeDesignator, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element CodingSchemeVersion
-			if(this.m_CodingSchemeVersion.Mandatory != Mandatories.Unknown)
+			if(this.m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || this.m_CodingSchemeVersion.Count > 0)
-					outputMsg.Add(this.m_CodingSchemeVersion, Sequence.DupFlag.NoDuplicate);
+				if(this.m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || this.m_CodingSchemeVersion.Count > 0)
+					outputMsg.Add(this.m_CodingSchemeVersion, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element CodeMeaning
-			if(this.m_CodeMeaning.Mandatory != Mandatories.Unknown)
+			if(this.m_CodeMeaning.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_CodeMeaning.Mandatory == Mandatories.Mandatory || this.m_CodeMeaning.Count > 0)
-					outputMsg.Add(this.m_CodeMeaning, Sequence.DupFlag.NoDuplicate);
+				if(this.m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || this.m_CodeMeaning.Count > 0)
+					outputMsg.Add(this.m_CodeMeaning, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element ContextIdentifier
-			if(this.m_ContextIdentifier.Mandatory != Mandatories.Unknown)
+			if(this.m_ContextIdentifier.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextIdentifier.Mandatory == Mandatories.Mandatory || this.m_ContextIdentifier.Count > 0)
-					outputMsg.Add(this.m_ContextIdentifier, Sequence.DupFlag.NoDuplicate);
+				if(this.m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || this.m_ContextIdentifier.Count > 0)
+					outputMsg.Add(this.m_ContextIdentifier, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element MappingResource
-			if(this.m_MappingResource.Mandatory != Mandatories.Unknown)
+			if(this.m_MappingResource.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_MappingResource.Mandatory == Mandatories.Mandatory || this.m_MappingResource.Count > 0)
-					outputMsg.Add(this.m_MappingResource, Sequence.DupFlag.NoDuplicate);
+				if(this.m_MappingResource.Mandatory == Mandatories.ReqEmpty || this.m_MappingResource.Count > 0)
+					outputMsg.Add(this.m_MappingResource, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element ContextGroupVersion
-			if(this.m_ContextGroupVersion.Mandatory != Mandatories.Unknown)
+			if(this.m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupVersion.Count > 0)
-					outputMsg.Add(this.m_ContextGroupVersion, Sequence.DupFlag.NoDuplicate);
+				if(this.m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupVersion.Count > 0)
+					outputMsg.Add(this.m_ContextGroupVersion, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element ContextGroupExtensionFlag
-			if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.Unknown)
+			if(this.m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionFlag.Count > 0)
-					outputMsg.Add(this.m_ContextGroupExtensionFlag, Sequence.DupFlag.NoDuplicate);
+				if(this.m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionFlag.Count > 0)
+					outputMsg.Add(this.m_ContextGroupExtensionFlag, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element ContextGroupLocalVersion
-			if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.Unknown)
+			if(this.m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || this.m_ContextGroupLocalVersion.Count > 0)
-					outputMsg.Add(this.m_ContextGroupLocalVersion, Sequence.DupFlag.NoDuplicate);
+				if(this.m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupLocalVersion.Count > 0)
+					outputMsg.Add(this.m_ContextGroupLocalVersion, Sequence.DupFlag.Error);
 			}
 			#endregion
 			#region Write element ContextGroupExtensionCreatorUID
-			if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Unknown)
+			if(this.m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
 			{
-				if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || this.m_ContextGroupExtensionCreatorUID.Count > 0)
-					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.NoDuplicate);
+				if(this.m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || this.m_ContextGroupExtensionCreatorUID.Count > 0)
+					outputMsg.Add(this.m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Error);
 			}
 			#endregion
 		}

@@ -13,7 +13,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	/// </summary>
 	public class Collection
 	{
-		private Mandatories m_Mandatory = Mandatories.Default;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 		private ArrayList			m_Items = new ArrayList();
 		//-----------
 		public Item this[int index]
@@ -86,7 +86,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.EXCEPTION))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, e);
 				// A failing item dump is logged and replaced by this marker, so the output of the
 				// whole sequence is lost.
@@ -130,7 +130,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// The SQ is always added under Sequence.DupFlag.Discard; the SQ element itself is
 			// built here even when there are no items, so an empty list still writes an empty
 			// sequence.
-			outputMsg.Add(sq, Sequence.DupFlag.Discard);	// Add this SQ to the given Sequence (may be an Item)
+			outputMsg.Add(sq, Sequence.DupFlag.Ignore);	// Add this SQ to the given Sequence (may be an Item)
 		}
 		#endregion Virtual Methods
 		//------------------

@@ -135,7 +135,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			Write(outputSq);				// will not write anything if collection is empty
 			// Throws if the message already holds this tag, so writing the same collection twice
 			// into one message fails instead of overwriting.
-			outputMsg.Add(outputSq, Sequence.DupFlag.ThrowException);
+			outputMsg.Add(outputSq, Sequence.DupFlag.Error);
 		}
 
 		//=================================================
@@ -197,6 +197,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// <summary>
 		/// Starts as Type2C; callers change it through Mandatory.
 		/// </summary>
-		private DataElement.Mandatories			m_Mandatory = DataElement.Mandatories.Type2C;
+		private DataElement.Mandatories			m_Mandatory = DataElement.Mandatories.Unspecified;
 	}
 }

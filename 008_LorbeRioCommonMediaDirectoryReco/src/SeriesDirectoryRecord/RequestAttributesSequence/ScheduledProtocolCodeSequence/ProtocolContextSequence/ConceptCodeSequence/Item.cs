@@ -600,43 +600,43 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// Every element here is flagged C, not M, although the table above lists M. So DoWrite
 			// writes an element only when it holds at least one value. If you change this flag to
 			// M, the element is written even when empty, and U stops it from being written at all.
-			m_CodeValue.Mandatory = Mandatories.C;
+			m_CodeValue.Mandatory = Mandatories.Optional;
 
 			// (0008,0102) Coding Scheme Designator SH 1 M
 			m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
-			m_CodingSchemeDesignator.Mandatory = Mandatories.C;
+			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
 			// (0008,0103) Coding Scheme Version SH 1 M
 			m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
-			m_CodingSchemeVersion.Mandatory = Mandatories.C;
+			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
 			// (0008,0104) Code Meaning LO 1 M
 			m_CodeMeaning = new LO(DicomTag.CodeMeaning);
-			m_CodeMeaning.Mandatory = Mandatories.C;
+			m_CodeMeaning.Mandatory = Mandatories.Optional;
 
 			// (0008,010F) Context Identifier CS 1 M
 			m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
-			m_ContextIdentifier.Mandatory = Mandatories.C;
+			m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
 			// (0008,0105) Mapping Resource CS 1 M
 			m_MappingResource = new CS(DicomTag.MappingResource);
-			m_MappingResource.Mandatory = Mandatories.C;
+			m_MappingResource.Mandatory = Mandatories.Optional;
 
 			// (0008,0106) Context Group Version DT 1 M
 			m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
-			m_ContextGroupVersion.Mandatory = Mandatories.C;
+			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
 			// (0008,010B) Context Group Extension Flag CS 1 M
 			m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
-			m_ContextGroupExtensionFlag.Mandatory = Mandatories.C;
+			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
 			// (0008,0107) Context Group Local Version DT 1 M
 			m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
-			m_ContextGroupLocalVersion.Mandatory = Mandatories.C;
+			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
 			// (0008,010D) Context Group Extension Creator UID UI 1 M
 			m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
-			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.C;
+			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 
 		}
 
@@ -724,77 +724,77 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// always written, even with zero values. Any other flag, such as the C set in Create,
 			// is written only when Count is above zero. For example, an item where only
 			// Set_CodeValue("X") was called writes just (0008,0100).
-			if (m_CodeValue.Mandatory != Mandatories.U) {
-				if (m_CodeValue.Mandatory == Mandatories.M ||
+			if (m_CodeValue.Mandatory != Mandatories.DontSend) {
+				if (m_CodeValue.Mandatory == Mandatories.ReqEmpty ||
 					m_CodeValue.Count > 0)
 				{
 					// DupFlag.Overwrite replaces an element with the same tag already in
 					// outputMsg, so calling DoWrite twice on the same Sequence does not add the
 					// element a second time.
-					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.CodeValue
+					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.CodeValue
 				}
 			}
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.U) {
-				if (m_CodingSchemeDesignator.Mandatory == Mandatories.M ||
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty ||
 					m_CodingSchemeDesignator.Count > 0)
 				{
-					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.CodingSchemeDesignator
+					outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.CodingSchemeDesignator
 				}
 			}
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.U) {
-				if (m_CodingSchemeVersion.Mandatory == Mandatories.M ||
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_CodingSchemeVersion.Count > 0)
 				{
-					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.CodingSchemeVersion
+					outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.CodingSchemeVersion
 				}
 			}
-			if (m_CodeMeaning.Mandatory != Mandatories.U) {
-				if (m_CodeMeaning.Mandatory == Mandatories.M ||
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+				if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty ||
 					m_CodeMeaning.Count > 0)
 				{
-					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.CodeMeaning
+					outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.CodeMeaning
 				}
 			}
-			if (m_ContextIdentifier.Mandatory != Mandatories.U) {
-				if (m_ContextIdentifier.Mandatory == Mandatories.M ||
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+				if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextIdentifier.Count > 0)
 				{
-					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.ContextIdentifier
+					outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.ContextIdentifier
 				}
 			}
-			if (m_MappingResource.Mandatory != Mandatories.U) {
-				if (m_MappingResource.Mandatory == Mandatories.M ||
+			if (m_MappingResource.Mandatory != Mandatories.DontSend) {
+				if (m_MappingResource.Mandatory == Mandatories.ReqEmpty ||
 					m_MappingResource.Count > 0)
 				{
-					outputMsg.Add(m_MappingResource, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.MappingResource
+					outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.MappingResource
 				}
 			}
-			if (m_ContextGroupVersion.Mandatory != Mandatories.U) {
-				if (m_ContextGroupVersion.Mandatory == Mandatories.M ||
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupVersion.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.ContextGroupVersion
+					outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.ContextGroupVersion
 				}
 			}
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.U) {
-				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.M ||
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionFlag.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.ContextGroupExtensionFlag
+					outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.ContextGroupExtensionFlag
 				}
 			}
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.U) {
-				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.M ||
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupLocalVersion.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.ContextGroupLocalVersion
+					outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.ContextGroupLocalVersion
 				}
 			}
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.U) {
-				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.M ||
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty ||
 					m_ContextGroupExtensionCreatorUID.Count > 0)
 				{
-					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Overwrite);  // Write ConceptCodeSequence.ContextGroupExtensionCreatorUID
+					outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.ContextGroupExtensionCreatorUID
 				}
 			}
 		}

@@ -83,7 +83,7 @@ public class Collection
         }
         catch (Exception Exc)
         {
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Critical)) LogMsg.Error(LogInfo.Subsystem, Exc);
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, Exc);
             Result = "*** Dump Error ***";
         }
 

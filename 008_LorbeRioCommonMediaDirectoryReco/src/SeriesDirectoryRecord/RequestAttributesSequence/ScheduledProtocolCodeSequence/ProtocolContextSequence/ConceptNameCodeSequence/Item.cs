@@ -471,28 +471,28 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             // SH elements are used for Code Value, Coding Scheme Designator and Coding Scheme
             // Version. Code Meaning is an LO element, so it is created as LO to allow longer text.
             m_CodeValue = new SH(0x00080100);
-            m_CodeValue.Mandatory = Mandatories.Conditional;
+            m_CodeValue.Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH(0x00080102);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.Conditional;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH(0x00080103);
-            m_CodingSchemeVersion.Mandatory = Mandatories.Conditional;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO(0x00080104);
-            m_CodeMeaning.Mandatory = Mandatories.Conditional;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS(0x0008010F);
-            m_ContextIdentifier.Mandatory = Mandatories.Conditional;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
             m_MappingResource = new CS(0x00080105);
-            m_MappingResource.Mandatory = Mandatories.Conditional;
+            m_MappingResource.Mandatory = Mandatories.Optional;
             // Both version fields are DT elements, which matches the DicomDateTime type of their
             // setters and getters.
             m_ContextGroupVersion = new DT(0x00080106);
-            m_ContextGroupVersion.Mandatory = Mandatories.Conditional;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS(0x0008010B);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Conditional;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT(0x00080107);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.Conditional;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             // The extension creator field is a UI element, read with UI as its only valid type.
             m_ContextGroupExtensionCreatorUID = new UI(0x0008010D);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Conditional;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
             return;
         }
 
@@ -541,86 +541,86 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         public void DoWrite(Sequence outputMsg)
         {
             // doWrite fields in Group 0008
-            if (m_CodeValue.Mandatory != Mandatories.NotAllowed)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
                 {
                     // The add is made with DupFlag.Allow, so it does not stop on a tag that the
                     // target sequence may already hold. The fields are added in the order they are
                     // declared here, not in ascending element order.
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.NotAllowed)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
                 {
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.NotAllowed)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
                 {
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_CodeMeaning.Mandatory != Mandatories.NotAllowed)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
                 {
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_ContextIdentifier.Mandatory != Mandatories.NotAllowed)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
                 {
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_MappingResource.Mandatory != Mandatories.NotAllowed)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
                 {
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_ContextGroupVersion.Mandatory != Mandatories.NotAllowed)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.NotAllowed)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.NotAllowed)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Replace);
                 }
             }
 
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.NotAllowed)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
                 {
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Allow);
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace);
                 }
             }
 

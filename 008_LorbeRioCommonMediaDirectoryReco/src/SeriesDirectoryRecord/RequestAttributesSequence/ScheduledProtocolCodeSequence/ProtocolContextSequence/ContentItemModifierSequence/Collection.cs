@@ -6,7 +6,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 	public class Collection
 	{
 		private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
-		private Mandatories m_Mandatory = Mandatories.NotAllowed;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 		public Item this[int index]
 		{
 			get
@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			Write(sq);
 			// Duplicates is passed, so the add does not refuse an element already in the message
 			// with this tag.
-			outputMsg.Add (sq, Sequence.DupFlag.Duplicates);
+			outputMsg.Add (sq, Sequence.DupFlag.Replace);
 		}
 
 		public Collection CopyTo(Collection to)

@@ -422,7 +422,7 @@ public class Item : ItemBase
    private void Create()
    {
       m_ValueType = new CS(DicomTag.ValueType);
-      m_ValueType.Mandatory = Mandatories.Mandatory_nonempty;
+      m_ValueType.Mandatory = Mandatories.Req;
       // The code sequence collections get no Mandatory setting here, so their write rule comes
       // from the collection's own default.
       m_ConceptNameCodeSequence = new global::LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.ConceptNameCodeSequence.Collection();
@@ -489,85 +489,85 @@ public class Item : ItemBase
    public void DoWrite(Sequence outputMsg)
    {
       // A field marked Unused is never written, even when it holds values.
-      if (m_ValueType.Mandatory != Mandatories.Unused)
+      if (m_ValueType.Mandatory != Mandatories.DontSend)
       {
          // A Mandatory_always field is written even when empty, as a zero-length element; any
          // other field is written only when it holds at least one value.
-         if (m_ValueType.Mandatory == Mandatories.Mandatory_always || m_ValueType.Count > 0)
+         if (m_ValueType.Mandatory == Mandatories.ReqEmpty || m_ValueType.Count > 0)
          {
             // NoDuplicate is passed so a second add of the same tag into this item is not accepted
             // as a repeat.
-            outputMsg.Add(m_ValueType, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_ValueType, Sequence.DupFlag.Error);
          }
       }
       // Code sequences go through their own Write so that each of their items is nested inside
       // this item's output.
-      if (m_ConceptNameCodeSequence.Mandatory != Mandatories.Unused)
+      if (m_ConceptNameCodeSequence.Mandatory != Mandatories.DontSend)
       {
-         if (m_ConceptNameCodeSequence.Mandatory == Mandatories.Mandatory_always || m_ConceptNameCodeSequence.Count > 0)
+         if (m_ConceptNameCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptNameCodeSequence.Count > 0)
          {
             m_ConceptNameCodeSequence.Write(outputMsg);
          }
       }
-      if (m_DateTime.Mandatory != Mandatories.Unused)
+      if (m_DateTime.Mandatory != Mandatories.DontSend)
       {
-         if (m_DateTime.Mandatory == Mandatories.Mandatory_always || m_DateTime.Count > 0)
+         if (m_DateTime.Mandatory == Mandatories.ReqEmpty || m_DateTime.Count > 0)
          {
-            outputMsg.Add(m_DateTime, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_DateTime, Sequence.DupFlag.Error);
          }
       }
-      if (m_Date.Mandatory != Mandatories.Unused)
+      if (m_Date.Mandatory != Mandatories.DontSend)
       {
-         if (m_Date.Mandatory == Mandatories.Mandatory_always || m_Date.Count > 0)
+         if (m_Date.Mandatory == Mandatories.ReqEmpty || m_Date.Count > 0)
          {
-            outputMsg.Add(m_Date, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_Date, Sequence.DupFlag.Error);
          }
       }
-      if (m_Time.Mandatory != Mandatories.Unused)
+      if (m_Time.Mandatory != Mandatories.DontSend)
       {
-         if (m_Time.Mandatory == Mandatories.Mandatory_always || m_Time.Count > 0)
+         if (m_Time.Mandatory == Mandatories.ReqEmpty || m_Time.Count > 0)
          {
-            outputMsg.Add(m_Time, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_Time, Sequence.DupFlag.Error);
          }
       }
-      if (m_PersonName.Mandatory != Mandatories.Unused)
+      if (m_PersonName.Mandatory != Mandatories.DontSend)
       {
-         if (m_PersonName.Mandatory == Mandatories.Mandatory_always || m_PersonName.Count > 0)
+         if (m_PersonName.Mandatory == Mandatories.ReqEmpty || m_PersonName.Count > 0)
          {
-            outputMsg.Add(m_PersonName, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_PersonName, Sequence.DupFlag.Error);
          }
       }
-      if (m_UID.Mandatory != Mandatories.Unused)
+      if (m_UID.Mandatory != Mandatories.DontSend)
       {
-         if (m_UID.Mandatory == Mandatories.Mandatory_always || m_UID.Count > 0)
+         if (m_UID.Mandatory == Mandatories.ReqEmpty || m_UID.Count > 0)
          {
-            outputMsg.Add(m_UID, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_UID, Sequence.DupFlag.Error);
          }
       }
-      if (m_TextValue.Mandatory != Mandatories.Unused)
+      if (m_TextValue.Mandatory != Mandatories.DontSend)
       {
-         if (m_TextValue.Mandatory == Mandatories.Mandatory_always || m_TextValue.Count > 0)
+         if (m_TextValue.Mandatory == Mandatories.ReqEmpty || m_TextValue.Count > 0)
          {
-            outputMsg.Add(m_TextValue, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_TextValue, Sequence.DupFlag.Error);
          }
       }
-      if (m_ConceptCodeSequence.Mandatory != Mandatories.Unused)
+      if (m_ConceptCodeSequence.Mandatory != Mandatories.DontSend)
       {
-         if (m_ConceptCodeSequence.Mandatory == Mandatories.Mandatory_always || m_ConceptCodeSequence.Count > 0)
+         if (m_ConceptCodeSequence.Mandatory == Mandatories.ReqEmpty || m_ConceptCodeSequence.Count > 0)
          {
             m_ConceptCodeSequence.Write(outputMsg);
          }
       }
-      if (m_NumericValue.Mandatory != Mandatories.Unused)
+      if (m_NumericValue.Mandatory != Mandatories.DontSend)
       {
-         if (m_NumericValue.Mandatory == Mandatories.Mandatory_always || m_NumericValue.Count > 0)
+         if (m_NumericValue.Mandatory == Mandatories.ReqEmpty || m_NumericValue.Count > 0)
          {
-            outputMsg.Add(m_NumericValue, Sequence.DupFlag.NoDuplicate);
+            outputMsg.Add(m_NumericValue, Sequence.DupFlag.Error);
          }
       }
-      if (m_MeasurementUnitsCodeSequence.Mandatory != Mandatories.Unused)
+      if (m_MeasurementUnitsCodeSequence.Mandatory != Mandatories.DontSend)
       {
-         if (m_MeasurementUnitsCodeSequence.Mandatory == Mandatories.Mandatory_always || m_MeasurementUnitsCodeSequence.Count > 0)
+         if (m_MeasurementUnitsCodeSequence.Mandatory == Mandatories.ReqEmpty || m_MeasurementUnitsCodeSequence.Count > 0)
          {
             m_MeasurementUnitsCodeSequence.Write(outputMsg);
          }

@@ -5,7 +5,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
     public class Collection
     {
         private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
-        private Mandatories m_Mandatory = Mandatories.Supported;
+        private Mandatories m_Mandatory = Mandatories.Unspecified;
 
         public Item this[int index]
         {
@@ -89,7 +89,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             }
             catch (System.Exception ex)
             {
-                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Err))
+                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     Logger.LogMsg.Error(LogInfo.Subsystem, ex);
                 strDump = "*** Dump Error ***";
             }
@@ -143,7 +143,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             Write(entries);
             // Adding with the Verify flag hands duplicate handling for this tag to the target
             // message rather than silently appending a second sequence.
-            outputMsg.Add(entries, Sequence.DupFlag.Verify);
+            outputMsg.Add(entries, Sequence.DupFlag.Error);
         }
         //
         // Copy items into another collection

@@ -475,27 +475,27 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         {
 			// Tag (0008,0100) matches case 0x0100 in ReadGroup0008.
 			m_CodeValue = new SH(new DicomTag(0x0008, 0x0100));
-			m_CodeValue.Mandatory=Mandatories.Type2;
+			m_CodeValue.Mandatory=Mandatories.Optional;
 			m_CodingSchemeDesignator = new SH(new DicomTag(0x0008, 0x0102));
-			m_CodingSchemeDesignator.Mandatory=Mandatories.Type2;
+			m_CodingSchemeDesignator.Mandatory=Mandatories.Optional;
 			m_CodingSchemeVersion = new SH(new DicomTag(0x0008, 0x0103));
-			m_CodingSchemeVersion.Mandatory=Mandatories.Type2;
+			m_CodingSchemeVersion.Mandatory=Mandatories.Optional;
 			m_CodeMeaning = new LO(new DicomTag(0x0008, 0x0104));
-			m_CodeMeaning.Mandatory=Mandatories.Type2;
+			m_CodeMeaning.Mandatory=Mandatories.Optional;
 			// ContextIdentifier is (0008,010F), numerically after the other tags here, yet it is
 			// created in fifth place; creation order has no effect on the tags themselves.
 			m_ContextIdentifier = new CS(new DicomTag(0x0008, 0x010F));
-			m_ContextIdentifier.Mandatory=Mandatories.Type2;
+			m_ContextIdentifier.Mandatory=Mandatories.Optional;
 			m_MappingResource = new CS(new DicomTag(0x0008, 0x0105));
-			m_MappingResource.Mandatory=Mandatories.Type2;
+			m_MappingResource.Mandatory=Mandatories.Optional;
 			m_ContextGroupVersion = new DT(new DicomTag(0x0008, 0x0106));
-			m_ContextGroupVersion.Mandatory=Mandatories.Type2;
+			m_ContextGroupVersion.Mandatory=Mandatories.Optional;
 			m_ContextGroupExtensionFlag = new CS(new DicomTag(0x0008, 0x010B));
-			m_ContextGroupExtensionFlag.Mandatory=Mandatories.Type2;
+			m_ContextGroupExtensionFlag.Mandatory=Mandatories.Optional;
 			m_ContextGroupLocalVersion = new DT(new DicomTag(0x0008, 0x0107));
-			m_ContextGroupLocalVersion.Mandatory=Mandatories.Type2;
+			m_ContextGroupLocalVersion.Mandatory=Mandatories.Optional;
 			m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x0008, 0x010D));
-			m_ContextGroupExtensionCreatorUID.Mandatory=Mandatories.Type2;
+			m_ContextGroupExtensionCreatorUID.Mandatory=Mandatories.Optional;
         }
         /// <summary>
         /// Always appends a new item to the output sequence before writing, so each call adds one
@@ -573,56 +573,56 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         { 
             // The same three-way test repeats for every field below; keep them in step if the
             // Mandatory handling changes for one element.
-            if( m_CodeValue.Mandatory != Mandatories.Absent )
+            if( m_CodeValue.Mandatory != Mandatories.DontSend )
             {
                 // For a Type1 element this adds it even with Count 0, producing an empty element
                 // in the output.
-                if( (m_CodeValue.Mandatory == Mandatories.Type1) || (m_CodeValue.Count > 0) )
+                if( (m_CodeValue.Mandatory == Mandatories.ReqEmpty) || (m_CodeValue.Count > 0) )
                     outputMsg.Add( m_CodeValue, Sequence.DupFlag.Replace) ; 
             }
-            if( m_CodingSchemeDesignator.Mandatory != Mandatories.Absent )
+            if( m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend )
             {
-                if( (m_CodingSchemeDesignator.Mandatory == Mandatories.Type1) || (m_CodingSchemeDesignator.Count > 0) )
+                if( (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeDesignator.Count > 0) )
                     outputMsg.Add( m_CodingSchemeDesignator, Sequence.DupFlag.Replace) ; 
             }
-            if( m_CodingSchemeVersion.Mandatory != Mandatories.Absent )
+            if( m_CodingSchemeVersion.Mandatory != Mandatories.DontSend )
             {
-                if( (m_CodingSchemeVersion.Mandatory == Mandatories.Type1) || (m_CodingSchemeVersion.Count > 0) )
+                if( (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty) || (m_CodingSchemeVersion.Count > 0) )
                     outputMsg.Add( m_CodingSchemeVersion, Sequence.DupFlag.Replace) ; 
             }
-            if( m_CodeMeaning.Mandatory != Mandatories.Absent )
+            if( m_CodeMeaning.Mandatory != Mandatories.DontSend )
             {
-                if( (m_CodeMeaning.Mandatory == Mandatories.Type1) || (m_CodeMeaning.Count > 0) )
+                if( (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty) || (m_CodeMeaning.Count > 0) )
                     outputMsg.Add( m_CodeMeaning, Sequence.DupFlag.Replace) ; 
             }
-            if( m_ContextIdentifier.Mandatory != Mandatories.Absent )
+            if( m_ContextIdentifier.Mandatory != Mandatories.DontSend )
             {
-                if( (m_ContextIdentifier.Mandatory == Mandatories.Type1) || (m_ContextIdentifier.Count > 0) )
+                if( (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty) || (m_ContextIdentifier.Count > 0) )
                     outputMsg.Add( m_ContextIdentifier, Sequence.DupFlag.Replace) ; 
             }
-            if( m_MappingResource.Mandatory != Mandatories.Absent )
+            if( m_MappingResource.Mandatory != Mandatories.DontSend )
             {
-                if( (m_MappingResource.Mandatory == Mandatories.Type1) || (m_MappingResource.Count > 0) )
+                if( (m_MappingResource.Mandatory == Mandatories.ReqEmpty) || (m_MappingResource.Count > 0) )
                     outputMsg.Add( m_MappingResource, Sequence.DupFlag.Replace) ; 
             }
-            if( m_ContextGroupVersion.Mandatory != Mandatories.Absent )
+            if( m_ContextGroupVersion.Mandatory != Mandatories.DontSend )
             {
-                if( (m_ContextGroupVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupVersion.Count > 0) )
+                if( (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupVersion.Count > 0) )
                     outputMsg.Add( m_ContextGroupVersion, Sequence.DupFlag.Replace) ; 
             }
-            if( m_ContextGroupExtensionFlag.Mandatory != Mandatories.Absent )
+            if( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend )
             {
-                if( (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionFlag.Count > 0) )
+                if( (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionFlag.Count > 0) )
                     outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace) ; 
             }
-            if( m_ContextGroupLocalVersion.Mandatory != Mandatories.Absent )
+            if( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend )
             {
-                if( (m_ContextGroupLocalVersion.Mandatory == Mandatories.Type1) || (m_ContextGroupLocalVersion.Count > 0) )
+                if( (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupLocalVersion.Count > 0) )
                     outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Replace) ; 
             }
-            if( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Absent )
+            if( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend )
             {
-                if( (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Type1) || (m_ContextGroupExtensionCreatorUID.Count > 0) )
+                if( (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty) || (m_ContextGroupExtensionCreatorUID.Count > 0) )
                     outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace) ; 
             }
         }

@@ -321,25 +321,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
             // and the element number in the low 16 bits, so 524544 is 0x00080100, which is group
             // 0008, element 0100, the same pair that ReadGroup0008 matches as case 256.
             m_CodeValue = new SH((DicomTag) 524544);
-            m_CodeValue.Mandatory = Mandatories.Conditional;
+            m_CodeValue.Mandatory = Mandatories.Optional;
             m_CodingSchemeDesignator = new SH((DicomTag) 524546);
-            m_CodingSchemeDesignator.Mandatory = Mandatories.Conditional;
+            m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
             m_CodingSchemeVersion = new SH((DicomTag) 524547);
-            m_CodingSchemeVersion.Mandatory = Mandatories.Conditional;
+            m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
             m_CodeMeaning = new LO((DicomTag) 524548);
-            m_CodeMeaning.Mandatory = Mandatories.Conditional;
+            m_CodeMeaning.Mandatory = Mandatories.Optional;
             m_ContextIdentifier = new CS((DicomTag) 524559);
-            m_ContextIdentifier.Mandatory = Mandatories.Conditional;
+            m_ContextIdentifier.Mandatory = Mandatories.Optional;
             m_MappingResource = new CS((DicomTag) 524549);
-            m_MappingResource.Mandatory = Mandatories.Conditional;
+            m_MappingResource.Mandatory = Mandatories.Optional;
             m_ContextGroupVersion = new DT((DicomTag) 524550);
-            m_ContextGroupVersion.Mandatory = Mandatories.Conditional;
+            m_ContextGroupVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionFlag = new CS((DicomTag) 524555);
-            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Conditional;
+            m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
             m_ContextGroupLocalVersion = new DT((DicomTag) 524551);
-            m_ContextGroupLocalVersion.Mandatory = Mandatories.Conditional;
+            m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
             m_ContextGroupExtensionCreatorUID = new UI((DicomTag) 524557);
-            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Conditional;
+            m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
         /// <summary>
         /// A new item is appended to the output sequence on every call, so writing the same Item
@@ -388,64 +388,64 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
         public void DoWrite(Sequence outputMsg)
         {
 
-            if (m_CodeValue.Mandatory != Mandatories.Invalid)
+            if (m_CodeValue.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0)
-                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Discard);
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
+                    outputMsg.Add(m_CodeValue, Sequence.DupFlag.Ignore);
 
             }
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Invalid)
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0)
-                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Discard);
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0)
+                    outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Ignore);
 
             }
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Invalid)
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0)
-                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Discard);
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0)
+                    outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Ignore);
 
             }
-            if (m_CodeMeaning.Mandatory != Mandatories.Invalid)
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend)
             {
-                if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0)
-                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Discard);
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0)
+                    outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Ignore);
 
             }
-            if (m_ContextIdentifier.Mandatory != Mandatories.Invalid)
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0)
-                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Discard);
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0)
+                    outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Ignore);
 
             }
-            if (m_MappingResource.Mandatory != Mandatories.Invalid)
+            if (m_MappingResource.Mandatory != Mandatories.DontSend)
             {
-                if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0)
-                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Discard);
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0)
+                    outputMsg.Add(m_MappingResource, Sequence.DupFlag.Ignore);
 
             }
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Discard);
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Ignore);
 
             }
-            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Discard);
+                if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionFlag, Sequence.DupFlag.Ignore);
 
             }
-            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0)
-                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Discard);
+                if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0)
+                    outputMsg.Add(m_ContextGroupLocalVersion, Sequence.DupFlag.Ignore);
 
             }
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Invalid)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend)
             {
-                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0)
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Discard);
+                if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0)
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Ignore);
 
             }
         }

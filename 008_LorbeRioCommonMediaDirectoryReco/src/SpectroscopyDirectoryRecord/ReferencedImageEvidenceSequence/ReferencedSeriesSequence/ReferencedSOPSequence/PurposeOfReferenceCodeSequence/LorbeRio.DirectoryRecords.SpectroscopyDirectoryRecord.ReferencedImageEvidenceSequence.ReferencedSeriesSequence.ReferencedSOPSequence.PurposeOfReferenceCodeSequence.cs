@@ -19,7 +19,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 	{
 		//	Member Vars
 		private ArrayList					m_Items = new ArrayList();
-		private Mandatories					m_Mandatory = Mandatories.Undefined;
+		private Mandatories					m_Mandatory = Mandatories.Unspecified;
 
 
 		//	Properties
@@ -142,7 +142,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// Items are written into the new SQ before it is added, and with DupFlag.Reject a
 			// second write to the same message will not add a second sequence.
 			Write( sq);
-			outputMsg.Add( sq, Sequence.DupFlag.Reject);
+			outputMsg.Add( sq, Sequence.DupFlag.Error);
 
 		}
 

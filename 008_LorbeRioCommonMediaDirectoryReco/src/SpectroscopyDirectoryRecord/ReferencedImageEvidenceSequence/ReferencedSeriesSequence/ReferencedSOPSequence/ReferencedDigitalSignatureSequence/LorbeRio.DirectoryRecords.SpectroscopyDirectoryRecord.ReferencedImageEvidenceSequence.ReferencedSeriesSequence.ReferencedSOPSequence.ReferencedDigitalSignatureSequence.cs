@@ -108,18 +108,18 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			// A Rejected element is never written, even if it has values. A Mandatory element is
 			// written even when empty. An Optional element is written only when Count is above 0.
-			if( m_DigitalSignatureUID.Mandatory != Mandatories.Rejected)
+			if( m_DigitalSignatureUID.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_DigitalSignatureUID.Mandatory == Mandatories.Mandatory) || (m_DigitalSignatureUID.Count > 0) )
+				if( (m_DigitalSignatureUID.Mandatory == Mandatories.ReqEmpty) || (m_DigitalSignatureUID.Count > 0) )
 				{
-					outputMsg.Add( m_DigitalSignatureUID, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_DigitalSignatureUID, Sequence.DupFlag.Error);
 				}
 			}
-			if( m_Signature.Mandatory != Mandatories.Rejected)
+			if( m_Signature.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_Signature.Mandatory == Mandatories.Mandatory) || (m_Signature.Count > 0) )
+				if( (m_Signature.Mandatory == Mandatories.ReqEmpty) || (m_Signature.Count > 0) )
 				{
-					outputMsg.Add( m_Signature, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_Signature, Sequence.DupFlag.Error);
 				}
 			}
 
@@ -187,7 +187,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 	{
 		//	Member Vars
 		private ArrayList					m_Items = new ArrayList();
-		private Mandatories					m_Mandatory = Mandatories.Undefined;
+		private Mandatories					m_Mandatory = Mandatories.Unspecified;
 
 
 		//	Properties
@@ -303,7 +303,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// Items are written into the new SQ before it is added, and DupFlag.Reject prevents a
 			// second copy of the sequence in the same message.
 			Write( sq);
-			outputMsg.Add( sq, Sequence.DupFlag.Reject);
+			outputMsg.Add( sq, Sequence.DupFlag.Error);
 
 		}
 

@@ -179,32 +179,32 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// Elements are written in tag order 0010, 0015, 0020, 0404. Rejected elements are
 			// skipped, Mandatory ones are always written, and Optional ones only when they hold
 			// values.
-			if( m_MACCalculationTransferSyntaxUID.Mandatory != Mandatories.Rejected)
+			if( m_MACCalculationTransferSyntaxUID.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_MACCalculationTransferSyntaxUID.Mandatory == Mandatories.Mandatory) || (m_MACCalculationTransferSyntaxUID.Count > 0) )
+				if( (m_MACCalculationTransferSyntaxUID.Mandatory == Mandatories.ReqEmpty) || (m_MACCalculationTransferSyntaxUID.Count > 0) )
 				{
-					outputMsg.Add( m_MACCalculationTransferSyntaxUID, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_MACCalculationTransferSyntaxUID, Sequence.DupFlag.Error);
 				}
 			}
-			if( m_MACAlgorithm.Mandatory != Mandatories.Rejected)
+			if( m_MACAlgorithm.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_MACAlgorithm.Mandatory == Mandatories.Mandatory) || (m_MACAlgorithm.Count > 0) )
+				if( (m_MACAlgorithm.Mandatory == Mandatories.ReqEmpty) || (m_MACAlgorithm.Count > 0) )
 				{
-					outputMsg.Add( m_MACAlgorithm, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_MACAlgorithm, Sequence.DupFlag.Error);
 				}
 			}
-			if( m_DataElementsSigned.Mandatory != Mandatories.Rejected)
+			if( m_DataElementsSigned.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_DataElementsSigned.Mandatory == Mandatories.Mandatory) || (m_DataElementsSigned.Count > 0) )
+				if( (m_DataElementsSigned.Mandatory == Mandatories.ReqEmpty) || (m_DataElementsSigned.Count > 0) )
 				{
-					outputMsg.Add( m_DataElementsSigned, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_DataElementsSigned, Sequence.DupFlag.Error);
 				}
 			}
-			if( m_MAC.Mandatory != Mandatories.Rejected)
+			if( m_MAC.Mandatory != Mandatories.DontSend)
 			{
-				if( (m_MAC.Mandatory == Mandatories.Mandatory) || (m_MAC.Count > 0) )
+				if( (m_MAC.Mandatory == Mandatories.ReqEmpty) || (m_MAC.Count > 0) )
 				{
-					outputMsg.Add( m_MAC, Sequence.DupFlag.Reject);
+					outputMsg.Add( m_MAC, Sequence.DupFlag.Error);
 				}
 			}
 
@@ -281,7 +281,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 	{
 		//	Member Vars
 		private ArrayList					m_Items = new ArrayList();
-		private Mandatories					m_Mandatory = Mandatories.Undefined;
+		private Mandatories					m_Mandatory = Mandatories.Unspecified;
 
 
 		//	Properties
@@ -397,7 +397,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 			// The sequence is filled before it is added, and DupFlag.Reject keeps a second write
 			// from adding a duplicate tag to the message.
 			Write( sq);
-			outputMsg.Add( sq, Sequence.DupFlag.Reject);
+			outputMsg.Add( sq, Sequence.DupFlag.Error);
 
 		}
 

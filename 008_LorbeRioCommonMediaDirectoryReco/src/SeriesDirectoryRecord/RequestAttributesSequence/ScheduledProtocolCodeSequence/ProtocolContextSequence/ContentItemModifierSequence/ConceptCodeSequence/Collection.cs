@@ -210,7 +210,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             // throws instead of replacing or merging.
             SQ dataElemSq=new SQ(DicomTag.ConceptCodeSequence);
             Write(dataElemSq);
-            outputMsg.Add(dataElemSq, Sequence.DupFlag.Throw);
+            outputMsg.Add(dataElemSq, Sequence.DupFlag.Error);
         }
 
         /// <summary>

@@ -316,53 +316,53 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         /// copy of each tag.
         /// </summary>
         public void DoWrite(Sequence outputMsg) {
-            if (m_CodeValue.Mandatory != Mandatories.Invalid) {
-                if (m_CodeValue.Mandatory == Mandatories.Must ||
+            if (m_CodeValue.Mandatory != Mandatories.DontSend) {
+                if (m_CodeValue.Mandatory == Mandatories.ReqEmpty ||
                     m_CodeValue.Count > 0)
                     outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);
             }
-            if (m_CodingSchemeDesignator.Mandatory != Mandatories.Invalid) {
-                if (m_CodingSchemeDesignator.Mandatory == Mandatories.Must ||
+            if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+                if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty ||
                     m_CodingSchemeDesignator.Count > 0)
                     outputMsg.Add(m_CodingSchemeDesignator, Sequence.DupFlag.Replace);
             }
-            if (m_CodingSchemeVersion.Mandatory != Mandatories.Invalid) {
-                if (m_CodingSchemeVersion.Mandatory == Mandatories.Must ||
+            if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+                if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty ||
                     m_CodingSchemeVersion.Count > 0)
                     outputMsg.Add(m_CodingSchemeVersion, Sequence.DupFlag.Replace);
             }
-            if (m_CodeMeaning.Mandatory != Mandatories.Invalid) {
-                if (m_CodeMeaning.Mandatory == Mandatories.Must ||
+            if (m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+                if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty ||
                     m_CodeMeaning.Count > 0)
                     outputMsg.Add(m_CodeMeaning, Sequence.DupFlag.Replace);
             }
-            if (m_ContextIdentifier.Mandatory != Mandatories.Invalid) {
-                if (m_ContextIdentifier.Mandatory == Mandatories.Must ||
+            if (m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+                if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty ||
                     m_ContextIdentifier.Count > 0)
                     outputMsg.Add(m_ContextIdentifier, Sequence.DupFlag.Replace);
             }
-            if (m_MappingResource.Mandatory != Mandatories.Invalid) {
-                if (m_MappingResource.Mandatory == Mandatories.Must ||
+            if (m_MappingResource.Mandatory != Mandatories.DontSend) {
+                if (m_MappingResource.Mandatory == Mandatories.ReqEmpty ||
                     m_MappingResource.Count > 0)
                     outputMsg.Add(m_MappingResource, Sequence.DupFlag.Replace);
             }
-            if (m_ContextGroupVersion.Mandatory != Mandatories.Invalid) {
-                if (m_ContextGroupVersion.Mandatory == Mandatories.Must ||
+            if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+                if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty ||
                     m_ContextGroupVersion.Count > 0)
                     outputMsg.Add(m_ContextGroupVersion, Sequence.DupFlag.Replace);
             }
-            if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.Invalid) {
-                if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.Must ||
+            if ( m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+                if ( m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty ||
                     m_ContextGroupExtensionFlag.Count > 0 )
                     outputMsg.Add( m_ContextGroupExtensionFlag, Sequence.DupFlag.Replace );
             }
-            if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.Invalid) {
-                if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.Must ||
+            if ( m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+                if ( m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty ||
                     m_ContextGroupLocalVersion.Count > 0)
                     outputMsg.Add( m_ContextGroupLocalVersion, Sequence.DupFlag.Replace );
             }
-            if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Invalid) {
-                if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Must ||
+            if ( m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+                if ( m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty ||
                     m_ContextGroupExtensionCreatorUID.Count > 0 )
                     outputMsg.Add( m_ContextGroupExtensionCreatorUID, Sequence.DupFlag.Replace );
             }

@@ -40,7 +40,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			}
 			catch(System.Exception e)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.MINIMAL))
+				if(LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{ LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e); }
 				return("*** Dump Error ***");
 			}
@@ -82,7 +82,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			// adds an empty sequence element.
 			LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(new LorbeRio.Common.Lib.DataElement.DicomTag(0x0040A043)); 
 			this.Write(outputSq); 
-			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.UNIQUE);
+			outputMsg.Add(outputSq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error);
 			
 		}
 		public Collection CopyTo(Collection to)
@@ -104,7 +104,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		{
 			this.m_Items.Clear();
 		}
-		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.OI;
+		private LorbeRio.Common.Lib.DataElement.Mandatories m_Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Unspecified;
 		public Item this[int index]
 		{
 			get

@@ -359,95 +359,95 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
         /// </summary>
         public void DoWrite(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
         {
-            if (m_CodeValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_CodeValue.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
                 // A Mandatory element with Count 0 is still added, so it goes out present but
                 // empty rather than being left out.
-                if ((m_CodeValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_CodeValue.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_CodeValue.Count > 0))
                 {
-                    outputMsg.Add(m_CodeValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_CodeValue, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_CodingSchemeDesignator.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_CodingSchemeDesignator.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_CodingSchemeDesignator.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_CodingSchemeDesignator.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_CodingSchemeDesignator.Count > 0))
                 {
-                    outputMsg.Add(m_CodingSchemeDesignator, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_CodingSchemeDesignator, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_CodingSchemeVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_CodingSchemeVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_CodingSchemeVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_CodingSchemeVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_CodingSchemeVersion.Count > 0))
                 {
-                    outputMsg.Add(m_CodingSchemeVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_CodingSchemeVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_CodeMeaning.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_CodeMeaning.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_CodeMeaning.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_CodeMeaning.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_CodeMeaning.Count > 0))
                 {
-                    outputMsg.Add(m_CodeMeaning, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_CodeMeaning, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextIdentifier.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_ContextIdentifier.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ContextIdentifier.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_ContextIdentifier.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_ContextIdentifier.Count > 0))
                 {
-                    outputMsg.Add(m_ContextIdentifier, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_ContextIdentifier, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_MappingResource.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_MappingResource.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_MappingResource.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_MappingResource.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_MappingResource.Count > 0))
                 {
-                    outputMsg.Add(m_MappingResource, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_MappingResource, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_ContextGroupVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ContextGroupVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_ContextGroupVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_ContextGroupVersion.Count > 0))
                 {
-                    outputMsg.Add(m_ContextGroupVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_ContextGroupVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupExtensionFlag.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_ContextGroupExtensionFlag.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ContextGroupExtensionFlag.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_ContextGroupExtensionFlag.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_ContextGroupExtensionFlag.Count > 0))
                 {
-                    outputMsg.Add(m_ContextGroupExtensionFlag, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_ContextGroupExtensionFlag, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupLocalVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_ContextGroupLocalVersion.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ContextGroupLocalVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_ContextGroupLocalVersion.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_ContextGroupLocalVersion.Count > 0))
                 {
-                    outputMsg.Add(m_ContextGroupLocalVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_ContextGroupLocalVersion, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         
-            if (m_ContextGroupExtensionCreatorUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.NotUsed)
+            if (m_ContextGroupExtensionCreatorUID.Mandatory != LorbeRio.Common.Lib.DataElement.Mandatories.DontSend)
             {
-                if ((m_ContextGroupExtensionCreatorUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.Mandatory)
+                if ((m_ContextGroupExtensionCreatorUID.Mandatory == LorbeRio.Common.Lib.DataElement.Mandatories.ReqEmpty)
                     || (m_ContextGroupExtensionCreatorUID.Count > 0))
                 {
-                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.ReplaceIfDuplicated);
+                    outputMsg.Add(m_ContextGroupExtensionCreatorUID, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Replace);
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// <summary>
 		/// Type3 by default; this class only stores the setting and never checks it.
 		/// </summary>
-		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Type3;
+		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
 
 		#region Methods
 		public Item this[int index]

@@ -278,53 +278,53 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		/// </summary>
 		public void DoWrite (Lib.DataElement.Sequence outputMsg) {
 			// Same rule for every element below, in the same fixed order.
-			if (m_CodeValue.Mandatory != Mandatories.Unused) {
-				if (m_CodeValue.Mandatory == Mandatories.Mandatory || m_CodeValue.Count > 0) {
+			if (m_CodeValue.Mandatory != Mandatories.DontSend) {
+				if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0) {
 					outputMsg.Add (m_CodeValue, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_CodingSchemeDesignator.Mandatory != Mandatories.Unused) {
-				if (m_CodingSchemeDesignator.Mandatory == Mandatories.Mandatory || m_CodingSchemeDesignator.Count > 0) {
+			if (m_CodingSchemeDesignator.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeDesignator.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeDesignator.Count > 0) {
 					outputMsg.Add (m_CodingSchemeDesignator, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_CodingSchemeVersion.Mandatory != Mandatories.Unused) {
-				if (m_CodingSchemeVersion.Mandatory == Mandatories.Mandatory || m_CodingSchemeVersion.Count > 0) {
+			if (m_CodingSchemeVersion.Mandatory != Mandatories.DontSend) {
+				if (m_CodingSchemeVersion.Mandatory == Mandatories.ReqEmpty || m_CodingSchemeVersion.Count > 0) {
 					outputMsg.Add (m_CodingSchemeVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_CodeMeaning.Mandatory != Mandatories.Unused) {
-				if (m_CodeMeaning.Mandatory == Mandatories.Mandatory || m_CodeMeaning.Count > 0) {
+			if (m_CodeMeaning.Mandatory != Mandatories.DontSend) {
+				if (m_CodeMeaning.Mandatory == Mandatories.ReqEmpty || m_CodeMeaning.Count > 0) {
 					outputMsg.Add (m_CodeMeaning, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ContextIdentifier.Mandatory != Mandatories.Unused) {
-				if (m_ContextIdentifier.Mandatory == Mandatories.Mandatory || m_ContextIdentifier.Count > 0) {
+			if (m_ContextIdentifier.Mandatory != Mandatories.DontSend) {
+				if (m_ContextIdentifier.Mandatory == Mandatories.ReqEmpty || m_ContextIdentifier.Count > 0) {
 					outputMsg.Add (m_ContextIdentifier, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_MappingResource.Mandatory != Mandatories.Unused) {
-				if (m_MappingResource.Mandatory == Mandatories.Mandatory || m_MappingResource.Count > 0) {
+			if (m_MappingResource.Mandatory != Mandatories.DontSend) {
+				if (m_MappingResource.Mandatory == Mandatories.ReqEmpty || m_MappingResource.Count > 0) {
 					outputMsg.Add (m_MappingResource, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ContextGroupVersion.Mandatory != Mandatories.Unused) {
-				if (m_ContextGroupVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupVersion.Count > 0) {
+			if (m_ContextGroupVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupVersion.Count > 0) {
 					outputMsg.Add (m_ContextGroupVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.Unused) {
-				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionFlag.Count > 0) {
+			if (m_ContextGroupExtensionFlag.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionFlag.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionFlag.Count > 0) {
 					outputMsg.Add (m_ContextGroupExtensionFlag, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.Unused) {
-				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.Mandatory || m_ContextGroupLocalVersion.Count > 0) {
+			if (m_ContextGroupLocalVersion.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupLocalVersion.Mandatory == Mandatories.ReqEmpty || m_ContextGroupLocalVersion.Count > 0) {
 					outputMsg.Add (m_ContextGroupLocalVersion, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
-			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.Unused) {
-				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.Mandatory || m_ContextGroupExtensionCreatorUID.Count > 0) {
+			if (m_ContextGroupExtensionCreatorUID.Mandatory != Mandatories.DontSend) {
+				if (m_ContextGroupExtensionCreatorUID.Mandatory == Mandatories.ReqEmpty || m_ContextGroupExtensionCreatorUID.Count > 0) {
 					outputMsg.Add (m_ContextGroupExtensionCreatorUID, Lib.DataElement.Sequence.DupFlag.Replace);
 				}
 			}
