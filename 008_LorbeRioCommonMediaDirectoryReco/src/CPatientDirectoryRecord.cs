@@ -4,9 +4,7 @@ using System.Collections.Generic;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.ApplicationEntity;
 
-using Pririren.Crypto;
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Text;
-using ErrorCodeE = global::LorbeRio.Logger.ErrorCode;
 using LogMsg = global::LorbeRio.Logger.LogMsg;
 using LogLevel = global::LorbeRio.Logger.LogLevel;
-using LogSys = global::LorbeRio.Logger.LogSys;
-using Crypto = global::Pririren.Crypto;
 
 using global::LorbeRio.Common.Lib;
 using global::LorbeRio.Common.Lib.DataElement;
@@ -365,7 +362,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             // Description and creator name are Mandatory, so DoWrite emits them even when no value
             // was set.
             m_ContentDescription.Mandatory = Mandatories.ReqEmpty;
-            m_ContentCreatorsName = new PN(DicomTag.ContentCreatorsName);
+            m_ContentCreatorsName = new PN(DicomTag.ContentCreatorName);
             m_ContentCreatorsName.Mandatory = Mandatories.ReqEmpty;
             // The two sequence collections get no Mandatory level here, so whether they are
             // written rests on the collection's own default.

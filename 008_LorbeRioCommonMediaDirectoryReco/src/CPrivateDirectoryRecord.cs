@@ -1,10 +1,7 @@
 using System;
 using System.Text;
-using ErrorCodeE = global::LorbeRio.Logger.ErrorCode;
 using LogMsg = global::LorbeRio.Logger.LogMsg;
 using LogLevel = global::LorbeRio.Logger.LogLevel;
-using LogSys = global::LorbeRio.Logger.LogSys;
-using Crypto = global::Pririren.Crypto;
 using System.IO;
 
 using global::LorbeRio.Common.Lib;

@@ -1,7 +1,6 @@
 namespace LorbeRio . Common . Media . DirectoryRecords
 {
    using LorbeRio . Common . Lib . DataElement;
-   using LorbeRio . Common . Lib . MetaData;
    using System;
    using System . Collections;
    using System . IO;

@@ -224,10 +224,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords
         {
             // The Mandatory levels set here drive DoWrite. Only InstanceNumber (Mandatory1) is
             // written even when empty; the others go out only once they hold a value.
-            m_SpecificCharacterSet = new CS( SpecificCharacterSetTags.SpecificCharacterSetTag ) { Mandatory = Mandatories.Optional };
-            m_ContentDate = new DA( ContentDateTags.ContentDateTag ) { Mandatory = Mandatories.Unspecified };
-            m_ContentTime = new TM( ContentTimeTags.ContentTimeTag ) { Mandatory = Mandatories.Unspecified };
-            m_InstanceNumber = new IS( InstanceNumberTags.InstanceNumberTag ) { Mandatory = Mandatories.ReqEmpty };
+            m_SpecificCharacterSet = new CS( DicomTag.SpecificCharacterSet ) { Mandatory = Mandatories.Optional };
+            m_ContentDate = new DA( DicomTag.ContentDate ) { Mandatory = Mandatories.Unspecified };
+            m_ContentTime = new TM( DicomTag.ContentTime ) { Mandatory = Mandatories.Unspecified };
+            m_InstanceNumber = new IS( DicomTag.InstanceNumber ) { Mandatory = Mandatories.ReqEmpty };
             m_IconImageSequence = new Collection();
         }
 
@@ -273,19 +273,19 @@ private void ReadGroup0008( Group group )
 		// elements are ignored.
 		switch( dataElement.Tag.Element )
 		{
-			case SpecificCharacterSetTags.ElementNumber:
+			case 0x0005:
 				// The field is passed by ref so SetDataElement can replace the field itself, not
 				// only its values.
 				SetDataElement( ref m_SpecificCharacterSet, dataElement, 
 					typeof( CS ) );
 				break;
 
-			case ContentDateTags.ElementNumber:
+			case 0x0023:
 				SetDataElement( ref m_ContentDate, dataElement, 
 					typeof( DA ) );
 				break;
 
-			case ContentTimeTags.ElementNumber:
+			case 0x0033:
 				SetDataElement( ref m_ContentTime, dataElement, 
 					typeof( TM ) );
 				break;
@@ -303,7 +303,7 @@ private void ReadGroup0020( Group group )
 	{
 		switch( dataElement.Tag.Element )
 		{
-			case InstanceNumberTags.ElementNumber:
+			case 0x0013:
 				SetDataElement( ref m_InstanceNumber, dataElement, 
 					typeof( IS ) );
 				break;
@@ -321,7 +321,7 @@ private void ReadGroup0088( Group group )
 	{
 		switch( dataElement.Tag.Element )
 		{
-			case IconImageSequenceTags.ElementNumber:
+			case 0x0200:
 				// Only an SQ element is read at this tag. Its items are appended to any icons
 				// already held.
 				if( dataElement is SQ sq )

@@ -478,7 +478,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			} catch (Exception exception) {
 				// The error is logged only when the subsystem's level allows Detail. The fallback
 				// text is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 					LogMsg.Error(LogInfo.Subsystem, exception);
 				return "*** Dump Error ***";
 			}

@@ -128,7 +128,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
       m_MIMETypeOfEncapsulatedDocument = new LO(DicomTag.MIMETypeOfEncapsulatedDocument);
       m_MIMETypeOfEncapsulatedDocument.Mandatory = Mandatories.Optional;
 
-      m_AcquisitionDatetime = new DT(DicomTag.AcquisitionDatetime);
+      m_AcquisitionDatetime = new DT(DicomTag.AcquisitionDateTime);
       m_AcquisitionDatetime.Mandatory = Mandatories.ReqEmpty;
 
       m_BurnedInAnnotation = new CS(DicomTag.BurnedInAnnotation);

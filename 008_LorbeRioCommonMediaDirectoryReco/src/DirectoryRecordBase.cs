@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.EnumTypes;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
 using DataElement = LorbeRio.Common.Lib.DataElement;

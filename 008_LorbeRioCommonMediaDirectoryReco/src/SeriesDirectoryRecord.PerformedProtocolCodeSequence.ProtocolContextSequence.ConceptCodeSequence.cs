@@ -225,7 +225,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			{
 				// An empty collection still produces an empty ConceptCodeSequence element, because
 				// the SQ is created and added before any item check.
-				SQ outputSq = new SQ(DicomTags.ConceptCodeSequence);
+				SQ outputSq = new SQ(DicomTag.ConceptCodeSequence);
 				Write(outputSq);
 				// ACCEPT_DUP_NEW is passed so a ConceptCodeSequence element already in outputMsg
 				// is handled by that flag rather than left unchanged, which matters when Write is

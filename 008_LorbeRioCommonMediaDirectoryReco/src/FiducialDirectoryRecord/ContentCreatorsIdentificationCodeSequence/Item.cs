@@ -234,10 +234,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 		private void Create ()
 		{
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodes.Collection ();
-			m_PersonsAddress = new DataElement.ST (DicomTag.PersonsAddress);
+			m_PersonsAddress = new DataElement.ST (DicomTag.PersonAddress);
 			// Cond makes DoWrite skip this element while it is empty.
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
-			m_PersonsTelephoneNumbers = new DataElement.LO (DicomTag.PersonsTelephoneNumbers);
+			m_PersonsTelephoneNumbers = new DataElement.LO (DicomTag.PersonTelephoneNumbers);
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new DataElement.LO (DicomTag.InstitutionName);
 			m_InstitutionName.Mandatory = Mandatories.Optional;
@@ -656,7 +656,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Content
 		{
 			// A fresh sequence element is built on every call. Replace means it overwrites any
 			// earlier element with the same tag in the message.
-			SQ outputSq = new SQ (DicomTag.ContentCreatorsIdentificationCodeSequence);
+			SQ outputSq = new SQ (DicomTag.ContentCreatorIdentificationCodeSequence);
 			Write (outputSq);
 			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);
 		}

@@ -360,34 +360,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Derivation
         /// </summary>
         private void Create()
         {
-            m_CodeValue = new SH(ConstTag.CodeValue);
+            m_CodeValue = new SH(DicomTag.CodeValue);
             m_CodeValue.Mandatory = Mandatories.Optional;
 
-            m_CodingSchemeDesignator = new SH(ConstTag.CodingSchemeDesignator);
+            m_CodingSchemeDesignator = new SH(DicomTag.CodingSchemeDesignator);
             m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
 
-            m_CodingSchemeVersion = new SH(ConstTag.CodingSchemeVersion);
+            m_CodingSchemeVersion = new SH(DicomTag.CodingSchemeVersion);
             m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
 
-            m_CodeMeaning = new LO(ConstTag.CodeMeaning);
+            m_CodeMeaning = new LO(DicomTag.CodeMeaning);
             m_CodeMeaning.Mandatory = Mandatories.Optional;
 
-            m_ContextIdentifier = new CS(ConstTag.ContextIdentifier);
+            m_ContextIdentifier = new CS(DicomTag.ContextIdentifier);
             m_ContextIdentifier.Mandatory = Mandatories.Optional;
 
-            m_MappingResource = new CS(ConstTag.MappingResource);
+            m_MappingResource = new CS(DicomTag.MappingResource);
             m_MappingResource.Mandatory = Mandatories.Optional;
 
-            m_ContextGroupVersion = new DT(ConstTag.ContextGroupVersion);
+            m_ContextGroupVersion = new DT(DicomTag.ContextGroupVersion);
             m_ContextGroupVersion.Mandatory = Mandatories.Optional;
 
-            m_ContextGroupExtensionFlag = new CS(ConstTag.ContextGroupExtensionFlag);
+            m_ContextGroupExtensionFlag = new CS(DicomTag.ContextGroupExtensionFlag);
             m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
 
-            m_ContextGroupLocalVersion = new DT(ConstTag.ContextGroupLocalVersion);
+            m_ContextGroupLocalVersion = new DT(DicomTag.ContextGroupLocalVersion);
             m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
 
-            m_ContextGroupExtensionCreatorUID = new UI(ConstTag.ContextGroupExtensionCreatorUID);
+            m_ContextGroupExtensionCreatorUID = new UI(DicomTag.ContextGroupExtensionCreatorUID);
             m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
         }
 

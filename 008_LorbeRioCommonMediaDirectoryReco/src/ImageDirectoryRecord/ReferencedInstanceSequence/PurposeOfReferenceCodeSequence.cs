@@ -5,16 +5,10 @@ using System.Collections;
 using LorbeRio.Common.Lib;
 using LorbeRio.Logger;
 
-using DicomStrings = LorbeRio.Common.Lib.DataElement.DicomStrings;
-using DataElementDictionary = LorbeRio.Common.Lib.DataElement.Dictionary;
 
-using DicomDefaults = LorbeRio.Common.Lib.DataElement.DicomDefaults;
-using ConstField = LorbeRio.Common.Lib.DataElement.ConstField;
 
 using DicomTag = LorbeRio.Common.Lib.DataElement.DicomTag;
-using DataElement = LorbeRio.Common.Lib.DataElement.DataElement;
 using DataElementBase = LorbeRio.Common.Lib.DataElement.DataElementBase;
-using Element = LorbeRio.Common.Lib.DataElement.Element;
 using Group = LorbeRio.Common.Lib.DataElement.Group;
 using Mandatories = LorbeRio.Common.Lib.DataElement.Mandatories;
 using SQ = LorbeRio.Common.Lib.DataElement.SQ;

@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         /// </summary>
         public void Write(Sequence outputMsg)
         {
-            SQ sq = new SQ(DicomTag.ui16BreedRegistrationSequence);
+            SQ sq = new SQ(DicomTag.BreedRegistrationSequence);
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }

@@ -83,7 +83,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         }
         private void Create()
         {
-            m_BreedRegistrationNumber = new LO(DicomTag.ui16BreedRegistrationNumber);
+            m_BreedRegistrationNumber = new LO(DicomTag.BreedRegistrationNumber);
             // Conditional makes DoWrite skip the number while it has no value; Mandatory would
             // write it even when empty.
             m_BreedRegistrationNumber.Mandatory = Mandatories.Optional;
@@ -137,12 +137,12 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
                 ushort nElement = dc.Tag.Element;
                 switch(nElement)
                 {
-                    case unchecked((ushort)DicomTag.ui16BreedRegistrationNumber):
+                    case unchecked((ushort)DicomTag.BreedRegistrationNumber):
                         AllowedVRs = new Type[]{typeof(LO)};
                         // Only LO is given as an allowed VR for the registration number.
                         SetDataElement(ref m_BreedRegistrationNumber, dc, AllowedVRs);
                         break;
-                    case unchecked((ushort)DicomTag.ui16BreedRegistryCodeSequence):
+                    case unchecked((ushort)DicomTag.BreedRegistryCodeSequence):
                         if(dc is SQ)
                         {
                             // Read appends to the existing registry codes, so reading into a used

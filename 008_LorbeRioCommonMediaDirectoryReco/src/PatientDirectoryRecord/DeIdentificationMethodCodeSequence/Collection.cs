@@ -182,7 +182,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.DeIdenti
             // A fresh SQ tagged DeIdentificationMethodCodeSequence is filled and then added with
             // Replace, so writing twice into the same message leaves one copy of the sequence
             // rather than two.
-            var sq = new SQ(DicomTag.DeIdentificationMethodCodeSequence);
+            var sq = new SQ(DicomTag.DeidentificationMethodCodeSequence);
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
 

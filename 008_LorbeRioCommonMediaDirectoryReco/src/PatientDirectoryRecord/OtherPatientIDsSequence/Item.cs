@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 	using System;
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.IOD.Module;
-	using LorbeRio.Common.Lib.IOD.Macro;
 	using LorbeRio.Common.Lib.DataElement;
 
 	/// <summary>
@@ -153,7 +152,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 		/// </summary>
 		void Create()
 		{
-			m_PatientsName = new PN( (uint)Tags.PatientsName );
+			m_PatientsName = new PN( (uint)Tags.PatientName );
 			// Optional means the element is written only when it has a value, as DoWrite checks.
 			m_PatientsName.Mandatory = Mandatories.Optional;
 
@@ -272,7 +271,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 				{				
 					// SetDataElement receives the accepted type list, PN here, and replaces the
 					// field by reference.
-					case (ushort)Tags.PatientsName: keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
+					case (ushort)Tags.PatientName: keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
 					case (ushort)Tags.IssuerOfPatientID: keywords = new Type[] { typeof(LO) }; base.SetDataElement(ref m_IssuerOfPatientID, de, keywords); break;
 					case (ushort)Tags.TypeOfPatientID: keywords = new Type[] { typeof(CS) }; base.SetDataElement(ref m_TypeOfPatientID, de, keywords); break;
 

@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientB
         /// </summary>
         public void Write(Sequence outputMsg)
         {
-            SQ sq = new SQ(DicomTag.ui16PatientBreedCodeSequence);
+            SQ sq = new SQ(DicomTag.PatientBreedCodeSequence);
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }

@@ -171,7 +171,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.PatientS
 		{
 			// A new SQ element is built on every call; items are written into it before it is
 			// attached to the output sequence.
-			SQ outputSq = new SQ(TagId.PatientSpeciesCodeSequence);
+			SQ outputSq = new SQ(DicomTag.PatientSpeciesCodeSequence);
 
 			Write(outputSq);
 			// The overwrite flag replaces any existing Patient Species Code Sequence element in

@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RawDataDirectoryRecord.IconImag
 		/// </summary>
 		public void Write( Sequence outputMsg )
 		{
-			SQ outputSq = new SQ( IconImageSequenceTags.IconImageSequenceTag );
+			SQ outputSq = new SQ( DicomTag.IconImageSequence );
 			Write( outputSq );
 			// ReplaceIfExists swaps out an IconImageSequence already in outputMsg instead of
 			// adding a second one. An empty collection still writes an empty SQ.

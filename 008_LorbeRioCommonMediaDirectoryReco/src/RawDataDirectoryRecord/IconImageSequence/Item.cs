@@ -1,7 +1,6 @@
 using System;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Common.Lib.DataElement;
 namespace LorbeRio.Common.Media.DirectoryRecords.RawDataDirectoryRecord.IconImageSequence
 {

@@ -148,7 +148,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.IconImage
 		public void Write(Sequence outputMsg)
 		{
 			// Create a new SQ element with the appropriate tag
-			SQ sq = new SQ( Tag.IconImageSequence );
+			SQ sq = new SQ( DicomTag.IconImageSequence );
 			this.Write(sq);
 			// The SQ is added even when it holds no items.
 			outputMsg.Add( sq, Sequence.DupFlag.Error );

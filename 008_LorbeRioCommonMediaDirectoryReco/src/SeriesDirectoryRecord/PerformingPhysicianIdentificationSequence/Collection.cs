@@ -146,7 +146,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 		public void Write(Sequence outputMsg)
 		{
 			// Create a new SQ element with the appropriate tag
-			SQ sq = new SQ( Tag.PerformingPhysicianIdentificationSequence );
+			SQ sq = new SQ( DicomTag.PerformingPhysicianIdentificationSequence );
 			this.Write(sq);
 			// Written even with zero items; DoWrite in the owner decides whether to call this.
 			outputMsg.Add( sq, Sequence.DupFlag.Error );

@@ -252,15 +252,15 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 		private void Create()
 		{
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-			m_PersonsAddress = new ST( Tag.PersonsAddress );
+			m_PersonsAddress = new ST( DicomTag.PersonsAddress );
 			// Only the four text elements are marked Required; the two code sequences keep the
 			// requirement their collections start with.
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
-			m_PersonsTelephoneNumbers = new LO( Tag.PersonsTelephoneNumbers );
+			m_PersonsTelephoneNumbers = new LO( DicomTag.PersonsTelephoneNumbers );
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
-			m_InstitutionName = new LO( Tag.InstitutionName );
+			m_InstitutionName = new LO( DicomTag.InstitutionName );
 			m_InstitutionName.Mandatory = Mandatories.Optional;
-			m_InstitutionAddress = new ST( Tag.InstitutionAddress );
+			m_InstitutionAddress = new ST( DicomTag.InstitutionAddress );
 			m_InstitutionAddress.Mandatory = Mandatories.Optional;
 			m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection();
 		}

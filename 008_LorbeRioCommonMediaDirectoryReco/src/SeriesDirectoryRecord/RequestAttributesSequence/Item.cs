@@ -3,7 +3,6 @@ using LorbeRio.Common.Lib.IOD.Module;
 using DSDR = LorbeRio.Common.Lib.DataElement;
 using DSDRM = LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence;
 
-using Lgr = LorbeRio.Logger.Library;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence
 {

@@ -230,10 +230,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       m_PersonIdentificationCodeSequence 
         = new PersonIdentificationCodeSequence.Collection();
 
-      m_PersonsAddress = new ST(DicomTag.PersonsAddress);
+      m_PersonsAddress = new ST(DicomTag.PersonAddress);
       m_PersonsAddress.Mandatory = mandatories.Optional;
 
-      m_PersonsTelephoneNumbers = new LO(DicomTag.PersonsTelephoneNumbers);
+      m_PersonsTelephoneNumbers = new LO(DicomTag.PersonTelephoneNumbers);
       m_PersonsTelephoneNumbers.Mandatory = mandatories.Optional;
 
       m_InstitutionName = new LO(DicomTag.InstitutionName);

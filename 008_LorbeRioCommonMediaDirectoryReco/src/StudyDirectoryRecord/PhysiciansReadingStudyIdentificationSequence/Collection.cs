@@ -147,7 +147,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         public void Write(Sequence outputMsg) {
             // The SQ element is added to the message even when the collection is empty; the caller
             // decides whether to call this.
-            SQ sq = new SQ(Dicom.PhysiciansReadingStudyIdentificationSequence);
+            SQ sq = new SQ(DicomTag.PhysiciansReadingStudyIdentificationSequence);
             Write(sq);
             outputMsg.Add(sq);
         }

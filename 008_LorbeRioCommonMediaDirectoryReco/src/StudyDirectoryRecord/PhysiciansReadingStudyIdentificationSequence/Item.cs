@@ -291,13 +291,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// </summary>
         private void Create() {
             m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-            m_PersonsAddress = new ST(Dicom.PersonsAddress);
+            m_PersonsAddress = new ST(DicomTag.PersonsAddress);
             m_PersonsAddress.Mandatory = DataElement.Mandatories.Optional;
-            m_PersonsTelephoneNumbers = new LO(Dicom.PersonsTelephoneNumbers);
+            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonsTelephoneNumbers);
             m_PersonsTelephoneNumbers.Mandatory = DataElement.Mandatories.Optional;
-            m_InstitutionName = new LO(Dicom.InstitutionName);
+            m_InstitutionName = new LO(DicomTag.InstitutionName);
             m_InstitutionName.Mandatory = DataElement.Mandatories.Optional;
-            m_InstitutionAddress = new ST(Dicom.InstitutionAddress);
+            m_InstitutionAddress = new ST(DicomTag.InstitutionAddress);
             m_InstitutionAddress.Mandatory = DataElement.Mandatories.Optional;
             m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection();
         }

@@ -6,8 +6,6 @@ using LorbeRio.Logger;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.UID;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module;
 
 using LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringPhysicianIdentificationSequence.PersonIdentificationCodeSequence;
@@ -16,7 +14,6 @@ using LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringPhysi
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringPhysicianIdentificationSequence {
 	
-	using LogInfo = LorbeRio.Common.Media.MediaLogInfo;
 
 
 	public class Item : ItemBase

@@ -125,7 +125,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.Referenced
  
 		public void Write(Sequence outputMsg)
 		{
-			SQ OutputSq = new SQ(Dictionary.PurposeOfReferenceCodeSequence);
+			SQ OutputSq = new SQ(DicomTag.PurposeOfReferenceCodeSequence);
 			Write(OutputSq);
 			// Replace means any PurposeOfReferenceCodeSequence already in the message is
 			// overwritten, not merged; an empty collection still writes an empty sequence.

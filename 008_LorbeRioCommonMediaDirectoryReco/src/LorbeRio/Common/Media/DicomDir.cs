@@ -337,7 +337,7 @@ namespace LorbeRio.Common.Media
             CPatientDirectoryRecord patientRec = FindPatient(patientId, m_DirectoryRecords);
             if (null != patientRec) return patientRec;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Patient Directory Record for patient '{0}'",
                                 patientId[0]);
@@ -387,7 +387,7 @@ namespace LorbeRio.Common.Media
             var studyRecord = FindStudy(studyInstanceUid, patientRecord.Children);
             if (null != studyRecord) return studyRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Study Directory Record for StudyInstance '{0}'",
                                 studyInstanceUid[0]);
@@ -436,7 +436,7 @@ namespace LorbeRio.Common.Media
             CSeriesDirectoryRecord seriesRecord = FindSeries(seriesInstanceUid, studyRecord.Children);
             if (null != seriesRecord) return seriesRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Series Directory Record for SeriesInstance '{0}'",
                                 seriesInstanceUid[0]);
@@ -480,7 +480,7 @@ namespace LorbeRio.Common.Media
             CImageDirectoryRecord imageRecord = FindImage(sopInstanceUID, seriesRecord.Children);
             if (null != imageRecord) return imageRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Image Directory Record for ImageInstance '{0}'",
                                 sopInstanceUID[0]);
@@ -586,9 +586,9 @@ namespace LorbeRio.Common.Media
                         switch (tag)
                         {
                             // OffsetOfReferencedLowerLevelDirectoryEntity
-                            case DicomTag.DirectoryOffsetOfReferencedLowerLevelDirectoryEntity:
+                            case DicomTag.OffsetOfReferencedLowerLevelDirectoryEntity:
                             // OffsetOfTheNextDirectoryRecord
-                            case DicomTag.DirectoryOffsetOfTheNextDirectoryRecord:
+                            case DicomTag.OffsetOfTheNextDirectoryRecord:
                                 {
                                     UL offset = (UL)de;
                                     // In the first pass each offset field holds a 1-based position
@@ -632,7 +632,7 @@ namespace LorbeRio.Common.Media
             {
                 foreach (DataElementBase de in g)
                 {
-                    if (de.Tag.Tag == DicomTag.DirectoryDirectoryRecordSequence)
+                    if (de.Tag.Tag == DicomTag.DirectoryRecordSequence)
                     {
                         // Begin computing offsets from the DirectoryRecordSequence offset
                         m_DirectoryRecordSequence = (SQ)de;
@@ -698,7 +698,7 @@ namespace LorbeRio.Common.Media
             {
                 foreach (DataElementBase de in g)
                 {
-                    if (de.Tag.Tag == DicomTag.DirectoryDirectoryRecordSequence)
+                    if (de.Tag.Tag == DicomTag.DirectoryRecordSequence)
                     {
                         // Begin computing offsets from the DirectoryRecordSequence offset
                         m_DirectoryRecordSequence = (SQ)de;
@@ -805,9 +805,9 @@ namespace LorbeRio.Common.Media
             // Placeholders for the root offsets are added before the offsets are computed, so
             // their size is counted. Their values are filled in afterwards, which does not change
             // the size.
-            UL offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity);
+            UL offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.OffsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity);
             msg.Add(offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
-            UL offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity);
+            UL offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.OffsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity);
             msg.Add(offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
             // Group lengths are enabled on the file so that the zero group length elements added
             // next get their values when the file is written.

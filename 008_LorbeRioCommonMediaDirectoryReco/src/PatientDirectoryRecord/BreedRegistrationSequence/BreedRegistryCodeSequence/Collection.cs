@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Collections;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
 
@@ -166,7 +165,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
 		public void Write(Sequence outputMsg)
 		{
 			// Items are written into a fresh SQ first and only then added to the message.
-			SQ outputSq = new SQ(DCM.BreedRegistryCodeSequence);
+			SQ outputSq = new SQ(DicomTag.BreedRegistryCodeSequence);
 			Write(outputSq);
 			// Replace drops any BreedRegistryCodeSequence element already in the message, so
 			// writing twice leaves one element, not two.

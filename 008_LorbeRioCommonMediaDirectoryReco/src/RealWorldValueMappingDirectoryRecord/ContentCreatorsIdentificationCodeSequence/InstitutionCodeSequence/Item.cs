@@ -2,9 +2,6 @@ using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.ImageInformation;
-using LorbeRio.Common.Lib.Inspecting;
-using LorbeRio.Common.Lib.Diagnostics;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryRecord.ContentCreatorsIdentificationCodeSequence.InstitutionCodeSequence
 {

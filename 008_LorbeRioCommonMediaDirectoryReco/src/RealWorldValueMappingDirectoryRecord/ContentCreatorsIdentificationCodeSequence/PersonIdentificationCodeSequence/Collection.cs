@@ -159,7 +159,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
             // A fresh sequence is built on every call, so the output holds exactly the current
             // items even if the message had an older copy.
             LorbeRio.Common.Lib.DataElement.SQ newSq =
-                new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.PERSON_IDENTIFICATION_CODE_SEQUENCE);
+                new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.PersonIdentificationCodeSequence);
 
             this.Write(newSq);
 

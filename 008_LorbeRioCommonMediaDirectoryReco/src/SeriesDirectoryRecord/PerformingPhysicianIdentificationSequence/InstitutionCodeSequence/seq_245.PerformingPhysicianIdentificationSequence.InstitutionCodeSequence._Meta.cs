@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IOD.Macro;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformingPhysicianIdentificationSequence.InstitutionCodeSequence
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.VR;
 using LorbeRio.Logger;
 
 namespace   LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSeriesSequence.PurposeOfReferenceCodeSequence
@@ -172,7 +171,7 @@ namespace   LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Related
             // The sequence element is created even when there are no entries, so an empty
             // collection still writes an empty PurposeOfReferenceCodeSequence.
             LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(
-                DicomTagCollection.PurposeOfReferenceCodeSequence);
+                DicomTag.PurposeOfReferenceCodeSequence);
             Write(sq);
             // AddEvenIfDup appends a second PurposeOfReferenceCodeSequence element if the message
             // already holds one, so calling this twice on the same message writes the entries

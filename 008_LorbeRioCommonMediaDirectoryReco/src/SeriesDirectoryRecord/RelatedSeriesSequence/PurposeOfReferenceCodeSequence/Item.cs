@@ -3,9 +3,7 @@ using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.IOD.Macros;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.UID;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RelatedSeriesSequence.PurposeOfReferenceCodeSequence
 {

@@ -1,9 +1,7 @@
 using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Serialization;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Macro;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence.ReasonForRequestedProcedureCodeSequence
 {

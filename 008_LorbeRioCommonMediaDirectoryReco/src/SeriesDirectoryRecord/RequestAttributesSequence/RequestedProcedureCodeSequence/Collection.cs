@@ -110,7 +110,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			} 
 			catch (Exception Ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 				{
 					LogMsg.Error(LogInfo.Subsystem, Ex);
 				}
@@ -176,7 +176,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		public void Write(Sequence outputMsg)
 		{
 			// Create sequence
-			DicomTag tag = DicomTags.RequestedProcedureCodeSequence;
+			DicomTag tag = DicomTag.RequestedProcedureCodeSequence;
 			// Builds a new sequence with this collection's tag, so calling this twice on the same
 			// output adds the sequence twice, as handled by the Fre flag.
 			SQ sq = new SQ(tag);

@@ -148,7 +148,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         public void Write(Sequence outputMsg) {
             // The SQ element is added to the message even when the collection is empty; the owning
             // item decides whether to call this.
-            SQ sq = new SQ(Dicom.InstitutionCodeSequence);
+            SQ sq = new SQ(DicomTag.InstitutionCodeSequence);
             Write(sq);
             outputMsg.Add(sq);
         }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
-using LogInfo = LorbeRio.Common.Media.LogHelper;
 
 //----------------------------------------------
 //	Sequence		:	PersonIdentificationCodeSequence

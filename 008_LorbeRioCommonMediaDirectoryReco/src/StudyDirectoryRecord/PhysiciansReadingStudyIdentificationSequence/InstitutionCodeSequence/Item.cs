@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.Utility;
 using LorbeRio.Common.Lib;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence.InstitutionCodeSequence

@@ -4,7 +4,6 @@ using System.Text;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Error;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence.PersonIdentificationCodeSequence

@@ -2,7 +2,6 @@ using System;
 
 using LorbeRio.Common.Lib.DataElement;
 
-using LorbeRio.Common.Lib.IE;
 using LorbeRio.Common.Lib.IOD.Module;
 
 

@@ -1,11 +1,6 @@
 using System;
-using LorbeRio.Common.Lib.Uid;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElements;
-using LorbeRio.Common.Lib.DataElement.Iso.Iso2022;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.IOD.Attribute;
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.PerformedProtocolCodeSequence.ProtocolContextSequence.MeasurementUnitsCodeSequence {
 	/// <summary>
 	/// One coded entry of a measurement-units code sequence. Each attribute is held as a data

@@ -127,7 +127,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 
         public void Write(Sequence outputMsg)
         {
-            SQ msqSq = new SQ(DicomTag.ConceptCodeSequenceTag);
+            SQ msqSq = new SQ(DicomTag.ConceptCodeSequence);
             Write(msqSq);
             // Replace means an existing ConceptCodeSequence element in the target is overwritten
             // rather than duplicated. An empty collection still writes an empty SQ.

@@ -1,8 +1,6 @@
 using System;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.TypeSpec;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Logger;
 

@@ -125,7 +125,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 		//-------------
 		public void Write(Sequence outputMsg)
 		{
-			LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(DICOM_Dictionary.MeasurementUnitsCodeSequence);
+			LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.MeasurementUnitsCodeSequence);
 			Write(sq);
 			// The SQ is always added under Sequence.DupFlag.Discard; the SQ element itself is
 			// built here even when there are no items, so an empty list still writes an empty

@@ -116,7 +116,7 @@ public class Collection
     public void Write(Sequence outputMsg)
     {
         // An empty collection still produces an element with this tag, holding no items.
-        var outputSq = new SQ(ConceptNameCodeSequenceSQ.TagVal);
+        var outputSq = new SQ(DicomTag.ConceptNameCodeSequence);
         Write(outputSq);
         // Replace means writing again overwrites an earlier ConceptNameCodeSequence element in the
         // message instead of adding a second one.

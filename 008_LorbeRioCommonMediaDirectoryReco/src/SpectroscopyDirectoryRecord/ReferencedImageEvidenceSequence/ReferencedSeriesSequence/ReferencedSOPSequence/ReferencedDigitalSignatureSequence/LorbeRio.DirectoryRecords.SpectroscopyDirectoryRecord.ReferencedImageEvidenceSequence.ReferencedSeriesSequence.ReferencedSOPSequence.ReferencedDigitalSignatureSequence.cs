@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Logger;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Resources;
 
 using LorbeRio.Logger;
-using LogInfo=LorbeRio.Common.LogInfo;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
