@@ -6,6 +6,11 @@ using LorbeRio.Logger;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord;
+using IconImageSequence = LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageSequence;
+using ReferencedImageSequence = LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.ReferencedImageSequence;
+using DerivationCodeSequence = LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.DerivationCodeSequence;
+using SourceImageSequence = LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImageSequence;
+using ReferencedInstanceSequence = LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.ReferencedInstanceSequence;
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {

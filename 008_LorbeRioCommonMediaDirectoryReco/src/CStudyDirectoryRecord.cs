@@ -3,6 +3,11 @@ using System.Text;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord;
 using LorbeRio.Logger;
+using ReferringPhysicianIdentificationSequence = LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringPhysicianIdentificationSequence;
+using PhysiciansOfRecordIdentificationSequence = LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansOfRecordIdentificationSequence;
+using PhysiciansReadingStudyIdentificationSequence = LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence;
+using ReferencedStudySequence = LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferencedStudySequence;
+using ProcedureCodeSequence = LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ProcedureCodeSequence;
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {

@@ -4,6 +4,7 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
 using DataElement = LorbeRio.Common.Lib.DataElement;
+using DirectoryInformationModule = LorbeRio.Common.Lib.IOD.Module.DirectoryInformationModule;
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {

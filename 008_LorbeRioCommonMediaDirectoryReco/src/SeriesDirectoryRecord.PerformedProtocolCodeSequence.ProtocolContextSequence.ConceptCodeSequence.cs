@@ -5,18 +5,19 @@ using LorbeRio.Common;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {
-	public partial class SeriesDirectoryRecord
+	namespace SeriesDirectoryRecord
 	{
-	public partial class PerformedProtocolCodeSequence
+	namespace PerformedProtocolCodeSequence
 	{
-	public partial class ProtocolContextSequence
+	namespace ProtocolContextSequence
 	{
 		#region Class ConceptCodeSequence
-		public partial class ConceptCodeSequence
+		namespace ConceptCodeSequence
 		{
 		#region Class Collection
 		/// <summary>

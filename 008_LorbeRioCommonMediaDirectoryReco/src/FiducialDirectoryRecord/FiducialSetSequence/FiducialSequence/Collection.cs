@@ -8,6 +8,7 @@ using LorbeRio.Common.Lib;
 using Logger = LorbeRio.Logger;
 
 using C = LorbeRio.Common.Lib.DataElement;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.FiducialSetSequence.FiducialSequence
 {

@@ -1,6 +1,7 @@
 using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Logger;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.ReferencedInstanceSequence.PurposeOfReferenceCodeSequence

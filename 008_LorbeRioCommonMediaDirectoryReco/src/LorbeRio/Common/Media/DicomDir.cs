@@ -8,6 +8,7 @@ using LorbeRio.Logger;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using DirectoryInformationModule = LorbeRio.Common.Lib.IOD.Module.DirectoryInformationModule;
 
 namespace LorbeRio.Common.Media
 {

@@ -465,12 +465,12 @@ namespace LorbeRio.Common.Media
             // ciphertext.
             var iterationCount = 1000;
             var encAlgorithm = CmsEnvelopedGenerator.Aes256Cbc;
-            var source = new SecureRandom(true);
+            var source = new SecureRandom();
             var saltBytes = new byte[16];
             source.NextBytes(saltBytes);
-            var envGen = new CmsEnvelopedDataStreamGenerator(source, true);
+            var envGen = new CmsEnvelopedDataStreamGenerator(source);
             // Password must be set first, or ToCharArray throws on null.
-            var envGenPw = new Pkcs5Scheme2PbeKey(this.Password.ToCharArray(), saltBytes, iterationCount) { EnforceFips = true };
+            var envGenPw = new Pkcs5Scheme2PbeKey(this.Password.ToCharArray(), saltBytes, iterationCount);
             envGen.AddPasswordRecipient(envGenPw, encAlgorithm);
             // The envelope must be disposed to flush and finish the encrypted output, so header
             // and data are written inside this block.

@@ -7,6 +7,7 @@ using LorbeRio.Logger;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAttributesSequence.ScheduledProtocolCodeSequence.ProtocolContextSequence.ContentItemModifierSequence.MeasurementUnitsCodeSequence
 {
