@@ -5,6 +5,7 @@ using System.Text;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence {
     /// <summary>
@@ -21,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// this sequence only when it is nonempty. Mandatory forces an empty sequence to be
         /// written, and None suppresses it.
         /// </summary>
-        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Constrained;
+        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
         /// <summary>
         /// Gets or sets the item at the specified index.
         /// </summary>
@@ -147,7 +148,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         public void Write(Sequence outputMsg) {
             // The SQ element is added to the message even when the collection is empty; the caller
             // decides whether to call this.
-            SQ sq = new SQ(Dicom.PhysiciansReadingStudyIdentificationSequence);
+            SQ sq = new SQ(DicomTag.PhysiciansReadingStudyIdentificationSequence);
             Write(sq);
             outputMsg.Add(sq);
         }

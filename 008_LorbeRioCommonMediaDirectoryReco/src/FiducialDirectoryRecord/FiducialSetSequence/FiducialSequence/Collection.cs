@@ -8,6 +8,7 @@ using LorbeRio.Common.Lib;
 using Logger = LorbeRio.Logger;
 
 using C = LorbeRio.Common.Lib.DataElement;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.FiducialSetSequence.FiducialSequence
 {
@@ -40,7 +41,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
 		}
 
 
-		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unknown;
+		private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
 
 		public DataElement.Mandatories Mandatory 
 		{
