@@ -1,11 +1,9 @@
 using System;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataSet;
 using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.PDU;
 using LorbeRio.Common.Lib.SOP;
-using LorbeRio.Common.Lib.TransferSyntax;
 
 using LorbeRio.Logger;
 
@@ -41,7 +39,7 @@ namespace LorbeRio.Common.SCPVerification
 		{
 			// Only C-ECHO requests are accepted; every other command is refused here and throws in
 			// ProcessDicomMessage.
-			if (command == (ushort)Command.CECHO_RQ)
+			if (command == (ushort)Commands.CEchoRQ)
 			{
 				return true;
 			}
@@ -80,16 +78,16 @@ namespace LorbeRio.Common.SCPVerification
 		{
 			// Level checks come before each log call so the message and its arguments are only
 			// built when that level is enabled.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.TRACE))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				LogMsg.Trace(LogInfo.Subsystem, "Processing DICOM command started");
 			}
 
 			switch (command)
 			{
-				case (ushort)Command.CECHO_RQ:
+				case (ushort)Commands.CEchoRQ:
 					{
-						if (LogInfo.Subsystem.CheckLevel(LogLevel.TRACE))
+						if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 						{
 							LogMsg.Trace(LogInfo.Subsystem, "Processing CEchoRQ command");
 						}
@@ -98,7 +96,7 @@ namespace LorbeRio.Common.SCPVerification
 					break;
 				default:
 					{
-						if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+						if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 						{
 							LogMsg.Warn(LogInfo.Subsystem, "Unknown command {0} received", command.ToString());
 						}
@@ -108,7 +106,7 @@ namespace LorbeRio.Common.SCPVerification
 					}
 			}
 
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.TRACE))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				LogMsg.Trace(LogInfo.Subsystem, "Processing DICOM command completed");
 			}

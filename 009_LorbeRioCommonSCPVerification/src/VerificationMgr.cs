@@ -54,9 +54,9 @@ namespace LorbeRio.Common.SCPVerification
                     {
                         switch (node.Attributes["name"].Value)
                         {
-                            case LorbeRio.Common.Lib.UID.UIDTable.Verification:
+                            case SOPClassUID.SOPVerification:
                                 {
-                                    loader.BindSOPClass(this, LorbeRio.Common.Lib.UID.UIDTable.Verification, ScuScpRoleFlags.SCP);
+                                    loader.BindSOPClass(this, SOPClassUID.SOPVerification, ScuScpRoleFlags.AllowScuRole);
                                 }
                                 break;
                         }
@@ -65,7 +65,7 @@ namespace LorbeRio.Common.SCPVerification
 			}
 			catch (Exception exception)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, "Error Loading LorbeRio.Common.VerificationMgr. Reason {0}", exception.Message);
 					LogMsg.Error(LogInfo.Subsystem, exception);

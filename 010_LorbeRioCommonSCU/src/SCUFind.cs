@@ -7,7 +7,7 @@ using LorbeRio.Common.Lib.PDU;
 using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Sockets;
-using LorbeRio.Common.Lib.TransferSyntaxes;
+using LorbeRio.Common.Lib.DicomStreams;
 
 namespace LorbeRio.Common.SCU 
 {
@@ -101,7 +101,7 @@ namespace LorbeRio.Common.SCU
 			// Message ID is 1 for every request; requests go one at a time, each waiting for its
 			// final response.
 			Cmd.Set_MessageID(1);
-			Cmd.Set_Priority((ushort)EPriority.MEDIUM);
+			Cmd.Set_Priority(Priorities.Medium);
 
 			Sequence Msg = new Sequence();
 			Cmd.Write(Msg);
@@ -129,10 +129,10 @@ namespace LorbeRio.Common.SCU
 				}
 				FindIntermediateResponse intermediateResponse = null;
 
-				switch((EDIMSEStatus)response.Rsp.Status[0])
+				switch(response.Rsp.Status[0])
 				{
-					case EDIMSEStatus.PENDING:
-					case EDIMSEStatus.PENDING_WARNING:
+					case CFindRsp.StatusPending:
+					case CFindRsp.StatusPendingWarning:
 						intermediateResponse = response.IntermediateResponses.AddNew();
 						intermediateResponse.Message = PData;
 						// The same Rsp object is shared, since a new one is built for each

@@ -8,7 +8,7 @@ using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.TransferSyntaxes;
+using LorbeRio.Common.Lib.DicomStreams;
 
 namespace LorbeRio.Common.SCU 
 {
@@ -108,7 +108,7 @@ namespace LorbeRio.Common.SCU
 			CMoveRq Cmd = new CMoveRq();
 			Cmd.Set_AffectedSOPClassUID(SOPClass); 
 			Cmd.Set_MessageID(1);
-			Cmd.Set_Priority((ushort)EPriority.MEDIUM);
+			Cmd.Set_Priority(Priorities.Medium);
 			// The archive sends matching images to this title over its own association, not back
 			// on this one.
 			Cmd.Set_MoveDestination(m_MoveAPTitle);
@@ -136,9 +136,9 @@ namespace LorbeRio.Common.SCU
 				}
 				// Counts are updated on every response, so progress reflects the latest pending
 				// report; a missing count reads as 0.
-				switch((EDIMSEStatus)response.Rsp.Status[0])
+				switch(response.Rsp.Status[0])
 				{
-					case EDIMSEStatus.PENDING:
+					case CMoveRsp.StatusPending:
 						response.CompletedCount = response.Rsp.GetFirst_NumberOfCompletedSubOperations(0);
 						response.FailedCount = response.Rsp.GetFirst_NumberOfFailedSubOperations(0);
 						response.WarningCount = response.Rsp.GetFirst_NumberOfWarningSubOperations(0);
@@ -147,8 +147,8 @@ namespace LorbeRio.Common.SCU
 							m_ResponseCallBack(request, response, false);
 						}
 						break;
-					case EDIMSEStatus.SUCCESS:
-					case EDIMSEStatus.WARNING:
+					case CMoveRsp.StatusSubOperationsCompleteNoFailures:
+					case CMoveRsp.StatusSubOperationsCompleteOneOrMoreFailures:
 					// Success, warning and every failure status all end the request with complete
 					// set true.
 					default:

@@ -68,7 +68,7 @@ namespace LorbeRio.Common.SCU
 		    // handle is held for the life of the request. A missing file makes this constructor
 		    // throw.
 		    using (var fileStream = new System.IO.FileStream(part10FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
-		        m_Message = dcmReader.ReadDicomFile(fileStream, DicomReadMode.File);
+		        m_Message = dcmReader.ReadDicomFile(fileStream, DicomReadMode.Normal);
 		}
 
 		/// <summary>

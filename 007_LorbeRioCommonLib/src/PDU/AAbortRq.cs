@@ -85,7 +85,7 @@ namespace LorbeRio.Common.Lib.PDU
 	/// </summary>
 	public override bool Write(IDicomStreamWriter outputBuffer)
 	{
-		if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.PROTOCOL))
+		if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace))
 			Logger.LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAbortRq.Write", Dump("    ")));
 
 		long markPosition = outputBuffer.Checkpoint();
@@ -154,7 +154,7 @@ namespace LorbeRio.Common.Lib.PDU
         m_Source    = inputBuffer.GetByte();
         m_Reason    = inputBuffer.GetByte();
 
-        if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.PROTOCOL))
+        if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace))
             Logger.LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAbortRq.ReadData", Dump("    ")));
 
 		return true;

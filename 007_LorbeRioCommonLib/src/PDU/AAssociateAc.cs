@@ -258,19 +258,19 @@ namespace LorbeRio.Common.Lib.PDU
                 byte    subItemType = inputBuffer.GetByte();
                 switch (subItemType)
                 {
-                    case ApplicationContext.SubItemType:
+                    case PDUSubItemTypes.ApplicationContext:
                         // A repeated application context or user information item overwrites the
                         // one read before it.
                         m_ApplicationContext.ReadData(inputBuffer);
                         break;
 
-                    case PresentationContextAc.SubItemType:
+                    case PDUSubItemTypes.PresentationContextAc:
                         PresentationContextAc pCtx = new PresentationContextAc(m_Name);
                         pCtx.ReadData(inputBuffer);
 						m_PresentationContextArray.Add(pCtx);
 						break;
 
-                    case UserInformation.SubItemType:
+                    case PDUSubItemTypes.UserInformation:
                         m_UserInformation.ReadData(inputBuffer);
                         break;
 

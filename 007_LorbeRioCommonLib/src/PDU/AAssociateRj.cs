@@ -1,6 +1,7 @@
 using System;
 
 using LorbeRio.Common.Lib.DicomStreams;
+using LorbeRio.Common.Lib.Misc;
 
 namespace LorbeRio.Common.Lib.PDU
 {
@@ -155,7 +156,7 @@ namespace LorbeRio.Common.Lib.PDU
 		/// <returns>true if successful, false otherwise</returns>
 		public override bool Write(IDicomStreamWriter outputBuffer)
 		{
-			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace))
 				LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAssociateRj.Write", Dump(MarginInc)));
 
 			// The checkpoint is taken before the header so the bytes counted from it span the
@@ -236,7 +237,7 @@ namespace LorbeRio.Common.Lib.PDU
 			m_Source = inputBuffer.GetByte();
 			m_Reason = inputBuffer.GetByte();
 
-			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Trace))
 				LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAssociateRj.ReadData", Dump(MarginInc)));
 
 			return true;

@@ -197,7 +197,7 @@ namespace LorbeRio.Common.Lib.PDU
         /// <param name="outputBuffer">target stream to write the PDU to</param>
         public override bool Write(IDicomStreamWriter outputBuffer)
         {
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAssociateRq.Write", new string[] { Dump("    ") }));
 
             long position = outputBuffer.Checkpoint();
@@ -260,12 +260,12 @@ namespace LorbeRio.Common.Lib.PDU
                 sb.Append(String.Format("CallingApTitle: {0}\r\n", m_CallingApTitle.ToString()));
                 sb.Append(margin);
                 sb.Append(String.Format("Reserved3: {0}\r\n", m_Reserved3.ToString()));
-                sb.Append(m_ApplicationContext.Dump(margin + PDUBase.MarginInc));
+                sb.Append(m_ApplicationContext.Dump(margin + MarginInc));
                 foreach (PresentationContextRq pCtx in m_PresentationContextArray)
                 {
-                    sb.Append(pCtx.Dump(margin + PDUBase.MarginInc));
+                    sb.Append(pCtx.Dump(margin + MarginInc));
                 }
-                sb.Append(m_UserInformation.Dump(margin + PDUBase.MarginInc));
+                sb.Append(m_UserInformation.Dump(margin + MarginInc));
                 return sb.ToString();
             }
             catch
@@ -302,7 +302,7 @@ namespace LorbeRio.Common.Lib.PDU
                 itemType = inputBuffer.GetByte();
                 switch(itemType)
                 {
-                    case (byte)PduType.PresentationContextRq:
+                    case PDUSubItemTypes.PresentationContext:
                         PresentationContextRq pCtx = new PresentationContextRq(m_Name);
                         pCtx.ReadData(inputBuffer);
                         // Contexts read here are appended to whatever the list already held; the
@@ -310,11 +310,11 @@ namespace LorbeRio.Common.Lib.PDU
                         m_PresentationContextArray.Add(pCtx);
                         break;
 
-                    case (byte)PduType.ApplicationContext:
+                    case PDUSubItemTypes.ApplicationContext:
                         m_ApplicationContext.ReadData(inputBuffer);
                         break;
 
-                    case (byte)PduType.UserInformation:
+                    case PDUSubItemTypes.UserInformation:
                         m_UserInformation.ReadData(inputBuffer);
                         break;
 
@@ -332,7 +332,7 @@ namespace LorbeRio.Common.Lib.PDU
                 errMsg += "PDU.PDUAAssociateRq.ReadData(): Invalid packet length detected.";
                 throw new ApplicationException(errMsg);
             }
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 LogMsg.Info(LogInfo.Subsystem, MsgHdr("AAssociateRq.ReadData", new string[] { Dump("    ") }));
 
             return true;

@@ -135,7 +135,7 @@ namespace LorbeRio.Common.Lib.PDU
 			// get the type
 			int pduType = reader.GetByte();
 
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.TRACE))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string txt = LogMsg.MsgHdrArr("PDUBase.ReadPDU", name, String.Format("Reading in PDU {0}", pduType.ToString()));
 				LogMsg.Dump(LogInfo.Subsystem, txt);
@@ -230,7 +230,7 @@ namespace LorbeRio.Common.Lib.PDU
 			}
 			catch (Exception xcpt)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, xcpt);
 
 				return "*** Dump Error ***";

@@ -9,7 +9,6 @@ using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.SOP;
 using LorbeRio.Common.Lib.PDU.SubItem;
 using LorbeRio.Common.Lib.Configuration;
-using LorbeRio.Common.Lib.DataTypes;
 
 namespace LorbeRio.Common.Lib.PDU
 {
@@ -728,7 +727,7 @@ namespace LorbeRio.Common.Lib.PDU
                 AAssociateRj rj = new AAssociateRj(Name);
                 rj.Result = AAssociateRj.Results.RejectedPermanent;
                 rj.Source = AAssociateRj.Sources.DicomULServiceUser;
-                rj.Reason = (matched) ? AAssociateRj.ULServiceUserReasons.CallingAETitleNotRecognized : AAssociateRj.ULServiceUserReasons.CalledAETitleNotRecognized;
+                rj.Reason = (matched) ? AAssociateRj.ReasonServiceUserCallingAETitleNotRecognized : AAssociateRj.ReasonServiceUserCalledAETitleNotRecognized;
                 Write(rj);
                 return false;
             }
@@ -749,7 +748,7 @@ namespace LorbeRio.Common.Lib.PDU
                 AAssociateRj rj = new AAssociateRj(Name);
                 rj.Result = AAssociateRj.Results.RejectedTransient;
                 rj.Source = AAssociateRj.Sources.DicomULServiceUser;
-                rj.Reason = AAssociateRj.ULServiceUserReasons.NoReasonGiven;
+                rj.Reason = AAssociateRj.ReasonServiceUserNoReasonGiven;
                 Write(rj);
                 return false;
             }

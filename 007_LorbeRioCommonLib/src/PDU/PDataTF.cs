@@ -257,7 +257,7 @@ namespace LorbeRio.Common.Lib.PDU
                     // Dump writes each PDV's MsgOffset as it goes, so dumping a PDU changes its
                     // PDVs.
                     p.MsgOffset = msgoffset;
-                    sb.Append(p.Dump(margin + PDUBase.MarginInc));
+                    sb.Append(p.Dump(margin + MarginInc));
                     // Advances by the value bytes only, leaving out the 2 header bytes, so each
                     // PDV's offset marks where its values fall in the reassembled message.
                     // Example: PDVs of length 0x0A and 0x06 give offsets 0, 8 and 12.
@@ -430,7 +430,7 @@ namespace LorbeRio.Common.Lib.PDU
             if ((long)inputBuffer.BytesSinceCheckpoint(n1) != (long)m_Length)
                 throw new ApplicationException("PDataTF.ReadData(). Read error (read count incorrect)");
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 LogMsg.Info(LogInfo.Subsystem, MsgHdr("PDataTF.ReadData", new string[] { string.Format("Read complete Data PDU. PresentationContextId {0} Length {1}", PresentationContextID.ToString(), DataLength.ToString()) }));
             return true;
         }

@@ -280,7 +280,7 @@ namespace LorbeRio.Common.Lib.PDU
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Nominal))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Info))
 				{
 					LogMsg.Error(LogInfo.Subsystem, MsgHdr("Processor.DumpMessage", "Unexpected exception"));
 					LogMsg.Error(LogInfo.Subsystem, ex);
@@ -415,7 +415,7 @@ namespace LorbeRio.Common.Lib.PDU
 			data.MsgOffset = m_PDataOffset;
 			m_PDataOffset += data.PDVDataLength;
 
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.UltraDetailed))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
 				LogMsg.Dump(LogInfo.Subsystem, MsgHdr("Processor.ProcessPDataTF", data.Dump("    ")));
 
 			foreach (var pdv in data)
@@ -460,7 +460,7 @@ namespace LorbeRio.Common.Lib.PDU
 						{
 							// Warn only, because lots of DICOM stacks do not send this tag
 							// when the data set is null, which is valid.
-							if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+							if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 								LogMsg.Warn(LogInfo.Subsystem, MsgHdr("Processor.ProcessPDUOpenPDataTF", "Received DicomMsg without DataSetType data element. Assuming no data."));
 
 							if (m_PDVDataState != PDVState.Start)
@@ -477,7 +477,7 @@ namespace LorbeRio.Common.Lib.PDU
 							var va = (US)dataSetType;
 							if (va.Count < 1)
 								throw new ApplicationException(MsgHdr("Processor.ProcessPDUOpen", "DataSetType data element has invalid count"));
-							if (va[0] == (uint)CDataSetType.NoDataSetPresent)
+							if (va[0] == (uint)DataSets.TypeNoData)
 							{
 								if (m_PDVDataState != PDVState.Start)
 									throw new ApplicationException(MsgHdr("Processor.ProcessPDUOpen", "Unexpected DataSet found in message (b)"));
@@ -534,7 +534,7 @@ namespace LorbeRio.Common.Lib.PDU
 				}
 			}
 
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.Detailed))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				LogMsg.Trace(LogInfo.Subsystem, MsgHdr("PDUProcessor.ProcessPDataTF",
 					string.Format("Command State {0}, Data State {1}",
@@ -570,7 +570,7 @@ namespace LorbeRio.Common.Lib.PDU
 			// Separate command elements from the data elements
 			Sequence commandMessage = new Sequence(new CTransferSyntax("1.2.840.10008.1.2"));
 			Sequence dataMessage  = new Sequence(new CTransferSyntax(m_PresentationContextInfo.TransferSyntax));
-			ushort	dataSetType = (ushort)CDataSetType.NoDataSetPresent;
+			ushort	dataSetType = (ushort)DataSets.TypeNoData;
 			foreach(var grp in message)
 			{
 				if(grp.GroupNumber == 0)
@@ -617,10 +617,10 @@ namespace LorbeRio.Common.Lib.PDU
 					fragmentWriter.FlushLast();
 					fragmentWriter.Close();
 
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.UltraDetailed))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
 						LogMsg.Dump(LogInfo.Subsystem, MsgHdr("Processor.SendData", "Output Dicom Command Follows", commandMessage.Dump("    ")));
 
-					if(dataSetType != (ushort)CDataSetType.NoDataSetPresent)
+					if(dataSetType != (ushort)DataSets.TypeNoData)
 					{
 						PDataTFStreamWriter dataFragmentWriter =
 							new PDataTFStreamWriter(m_DataWriter, (int)m_MaxWritePDVLength,
@@ -684,7 +684,7 @@ namespace LorbeRio.Common.Lib.PDU
 		{
 			if(m_DataOutputStream == null)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 					LogMsg.Info(LogInfo.Subsystem, "SocketUser.TransmitPDU Write aborted because socket is null.");
 				return;
 			}
@@ -701,7 +701,7 @@ namespace LorbeRio.Common.Lib.PDU
 			{
 				if(m_DataInputStream == null)
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 						LogMsg.Info(LogInfo.Subsystem, "SocketUser.Read Read aborted because socket is null.");
 					return false;
 				}
@@ -710,7 +710,7 @@ namespace LorbeRio.Common.Lib.PDU
 
 				if(read <= 0)
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 						LogMsg.Warn(LogInfo.Subsystem, "SocketUser.Read read error on socket. {0} returned", read.ToString());
 					return false;
 				}
@@ -728,13 +728,13 @@ namespace LorbeRio.Common.Lib.PDU
 			byte[] pduHdr = new byte[6];
 			if(!Read(pduHdr))
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 					LogMsg.Warn(LogInfo.Subsystem, "SocketUser.ReceivePDU. Error reading PDU header");
 				return null;
 			}
 			bufStream.Append(pduHdr);
 
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.UltraDetailed))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
 				LogMsg.Dump(LogInfo.Subsystem, "SocketUser.ReceivePDU. PDU Header\r\n{0}", LogMsg.Dump("    ", pduHdr));
 
 			// Read the pdu data in blocks as it arrives, so memory grows with the
@@ -749,12 +749,12 @@ namespace LorbeRio.Common.Lib.PDU
 				byte[] dataIn = new byte[sizeToRead];
 				if(!Read(dataIn))
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warning))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 						LogMsg.Warn(LogInfo.Subsystem, "SocketUser.ReceivePDU. Error reading PDU Data {0} of {1} bytes left", sizeToRead.ToString(), lengthLeft.ToString());
 					return null;
 				}
 
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.UltraDetailed))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
 					LogMsg.Dump(LogInfo.Subsystem, "SocketUser.ReceivePDU. PDU Data\r\n{0}", LogMsg.Dump("    ", dataIn));
 
 				bufStream.Append(dataIn);
@@ -767,7 +767,7 @@ namespace LorbeRio.Common.Lib.PDU
 				bufStream, null, DicomReadMode.LinkData);
 			PDUBase pdu = PDUBase.ReadPDU(name, reader);
 
-			if(LogInfo.Subsystem.CheckLevel(LogLevel.UltraDetailed))
+			if(LogInfo.Subsystem.CheckLevel(LogLevel.Dump))
 				LogMsg.Dump(LogInfo.Subsystem, "SocketUser.ReceivePDU. Input PDU follows.\r\n{0}", pdu.Dump("    "));
 
 			return pdu;

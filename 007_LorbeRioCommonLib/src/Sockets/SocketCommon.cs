@@ -59,7 +59,7 @@ namespace LorbeRio.Common.Lib.Sockets {
                         LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "Close. Closing connection socket from {0}", m_Socket.RemoteEndPoint.ToString());
                     }
                 } catch (Exception e) {
-                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warning)) {
+                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Warn)) {
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, "SocketUser.Close: Exception caught closing socket. Reason {0}", e.Message);
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
                     }
@@ -192,11 +192,11 @@ namespace LorbeRio.Common.Lib.Sockets {
         /// </summary>
         static SocketCommon() {
             try {
-                m_Linger = LorbeRio.Config.Lib.Global.ConfigurationManager.SocketSettings.Linger;
-                m_KeepAlive = LorbeRio.Config.Lib.Global.ConfigurationManager.SocketSettings.KeepAlive;
-                m_ReceiveBuffer = LorbeRio.Config.Lib.Global.ConfigurationManager.SocketSettings.ReceiveBuffer;
-                m_SendBuffer = LorbeRio.Config.Lib.Global.ConfigurationManager.SocketSettings.SendBuffer;
-                m_ReceiveTimeout = LorbeRio.Config.Lib.Global.ConfigurationManager.SocketSettings.ReceiveTimeout;
+                m_Linger = LorbeRio.Common.Lib.Global.ConfigurationManager.SocketSettings.Linger;
+                m_KeepAlive = LorbeRio.Common.Lib.Global.ConfigurationManager.SocketSettings.KeepAlive;
+                m_ReceiveBuffer = LorbeRio.Common.Lib.Global.ConfigurationManager.SocketSettings.ReceiveBuffer;
+                m_SendBuffer = LorbeRio.Common.Lib.Global.ConfigurationManager.SocketSettings.SendBuffer;
+                m_ReceiveTimeout = LorbeRio.Common.Lib.Global.ConfigurationManager.SocketSettings.ReceiveTimeout;
             } catch {
                 // This code probably executed inside of Cachefs.exe, which doesn't have a config file
             }

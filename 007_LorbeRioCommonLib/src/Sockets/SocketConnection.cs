@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.Sockets
             m_Parent = parent;
 
             // The base stream must be open before the PDU service is given SocketStream.
-            Open(s, parent.Configuration, useIoTimeout: true);
+            Open(s, parent.Configuration, isServer: true);
 
             m_PDUService = new PDUService(
                 $"SOK-{m_SocketId.ToString()}",
@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Lib.Sockets
 
 				if (m_PDUService != null)
 				{
-				    if (LogInfo.Subsystem.CheckLevel(LogLevel.Comm))
+				    if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 				    {
 				        LogMsg.Info(LogInfo.Subsystem, Msg("Close", "Removing PDU Service"));
 				    }
@@ -167,7 +167,7 @@ namespace LorbeRio.Common.Lib.Sockets
                     m_Parent.Remove(this);
                     m_Parent = null;
 
-                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Comm))
+                    if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                     {
                         LogMsg.Info(LogInfo.Subsystem, Msg("Close", "Removing Socket object from parent SocketListener."));
                     }
@@ -244,7 +244,7 @@ namespace LorbeRio.Common.Lib.Sockets
 						}
 						if (retV == PDUService.ProcessResult.Abort)
 						{
-                            if (LogInfo.Subsystem.CheckLevel(LogLevel.Comm))
+                            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                             {
                                 LogMsg.Info(LogInfo.Subsystem, Msg("ProcessPDU", "Connection being aborted"));
                             }
@@ -295,7 +295,7 @@ namespace LorbeRio.Common.Lib.Sockets
 
             if (bytesRead == 0)
             {
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Comm))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
                 {
                     LogMsg.Info(LogInfo.Subsystem, Msg("DoRead", "Socket closed."));
                 }

@@ -58,7 +58,7 @@ namespace LorbeRio.Common.Lib.Sockets
 
                 // Set addresses for pending connections that will accept the listen
                 IPEndPoint addr = new IPEndPoint(Configuration.IPAddress, Configuration.Port);
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_INFO))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Info))
                 {
                     LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "Listening on Address {0} port 0x{1}",
                         addr.ToString(), Configuration.Port.ToString("X"));
@@ -72,7 +72,7 @@ namespace LorbeRio.Common.Lib.Sockets
 
                 // Begin listening
                 m_ListenSocket.Listen(TcpBacklog);
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_INFO))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Info))
                 {
                     LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "Backlog is {0}", TcpBacklog.ToString());
                 }
@@ -128,7 +128,7 @@ namespace LorbeRio.Common.Lib.Sockets
                     if (m_ListenSocket == null)
                         return; // Was closed
                     Socket sock = m_ListenSocket.EndAccept(ar);
-                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_INFO))
+                    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Info))
                     {
                         LorbeRio.Logger.LogMsg.Info(LogInfo.Subsystem, "Accepted connection from Address {0}", sock.RemoteEndPoint.ToString());
                     }
@@ -139,7 +139,7 @@ namespace LorbeRio.Common.Lib.Sockets
                 }
                 catch (Exception exc)
                 {
-                    if (m_ListenSocket != null && LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.LEVEL_ERROR))
+                    if (m_ListenSocket != null && LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     {
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, "Unexpected exception caught in Accept");
                         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exc);

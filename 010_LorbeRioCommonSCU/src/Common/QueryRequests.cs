@@ -15,11 +15,11 @@ namespace LorbeRio.Common.SCU.Common
 		/// Query/retrieve level tag; its value picks which keys below the archive treats as unique
 		/// keys versus return keys.
 		/// </summary>
-		const DicomTag QRLevel = (DicomTag)0x00080052;
-		const DicomTag QueryRootPatientId = (DicomTag)0x00100020;
-		const DicomTag QueryRootStudyInstanceUID = (DicomTag)0x0020000D;
-		const DicomTag QueryRootSeriesInstanceUID = (DicomTag)0x0020000E;
-		const DicomTag QueryRootSopInstance = (DicomTag)0x00080018;
+		static readonly DicomTag QRLevel = (DicomTag)0x00080052;
+		static readonly DicomTag QueryRootPatientId = (DicomTag)0x00100020;
+		static readonly DicomTag QueryRootStudyInstanceUID = (DicomTag)0x0020000D;
+		static readonly DicomTag QueryRootSeriesInstanceUID = (DicomTag)0x0020000E;
+		static readonly DicomTag QueryRootSopInstance = (DicomTag)0x00080018;
 
 		public int Count
 		{

@@ -220,14 +220,14 @@ public abstract class SCUBase : IDisposable
 
             switch (associationResult)
             {
-                case PDUUser.AssociationResults.AssociationRejected:
+                case PDUUser.AssociationResults.Rejected:
                     throw new ApplicationException(string.Format("Association rejected. {0}", PDUUser.LastError));
-                case PDUUser.AssociationResults.AssociationScuScpRoleRejected:
+                case PDUUser.AssociationResults.ScuScpRoleRejected:
                     throw new ApplicationException(string.Format("Association ScuScpRole Rejected. {0}", PDUUser.LastError));
-                case PDUUser.AssociationResults.AssociationNoAbstractSyntaxesAccepted:
+                case PDUUser.AssociationResults.NoAbstractSyntaxesAccepted:
                     throw new ApplicationException(string.Format("Association No Abstract Syntaxes Accepted. {0}", PDUUser.LastError));
-                case PDUUser.AssociationResults.AssociationComplete:
-                case PDUUser.AssociationResults.AssociationCompleteWithScuScpRoleResponses:
+                case PDUUser.AssociationResults.SomeAbstractSyntaxesAccepted:
+                case PDUUser.AssociationResults.AllAbstractSyntaxesAccepted:
                     return;
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.IOD.Module;
+using StorageCommitmentRequest = LorbeRio.Common.Lib.IOD.Module.StorageCommitmentRequest;
 using LorbeRio.Common.SCU.NAction;
 using LorbeRio.Common.Lib.Sockets;
 
@@ -135,7 +136,7 @@ public class SCUStoreClassCommitPush : SCUNAction
             }
             catch (Exception exception)
             {
-                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel._ERROR))
+                if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                 {
                     Logger.LogMsg.Warn(LogInfo.Subsystem, exception);
                 }
@@ -153,7 +154,7 @@ public class SCUStoreClassCommitPush : SCUNAction
                 }
                 catch (Exception exception2)
                 {
-                    if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel._ERROR))
+                    if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                     {
                         Logger.LogMsg.Warn(LogInfo.Subsystem, exception2);
                     }

@@ -34,7 +34,7 @@ namespace LorbeRio.Common.Lib.PDU.SubItem
         }
 
         public SCPSCURoleSelect( string name )
-            : base( name, ItemTypes.SCPSCURoleSelectItem )
+            : base( name, PDUSubItemTypes.SCPSCURoleSelect )
         {
         }
 
