@@ -1,15 +1,13 @@
 using System;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.CharSet;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Uid;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.ProcedureCodeSequence {
     /// <summary>
     /// 0008,1032 - .
     /// </summary>
-    public class Item : LorbeRio.Common.Lib.IOD.ItemBase {
+    public class Item : ItemBase {
         
         /// <summary>
         /// 0008,0100 - CodeValue.

@@ -2,11 +2,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientSpecies
 {
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
-	using LorbeRio.Common.Lib.IOD.Entity;
 	using LorbeRio.Common.Lib.IOD.Module;
 	using System;
 	using System.Text;
 	using LorbeRio.Logger;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 	/// <summary>
 	/// Items of a PatientSpeciesCodeSequence sequence.
 	///
@@ -826,11 +826,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientSpecies
 {
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.IOD;
-	using LorbeRio.Common.Lib.IOD.Entity;
 	using LorbeRio.Common.Lib.IOD.Module;
 	using System;
 	using System.Text;
 	using LorbeRio.Logger;
+	using LogInfo = LorbeRio.Common.Lib.IOD.LogInfo;
 	/// <summary>
 	/// PatientSpeciesCodeSequence sequence.
 	/// </summary>

@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 			}
 			catch(Exception ex)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.LogLibraryDebug))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(Tag.OriginalAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.OriginalAttributesSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

@@ -10,7 +10,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 	/// One record of original attribute values, with when, by what system and why they were
 	/// changed.
 	/// </summary>
-	public class Item : LorbeRio.Common.Lib.IOD.ItemBase
+	public class Item : ItemBase
 	{
 		DataElement.LO m_SourceOfPreviousValues;
 
@@ -187,22 +187,22 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.OriginalAttributesSequence
 		/// </summary>
 		void Create()
 		{
-			m_SourceOfPreviousValues = new DataElement.LO(Tag.SourceOfPreviousValues);
+			m_SourceOfPreviousValues = new DataElement.LO(DicomTag.SourceOfPreviousValues);
 			{
 			m_SourceOfPreviousValues.Mandatory = Mandatories.ReqEmpty;
 			}
 		
-			m_AttributeModificationDatetime = new DataElement.DT(Tag.AttributeModificationDatetime);
+			m_AttributeModificationDatetime = new DataElement.DT(DicomTag.AttributeModificationDateTime);
 			{
 			m_AttributeModificationDatetime.Mandatory = Mandatories.Req;
 			}
 		
-			m_ModifyingSystem = new DataElement.LO(Tag.ModifyingSystem);
+			m_ModifyingSystem = new DataElement.LO(DicomTag.ModifyingSystem);
 			{
 			m_ModifyingSystem.Mandatory = Mandatories.Req;
 			}
 		
-			m_ReasonForTheAttributeModification = new DataElement.CS(Tag.ReasonForTheAttributeModification);
+			m_ReasonForTheAttributeModification = new DataElement.CS(DicomTag.ReasonForTheAttributeModification);
 			{
 			m_ReasonForTheAttributeModification.Mandatory = Mandatories.Req;
 			}

@@ -1,7 +1,6 @@
 using System;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.CodeDictionaries;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.AuthorObserverSequence
 {
@@ -273,7 +272,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.AuthorObserverS
 		
 			m_ManufacturersModelName=new 
 				LorbeRio.Common.Lib.DataElement.LO(
-				DataElement.DicomTag.ManufacturersModelName);
+				DataElement.DicomTag.ManufacturerModelName);
 			m_ManufacturersModelName.Mandatory=Mandatories.Optional;
 		
 			m_InstitutionName=new 

@@ -121,7 +121,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentModule.ReferencedSOPSe
 			{
 				// Any exception while dumping is logged and replaced by a fixed marker string, so
 				// Dump never throws to its caller.
-				if (LogInfo.Subsystem.CheckLevel(DL.LogLevel.ERROR)) { DL.LogMsg.Error(LogInfo.Subsystem, e); }
+				if (LogInfo.Subsystem.CheckLevel(DL.LogLevel.Error)) { DL.LogMsg.Error(LogInfo.Subsystem, e); }
 				return ("*** Dump Error ***");
 			} // end CATCH
 		} // end Dump
@@ -177,7 +177,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.StorageCommitmentModule.ReferencedSOPSe
 		{
 			// A fresh SQ is built on every call and replaces any existing 0008,1199 element in the
 			// message, so repeated writes do not stack.
-			DataElement.SQ sq = new DataElement.SQ(0x8, 0x1199);
+			DataElement.SQ sq = new DataElement.SQ(new DataElement.DicomTag(0x8, 0x1199));
 			Write(sq);
 			outputMsg.Add(sq, DataElement.Sequence.DupFlag.Replace);
 		} // end Write()

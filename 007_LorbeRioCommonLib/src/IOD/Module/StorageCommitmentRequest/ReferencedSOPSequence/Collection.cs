@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using LorbeRio.Common.Lib.Config;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
 using System.Collections;
@@ -78,7 +77,7 @@ public class Collection
         }
         catch(Exception ex)
         {
-            if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+            if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
             {
                 LogMsg.Error(LogInfo.Subsystem, ex);
             }
@@ -118,7 +117,7 @@ public class Collection
     /// </summary>
     public void Write(Sequence outputMsg)
     {
-        SQ outputSq = new SQ(0x0008,0x1199);
+        SQ outputSq = new SQ(new DicomTag(0x0008, 0x1199));
         Write(outputSq);
         outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
     }

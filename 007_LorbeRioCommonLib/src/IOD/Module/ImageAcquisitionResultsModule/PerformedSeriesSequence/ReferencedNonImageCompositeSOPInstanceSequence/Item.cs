@@ -1,10 +1,7 @@
-#if (__CS__)
 using System;
 
 using uwArrayList = System.Collections.ArrayList;
 using uDicomTag   = LorbeRio.Common.Lib.DataElement.DicomTag;
-using dbErrorLogger = LorbeRio.Common.Lib.ErrorLogger;
-using dbRequirement = LorbeRio.Common.Lib.Requirement;
 
 using LorbeRio.Common.Lib.DataElement;
 
@@ -84,9 +81,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 		private void Create()
 		{
-			m_ReferencedSOPClassUID = new UI(uDicomTag.ReferencedSOPClassUID);
+			m_ReferencedSOPClassUID = new UI(DicomTag.ReferencedSOPClassUID);
 			m_ReferencedSOPClassUID.Mandatory = Mandatories.Optional;
-			m_ReferencedSOPInstanceUID = new UI(uDicomTag.ReferencedSOPInstanceUID);
+			m_ReferencedSOPInstanceUID = new UI(DicomTag.ReferencedSOPInstanceUID);
 			m_ReferencedSOPInstanceUID.Mandatory = Mandatories.Optional;
 		}
 
@@ -183,4 +180,3 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 	}
 }
-#endif

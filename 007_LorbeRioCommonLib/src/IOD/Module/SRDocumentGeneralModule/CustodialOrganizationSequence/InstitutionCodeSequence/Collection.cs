@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.CustodialOrganizationSequence.InstitutionCodeSequence {
@@ -86,7 +85,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.CustodialOrgani
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception) == true) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error) == true) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 				return "*** Dump Error ***";

@@ -79,7 +79,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		    }
 		    catch(Exception ex)
 		    {
-		        if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+		        if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
     		        LogMsg.Error(LogInfo.Subsystem, ex);
 		        return "*** Dump Error ***";
 		    }
@@ -120,7 +120,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SpatialFiducialsModule.FiducialSetSeque
 		/// outputMsg. An empty collection still writes an empty SQ.
 		/// </summary>
 		public void Write(Sequence outputMsg) {
-			var outputSq = new SQ(DicomTag.cFiducialSequence);
+			var outputSq = new SQ(DicomTag.FiducialSequence);
 			Write(outputSq);
 			outputMsg.Add( outputSq, Sequence.DupFlag.Replace );
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using LogInfo = LorbeRio.Logger.Log;
 using LorbeRio.Common.Lib;
 using DataElement_Base = LorbeRio.Common.Lib.DataElement.DataElementBase;
 using LorbeRio.Common.Lib.DataElement;
@@ -97,7 +96,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
 			{
 				// Logs only at DEBUG level, then returns the error text so a bad item never stops
 				// the dump.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}
