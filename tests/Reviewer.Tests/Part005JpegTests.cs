@@ -59,12 +59,12 @@ namespace Reviewer.Tests
             return jpeg;
         }
 
-        static byte[] Decode(Decompress decoder, byte[] jpeg, int size, bool isYBR = false)
+        static byte[] Decode(Decompress decoder, byte[] jpeg, int size)
         {
             byte[] frame = new byte[size];
             using (decoder)
                 fixed (byte* src = jpeg, dst = frame)
-                    decoder.DecompressFrame(src, (uint)jpeg.Length, dst, (uint)size, false, isYBR);
+                    decoder.DecompressFrame(src, (uint)jpeg.Length, dst, (uint)size, false, false);
             return frame;
         }
 
@@ -83,59 +83,25 @@ namespace Reviewer.Tests
             Assert.InRange(worst, 0, tolerance);
         }
 
-        const Compress.PInterpretations Mono = Compress.PInterpretations.Monochrome2, Rgb = Compress.PInterpretations.RGB;
+        const Compress.PInterpretations Mono = Compress.PInterpretations.Monochrome2;
 
-        [Fact]
-        public void Lossless8BitRoundTripIsExact()
+        // The lossless encoders of each depth that the data set tests below do not take; the
+        // decoder is picked by the depth found in the JPEG data, as 005's reader does.
+        [Theory]
+        [InlineData(8)]
+        [InlineData(12)]
+        [InlineData(16)]
+        public void LosslessFrameRoundTripIsExact(int bits)
         {
-            byte[] frame = Frame(8, 1, false);
-            byte[] jpeg = Encode(new CompressLossless8Bit(Mono, Mono, Cols, Rows, 1), frame);
-            Assert.Equal(8, BitDepth(jpeg));
-            Assert.Equal(frame, Decode(new DecompressLossless8Bit(false), jpeg, frame.Length));
-        }
-
-        [Fact]
-        public void Lossless12BitRoundTripIsExact()
-        {
-            byte[] frame = Frame(12, 1, false);
-            byte[] jpeg = Encode(new CompressLossless12Bit(Mono, Mono, Cols, Rows, 1), frame);
-            Assert.Equal(12, BitDepth(jpeg));
-            Assert.Equal(frame, Decode(new DecompressLossless12Bit(false), jpeg, frame.Length));
-        }
-
-        [Fact]
-        public void LosslessSV1_16BitRoundTripIsExact()
-        {
-            byte[] frame = Frame(16, 1, false);
-            byte[] jpeg = Encode(new CompressLosslessSV116Bit(Mono, Mono, Cols, Rows, 1), frame);
-            Assert.Equal(16, BitDepth(jpeg));
-            Assert.Equal(frame, Decode(new DecompressLosslessSV116Bit(false), jpeg, frame.Length));
-        }
-
-        [Fact]
-        public void LosslessRgbRoundTripIsExact()
-        {
-            byte[] frame = Frame(8, 3, false);
-            byte[] jpeg = Encode(new CompressLosslessSV18Bit(Rgb, Rgb, Cols, Rows, 3), frame);
-            Assert.Equal(frame, Decode(new DecompressLosslessSV18Bit(false), jpeg, frame.Length));
-        }
-
-        [Fact]
-        public void BaselineRgbAsYbr422ComesBackAsRgbWithinTolerance()
-        {
-            byte[] frame = Frame(8, 3, true);
-            byte[] jpeg = Encode(new CompressBaseline8Bit(Rgb, Compress.PInterpretations.YBR_Full_422, Cols, Rows, 3), frame);
-            Assert.Equal(8, BitDepth(jpeg));
-            AssertClose(frame, Decode(new DecompressBaseline8Bit(true), jpeg, frame.Length), 8, 8);
-        }
-
-        [Fact]
-        public void Extended12BitWithinTolerance()
-        {
-            byte[] frame = Frame(12, 1, true);
-            byte[] jpeg = Encode(new CompressExtended12Bit(Mono, Mono, Cols, Rows, 1), frame);
-            Assert.Equal(12, BitDepth(jpeg));
-            AssertClose(frame, Decode(new DecompressExtended12Bit(false), jpeg, frame.Length), 12, 64);
+            byte[] frame = Frame(bits, 1, false);
+            Compress encoder = bits == 8 ? new CompressLossless8Bit(Mono, Mono, Cols, Rows, 1)
+                : bits == 12 ? (Compress)new CompressLossless12Bit(Mono, Mono, Cols, Rows, 1)
+                : new CompressLosslessSV116Bit(Mono, Mono, Cols, Rows, 1);
+            byte[] jpeg = Encode(encoder, frame);
+            Assert.Equal(bits, BitDepth(jpeg));
+            Decompress decoder = bits == 8 ? new DecompressLossless8Bit(false)
+                : bits == 12 ? (Decompress)new DecompressLossless12Bit(false) : new DecompressLosslessSV116Bit(false);
+            Assert.Equal(frame, Decode(decoder, jpeg, frame.Length));
         }
 
         [Fact]
@@ -208,7 +174,7 @@ namespace Reviewer.Tests
             Array.Resize(ref rle, rle.Length - 2);
             Assert.Throws<ApplicationException>(() => DecodeRle(rle, pixels * 6));
         }
-    
+
         const string Baseline = "1.2.840.10008.1.2.4.50", Extended = "1.2.840.10008.1.2.4.51", Lossless = "1.2.840.10008.1.2.4.57",
             LosslessSV1 = "1.2.840.10008.1.2.4.70", Rle = "1.2.840.10008.1.2.5";
 
@@ -220,8 +186,7 @@ namespace Reviewer.Tests
             {
                 byte[] uid = System.Text.Encoding.ASCII.GetBytes(transferSyntax + (transferSyntax.Length % 2 == 1 ? "\0" : ""));
                 file.Write(new byte[128]);
-                file.Write(System.Text.Encoding.ASCII.GetBytes("DICMUI"));
-                file.BaseStream.Position = 128 + 4;
+                file.Write(System.Text.Encoding.ASCII.GetBytes("DICM"));
                 file.Write(new byte[] { 2, 0, 0x10, 0, (byte)'U', (byte)'I', (byte)uid.Length, 0 });
                 file.Write(uid);
                 file.Write(File.ReadAllBytes(dataSet));
@@ -279,7 +244,7 @@ namespace Reviewer.Tests
         [InlineData(Lossless, "dcmcjpeg", "+el", 1, 12)]
         public void DcmtkCompressedDataSetIsRead(string transferSyntax, string program, string options, ushort samples, ushort bitsStored)
         {
-            byte[] pixels = Frame(bitsStored, samples, program == "dcmcjpeg" && options == "+eb");
+            byte[] pixels = Frame(bitsStored, samples, transferSyntax == Baseline);
             string path = Path.Combine(m_Dir, "plain.ds");
             ushort bitsAllocated = (ushort)(bitsStored > 8 ? 16 : 8);
             Part004StreamsTests.Write(Image(samples, bitsAllocated, bitsStored, pixels), Part004StreamsTests.ExplicitLE, path);
