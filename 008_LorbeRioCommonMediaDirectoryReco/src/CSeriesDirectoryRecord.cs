@@ -933,7 +933,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0008(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  // SetDataElement receives the field by ref together with the accepted element
                  // types. The field may therefore be replaced by the incoming element object
                  // instead of being filled in.
@@ -972,7 +972,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0020(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  case 0x000eu: SetDataElement(ref m_SeriesInstanceUID, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.UI)}); break;
                  case 0x0011u: SetDataElement(ref m_SeriesNumber, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.IS)}); break;
                  case 0x0060u: SetDataElement(ref m_Laterality, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.CS)}); break;
@@ -985,7 +985,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0088(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  case 0x0200u:
                      if (dataElement is SQ)
                          m_IconImageSequence.Read((SQ)dataElement);
@@ -999,7 +999,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0018(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  case 0x1030u: SetDataElement(ref m_ProtocolName, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.LO)}); break;
                  case 0x0015u: SetDataElement(ref m_BodyPartExamined, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.CS)}); break;
                  case 0x5100u: SetDataElement(ref m_PatientPosition, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.CS)}); break;
@@ -1012,7 +1012,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0028(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  // Both US and SS are accepted here, matching the two Set overloads. After
                  // reading, the field's runtime type follows the input rather than the US created
                  // in Create.
@@ -1027,7 +1027,7 @@
          /// <param name="group">Group containing Data Elements</param>
          private void ReadGroup0040(Group group) {
              foreach(DataElementBase dataElement in group) {
-                 switch(dataElement.Tag.Element) {
+                 switch((uint)dataElement.Tag.Element) {
                  case 0x0253u: SetDataElement(ref m_PerformedProcedureStepID, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.SH)}); break;
                  case 0x0244u: SetDataElement(ref m_PerformedProcedureStepStartDate, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.DA)}); break;
                  case 0x0245u: SetDataElement(ref m_PerformedProcedureStepStartTime, dataElement, new System.Type[] {typeof(LorbeRio.Common.Lib.DataElement.TM)}); break;
@@ -1058,7 +1058,7 @@
                  // The group numbers here must match the tags used in Create. A tag added there
                  // also needs a case in the matching ReadGroup method, or it will never be filled
                  // from input.
-                 switch(group.GroupNumber) {
+                 switch((uint)group.GroupNumber) {
                  case 0x0008u: ReadGroup0008(group); break;
                  case 0x0020u: ReadGroup0020(group); break;
                  case 0x0088u: ReadGroup0088(group); break;

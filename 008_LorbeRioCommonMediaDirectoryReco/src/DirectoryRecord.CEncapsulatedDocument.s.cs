@@ -171,7 +171,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
     {
       // The cast picks the KeyedCollection enumerator, so the loop visits every element of the
       // group in the group's own order.
-      foreach (DataElementBase element in (System.Collections.ObjectModel.KeyedCollection<DicomTag, DataElementBase>)group)
+      foreach (DataElementBase element in group)
       {
         Type[] cs;
         // Elements are matched by element number alone. The group has already been chosen by Read,
@@ -196,7 +196,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
     private void ReadGroup0020(Group group)
     {
-      foreach (DataElementBase element in (System.Collections.ObjectModel.KeyedCollection<DicomTag, DataElementBase>)group)
+      foreach (DataElementBase element in group)
       {
         Type[] cs;
         switch (element.Tag.Element)
@@ -211,7 +211,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
     private void ReadGroup0042(Group group)
     {
-      foreach (DataElementBase element in (System.Collections.ObjectModel.KeyedCollection<DicomTag, DataElementBase>)group)
+      foreach (DataElementBase element in group)
       {
         Type[] cs;
         switch (element.Tag.Element)
@@ -241,7 +241,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
     private void ReadGroup0040(Group group)
     {
-      foreach (DataElementBase element in (System.Collections.ObjectModel.KeyedCollection<DicomTag, DataElementBase>)group)
+      foreach (DataElementBase element in group)
       {
         Type[] cs;
         switch (element.Tag.Element)
@@ -262,7 +262,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
     private void ReadGroup0028(Group group)
     {
-      foreach (DataElementBase element in (System.Collections.ObjectModel.KeyedCollection<DicomTag, DataElementBase>)group)
+      foreach (DataElementBase element in group)
       {
         Type[] cs;
         switch (element.Tag.Element)

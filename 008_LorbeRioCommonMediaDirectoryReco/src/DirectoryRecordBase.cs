@@ -130,7 +130,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             DoWrite(tempOutput);
             if (tempOutput.TransferSyntax != outputMsg.TransferSyntax)
             {
-                var dsReader = DicomStreamManager.CreateReader(tempOutput.TransferSyntax, null, null, DicomReadMode.RepeatLength);
+                var dsReader = DicomStreamManager.CreateReader(tempOutput.TransferSyntax, null, null, DicomReadMode.Normal);
                 tempOutput = dsReader.Decode(tempOutput, DecodeFlags.None);
             }
             if (tempOutput.TransferSyntax != outputMsg.TransferSyntax)

@@ -123,7 +123,7 @@ namespace Pririren.PHI.Dicom
                                 DirectoryRecordBase localInstanceRcd = null;
 
                                 // Add the composite record
-                                dicomDir.AddComposite(instance.AssociatedFile, dicomDirecotryStructure, ref localPatientRcd, ref localStudyRcd, ref localSeriesRcd, ref localInstanceRcd);
+                                dicomDir.AddComposite(instance.AssociatedFile, dicomDirecotryStructure, out localPatientRcd, out localStudyRcd, out localSeriesRcd, out localInstanceRcd);
                             }
                         }
                     }
@@ -133,7 +133,7 @@ namespace Pririren.PHI.Dicom
                 dicomDir.BasePath = targetPath;
 
                 // Add the name of the new file to the file path list
-                filePathList.Add(dicomDir.BasePath + "\\" + "DICOMDIR");
+                filePathList.Add(Path.Combine(dicomDir.BasePath, "DICOMDIR"));
 
                 // Process the list and write the file set
                 WriteFileSet(mediaFileList);

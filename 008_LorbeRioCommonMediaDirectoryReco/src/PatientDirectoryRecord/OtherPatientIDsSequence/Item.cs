@@ -271,9 +271,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 				{				
 					// SetDataElement receives the accepted type list, PN here, and replaces the
 					// field by reference.
-					case (ushort)Tags.PatientName: keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
-					case (ushort)Tags.IssuerOfPatientID: keywords = new Type[] { typeof(LO) }; base.SetDataElement(ref m_IssuerOfPatientID, de, keywords); break;
-					case (ushort)Tags.TypeOfPatientID: keywords = new Type[] { typeof(CS) }; base.SetDataElement(ref m_TypeOfPatientID, de, keywords); break;
+					case (ushort)(Tags.PatientName & 0xFFFF): keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
+					case (ushort)(Tags.IssuerOfPatientID & 0xFFFF): keywords = new Type[] { typeof(LO) }; base.SetDataElement(ref m_IssuerOfPatientID, de, keywords); break;
+					case (ushort)(Tags.TypeOfPatientID & 0xFFFF): keywords = new Type[] { typeof(CS) }; base.SetDataElement(ref m_TypeOfPatientID, de, keywords); break;
 
 				}
 			}

@@ -491,25 +491,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// cases in ReadGroup0008 and the tags in the region headings, or values read in and
 			// written out land on different tags. All are marked Type2, which DoWrite uses to skip
 			// empty fields.
-			m_CodeValue = new SH(0x08, 0x100);
+			m_CodeValue = new SH(new DicomTag(0x08, 0x100));
 			m_CodeValue.Mandatory = Mandatories.Optional;
-			m_CodingSchemeDesignator = new SH(0x08, 0x102);
+			m_CodingSchemeDesignator = new SH(new DicomTag(0x08, 0x102));
 			m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-			m_CodingSchemeVersion = new SH(0x08, 0x103);
+			m_CodingSchemeVersion = new SH(new DicomTag(0x08, 0x103));
 			m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-			m_CodeMeaning = new LO(0x08, 0x104);
+			m_CodeMeaning = new LO(new DicomTag(0x08, 0x104));
 			m_CodeMeaning.Mandatory = Mandatories.Optional;
-			m_ContextIdentifier = new CS(0x08, 0x10F);
+			m_ContextIdentifier = new CS(new DicomTag(0x08, 0x10F));
 			m_ContextIdentifier.Mandatory = Mandatories.Optional;
-			m_MappingResource = new CS(0x08, 0x105);
+			m_MappingResource = new CS(new DicomTag(0x08, 0x105));
 			m_MappingResource.Mandatory = Mandatories.Optional;
-			m_ContextGroupVersion = new DT(0x08, 0x106);
+			m_ContextGroupVersion = new DT(new DicomTag(0x08, 0x106));
 			m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionFlag = new CS(0x08, 0x10B);
+			m_ContextGroupExtensionFlag = new CS(new DicomTag(0x08, 0x10B));
 			m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-			m_ContextGroupLocalVersion = new DT(0x08, 0x107);
+			m_ContextGroupLocalVersion = new DT(new DicomTag(0x08, 0x107));
 			m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-			m_ContextGroupExtensionCreatorUID = new UI(0x08, 0x10D);
+			m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x08, 0x10D));
 			m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 			// The nested collection keeps whatever Mandatory its own constructor gives; DoWrite
 			// and Validate rely on it.

@@ -252,11 +252,11 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performin
 		private void Create()
 		{
 			m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-			m_PersonsAddress = new ST( DicomTag.PersonsAddress );
+			m_PersonsAddress = new ST( DicomTag.PersonAddress );
 			// Only the four text elements are marked Required; the two code sequences keep the
 			// requirement their collections start with.
 			m_PersonsAddress.Mandatory = Mandatories.Optional;
-			m_PersonsTelephoneNumbers = new LO( DicomTag.PersonsTelephoneNumbers );
+			m_PersonsTelephoneNumbers = new LO( DicomTag.PersonTelephoneNumbers );
 			m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional;
 			m_InstitutionName = new LO( DicomTag.InstitutionName );
 			m_InstitutionName.Mandatory = Mandatories.Optional;

@@ -22,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
     /// Starts as Conditional, so an owner writes it only when it has items, unless the setting is
     /// changed.
     /// </summary>
-    mandatories m_Mandatory = mandatories.Conditional;
+    mandatories m_Mandatory = mandatories.Unspecified;
 
 
     public Item this[int index]

@@ -298,9 +298,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
     /// </summary>
     public void DoWrite(Sequence outputMsg )
     {
-      if (m_PersonIdentificationCodeSequence.Mandatory != mandatories.Ignored)
+      if (m_PersonIdentificationCodeSequence.Mandatory != mandatories.DontSend)
       {
-        if ( m_PersonIdentificationCodeSequence.Mandatory == mandatories.Mandatory 
+        if ( m_PersonIdentificationCodeSequence.Mandatory == mandatories.ReqEmpty 
           || m_PersonIdentificationCodeSequence.Count > 0)
         {
           m_PersonIdentificationCodeSequence.Write(outputMsg);
@@ -308,9 +308,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
 
 
-      if (m_PersonsAddress.Mandatory != mandatories.Ignored)
+      if (m_PersonsAddress.Mandatory != mandatories.DontSend)
       {
-        if (m_PersonsAddress.Mandatory == mandatories.Mandatory 
+        if (m_PersonsAddress.Mandatory == mandatories.ReqEmpty 
           || m_PersonsAddress.Count > 0)
         {
           outputMsg.Add(m_PersonsAddress, Sequence.DupFlag.Error);
@@ -318,9 +318,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
 
 
-      if (m_PersonsTelephoneNumbers.Mandatory != mandatories.Ignored)
+      if (m_PersonsTelephoneNumbers.Mandatory != mandatories.DontSend)
       {
-        if (m_PersonsTelephoneNumbers.Mandatory == mandatories.Mandatory 
+        if (m_PersonsTelephoneNumbers.Mandatory == mandatories.ReqEmpty 
           || m_PersonsTelephoneNumbers.Count > 0)
         {
           outputMsg.Add(m_PersonsTelephoneNumbers, Sequence.DupFlag.Error);
@@ -328,9 +328,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
 
 
-      if (m_InstitutionName.Mandatory != mandatories.Ignored)
+      if (m_InstitutionName.Mandatory != mandatories.DontSend)
       {
-        if (m_InstitutionName.Mandatory == mandatories.Mandatory 
+        if (m_InstitutionName.Mandatory == mandatories.ReqEmpty 
           || m_InstitutionName.Count > 0)
         {
           outputMsg.Add(m_InstitutionName, Sequence.DupFlag.Error);
@@ -338,9 +338,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
 
 
-      if (m_InstitutionAddress.Mandatory != mandatories.Ignored)
+      if (m_InstitutionAddress.Mandatory != mandatories.DontSend)
       {
-        if (m_InstitutionAddress.Mandatory == mandatories.Mandatory 
+        if (m_InstitutionAddress.Mandatory == mandatories.ReqEmpty 
           || m_InstitutionAddress.Count > 0)
         {
           outputMsg.Add(m_InstitutionAddress, Sequence.DupFlag.Error);
@@ -348,9 +348,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
       }
 
 
-      if (m_InstitutionCodeSequence.Mandatory != mandatories.Ignored)
+      if (m_InstitutionCodeSequence.Mandatory != mandatories.DontSend)
       {
-        if ( m_InstitutionCodeSequence.Mandatory == mandatories.Mandatory 
+        if ( m_InstitutionCodeSequence.Mandatory == mandatories.ReqEmpty 
           || m_InstitutionCodeSequence.Count > 0)
         {
           m_InstitutionCodeSequence.Write(outputMsg);

@@ -292,9 +292,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// </summary>
         private void Create() {
             m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-            m_PersonsAddress = new ST(DicomTag.PersonsAddress);
+            m_PersonsAddress = new ST(DicomTag.PersonAddress);
             m_PersonsAddress.Mandatory = DataElement.Mandatories.Optional;
-            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonsTelephoneNumbers);
+            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonTelephoneNumbers);
             m_PersonsTelephoneNumbers.Mandatory = DataElement.Mandatories.Optional;
             m_InstitutionName = new LO(DicomTag.InstitutionName);
             m_InstitutionName.Mandatory = DataElement.Mandatories.Optional;

@@ -546,7 +546,7 @@ namespace LorbeRio.Common.Media
         {
             // Read the object
             DicomFile dicomFile = CreateDicomFile();
-            Sequence meta = dicomFile.ReadDicomFile(path, DicomReadMode.MetaOnly);
+            Sequence meta = dicomFile.ReadDicomFile(path, DicomReadMode.IgnorePixelData);
             RequestPassword = dicomFile.RequestPassword;
             Password = dicomFile.Password;
 

@@ -380,7 +380,7 @@ namespace LorbeRio.Common.Media
                 var groupSize = new DataElement.UL(0x0002 * 0x10000);
 
                 m_MetaInformation.FileMetaInformationVersion.TransferSyntax = "1.2.840.10008.1.2.1";
-                using (var metaDataDsw = m_MetaInformation.FileMetaInformationVersion.DataWriter(DataElement.OData.DataTypes.MemoryStream, 2))
+                using (var metaDataDsw = m_MetaInformation.FileMetaInformationVersion.DataWriter(DataElement.OData.DataTypes.ByteData, 2))
                 {
                     // File meta information version is written as the two bytes 00 01.
                     metaDataDsw.PutByte(0);

@@ -209,7 +209,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
             {
             // Builds a fresh SQ under the PersonIdentificationCodeSequence tag. An empty
             // collection still adds an SQ with no items.
-            LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomConstants.PersonIdentificationCodeSequence);
+            LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.PersonIdentificationCodeSequence);
             Write(sq);
             // NoRemove is passed when adding the SQ to the existing Sequence.
             outputMsg.Add(sq, LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Ignore);

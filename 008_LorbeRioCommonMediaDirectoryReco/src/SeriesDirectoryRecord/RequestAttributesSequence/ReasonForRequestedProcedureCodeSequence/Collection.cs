@@ -119,7 +119,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
       //////////////////////////////////////////////////////////////////////////
       public void Write(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
       {
-         LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTagCodes.ReasonForRequestedProcedureCodeSequence);
+         LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.ReasonForRequestedProcedureCodeSequence);
          Write(sq);
          // An empty collection still adds an empty sequence element. The throwException flag makes
          // a second call on the same message throw instead of adding a duplicate tag.

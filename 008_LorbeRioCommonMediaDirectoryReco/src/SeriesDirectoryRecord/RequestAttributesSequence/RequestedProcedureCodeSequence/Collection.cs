@@ -199,7 +199,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 			{
 				// Each item is copied, so the target's items are separate objects from this
 				// collection's; the target keeps what it held already.
-				item = items.Copy();
+				item = (Item)items.Copy();
 				to.m_Items.Add(item);
 			}
 

@@ -22,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
     /// Starts as Conditional, so an owner's write emits this sequence only when it has items,
     /// unless set to Mandatory.
     /// </summary>
-    mandatories m_Mandatory = mandatories.Conditional;
+    mandatories m_Mandatory = mandatories.Unspecified;
 
 
     public Item this[int index]

@@ -435,7 +435,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
         /// Each call appends a new item to outputSq, so writing the same Item twice leaves two
         /// identical items in the sequence.
         /// </summary>
-        public override void Write(SQ outputSq)
+        public void Write(SQ outputSq)
         {
 		    // The item is added to the sequence before it is filled, so the data elements are
 		    // written into the sequence's own item rather than a detached one.
@@ -443,7 +443,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		
 		    DoWrite(outputMsg);
         }
-        public override string Dump(string margin)
+        public string Dump(string margin)
         {
             return "Unimplemented";
 		}
@@ -617,7 +617,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		/// Groups other than 8 are skipped, so any element outside group 0x0008 in the item is
 		/// dropped on read and will not be written back.
 		/// </summary>
-		public override void Read(Sequence inputMsg)
+		public void Read(Sequence inputMsg)
 		{
 			foreach( Group group in inputMsg )
 			{
@@ -633,7 +633,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		/// Only the value count of each element is checked, in field order. Content such as code
 		/// strings or date-time format is not checked here.
 		/// </summary>
-		public override void Validate()
+		public void Validate()
 		{
 			m_CodeValue.ValidateCount();
 			m_CodingSchemeDesignator.ValidateCount();

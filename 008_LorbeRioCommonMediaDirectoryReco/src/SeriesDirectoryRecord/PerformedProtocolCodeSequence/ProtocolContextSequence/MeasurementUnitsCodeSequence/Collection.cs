@@ -135,7 +135,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			{
 				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
-					Logger.Error(LogInfo.Subsystem, except);
+					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, except);
 				}
 				dumpString = "*** Dump Error ***";
 			}

@@ -386,25 +386,25 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 	    /// </summary>
 	    private void Create()
 		{
-			this.m_CodeValue = new SH( 0x0008, 0x0100 );
+			this.m_CodeValue = new SH(new DicomTag(0x0008, 0x0100));
 			this.m_CodeValue.Mandatory = Mandatories.Optional;
-			this.m_CodingSchemeDesignator = new SH( 0x0008, 0x0102 );
+			this.m_CodingSchemeDesignator = new SH(new DicomTag(0x0008, 0x0102));
 			this.m_CodingSchemeDesignator.Mandatory = Mandatories.Optional;
-			this.m_CodingSchemeVersion = new SH( 0x0008, 0x0103 );
+			this.m_CodingSchemeVersion = new SH(new DicomTag(0x0008, 0x0103));
 			this.m_CodingSchemeVersion.Mandatory = Mandatories.Optional;
-			this.m_CodeMeaning = new LO( 0x0008, 0x0104 );
+			this.m_CodeMeaning = new LO(new DicomTag(0x0008, 0x0104));
 			this.m_CodeMeaning.Mandatory = Mandatories.Optional;
-			this.m_ContextIdentifier = new CS( 0x0008, 0x010F );
+			this.m_ContextIdentifier = new CS(new DicomTag(0x0008, 0x010F));
 			this.m_ContextIdentifier.Mandatory = Mandatories.Optional;
-			this.m_MappingResource = new CS( 0x0008, 0x0105 );
+			this.m_MappingResource = new CS(new DicomTag(0x0008, 0x0105));
 			this.m_MappingResource.Mandatory = Mandatories.Optional;
-			this.m_ContextGroupVersion = new DT( 0x0008, 0x0106 );
+			this.m_ContextGroupVersion = new DT(new DicomTag(0x0008, 0x0106));
 			this.m_ContextGroupVersion.Mandatory = Mandatories.Optional;
-			this.m_ContextGroupExtensionFlag = new CS( 0x0008, 0x010B );
+			this.m_ContextGroupExtensionFlag = new CS(new DicomTag(0x0008, 0x010B));
 			this.m_ContextGroupExtensionFlag.Mandatory = Mandatories.Optional;
-			this.m_ContextGroupLocalVersion = new DT( 0x0008, 0x0107 );
+			this.m_ContextGroupLocalVersion = new DT(new DicomTag(0x0008, 0x0107));
 			this.m_ContextGroupLocalVersion.Mandatory = Mandatories.Optional;
-			this.m_ContextGroupExtensionCreatorUID = new UI( 0x0008, 0x010D );
+			this.m_ContextGroupExtensionCreatorUID = new UI(new DicomTag(0x0008, 0x010D));
 			this.m_ContextGroupExtensionCreatorUID.Mandatory = Mandatories.Optional;
 		}
 
