@@ -3,6 +3,8 @@ using System.Text;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule;
 using LorbeRio.Logger;
+using ReferencedPatientSequence = LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ReferencedPatientSequence;
+using ScheduledStepAttributesSequence = LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {
@@ -492,7 +494,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception ex)
             {
-        		if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Errors ) )
+        		if ( LogInfo.Subsystem.CheckLevel ( LogLevel.Error ) )
                     LogMsg.Error (LogInfo.Subsystem, ex ) ;
                 return "*** Dump Error ***";
             }

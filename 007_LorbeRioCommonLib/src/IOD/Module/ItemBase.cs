@@ -2,9 +2,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 {
 	using System;
 	using System.Reflection;
-	using LorbeRio.Common.Lib.IOD.Macros;
 	using LorbeRio.Common.Lib.DataElement;
-	using LorbeRio.Config.Util;
 	using long_tag = System.UInt32;
 	using tag = System.UInt16;
 	using real = System.Double;
@@ -32,11 +30,11 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref DataElementBase dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			// The message is formatted only when DEBUG is enabled, so the string work is skipped
 			// otherwise. The same guard is used for every log call below.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("SetDataElement(DataElementBase) Tag {0} type {1}",
 					b.Tag.ToString(),
@@ -53,10 +51,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AE dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AE)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -71,7 +69,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AE)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -86,10 +84,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -102,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AS)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -117,10 +115,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref AT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(AT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -133,7 +131,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (AT)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -145,10 +143,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref CS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(CS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -173,7 +171,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				return;
 			}
 			// Kinds that are not strings leave the field unchanged.
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -189,10 +187,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref DA dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DA)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -205,7 +203,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (DA)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -217,10 +215,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref DS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -241,7 +239,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -258,10 +256,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref DT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(DT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -274,7 +272,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (DT)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -289,10 +287,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref SQ dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SQ)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -305,7 +303,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SQ)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -323,10 +321,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref FD dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(FD)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -339,7 +337,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (FD)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -351,10 +349,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref FL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(FL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -367,7 +365,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (FL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -379,10 +377,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref IS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(IS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -403,7 +401,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -415,10 +413,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref LO dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(LO)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -439,7 +437,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -450,10 +448,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref LT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(LT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -474,7 +472,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -488,10 +486,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref OData dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OData)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -504,7 +502,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OData)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -515,10 +513,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref OB dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OB)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -531,7 +529,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OB)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -542,10 +540,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref OW dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(OW)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -558,7 +556,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (OW)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -572,10 +570,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref PN dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(PN)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -588,7 +586,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (PN)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -599,10 +597,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SH dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SH)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -623,7 +621,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -634,10 +632,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -650,7 +648,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -661,10 +659,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref SS dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(SS)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -677,7 +675,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (SS)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -688,10 +686,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref ST dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(ST)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -712,7 +710,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -726,10 +724,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		/// </summary>
 		public void SetDataElement(ref TM dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(TM)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -742,7 +740,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (TM)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -753,10 +751,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref UI dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UI)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -777,7 +775,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -788,10 +786,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref UL dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UL)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -804,7 +802,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = (UL)b;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -815,10 +813,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 		}
 		public void SetDataElement(ref US dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(US)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -840,7 +838,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				dataElement = us;
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,
@@ -852,10 +850,10 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		public void SetDataElement(ref UT dataElement,
 			DataElementBase b,
-			Type[] types)
+			params Type[] types)
 		{
 			string method = "SetDataElement(UT)";
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.DEBUG))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 			{
 				string t = String.Format("{0} Tag {1} type {2}",
 					method,
@@ -876,7 +874,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 				Convert(dataElement,b);
 				return;
 			}
-			if (LogInfo.Subsystem.CheckLevel(LogLevel.WARN))
+			if (LogInfo.Subsystem.CheckLevel(LogLevel.Warn))
 			{
 				string t = String.Format("{0} Data element {1} is an incompatible type {2} and wil be ignored.",
 					method,

@@ -31,14 +31,16 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 					// with CreateWriter and CreateReader.
 					if (text.CompareTo("1.2.840.10008.1.2.4.91") != 0 && text.CompareTo("1.2.840.10008.1.2.4.90") != 0)
 					{
-						if (LogInfo.Subsystem.CheckLevel(LogLevel.Severe))
+						if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 						{
-							LogMsg.Warn(LogInfo.Subsystem, "DicomStreamFactory. Unknown TransferSyntax not mapped '{0}'", new object[] { text });
+							LogMsg.Warn(LogInfo.Subsystem, "DicomStreamFactory. Unknown TransferSyntax not mapped '{0}'", text);
 						}
 					}
 					else
 					{
-						DicomStreamManager.MapFactory(text, num, StreamCapabilities.ReadRandom | StreamCapabilities.ReadNextItem | StreamCapabilities.Write | StreamCapabilities.PassThrough, this);
+						// The readers decode each frame and the writers encode, which HasDecoder,
+						// HasEncoder and TransferSyntaxes test.
+						DicomStreamManager.MapFactory(text, num, StreamCapabilities.Read | StreamCapabilities.Decode | StreamCapabilities.Write | StreamCapabilities.Encode, this);
 					}
 					s++;
 				}

@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Reques
 using LorbeRio.Common.Lib.DataElement;
     using System;
 	using System.Text;
-	using LorbeRio.Common.Lib.Util;
 	using System.Collections;
 	using LorbeRio.Logger;
 
@@ -610,7 +609,7 @@ using LorbeRio.Common.Lib.DataElement;
 			}
 			catch ( Exception exception )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, exception );
 				}
@@ -655,7 +654,7 @@ using LorbeRio.Common.Lib.DataElement;
 		/// </summary>
 		public void Write( Sequence outputMsg )
 		{
-			SQ sq = new SQ( (ushort)0x0040, (ushort)0x0275 );
+			SQ sq = new SQ(new DicomTag((ushort)0x0040, (ushort)0x0275));
 			Write( sq );
 			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}

@@ -2,11 +2,7 @@ using System;
 using System.Text;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Stream;
-using LorbeRio.Common.Lib.VR;
-using LorbeRio.Common.Lib.Software;
 using LorbeRio.Common.Lib.IOD;
-using LorbeRio.Common.Lib.Shared;
 
 
 // Do not edit this generated file
@@ -92,7 +88,7 @@ public string Dump(string margin)
     }
  catch (Exception exception)
  {
-    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+    if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
     {
         LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
     }

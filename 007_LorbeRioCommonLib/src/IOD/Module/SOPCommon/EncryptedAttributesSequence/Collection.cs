@@ -100,7 +100,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.EncryptedAttributesSequence
 			}
 			catch(Exception ex)
 			{
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.LogLibraryDebug))
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
 				{
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
@@ -144,7 +144,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SOPCommon.EncryptedAttributesSequence
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(Tag.EncryptedAttributesSequence);
+			SQ outputSq = new SQ(DicomTag.EncryptedAttributesSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 		}

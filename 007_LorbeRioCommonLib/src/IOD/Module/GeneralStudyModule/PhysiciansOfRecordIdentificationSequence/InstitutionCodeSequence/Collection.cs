@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.MessageParser;
 using LorbeRio.Logger;
 
 //Not auto-generated
@@ -122,7 +121,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansOfRecordId
             {
                 // Errors are logged only if the Fatal level is enabled; either way the caller gets
                 // a marker string and no exception.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.Fatal))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

@@ -1,12 +1,9 @@
-#if (__CS__)
 using System;
 
 using System.Linq;
 using System.Text;
 using uwArrayList = System.Collections.ArrayList;
 using uDicomTag   = LorbeRio.Common.Lib.DataElement.DicomTag;
-using dbErrorLogger = LorbeRio.Common.Lib.ErrorLogger;
-using dbRequirement = LorbeRio.Common.Lib.Requirement;
 
 using LorbeRio.Common.Lib.DataElement;
 
@@ -102,7 +99,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}
@@ -139,7 +136,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 
 		public void Write(Sequence outputMsg)
 		{
-			SQ outputSq = new SQ(uDicomTag.ReferencedImageSequence);
+			SQ outputSq = new SQ(DicomTag.ReferencedImageSequence);
 			Write(outputSq);
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 
@@ -171,4 +168,3 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
 		}
 	}
 }
-#endif

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utility;
 
 namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ReasonForRequestedProcedureCodeSequence
 {
@@ -109,7 +108,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Debug))
+				if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace))
 				{
 					Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				}

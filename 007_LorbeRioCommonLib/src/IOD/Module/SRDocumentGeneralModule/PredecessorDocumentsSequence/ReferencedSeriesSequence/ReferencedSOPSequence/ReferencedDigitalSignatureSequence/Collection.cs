@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using LogInfo = LorbeRio.Logger.Log;
 using LorbeRio.Common.Lib;
 using DataElement_Base = LorbeRio.Common.Lib.DataElement.DataElementBase;
 using LorbeRio.Common.Lib.DataElement;
@@ -100,7 +99,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.PredecessorDocu
 			{
 				// The exception is logged only when the subsystem's level allows DEBUG; either way
 				// the caller gets the error text instead of an exception.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}
