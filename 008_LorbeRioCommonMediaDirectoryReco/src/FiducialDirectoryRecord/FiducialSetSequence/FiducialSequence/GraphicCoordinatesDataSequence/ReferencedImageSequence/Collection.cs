@@ -161,7 +161,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
         /// </summary>
         public void Write( LorbeRio.Common.Lib.DataElement.Sequence outputMsg )
         {
-            LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.Tags.ReferencedImageSequence);
+            LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedImageSequence);
             Write( outputSq );
 
             // DupFlag.ERROR is passed, so adding this sequence to a message that already holds a
