@@ -51,13 +51,13 @@ namespace Pririren.PHI.Dicom
         DataElementBase Find(ushort group, ushort element);
 
         /// <summary>
-        /// Defaults to DupReplace, so an element already present under the same tag is replaced
+        /// Defaults to Replace, so an element already present under the same tag is replaced
         /// unless another flag is given.
         /// </summary>
         void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Replace);
 
         /// <summary>
-        /// Adds the elements of the given sequence, with the same DupReplace default for tags
+        /// Adds the elements of the given sequence, with the same Replace default for tags
         /// already present.
         /// </summary>
         void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Replace);
