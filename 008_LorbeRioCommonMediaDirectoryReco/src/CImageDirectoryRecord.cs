@@ -1722,7 +1722,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             {
                 if (m_SpecificCharacterSet.Mandatory == Mandatories.ReqEmpty || m_SpecificCharacterSet.Count > 0)
                 {
-                    // DupFlag.Skip is passed so that a tag already present in the output sequence
+                    // DupFlag.Ignore is passed so that a tag already present in the output sequence
                     // is not added a second time. That tag may have come from the base write. The
                     // same flag is used for every simple field below.
                     outputMsg.Add(m_SpecificCharacterSet, Sequence.DupFlag.Ignore);

@@ -510,8 +510,8 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 					outputMsg.Add(m_ContentCreatorsName, Sequence.DupFlag.Replace);
 				}
 			}
-			// The sequences follow the same Type4/Type1/count rule, but they write themselves into
-			// outputMsg instead of being added with DupFlag.Add.
+			// The sequences follow the same DontSend/ReqEmpty/count rule, but they write themselves into
+			// outputMsg instead of being added with DupFlag.Replace.
 			if(m_ContentCreatorsIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
 			{
 				if(m_ContentCreatorsIdentificationCodeSequence.Mandatory==Mandatories.ReqEmpty 

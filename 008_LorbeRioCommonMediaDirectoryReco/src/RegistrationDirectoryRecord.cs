@@ -160,8 +160,8 @@ namespace RegistrationDirectoryRecord.ContentCreatorsIdentificationCodeSequence.
             // group 0x0008, element 0x0082.
             SQ sq = new SQ((DicomTag)((((uint)8) << 16) | 130u));
             Write(sq);
-            // The filled SQ is handed to the message with DupFlag.NoAdd, so the message's
-            // duplicate-tag rule decides what happens if that tag is already present.
+            // The filled SQ is handed to the message with DupFlag.Ignore, so the message's
+            // copy is kept if that tag is already present.
             outputMsg.Add(sq, Sequence.DupFlag.Ignore);
         }
 

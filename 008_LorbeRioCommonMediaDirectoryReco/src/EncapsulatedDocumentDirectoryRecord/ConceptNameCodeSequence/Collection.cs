@@ -161,7 +161,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		}
 
 		/// <summary>
-		/// Always adds the sequence element, even when there are no items; DupFlag.Fail means a
+		/// Always adds the sequence element, even when there are no items; DupFlag.Error means a
 		/// second ConceptNameCodeSequence already in outputMsg is refused.
 		/// </summary>
 		public void Write(Sequence outputMsg)

@@ -159,7 +159,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		}
 
 		/// <summary>
-		/// Always adds the sequence element, even when empty; DupFlag.Fail refuses a second
+		/// Always adds the sequence element, even when empty; DupFlag.Error refuses a second
 		/// SourceInstanceSequence in outputMsg.
 		/// </summary>
 		public void Write(Sequence outputMsg)

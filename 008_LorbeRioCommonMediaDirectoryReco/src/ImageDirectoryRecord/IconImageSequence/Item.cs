@@ -239,9 +239,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.IconImageS
 			return CopyTo (new Item());
 		}
 		/// <summary>
-		/// Write rule for each element: NotAllowed is never written. Required is written even with
-		/// no values. Anything else, including Empty and Optional, is written only when it holds at
-		/// least one value. So the eight Mandatories.Empty elements set in Create are left out
+		/// Write rule for each element: DontSend is never written. ReqEmpty is written even with
+		/// no values. Anything else, including Req and Optional, is written only when it holds at
+		/// least one value. So the eight Mandatories.Req elements set in Create are left out
 		/// while empty, just as the optional ones are.
 		/// </summary>
 		public void DoWrite(Sequence outputMsg) {

@@ -203,7 +203,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       
       /// <summary>
       /// Builds every member fresh, so each Item owns its own elements and collections. All four
-      /// single-value elements start as Mandatories.U, which DoWrite writes only when they hold a
+      /// single-value elements start as Mandatories.Optional, which DoWrite writes only when they hold a
       /// value.
       /// </summary>
       private void Create()
@@ -256,9 +256,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       }
 
       /// <summary>
-      /// Write rule for each member: Mandatories.N is never written, Mandatories.M is always
+      /// Write rule for each member: Mandatories.DontSend is never written, Mandatories.ReqEmpty is always
       /// written even when empty, and any other state is written only when it holds at least one
-      /// value or item. The two collections default to Mandatories.MF, so an empty one adds no
+      /// value or item. The two collections default to Mandatories.Unspecified, so an empty one adds no
       /// sequence element.
       /// </summary>
       public void DoWrite(Sequence outputMsg)

@@ -150,7 +150,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
             SQ sq = new SQ ((DicomTag)0x00400260u);
             Write (sq);
 			
-            // Sequence.DupFlag.Reject is passed, so if the message already holds an element with
+            // Sequence.DupFlag.Error is passed, so if the message already holds an element with
             // this tag the new sequence is not added on top of it.
             outputMsg.Add(sq, Sequence.DupFlag.Error) ;
         }

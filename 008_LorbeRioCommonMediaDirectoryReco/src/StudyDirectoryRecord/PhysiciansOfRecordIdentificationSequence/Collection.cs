@@ -139,7 +139,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 
 
     /// <summary>
-    /// Even with zero items an empty sequence element is added, under DupFlag.Reject.
+    /// Even with zero items an empty sequence element is added, under DupFlag.Error.
     /// </summary>
     public void Write(Sequence outputMsg)
     {

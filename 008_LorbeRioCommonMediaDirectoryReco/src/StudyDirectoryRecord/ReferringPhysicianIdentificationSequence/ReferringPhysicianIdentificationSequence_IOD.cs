@@ -577,7 +577,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 		{
 			SQ outputSq;
 			// The whole collection is written as one SQ element under tag 0x00080096, with one
-			// item per entry. Writing twice appends a second SQ, because DupFlag.Append is used.
+			// item per entry. Writing twice replaces the first SQ, because DupFlag.Replace is used.
 			outputSq = new SQ ((DicomTag)0x00080096u);
 			Write (outputSq);
 			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);

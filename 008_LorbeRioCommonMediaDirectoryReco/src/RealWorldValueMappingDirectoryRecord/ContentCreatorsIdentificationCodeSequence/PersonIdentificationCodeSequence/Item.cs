@@ -359,7 +359,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RealWorldValueMappingDirectoryR
 			{
 				// This is the write rule used for every element. NotApplicable is never written.
 				// Mandatory is always written, even with zero values. Anything else is written
-				// only when Count > 0. DupFlag.Fail is passed as the duplicate policy, so writing
+				// only when Count > 0. DupFlag.Error is passed as the duplicate policy, so writing
 				// the same Item twice into one Sequence does not silently merge the tags.
 				if (this.m_CodeValue.Mandatory == Lib.DataElement.Mandatories.ReqEmpty || this.m_CodeValue.Count > 0)
 					outputMsg.Add(this.m_CodeValue, Lib.DataElement.Sequence.DupFlag.Error);

@@ -337,7 +337,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.RegistrationDirectoryRecord.Con
 				&& (m_CodeValue.Mandatory == mach100::Mandatories.ReqEmpty
 				|| m_CodeValue.Count > 0))
 			{
-				// DupFlag.Deny is passed for every element, so each tag is written at most once
+				// DupFlag.Error is passed for every element, so each tag is written at most once
 				// per item under the duplicate rule of Sequence.Add.
 				outputMsg.Add( m_CodeValue, mach100::Sequence.DupFlag.Error);
 			}

@@ -141,8 +141,8 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.OperatorI
 		{
 			SQ outpSq = new SQ(Tags.PersonIdentificationCodeSequence);
 			this.Write(outpSq);
-			// DupFlag.Accept is passed when the sequence is added, so the message keeps any
-			// existing PersonIdentificationCodeSequence element alongside this one.
+			// DupFlag.Replace is passed when the sequence is added, so an existing
+			// PersonIdentificationCodeSequence element in the message takes this one's place.
 			outputMsg.Add(outpSq, Sequence.DupFlag.Replace);
 		}
 

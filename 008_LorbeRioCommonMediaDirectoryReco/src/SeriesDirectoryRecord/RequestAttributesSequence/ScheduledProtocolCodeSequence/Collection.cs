@@ -125,7 +125,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		//	Write "this" class to outputMsg
 		public	void		Write(Sequence outputMsg)
 		{
-			// Writes under tag 0x00400008; Sequence.DupFlag.Abort means adding fails if the target
+			// Writes under tag 0x00400008; Sequence.DupFlag.Error means adding fails if the target
 			// message already holds that tag, so call this at most once per message.
 			SQ	outputSq = new SQ((DicomTag)0x00400008);
 			Write(outputSq);

@@ -173,7 +173,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		/// <summary>
 		/// An element is written when it is required, even with no values, or when it holds at
 		/// least one value. Prohibited elements are never written. Since Create marks every element
-		/// Mandatories.No, only non-empty elements go out unless Mandatory is changed later.
+		/// Mandatories.Optional, only non-empty elements go out unless Mandatory is changed later.
 		/// </summary>
 		public void DoWrite( Sequence outputMsg )
 		{

@@ -142,7 +142,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 
 
     /// <summary>
-    /// With no items this still adds an empty sequence element. DupFlag.Reject governs what happens
+    /// With no items this still adds an empty sequence element. DupFlag.Error governs what happens
     /// if the message already holds this tag.
     /// </summary>
     public void Write(Sequence outputMsg)

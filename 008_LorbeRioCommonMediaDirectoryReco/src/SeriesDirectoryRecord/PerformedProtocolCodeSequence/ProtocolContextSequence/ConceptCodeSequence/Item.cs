@@ -274,9 +274,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 			// omitted from the output.
 			if( m_CodeValue.Mandatory!=Mandatories.DontSend) {
 				if( m_CodeValue.Mandatory==Mandatories.ReqEmpty || m_CodeValue.Count>0){
-					// DupFlag.Copy is passed so that the element is added as a copy rather than as
-					// this item's own instance. Otherwise later Set_ calls on this item could
-					// change what was already written.
+					// DupFlag.Replace is passed, so an element with the same tag already in outputMsg is replaced.
 					outputMsg.Add( m_CodeValue, Sequence.DupFlag.Replace);
 				}
 			}

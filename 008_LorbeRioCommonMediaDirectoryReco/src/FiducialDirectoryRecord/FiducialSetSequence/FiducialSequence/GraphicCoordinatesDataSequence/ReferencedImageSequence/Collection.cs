@@ -164,7 +164,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.FiducialDirectoryRecord.Fiducia
             LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedImageSequence);
             Write( outputSq );
 
-            // DupFlag.ERROR is passed, so adding this sequence to a message that already holds a
+            // DupFlag.Error is passed, so adding this sequence to a message that already holds a
             // ReferencedImageSequence element is handled as an error instead of being merged.
             outputMsg.Add( outputSq,LorbeRio.Common.Lib.DataElement.Sequence.DupFlag.Error );
         }

@@ -127,7 +127,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.Performed
 		{
 			LorbeRio.Common.Lib.DataElement.SQ sq = new LorbeRio.Common.Lib.DataElement.SQ(LorbeRio.Common.Lib.DataElement.DicomTag.MeasurementUnitsCodeSequence);
 			Write(sq);
-			// The SQ is always added under Sequence.DupFlag.Discard; the SQ element itself is
+			// The SQ is always added under Sequence.DupFlag.Ignore; the SQ element itself is
 			// built here even when there are no items, so an empty list still writes an empty
 			// sequence.
 			outputMsg.Add(sq, Sequence.DupFlag.Ignore);	// Add this SQ to the given Sequence (may be an Item)

@@ -728,7 +728,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 				if (m_CodeValue.Mandatory == Mandatories.ReqEmpty ||
 					m_CodeValue.Count > 0)
 				{
-					// DupFlag.Overwrite replaces an element with the same tag already in
+					// DupFlag.Replace replaces an element with the same tag already in
 					// outputMsg, so calling DoWrite twice on the same Sequence does not add the
 					// element a second time.
 					outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);  // Write ConceptCodeSequence.CodeValue

@@ -545,7 +545,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
             {
                 if (m_CodeValue.Mandatory == Mandatories.ReqEmpty || m_CodeValue.Count > 0)
                 {
-                    // The add is made with DupFlag.Allow, so it does not stop on a tag that the
+                    // The add is made with DupFlag.Replace, so it replaces a tag that the
                     // target sequence may already hold. The fields are added in the order they are
                     // declared here, not in ascending element order.
                     outputMsg.Add(m_CodeValue, Sequence.DupFlag.Replace);

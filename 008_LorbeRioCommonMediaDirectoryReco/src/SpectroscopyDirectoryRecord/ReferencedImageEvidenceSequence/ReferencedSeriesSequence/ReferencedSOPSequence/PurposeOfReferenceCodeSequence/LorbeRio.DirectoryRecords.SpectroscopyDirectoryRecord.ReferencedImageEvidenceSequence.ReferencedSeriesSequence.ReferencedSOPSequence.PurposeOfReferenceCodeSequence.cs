@@ -138,7 +138,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			//	PurposeOfReferenceCodeSequence
 			SQ sq = new SQ( new DicomTag( 0x0040A170));
-			// Items are written into the new SQ before it is added, and with DupFlag.Reject a
+			// Items are written into the new SQ before it is added, and with DupFlag.Error a
 			// second write to the same message will not add a second sequence.
 			Write( sq);
 			outputMsg.Add( sq, Sequence.DupFlag.Error);

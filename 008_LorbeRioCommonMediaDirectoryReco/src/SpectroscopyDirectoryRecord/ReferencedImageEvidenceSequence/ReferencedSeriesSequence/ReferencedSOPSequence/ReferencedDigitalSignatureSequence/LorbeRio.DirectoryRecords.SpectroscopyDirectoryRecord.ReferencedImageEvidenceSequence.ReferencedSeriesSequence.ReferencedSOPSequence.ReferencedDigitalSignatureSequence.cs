@@ -299,7 +299,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			//	ReferencedDigitalSignatureSequence
 			SQ sq = new SQ( new DicomTag( 0x04000402));
-			// Items are written into the new SQ before it is added, and DupFlag.Reject prevents a
+			// Items are written into the new SQ before it is added, and DupFlag.Error prevents a
 			// second copy of the sequence in the same message.
 			Write( sq);
 			outputMsg.Add( sq, Sequence.DupFlag.Error);

@@ -393,7 +393,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			//	ReferencedSOPInstanceMACSequence
 			SQ sq = new SQ( new DicomTag( 0x04000403));
-			// The sequence is filled before it is added, and DupFlag.Reject keeps a second write
+			// The sequence is filled before it is added, and DupFlag.Error keeps a second write
 			// from adding a duplicate tag to the message.
 			Write( sq);
 			outputMsg.Add( sq, Sequence.DupFlag.Error);

@@ -77,7 +77,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SeriesDirectoryRecord.RequestAt
 		}
 		public void Write(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
 		{
-			// Writes under tag 0x0040A043 and adds with DupFlag.UNIQUE. Items are written into the
+			// Writes under tag 0x0040A043 and adds with DupFlag.Error. Items are written into the
 			// new SQ first, then the filled SQ is added to outputMsg. An empty collection still
 			// adds an empty sequence element.
 			LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ(new LorbeRio.Common.Lib.DataElement.DicomTag(0x0040A043)); 
