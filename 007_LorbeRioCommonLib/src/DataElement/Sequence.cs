@@ -130,8 +130,8 @@ namespace LorbeRio.Common.Lib.DataElement
                     if (!dicomReader.CanDecode(inputSequence))
                         return null;
 
-                    DS origBitsAllocated = (DS) inputSequence.FindElement((DicomTag) 0x00280100u);
-                    DS origBitsStored = (DS) inputSequence.FindElement((DicomTag) 0x00280101u);
+                    US origBitsAllocated = (US) inputSequence.FindElement((DicomTag) 0x00280100u);
+                    US origBitsStored = (US) inputSequence.FindElement((DicomTag) 0x00280101u);
 
                     inputSequence = dicomReader.Decode(inputSequence, DecodeFlags.None);
 
