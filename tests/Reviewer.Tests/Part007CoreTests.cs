@@ -129,6 +129,83 @@ namespace Reviewer.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => sh[2]);
         }
 
+        private const string ImplicitLE = "1.2.840.10008.1.2";
+
+        private static byte[] WriteImplicit(Sequence s)
+        {
+            MemoryStream ms = new MemoryStream();
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(ImplicitLE, ms))
+                writer.WriteDicomSequence(s);
+            return ms.ToArray();
+        }
+
+        private static Sequence ReadImplicit(byte[] data)
+        {
+            using (IDicomStreamReader reader = DicomStreamManager.CreateReader(ImplicitLE, new MemoryStream(data), null, DicomReadMode.Normal))
+                return reader.ReadDicomSequence(new Sequence((CTransferSyntax)ImplicitLE));
+        }
+
+        private static bool Holds(byte[] data, byte[] part)
+        {
+            for (int i = 0; i + part.Length <= data.Length; i++)
+            {
+                int n = 0;
+                while (n < part.Length && data[i + n] == part[n]) n++;
+                if (n == part.Length) return true;
+            }
+            return false;
+        }
+
+        [Fact]
+        public void StringValuesArePaddedAndSplitOnTheStream()
+        {
+            Sequence s = new Sequence((CTransferSyntax)ImplicitLE);
+            s.Add(Codes("A", "BCD"));
+            s.Add(new UI(DicomTag.SOPInstanceUID, "1.2.3"));
+            s.Add(new LT(DicomTag.AdditionalPatientHistory, "a\\b"));
+            byte[] data = WriteImplicit(s);
+
+            // Odd values are padded to even: UI with NUL, the others with a space.
+            Assert.True(Holds(data, new byte[] { 6, 0, 0, 0, (byte)'A', (byte)'\\', (byte)'B', (byte)'C', (byte)'D', (byte)' ' }));
+            Assert.True(Holds(data, new byte[] { 6, 0, 0, 0, (byte)'1', (byte)'.', (byte)'2', (byte)'.', (byte)'3', 0 }));
+            Assert.True(Holds(data, new byte[] { 4, 0, 0, 0, (byte)'a', (byte)'\\', (byte)'b', (byte)' ' }));
+
+            // Read back, the padding is gone; a backslash splits CS values but stays in LT text.
+            Sequence back = ReadImplicit(data);
+            CS codes = (CS)back.FindElement(DicomTag.ImageType);
+            Assert.Equal(new[] { "A", "BCD" }, new[] { codes[0], codes[1] });
+            Assert.Equal("1.2.3", ((UI)back.FindElement(DicomTag.SOPInstanceUID))[0]);
+            LT text = (LT)back.FindElement(DicomTag.AdditionalPatientHistory);
+            Assert.Equal(1, text.Count);
+            Assert.Equal("a\\b", text[0]);
+        }
+
+        [Fact]
+        public void BadValuesOnTheStreamGoToTheParseErrorCallback()
+        {
+            // Implicit VR little endian: StudyDate (0008,0020), 8 bytes that are no date.
+            byte[] data = { 0x08, 0x00, 0x20, 0x00, 8, 0, 0, 0, (byte)'2', (byte)'0', (byte)'2', (byte)'4', (byte)'A', (byte)'B', (byte)'0', (byte)'1' };
+            ParseErrorDelegate saved = Global.ParseError.ParseErrorDelegate;
+            List<string> calls = new List<string>();
+            Global.ParseError.ParseErrorDelegate = (tag, vr, raw) =>
+            {
+                calls.Add(tag.ToString() + " " + vr + " " + System.Text.Encoding.ASCII.GetString(raw));
+                return new Raw(tag, vr, raw);
+            };
+            try
+            {
+                Sequence back = ReadImplicit(data);
+                Assert.Equal(new[] { "0008,0020 DA 2024AB01" }, calls);
+                Assert.IsType<Raw>(back.FindElement(DicomTag.StudyDate));
+            }
+            finally
+            {
+                Global.ParseError.ParseErrorDelegate = saved;
+            }
+            // Without a callback the reader's caller gets the DicomException.
+            Assert.Throws<DicomException>(() => ReadImplicit(data));
+        }
+
         [Fact]
         public void NumericAndDateVRsKeepTheirValueRules()
         {
