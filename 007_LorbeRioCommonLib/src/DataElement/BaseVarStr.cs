@@ -78,6 +78,18 @@ namespace LorbeRio.Common.Lib.DataElement
 			m_Items.Add(CheckedValue(value));
 		}
 
+		/// <summary>
+		/// Replaces all values with the given ones, under the same rules as the indexer.
+		/// </summary>
+		public void Set(string[] values)
+		{
+			m_Items.Clear();
+			foreach (string value in values)
+			{
+				Append(value);
+			}
+		}
+
 		public override int Count
 		{
 			get { return m_Items.Count; }
