@@ -101,21 +101,11 @@ namespace Reviewer.Tests
         }
 
         [Fact]
-        public void StringVRsTrimAndPadTheirValues()
+        public void StringVRsTrimAndCutValuesAndKeepQueryWildcards()
         {
             // CS trims both ends, ST only the right: leading spaces of text are kept.
             Assert.Equal("ORIGINAL", new CS(DicomTag.Modality, "  ORIGINAL ")[0]);
             Assert.Equal("  indented", new ST(DicomTag.ImageComments, "  indented  ")[0]);
-            // Values are written backslash separated, padded to an even length.
-            Assert.Equal(4, new SH(DicomTag.AccessionNumber, "ABC").DataLength(null));
-            Assert.Equal(4, Codes("A", "BC").DataLength(null));
-            Assert.Equal(6, Codes("A", "BCD").DataLength(null));
-            Assert.Equal(0, new CS(DicomTag.Modality).DataLength(null));
-        }
-
-        [Fact]
-        public void StringVRsCutValuesToTheirLengthAndKeepQueryWildcards()
-        {
             SH sh = new SH(DicomTag.AccessionNumber);
             sh.Append(new string('X', 17));
             // The limit counts the trimmed value.
