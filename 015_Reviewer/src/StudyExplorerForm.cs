@@ -220,7 +220,7 @@ namespace Reviewer
         public void UpdateClickOnceArgs()
         {
             // Directory Browser tab isn't created generically so we can pre-load it with the command line directory
-            if (ActivationManager.Activation.HasFeature(Feature.AllowClickOnceDeploymentViaDirectoryBrowse))
+            if (ActivationManager.Activation.HasFeature(Feature.VertexLaunched))
             {
                 // browseTabContent is only set when the LocalDirectoryObserver feature built the
                 // browse tab. Without it, a command-line directory would hit a null page.
@@ -237,7 +237,7 @@ namespace Reviewer
 
         private void createLocalStudiesTabPage()
         {
-            if (ActivationManager.Activation.HasFeature(Feature.LocalQueryObserver))
+            if (ActivationManager.Activation.HasFeature(Feature.LocalStudyExplorer))
             {
                 Crownwood.DotNetMagic.Controls.TabPage resultsTabPage = new Crownwood.DotNetMagic.Controls.TabPage();
                 resultsTabPage.Text = Localization.LocalizationHelper.GetString("LocalStudies");
@@ -258,7 +258,7 @@ namespace Reviewer
 
         private void createDeviceTabPages()
         {
-            if (ActivationManager.Activation.HasFeature(Feature.RemoteQueryObserver))
+            if (ActivationManager.Activation.HasFeature(Feature.DicomQueryForExplorer))
             {
                 // Only DICOM device entries that act as query SCPs get a tab, one per device.
                 foreach (DicomDeviceConfiguration configDevice in Configuration.ConfigurationManager.AppConfig.Devices.OfType<DicomDeviceConfiguration>())
@@ -273,7 +273,7 @@ namespace Reviewer
 
         private void createDirectoryBrowseTabPage()
         {
-            if (ActivationManager.Activation.HasFeature(Feature.LocalDirectoryObserver))
+            if (ActivationManager.Activation.HasFeature(Feature.BrowseDirectory))
             {
                 Crownwood.DotNetMagic.Controls.TabPage resultsTabPage = new Crownwood.DotNetMagic.Controls.TabPage();
                 resultsTabPage.Text = Localization.LocalizationHelper.GetString("BrowseDirectory");
@@ -298,7 +298,7 @@ namespace Reviewer
 
                 // This is set after the page is built, so with ClickOnce browsing the folder is
                 // fixed to the command-line directory passed in UpdateClickOnceArgs.
-                if (ActivationManager.Activation.HasFeature(Feature.AllowClickOnceDeploymentViaDirectoryBrowse))
+                if (ActivationManager.Activation.HasFeature(Feature.VertexLaunched))
                 {
                     // Turn off directory hierarchy controls for click once folder
                     browseTabContent.AllowDirectoryBrowse = false;
@@ -310,9 +310,9 @@ namespace Reviewer
         {
             // Make CDROM and Removable tabs?
             if (ActivationManager.Activation.HasFeature(
-                    Feature.ImportFromCDROMRemovableDrives) ||
+                    Feature.BrowseDisc) ||
                 ActivationManager.Activation.HasFeature(
-                    Feature.ImportFromExternalDrives))
+                    Feature.BrowseRemovable))
             {
                 System.IO.DriveInfo[] drives = DriveManager.Instance.GetDrives();
 
@@ -329,9 +329,9 @@ namespace Reviewer
                             shouldAdd =
                                 drive.IsReady
                                 && ((drive.DriveType == System.IO.DriveType.CDRom
-                                      && ActivationManager.Activation.HasFeature(Feature.ImportFromCDROMRemovableDrives))
+                                      && ActivationManager.Activation.HasFeature(Feature.BrowseDisc))
                                   || (drive.DriveType == System.IO.DriveType.Removable
-                                      && ActivationManager.Activation.HasFeature(Feature.ImportFromExternalDrives)))
+                                      && ActivationManager.Activation.HasFeature(Feature.BrowseRemovable)))
                                 && drive.RootDirectory.FullName[0] != 'A' && drive.RootDirectory.FullName[0] != 'B';
                         });
 
@@ -364,9 +364,9 @@ namespace Reviewer
                 {
                     bool shouldAdd =
                         (drive.DriveType == System.IO.DriveType.CDRom
-                          && ActivationManager.Activation.HasFeature(Feature.ImportFromCDROMRemovableDrives))
+                          && ActivationManager.Activation.HasFeature(Feature.BrowseDisc))
                         || (drive.DriveType == System.IO.DriveType.Removable
-                             && ActivationManager.Activation.HasFeature(Feature.ImportFromExternalDrives));
+                             && ActivationManager.Activation.HasFeature(Feature.BrowseRemovable));
 
                     if (shouldAdd)
                     {

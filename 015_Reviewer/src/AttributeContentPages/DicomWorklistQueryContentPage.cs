@@ -12,11 +12,10 @@ using Reviewer.Common.IOD;
 using Reviewer.DicomizeContentPages;
 using Reviewer.FormInterfaces;
 
-using LorbeRio.Common.Lib.DataModel;
-using LorbeRio.Common.Lib.DataModel.DicomDataModel;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.Sockets;
+using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.SCU;
 using LorbeRio.Common.SCU.Common;
 
@@ -212,9 +211,9 @@ namespace Reviewer.AttributeContentPages
 				{
 					switch( ir.Rsp.GetFirst_Status() )
 					{
-					case (ushort)DicomStatuses.Success:
-					case (ushort)DicomStatuses.Pending:
-					case (ushort)DicomStatuses.PendingWarning:
+					case CFindRsp.StatusSuccess:
+					case CFindRsp.StatusPending:
+					case CFindRsp.StatusPendingWarning:
 						this.sequences.Add( ir.Message );
 						break;
 					}
@@ -224,27 +223,27 @@ namespace Reviewer.AttributeContentPages
 				{
 					switch( response.Rsp.GetFirst_Status() )
 					{
-					case (ushort)DicomStatuses.Pending:
+					case CFindRsp.StatusPending:
 						break;
-					case (ushort)DicomStatuses.PendingWarning:
+					case CFindRsp.StatusPendingWarning:
 						break;
-					case (ushort)DicomStatuses.Cancel:
+					case CFindRsp.StatusCancel:
                             this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("QueryCancelled");
 						this.updateDisplay();
 						break;
-					case (ushort)DicomStatuses.SOPClassNotSupported:
+					case CFindRsp.StatusFailedSOPClassNoMatch:
                             this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("SOPClassMismatch");
 						this.updateDisplay();
 						break;
-					case (ushort)DicomStatuses.QueryRetrieveFailure:
+					case CFindRsp.StatusFailedUnableToProcess:
                             this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("ErrorRemoteServerCouldNotProcess");
 						this.updateDisplay();
 						break;
-					case (ushort)DicomStatuses.OutOfResources:
+					case CFindRsp.StatusOutOfResources:
                             this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("ErrorDicomOutOfResources");
 						this.updateDisplay();
 						break;
-					case (ushort)DicomStatuses.Success:
+					case CFindRsp.StatusSuccess:
 						if( this.sequences.Count < 1 )
 						{
                                 this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("QueryCompleteNoResults");

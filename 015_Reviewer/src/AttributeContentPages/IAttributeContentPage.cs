@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Reviewer.Common.IOD;
-using Reviewer.Common.IOD.Macro;
 using Reviewer.Configuration.Application;
 
 namespace Reviewer.AttributeContentPages

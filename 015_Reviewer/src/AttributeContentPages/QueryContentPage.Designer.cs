@@ -5,7 +5,6 @@ namespace Reviewer.AttributeContentPages
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
-    using LorbeRio.Common.Lib.Constants;
     using LorbeRio.Common.Lib.DataElement;
     using LorbeRio.Common.Lib.IOD;
     using LorbeRio.Common.Lib.IOD.Module;
@@ -120,7 +119,7 @@ namespace Reviewer.AttributeContentPages
                 
                 if (this.patientIdTextBox.Text.Length > 0)
                 {
-                    pId = new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientId, this.patientIdTextBox.Text); 
+                    pId = new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientID, this.patientIdTextBox.Text); 
                 }
 
                 if (this.dateRangeComboBox.SelectedItem.ToString() != LocalizationHelper.GetString("DateRangeAllDates"))
@@ -145,7 +144,7 @@ namespace Reviewer.AttributeContentPages
                 {
                     LorbeRio.Common.Lib.DataElement.PersonName pn = new LorbeRio.Common.Lib.DataElement.PersonName();
                     pn.ReadData(this.patientNameTextBox.Text);
-                    pName = new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientsName, pn);
+                    pName = new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientName, pn);
                 }
 
                 SCUFind find;
@@ -169,7 +168,7 @@ namespace Reviewer.AttributeContentPages
                         s.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.AccessionNumber));  
                     }
                     
-                    s.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ReferringPhysiciansName));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ReferringPhysicianName));
 
                     if (pName != null) 
                     {
@@ -177,7 +176,7 @@ namespace Reviewer.AttributeContentPages
                     }
                     else
                     {
-                        s.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientsName));
+                        s.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientName));
                     }
 
                     if (pId != null)   
@@ -186,20 +185,20 @@ namespace Reviewer.AttributeContentPages
                     }
                     else
                     {
-                        s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientId));
+                        s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientID));
                     }
 
-                    s.Add(new LorbeRio.Common.Lib.DataElement.DA(Tags.PatientsBirthDate));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.PatientsSex));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.OtherPatientIds));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.DS(Tags.PatientsWeight));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.DA(Tags.PatientBirthDate));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.PatientSex));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.OtherPatientIDs));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.DS(Tags.PatientWeight));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.MedicalAlerts));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.ContrastAllergies));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.UI(Tags.StudyInstanceUid));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.StudyStatusId));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.Allergies));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.UI(Tags.StudyInstanceUID));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.StudyStatusID));
                     s.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.RequestingPhysician));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.RequestedProcedureDescription));
-                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.AdmissionId));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.AdmissionID));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.SpecialNeeds));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.CurrentPatientLocation));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientState));
@@ -209,7 +208,7 @@ namespace Reviewer.AttributeContentPages
                     Sequence procedureSeq = new Sequence();
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.Modality));
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.RequestedContrastAgent));
-                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.AE(Tags.ScheduledStationAeTitle));
+                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.AE(Tags.ScheduledStationAETitle));
 
                     if(studyDate != null)
                     {
@@ -221,9 +220,9 @@ namespace Reviewer.AttributeContentPages
                     }
                     
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.TM(Tags.ScheduledProcedureStepStartTime));
-                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ScheduledPerformingPhysiciansName));
+                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ScheduledPerformingPhysicianName));
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.ScheduledProcedureStepDescription));
-                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.ScheduledProcedureStepId));
+                    procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.ScheduledProcedureStepID));
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.ScheduledStationName));
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.ScheduledProcedureStepLocation));
                     procedureSeq.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PreMedication));
@@ -231,7 +230,7 @@ namespace Reviewer.AttributeContentPages
 
                     s.Add(procedureSQ);
 
-                    s.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.RequestedProcedureId));
+                    s.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.RequestedProcedureID));
                     s.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.RequestedProcedurePriority));
                     s.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientTransportArrangements));
 
@@ -254,7 +253,7 @@ namespace Reviewer.AttributeContentPages
                     }
                     else
                     {
-                        request.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientId));  
+                        request.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.PatientID));  
                     }
 
                     if (studyDate != null) 
@@ -276,13 +275,13 @@ namespace Reviewer.AttributeContentPages
                     }
 
                     request.Add(new LorbeRio.Common.Lib.DataElement.TM(Tags.StudyTime));	    
-                    request.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.StudyId));	    
-                    request.Add(new LorbeRio.Common.Lib.DataElement.UI(Tags.StudyInstanceUid));    
-                    request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ReferringPhysiciansName));	    
+                    request.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.StudyID));	    
+                    request.Add(new LorbeRio.Common.Lib.DataElement.UI(Tags.StudyInstanceUID));    
+                    request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ReferringPhysicianName));	    
                     request.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.StudyDescription));   
                     request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.NameOfPhysiciansReadingStudy));
-                    request.Add(new LorbeRio.Common.Lib.DataElement.DA(Tags.PatientsBirthDate));
-                    request.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.PatientsSex));            
+                    request.Add(new LorbeRio.Common.Lib.DataElement.DA(Tags.PatientBirthDate));
+                    request.Add(new LorbeRio.Common.Lib.DataElement.CS(Tags.PatientSex));            
 
                     if (pName != null)
                     {
@@ -290,7 +289,7 @@ namespace Reviewer.AttributeContentPages
                     }
                     else
                     {
-                        request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientsName));	   
+                        request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.PatientName));	   
                     }
                 }
 

@@ -119,7 +119,7 @@ namespace Reviewer.Controls
                 // text.
                 PersonName pn = new PersonName();
                 pn.ReadData(patientNameTextBox.Text.Trim());
-                parms.PatientsName = new PN(DicomTag.PatientsName, pn);
+                parms.PatientsName = new PN(DicomTag.PatientName, pn);
             }
 
             if (studyDescTextBox.Text.Trim().Length > 0)

@@ -13,10 +13,10 @@ namespace Reviewer.Controls
   public class ReviewerComboBox : System.Windows.Forms.ComboBox
   {
 
-    private Feature _requiredFeature = Feature.Default;
+    private Feature _requiredFeature = Feature.None;
     private System.ComponentModel.IContainer components;
 
-    [Description("Feature required for visabilty"), DefaultValue(Feature.Default)]
+    [Description("Feature required for visabilty"), DefaultValue(Feature.None)]
     [Category("Misc")]
     public Feature RequiredFeature
     {

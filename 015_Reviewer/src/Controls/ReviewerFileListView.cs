@@ -4,10 +4,7 @@ using System.Linq;
 using Reviewer.Common.IOD;
 using System.Windows.Forms;
 using System.IO;
-using Reviewer.ScreenLoaderHelpers;
 using Reviewer.Formatting;
-using Reviewer.MainWindow;
-using Reviewer.Main;
 using Reviewer.DicomizeHelpers;
 
 namespace Reviewer.Controls

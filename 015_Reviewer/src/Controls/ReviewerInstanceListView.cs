@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LorbeRio.Common.Lib.Extensions;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DataElement;
 using Reviewer.Common.IOD;
 using Reviewer.Formatting;
-using Reviewer.Windows.Forms.Events;
 
 namespace Reviewer.Controls
 {

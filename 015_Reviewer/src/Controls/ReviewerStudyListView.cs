@@ -3,28 +3,18 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 
-using LorbeRio.Common.Lib.DataDictionary;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Common.Lib.Native;
-using LorbeRio.Common.Lib.Network.File;
-using LorbeRio.Common.Lib.Network.NetworkElements;
 
 using Reviewer.Controls;
-using Reviewer.Common.DataStructures;
 using Reviewer.Common.IOD;
-using Reviewer.Common.IOD.Module;
-using Reviewer.Common.Services;
 using Reviewer.Formatting;
 using Reviewer.Localization;
 using Reviewer.Common;
 using Reviewer.Configuration;
-using Reviewer.Common.Threading;
-using Reviewer.Common.Threading.Messages;
 
 
-using Reviewer.Workspaces.MessageSets;
 
 namespace Reviewer.Controls {
     public partial class ReviewerStudyListView : ReviewerListView {

@@ -12,10 +12,10 @@ namespace Reviewer.Controls
     /// </summary>
     public class ReviewerToolStripLabel : System.Windows.Forms.ToolStripLabel
     {
-        private Feature _requiredFeature = Feature.Default;
+        private Feature _requiredFeature = Feature.None;
         private System.ComponentModel.IContainer components;
 
-        [Description("Feature required for visabilty"), DefaultValue(Feature.Default)]
+        [Description("Feature required for visabilty"), DefaultValue(Feature.None)]
         [Category("Misc")]
         public Feature RequiredFeature
         {

@@ -17,7 +17,6 @@ using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.VR;
 using LorbeRio.Display;
 using LorbeRio.Display.Images;
 using LorbeRio.Display.LUT;
@@ -2747,7 +2746,7 @@ namespace Reviewer.Controls
         private bool doDragEnter(object sender, DragEventArgs e)
         {
             DicomUtility dicomUtility = new DicomUtility();
-            if(!ActivationManager.Activation.HasFeature(Feature.OpenImages))
+            if(!ActivationManager.Activation.HasFeature(Feature.DicomView))
                 return false;
             if ( ! e.Data.GetDataPresent(DataFormats.FileDrop) )
                 return false;

@@ -1,6 +1,5 @@
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Lib;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.SCU;
 using Reviewer.Configuration.Application;

@@ -1,7 +1,6 @@
 namespace Reviewer.Query {
     using LorbeRio.Common.Lib;
     using LorbeRio.Common.Lib.DataElement;
-    using LorbeRio.Common.SCU.Client;
 
     public class ModalityWorklistUser
         : CFindUser {
@@ -22,7 +21,7 @@ namespace Reviewer.Query {
             requestValues.Add(new LO(DicomTag.OtherPatientIDs));
             requestValues.Add(new DS(DicomTag.PatientWeight));
             requestValues.Add(new LO(DicomTag.MedicalAlerts));
-            requestValues.Add(new LO(DicomTag.ContrastAllergies));
+            requestValues.Add(new LO(DicomTag.Allergies));
             requestValues.Add(new UI(DicomTag.StudyInstanceUID));
             requestValues.Add(new CS(DicomTag.StudyStatusID));
             requestValues.Add(new PN(DicomTag.RequestingPhysician));

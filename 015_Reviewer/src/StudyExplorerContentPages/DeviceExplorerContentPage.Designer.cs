@@ -148,13 +148,13 @@ namespace Reviewer.StudyExplorerContentPages
             // 
             resources.ApplyResources(this.viewReviewerToolStripButton, "viewReviewerToolStripButton");
             this.viewReviewerToolStripButton.Name = "viewReviewerToolStripButton";
-            this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Review;
+            this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.viewReviewerToolStripButton.Click += new System.EventHandler(this.viewReviewerToolStripButton_Click);
             // 
             // reviewerToolStripSeperator1
             // 
             this.reviewerToolStripSeperator1.Name = "reviewerToolStripSeperator1";
-            this.reviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.Review;
+            this.reviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.reviewerToolStripSeperator1, "reviewerToolStripSeperator1");
             // 
             // dicomizeReviewerToolStripButton
@@ -167,7 +167,7 @@ namespace Reviewer.StudyExplorerContentPages
             // 
             resources.ApplyResources(this.retrieveReviewerToolStripButton, "retrieveReviewerToolStripButton");
             this.retrieveReviewerToolStripButton.Name = "retrieveReviewerToolStripButton";
-            this.retrieveReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Retrieve;
+            this.retrieveReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomRetrieve;
             this.retrieveReviewerToolStripButton.Click += new System.EventHandler(this.retreiveReviewerToolStripButton_Click);
             // 
             // DeviceExplorerContentPage

@@ -171,10 +171,10 @@ namespace Reviewer.StudyExplorerContentPages
                 viewReviewerToolStripButton.Enabled = true;
             }
 
-            if (ActivationManager.Activation.HasFeature(Feature.CD_Burning)
-                    || ActivationManager.Activation.HasFeature(Feature.DVD_Burning)
-                    || ActivationManager.Activation.HasFeature(Feature.Export)
-                    || ActivationManager.Activation.HasFeature(Feature.ExportStudyToFile))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDisc)
+                    || ActivationManager.Activation.HasFeature(Feature.ExportDisc)
+                    || ActivationManager.Activation.HasFeature(Feature.ExportDicomDevice)
+                    || ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem))
             {
                 dicomizeReviewerToolStripButton.Visible = true;
             }
@@ -576,7 +576,7 @@ namespace Reviewer.StudyExplorerContentPages
         /// </summary>
         private void dicomStudyListView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if(ActivationManager.Activation.HasFeature(Feature.Review))
+            if(ActivationManager.Activation.HasFeature(Feature.DicomView))
                 doView();
         }
 

@@ -190,7 +190,7 @@ namespace Reviewer.StudyExplorerContentPages
             foreach(ReviewerStudy study in result.Studies)
             {
                // Show only the studies that are specified in the command line
-               if( ActivationManager.Activation.HasFeature( Feature.EldeNor ) )
+               if( ActivationManager.Activation.HasFeature( Feature.VertexLaunched ) )
                {
                   // Only the first StudyInstanceUID value of each study is compared with the
                   // command-line UIDs.
@@ -259,19 +259,19 @@ namespace Reviewer.StudyExplorerContentPages
       private void DirectoryExplorerContentPage_Load(object sender, EventArgs e)
       {
          // Export is shown if any one of these features is licensed.
-         if( !ActivationManager.Activation.HasFeature( Feature.CdImageAdapter)    &&
-             !ActivationManager.Activation.HasFeature( Feature.Quadatro     )     &&
-             !ActivationManager.Activation.HasFeature( Feature.DataExplorer )     &&
-             !ActivationManager.Activation.HasFeature( Feature.Renvavik  )     &&
-             !ActivationManager.Activation.HasFeature( Feature.Synolin     )     &&
-             !ActivationManager.Activation.HasFeature( Feature.NetbaseServices  ) &&
-             !ActivationManager.Activation.HasFeature( Feature.Brivenia     )     &&
-             !ActivationManager.Activation.HasFeature( Feature.NortaNex     )     &&
-             !ActivationManager.Activation.HasFeature( Feature.BelletoAuthTrust )  &&
+         if( !ActivationManager.Activation.HasFeature( Feature.Unavailable)    &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable     )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable  )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable     )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable  ) &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable     )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable     )     &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable )  &&
              
-             !ActivationManager.Activation.HasFeature( Feature.PriterexMPShareImport )  &&
-             !ActivationManager.Activation.HasFeature( Feature.PriterexUltrasoundExport ) &&
-             !ActivationManager.Activation.HasFeature( Feature.PriterexQuadatroExport ) )
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable )  &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable ) &&
+             !ActivationManager.Activation.HasFeature( Feature.Unavailable ) )
              
          {
             exportReviewerToolStripButton.Visible = false;
@@ -304,7 +304,7 @@ namespace Reviewer.StudyExplorerContentPages
       private void mainDicomSearchResultPanel_SeriesListView_MouseDoubleClick(object sender, MouseEventArgs e)
       {
          // Double-clicking a series needs the View feature and opens only displayable series.
-         if( ActivationManager.Activation.HasFeature( Feature.View ) )
+         if( ActivationManager.Activation.HasFeature( Feature.DicomView ) )
          {
             ReviewerSeries series = mainDicomSearchResultPanel.GetSeriesAt( e.X, e.Y );
 
@@ -324,7 +324,7 @@ namespace Reviewer.StudyExplorerContentPages
 
       private void mainDicomSearchResultPanel_StudyListView_MouseDoubleClick(object sender, MouseEventArgs e)
       {
-         if( ActivationManager.Activation.HasFeature( Feature.View ) )
+         if( ActivationManager.Activation.HasFeature( Feature.DicomView ) )
          {
             // A double-click on empty space in the study list is ignored.
             if (mainDicomSearchResultPanel.GetStudyAt(e.X, e.Y) == null)
@@ -1213,7 +1213,7 @@ namespace Reviewer.StudyExplorerContentPages
          // 
          resources.ApplyResources( this.xdmReviewerToolStripButton, "xdmReviewerToolStripButton" );
          this.xdmReviewerToolStripButton.Name = "xdmReviewerToolStripButton";
-         this.xdmReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Xdm;
+         this.xdmReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.ViewXdm;
          this.xdmReviewerToolStripButton.Click += new System.EventHandler( this.xdmReviewerToolStripButton_Click );
          // 
          // studyReviewerToolStripSeperator1
@@ -1225,7 +1225,7 @@ namespace Reviewer.StudyExplorerContentPages
          // 
          resources.ApplyResources( this.viewReviewerToolStripButton, "viewReviewerToolStripButton" );
          this.viewReviewerToolStripButton.Name = "viewReviewerToolStripButton";
-         this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.View;
+         this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
          this.viewReviewerToolStripButton.Click += new System.EventHandler( this.viewReviewerToolStripButton_Click );
          // 
          // deleteReviewerToolStripButton
@@ -1243,7 +1243,7 @@ namespace Reviewer.StudyExplorerContentPages
          // 
          resources.ApplyResources( this.importReviewerToolStripButton, "importReviewerToolStripButton" );
          this.importReviewerToolStripButton.Name = "importReviewerToolStripButton";
-         this.importReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Import;
+         this.importReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.ImportLocalDicomFileSystem;
          this.importReviewerToolStripButton.Click += new System.EventHandler( this.importReviewerToolStripButton_Click );
          // 
          // exportReviewerToolStripButton

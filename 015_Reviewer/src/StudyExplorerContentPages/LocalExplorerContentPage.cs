@@ -760,24 +760,24 @@ namespace Reviewer.StudyExplorerContentPages
 
 			// The import button's visibility is recomputed here from licence features. This
 			// overwrites whatever the AllowImport setter set.
-			if (ActivationManager.Activation.HasFeature(Feature.Feature62) || ActivationManager.Activation.HasFeature(Feature.CDBurning) || ActivationManager.Activation.HasFeature(Feature.Import) || ActivationManager.Activation.HasFeature(Feature.GeneratePhotoID))
+			if (ActivationManager.Activation.HasFeature(Feature.Unavailable) || ActivationManager.Activation.HasFeature(Feature.ExportDisc) || ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) || ActivationManager.Activation.HasFeature(Feature.Unavailable))
 				importReviewerToolStripButton.Visible = true;
 			else
 				importReviewerToolStripButton.Visible = false;
 
 			// Export is visible when any one of these features is licensed.
-			if (ActivationManager.Activation.HasFeature(Feature.SpiritA)   ||
-				ActivationManager.Activation.HasFeature(Feature.SpiritB)   ||
-				ActivationManager.Activation.HasFeature(Feature.SpiritC)   ||
-				ActivationManager.Activation.HasFeature(Feature.SpiritD)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit1)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit2)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit3)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit4)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit5)   ||
-				ActivationManager.Activation.HasFeature(Feature.SpiritE)   ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit64)  ||
-				ActivationManager.Activation.HasFeature(Feature.Spirit128))
+			if (ActivationManager.Activation.HasFeature(Feature.ExportDicomDevice) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportDisc) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportRemovableDicomFileSystem) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportIrwf) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportEldetec) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportDuet) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportSe) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportSonyUPB) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportPatientCD) ||
+				ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
 				exportReviewerToolStripButton.Visible = true;
 			else
 				exportReviewerToolStripButton.Visible = false;
@@ -821,7 +821,7 @@ namespace Reviewer.StudyExplorerContentPages
 		{
 			// Double-click opens anything only when local viewing is licensed. A click that hits
 			// no row does nothing.
-			if (ActivationManager.Activation.HasFeature(Feature.LocalView))
+			if (ActivationManager.Activation.HasFeature(Feature.DicomView))
 			{
 				ReviewerSeries series = mainDicomSearchResultPanel.GetSeriesAt(e.X, e.Y);
 				if (series == null)
@@ -841,7 +841,7 @@ namespace Reviewer.StudyExplorerContentPages
 
 		private void mainDicomSearchResultPanel_StudyListView_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
-			if (ActivationManager.Activation.HasFeature(Feature.LocalView))
+			if (ActivationManager.Activation.HasFeature(Feature.DicomView))
 			{
 				ReviewerStudy study = mainDicomSearchResultPanel.GetStudyAt(e.X, e.Y);
 				if (study == null)
@@ -994,7 +994,7 @@ namespace Reviewer.StudyExplorerContentPages
 			// 
 			resources.ApplyResources(this.viewReviewerToolStripButton, "viewReviewerToolStripButton");
 			this.viewReviewerToolStripButton.Name = "viewReviewerToolStripButton";
-			this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.LocalView;
+			this.viewReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
 			this.viewReviewerToolStripButton.Click += new System.EventHandler(this.viewReviewerToolStripButton_Click);
 			// 
 			// deleteReviewerToolStripButton

@@ -12,7 +12,6 @@ using Crownwood.DotNetMagic.Controls;
 using LorbeRio.Common;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataSet.Display;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Display;
@@ -32,8 +31,6 @@ using Reviewer.Localization;
 using System.Diagnostics;
 using ConfigurationManager = Reviewer.Configuration.ConfigurationManager;
 using System.IO;
-using LorbeRio.Common.Lib.DicomDictionary;
-using LorbeRio.Common.Lib.IOD.Macro;
 
 namespace Reviewer.Controls.StudyView.SeriesView
 {
@@ -120,7 +117,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 				ViewerDeactivated(this);
 		}
 
-		private void OnViewerSelected(Reviewer.Controls.StudyView.StudyContainer.ViewerSelectedEventArgs args)
+		private void OnViewerSelected(Reviewer.Controls.StudyContainer.ViewerSelectedEventArgs args)
 		{
 			if( ViewerSelected != null ) {
 				args.SeriesViewer = this;
@@ -1181,7 +1178,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 				int nframe = 0;
 				int nframetot = 1;
 		  	int ntotimage = this.ReviewerSeries.Instances.Count;
-				IS nframeTmt = (IS)seq.FindElement(DicomTags.NumberOfFrames);
+				IS nframeTmt = (IS)seq.FindElement(DicomTag.NumberOfFrames);
 				if(nframeTmt != null && nframeTmt.Count > 0) {
 				  int.TryParse(nframeTmt[0], out nframetot);
 				}
@@ -1262,7 +1259,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 		private void ImageLoad(int currentImage, ReviewerInstance reviewerInstance, Sequence imageSequence)
 		{
 			try {
-				CS tmt =(CS)imageSequence.FindElement(DicomTags.Modality);
+				CS tmt =(CS)imageSequence.FindElement(DicomTag.Modality);
 				if(tmt != null)
 				{
 					// Structured report instances have no pixel data to display and are skipped.
@@ -1311,7 +1308,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 
 		private bool isEncapsulatedPdf(Sequence imageSequence)
 		{
-			var mime = imageSequence.FindElement(DicomTags.MIMETypeOfEncapsulatedDocument) as LO;
+			var mime = imageSequence.FindElement(DicomTag.MIMETypeOfEncapsulatedDocument) as LO;
 
 			return mime != null && mime.Count>0 && mime[0].Equals("application/pdf",StringComparison.InvariantCultureIgnoreCase); 
 		}

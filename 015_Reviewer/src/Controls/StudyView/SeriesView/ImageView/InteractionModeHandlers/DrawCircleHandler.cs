@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LorbeRio.Display;
 using LorbeRio.Display.Annotations;
 using LorbeRio.Display.GraphicTypes;
-using LorbeRio.Display.Searching;
 
 namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandlers
 {

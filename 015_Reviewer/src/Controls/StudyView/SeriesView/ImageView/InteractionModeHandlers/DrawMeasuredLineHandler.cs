@@ -2,7 +2,6 @@ using System.Drawing;
 using LorbeRio.Display;
 using LorbeRio.Display.Annotations;
 using Reviewer.Localization;
-using Reviewer.Preferences;
 
 namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandlers
 {

@@ -2,7 +2,6 @@ using System;
 using LorbeRio.Display;
 using LorbeRio.Display.Images;
 using LorbeRio.Display.Overlays;
-using LorbeRio.Common.Lib.Network;
 using System.Text.RegularExpressions;
 using Reviewer.Common.Utility;
 using System.Globalization;
