@@ -1,5 +1,6 @@
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DIMSE;
 using Reviewer.Common;
 using Reviewer.Common.Utility;
 using Reviewer.Configuration.Application;
@@ -159,7 +160,7 @@ namespace Reviewer.Query
             PhiQueryResponse results = new PhiQueryResponse();
 
             results.Status = new Sequence();
-            results.Status.Add(new US(DicomTag.Status, StatusCode.Success));
+            results.Status.Add(new US(DicomTag.Status, CFindRsp.StatusSuccess));
 
             foreach (T_HISRISEVENTINFO_RIS procedure in procedures)
             {
