@@ -290,8 +290,8 @@ namespace Reviewer
 
                 // The browse tab neither reads nor writes a DICOMDIR and works from the folder
                 // contents.
-                browseTabContent.Browser.DcmDirReadMode = DicomDirReadMode.NoDicomDir;
-                browseTabContent.Browser.DcmDirWriteMode = DicomDirWriteMode.NoDicomDir;
+                browseTabContent.Browser.DcmDirReadMode = DicomDirReadMode.DoNotRead;
+                browseTabContent.Browser.DcmDirWriteMode = DicomDirWriteMode.DoNotWrite;
 
                 resultsTabPage.Controls.Add(browseTabContent);
                 tabControl.TabPages.Add(resultsTabPage);
@@ -397,7 +397,7 @@ namespace Reviewer
                                 if (drive.DriveType == System.IO.DriveType.CDRom)
                                 {
                                     tmpDirectoryExplorerContent = new DirectoryExplorerContentPage(this, "cdrom", drive);
-                                    tmpDirectoryExplorerContent.Browser.DcmDirWriteMode = DicomDirWriteMode.NoDicomDir;
+                                    tmpDirectoryExplorerContent.Browser.DcmDirWriteMode = DicomDirWriteMode.DoNotWrite;
                                 }
                                 else
                                 {
@@ -412,7 +412,7 @@ namespace Reviewer
                             tmpDirectoryExplorerContent.Browser.Path = drive.RootDirectory.FullName;
                             // Drive pages read a DICOMDIR when present. CD pages also never write
                             // one, since the medium is read-only.
-                            tmpDirectoryExplorerContent.Browser.DcmDirReadMode = DicomDirReadMode.UseDicomDir; // CD-Reviewer compatibility
+                            tmpDirectoryExplorerContent.Browser.DcmDirReadMode = DicomDirReadMode.UseIfAvailable; // CD-Reviewer compatibility
 
                             tmpDirectoryExplorerContent.Dock = DockStyle.Fill;
                             resultsTabPage.Controls.Add(tmpDirectoryExplorerContent);

@@ -14,6 +14,7 @@ using Reviewer.FormInterfaces;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
+using ScheduledProcedureStepModule = LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.SCU;

@@ -2758,7 +2758,7 @@ namespace Reviewer.Controls
 
             ReviewerStudy  reviewerStudy = new ReviewerStudy();
 
-            sequenceStream = dicomUtility.GetSequenceFromPart10File(fileOrDirectories[0], DicomReadMode.ReadMetaAndDataset);
+            sequenceStream = dicomUtility.GetSequenceFromPart10File(fileOrDirectories[0], DicomReadMode.Normal);
             if (sequenceStream == null)
                 return false;
 
@@ -3462,7 +3462,7 @@ namespace Reviewer.Controls
         private CineLoopModes      _cineLoopMode = CineLoopModes.ForwardAndBackward;
         private CineLoopModes _defaultCineLoopMode = CineLoopModes.ForwardAndBackward;
 
-        private PixelUnits                      _imagePixelUnits = PixelUnits.RealWorldValue;
+        private PixelUnits                      _imagePixelUnits = PixelUnits.Unspecified;
 
         private ScaleTypes _defaultImageScaleType = ScaleTypes.Fit;
         private ScaleTypes _imageScaleType = ScaleTypes.Fit;

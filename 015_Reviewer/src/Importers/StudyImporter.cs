@@ -186,17 +186,17 @@ namespace Reviewer.Importers
                     metaInfoSequence = null;
                     // Reset above so the finally block never disposes sequences left from an
                     // earlier file.
-                    du.GetSequenceFromPart10File(instance, out sequence, out metaInfoSequence, DicomReadMode.ReadCompleteAttribute);
+                    du.GetSequenceFromPart10File(instance, out sequence, out metaInfoSequence, DicomReadMode.Normal);
                     switch (du.Completion)
                     {
-                        case ReadFileCompletions.FailCompletion:
+                        case ReadFileCompletions.Failure:
                             throw new ApplicationException(string.Format("Error importing instance '{0}'", instance.SOPInstanceUID));
-                        case ReadFileCompletions.Cancel:
+                        case ReadFileCompletions.AbortFurtherReads:
                             // Cancel while Running only sets PendingCancel; the loop check then
                             // ends the job before the next file.
                             this.Cancel();
                             break;
-                        case ReadFileCompletions.OKCompletion:
+                        case ReadFileCompletions.Success:
                             sopCommon = new CSOPCommon();
                             metaInformation = new CMetaInformation();
                             patientModule = new CPatientModule();

@@ -95,8 +95,8 @@ namespace Reviewer.StudyExplorerContentPages
          string iniDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
          _browser = new DICOMDirectoryBrowser(iniDirectory);
-         _browser.DcmDirReadMode = DicomDirReadMode.Scan; // Don't use IMAGEDIR file, it can be outdated with Send/MR External App (ImagePanel) Deletes, etc.)
-         _browser.DcmDirWriteMode = DicomDirWriteMode.None; // Don't write changed items back to IMAGEDIR file.
+         _browser.DcmDirReadMode = DicomDirReadMode.DoNotRead; // Don't use IMAGEDIR file, it can be outdated with Send/MR External App (ImagePanel) Deletes, etc.)
+         _browser.DcmDirWriteMode = DicomDirWriteMode.DoNotWrite; // Don't write changed items back to IMAGEDIR file.
          _browser.SearchItemChanged += new DICOMDirectoryBrowseSearchItemChanged( _browser_SearchItemChanged );
 
          errorMessage = string.Empty;
@@ -756,7 +756,7 @@ namespace Reviewer.StudyExplorerContentPages
                   isDone = true;
                   if( window != null )
                   {
-                     window.Dispatcher.Invoke( new Action( () =>
+                     window.Dispatcher.Invoke( System.Windows.Threading.DispatcherPriority.Normal, new Action( () =>
                      {
                         window.Close();
                      } ) );

@@ -1168,7 +1168,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 				  	throw new ApplicationException("File not found");
 				}
 				
-				Sequence seq = du.GetSequenceFromPart10File(instance, DicomReadMode.None);
+				Sequence seq = du.GetSequenceFromPart10File(instance, DicomReadMode.Normal);
 
 	  		if(seq == null)
 		  		throw new ApplicationException("Unsupported image type");

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using LorbeRio.Display;
@@ -97,9 +98,9 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 }
 
                 string pixelUnitsString = String.Empty;
-                // Min stands for the case with no view or image; it falls to the default branch
-                // and shows the localized "Unknown".
-                PixelUnits image_PixelUnits = PixelUnits.Min;
+                // Unspecified stands for the case with no view or image, as for rescaled values
+                // that are neither HU nor OD.
+                PixelUnits image_PixelUnits = PixelUnits.Unspecified;
 
                 if ((DicomView != null) && (DicomView.Image != null))
                 {
@@ -108,19 +109,19 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
 
                 switch (image_PixelUnits)
                 {
-                    case PixelUnits.Hounsfield:
+                    case PixelUnits.HU:
                         pixelUnitsString = houndsfieldLabelSuffix;
                         break;
 
-                    case PixelUnits.Pixel:
+                    case PixelUnits.PX:
                         pixelUnitsString = pixelLabelSuffix;
                         break;
 
-                    case PixelUnits.Density:
+                    case PixelUnits.Unspecified:
                         pixelUnitsString = densityLabelSuffix;
                         break;
 
-                    case PixelUnits.OpticalDensity:
+                    case PixelUnits.OD:
                         pixelUnitsString = opticalDensityLabelSuffix;
                         break;
 

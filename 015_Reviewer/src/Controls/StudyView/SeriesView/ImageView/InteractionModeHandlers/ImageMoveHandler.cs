@@ -20,7 +20,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 base.MouseDown(args);
                 m_ImageViewer.SetCursor(CursorCache.CustomCursors.HandClosed);
 
-                List<ImageViewer> allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
+                ImageViewer[] allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
                 foreach(ImageViewer loopImageViewer in allViewers)
                 {
                     // Turns off centering on all viewers first, or they would snap back to centre
@@ -63,7 +63,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 // (104,47) shifts the image by (4,-3).
                 newImageLocation.Offset(new LorbeRio.Display.GraphicTypes.ScreenSize(m_MoveDelta));
 
-                List<ImageViewer> allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
+                ImageViewer[] allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
                 foreach(ImageViewer loopImageViewer in allViewers)
                 {
                     loopImageViewer.DicomView.SetImageLocation(newImageLocation);

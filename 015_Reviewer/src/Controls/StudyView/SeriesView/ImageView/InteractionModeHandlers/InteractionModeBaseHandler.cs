@@ -59,7 +59,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 // size at 100%.
                 if ((args.Button == MouseButtons.Middle) || (args.Button == MouseButtons.Left))
                 {
-                    List<ImageViewer> allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
+                    ImageViewer[] allViewers = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
                     foreach(ImageViewer loopImageViewer in allViewers)
                     {
                         // Zoom back to 100%, fit to screen, and center image.

@@ -398,7 +398,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 double newCenter = center + m_MoveDelta.Height * Math.Max((int)(0.002 * center), 2);
 
                 // now apply to every image at this level
-                System.Collections.ArrayList ivs = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
+                ImageViewer[] ivs = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
                 foreach (ImageViewer iv in ivs)
                 {
                     iv.SetWindowLevel(SetFlags.UpdateImmediately, newCenter, newWidth);
@@ -458,7 +458,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
                 }
 
                 // now apply to every image at this level
-                System.Collections.ArrayList ivs = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
+                ImageViewer[] ivs = m_ImageViewer.ViewerParent.GetAllChildImageViewers();
                 foreach (ImageViewer iv in ivs)
                 {
                     // ScaleBy is relative, so repeated moves compound. Zooming out by 0.9 and then
