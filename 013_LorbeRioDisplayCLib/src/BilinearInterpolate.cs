@@ -41,13 +41,13 @@ namespace LorbeRio.Display.CLib
 		  m_FrameNumber = frameNumber;
 		  m_XRatio = destSize.Width > 0 ? ( float)srcSize.Width / destSize.Width : 0;
 		  m_YRatio = destSize.Height > 0 ? ( float)srcSize.Height / destSize.Height : 0;
-		  m_SrcSlightlyLessThanBottomMinusOne = srcSize.Height - 1.001f;
+		  m_SrcSlightlyLessThanBottomMinusOne = srcSize.Height - 1;
 
 		  m_SrcPixelIndices = new int[ Math.Max( 1, destViewRect.Width)];
 		  m_FixedAtSrcPixelIndices = new int[ m_SrcPixelIndices.Length];
 		  for ( int x = 0; x < destViewRect.Width; x++)
 		  {
-		    float sx = Math.Min( Math.Max( ( destViewRect.Left + x + 0.5f) * m_XRatio - 0.5f, 0), srcSize.Width - 1.001f);
+		    float sx = Math.Min( Math.Max( ( destViewRect.Left + x + 0.5f) * m_XRatio - 0.5f, 0), srcSize.Width - 1);
 		    m_SrcPixelIndices[ x] = Math.Max( 0, ( int)sx);
 		    m_FixedAtSrcPixelIndices[ x] = Math.Max( 0, ( int)(( sx - m_SrcPixelIndices[ x]) * 128));
 		  }
