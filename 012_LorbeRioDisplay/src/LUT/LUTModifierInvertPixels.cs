@@ -12,8 +12,8 @@ namespace LorbeRio.Display.LUT
 		}
 
 		/// <summary>
-		/// Every entry v becomes (maxPixel - minPixel) - v, whatever the index, e.g. range 0 to
-		/// 4095 maps 0 to 4095 and 4095 to 0.
+		/// Every entry v becomes maxPixel + minPixel - v, whatever the index, e.g. range 0 to
+		/// 4095 maps 0 to 4095 and 4095 to 0, and range -32768 to 32767 maps -32768 to 32767.
 		/// </summary>
 		unsafe override public void ModifyValues(int[] lutValues, int minPixel, int maxPixel )
 		{
@@ -25,7 +25,7 @@ namespace LorbeRio.Display.LUT
 				int valuesLeft = lutValues.Length;
 				while ( valuesLeft-- > 0 )
 				{
-                    *lutPtrAt = (int) maxMinusMin -( *lutPtrAt );
+                    *lutPtrAt = (int) maxMinusMin -( *lutPtrAt - minPixel ) + minPixel;
 					lutPtrAt++;
 				}
 			}
