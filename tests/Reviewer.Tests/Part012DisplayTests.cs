@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Windows.Forms;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Display;
@@ -227,7 +226,6 @@ namespace Reviewer.Tests
             using (ShownView shown = new ShownView())
             using (Bitmap painted = shown.Paint())
             {
-                painted.Save(Path.Combine(Path.GetTempPath(), "Part012-DicomViewGDI.png"), ImageFormat.Png);
                 Assert.True(shown.View.FitToWindow);
                 Assert.Equal(50.0, shown.View.GetImageScale());
                 Assert.Equal(new Rectangle(0, 0, 200, 100), shown.View.GetImageBounds().Rectangle);
