@@ -5,18 +5,19 @@ using LorbeRio.Common;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Logger;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {
-	public partial class SeriesDirectoryRecord
+	namespace SeriesDirectoryRecord
 	{
-	public partial class PerformedProtocolCodeSequence
+	namespace PerformedProtocolCodeSequence
 	{
-	public partial class ProtocolContextSequence
+	namespace ProtocolContextSequence
 	{
 		#region Class ConceptCodeSequence
-		public partial class ConceptCodeSequence
+		namespace ConceptCodeSequence
 		{
 		#region Class Collection
 		/// <summary>
@@ -70,7 +71,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			private System.Collections.ArrayList m_Items = new System.Collections.ArrayList();
 
             // Describes whether the sequence is mandatory or not
-			private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.TM;	// mandatory field //
+			private DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;	// mandatory field //
 
 			#endregion
 
@@ -155,7 +156,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 				}
 				catch (Exception ex)
 				{
-					if (LogInfo.Subsystem.CheckLevel(LogLevel.LOG_ERROR))
+					if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					{
 						LogMsg.Error(LogInfo.Subsystem, ex);
 					}
@@ -225,12 +226,12 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 			{
 				// An empty collection still produces an empty ConceptCodeSequence element, because
 				// the SQ is created and added before any item check.
-				SQ outputSq = new SQ(DicomTags.ConceptCodeSequence);
+				SQ outputSq = new SQ(DicomTag.ConceptCodeSequence);
 				Write(outputSq);
 				// ACCEPT_DUP_NEW is passed so a ConceptCodeSequence element already in outputMsg
 				// is handled by that flag rather than left unchanged, which matters when Write is
 				// called twice on one message.
-				outputMsg.Add(outputSq, Sequence.DupFlag.ACCEPT_DUP_NEW);
+				outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
 			}
 	
 			#endregion

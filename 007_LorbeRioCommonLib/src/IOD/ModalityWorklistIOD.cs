@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.IOD.Module;
 
 namespace LorbeRio.Common.Lib.IOD
@@ -325,7 +324,7 @@ namespace LorbeRio.Common.Lib.IOD
 			{
 				// Logging happens only when the subsystem has error-level output turned on. The
 				// marker string is returned either way.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERR_LOCAL))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 				{
 					LogMsg.Error(LogInfo.Subsystem, e);
 				}

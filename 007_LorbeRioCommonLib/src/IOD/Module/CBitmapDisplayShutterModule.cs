@@ -4,7 +4,6 @@ namespace LorbeRio.Common.Lib.IOD.Module
     using System.Collections.Generic;
     using System.Text;
     using LorbeRio.Common.Lib.DataElement;
-    using LorbeRio.Common.Lib.Tag;
     using LorbeRio.Logger;
 
     /*
@@ -217,7 +216,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             }
             catch (Exception e)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }

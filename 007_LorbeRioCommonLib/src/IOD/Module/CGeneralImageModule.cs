@@ -5,6 +5,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using DerivationCodeSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.DerivationCodeSequence;
+using IconImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.IconImageSequence;
+using ReferencedImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSequence;
+using ReferencedInstanceSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedInstanceSequence;
+using SourceImageSequence = LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.SourceImageSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
 {
@@ -1630,7 +1635,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 // Logs the exception only when error-level logging is on for this subsystem. The
                 // marker string is returned either way.
-                if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                 {
                     LogMsg.Error(LogInfo.Subsystem, e);
                 }

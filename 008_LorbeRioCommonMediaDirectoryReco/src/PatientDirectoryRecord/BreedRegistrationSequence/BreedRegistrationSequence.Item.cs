@@ -83,10 +83,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         }
         private void Create()
         {
-            m_BreedRegistrationNumber = new LO(DicomTag.ui16BreedRegistrationNumber);
+            m_BreedRegistrationNumber = new LO(DicomTag.BreedRegistrationNumber);
             // Conditional makes DoWrite skip the number while it has no value; Mandatory would
             // write it even when empty.
-            m_BreedRegistrationNumber.Mandatory = Mandatories.Conditional;
+            m_BreedRegistrationNumber.Mandatory = Mandatories.Optional;
             m_BreedRegistryCodeSequence = new LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedRegistrationSequence.BreedRegistryCodeSequence.Collection();
         }
         public void Write(SQ outputSq)
@@ -114,14 +114,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
         {
             // Omit always suppresses output. Otherwise an element is written if it is Mandatory or
             // holds data. For example, an empty Conditional number with zero codes writes nothing.
-            if(m_BreedRegistrationNumber.Mandatory != Mandatories.Omit)
+            if(m_BreedRegistrationNumber.Mandatory != Mandatories.DontSend)
             {
-                if (m_BreedRegistrationNumber.Mandatory == Mandatories.Mandatory  ||  m_BreedRegistrationNumber.Count > 0)
-                    outputMsg.Add(m_BreedRegistrationNumber, Sequence.DupFlag.NONE);
+                if (m_BreedRegistrationNumber.Mandatory == Mandatories.ReqEmpty  ||  m_BreedRegistrationNumber.Count > 0)
+                    outputMsg.Add(m_BreedRegistrationNumber, Sequence.DupFlag.Replace);
             }
-            if (m_BreedRegistryCodeSequence.Mandatory != Mandatories.Omit)
+            if (m_BreedRegistryCodeSequence.Mandatory != Mandatories.DontSend)
             {
-                if (m_BreedRegistryCodeSequence.Mandatory == Mandatories.Mandatory  ||  m_BreedRegistryCodeSequence.Count > 0)
+                if (m_BreedRegistryCodeSequence.Mandatory == Mandatories.ReqEmpty  ||  m_BreedRegistryCodeSequence.Count > 0)
                     m_BreedRegistryCodeSequence.Write(outputMsg);
             }
         }
@@ -137,12 +137,12 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.BreedReg
                 ushort nElement = dc.Tag.Element;
                 switch(nElement)
                 {
-                    case unchecked((ushort)DicomTag.ui16BreedRegistrationNumber):
+                    case unchecked((ushort)DicomTag.BreedRegistrationNumber):
                         AllowedVRs = new Type[]{typeof(LO)};
                         // Only LO is given as an allowed VR for the registration number.
                         SetDataElement(ref m_BreedRegistrationNumber, dc, AllowedVRs);
                         break;
-                    case unchecked((ushort)DicomTag.ui16BreedRegistryCodeSequence):
+                    case unchecked((ushort)DicomTag.BreedRegistryCodeSequence):
                         if(dc is SQ)
                         {
                             // Read appends to the existing registry codes, so reading into a used

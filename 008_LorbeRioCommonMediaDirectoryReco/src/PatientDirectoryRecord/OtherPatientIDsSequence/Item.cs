@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 	using System;
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Common.Lib.IOD.Module;
-	using LorbeRio.Common.Lib.IOD.Macro;
 	using LorbeRio.Common.Lib.DataElement;
 
 	/// <summary>
@@ -153,7 +152,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 		/// </summary>
 		void Create()
 		{
-			m_PatientsName = new PN( (uint)Tags.PatientsName );
+			m_PatientsName = new PN( (uint)Tags.PatientName );
 			// Optional means the element is written only when it has a value, as DoWrite checks.
 			m_PatientsName.Mandatory = Mandatories.Optional;
 
@@ -233,23 +232,23 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 		{
 			// NotAllowed elements are never written; Mandatory ones are written even when empty,
 			// optional ones only when they have at least one value.
-			if (m_PatientsName.Mandatory != Mandatories.NotAllowed)
+			if (m_PatientsName.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_PatientsName.Mandatory == Mandatories.Mandatory) || (m_PatientsName.Count > 0))
+				if ((m_PatientsName.Mandatory == Mandatories.ReqEmpty) || (m_PatientsName.Count > 0))
 				{
 					outputMsg.Add(m_PatientsName);
 				}
 			}
-			if (m_IssuerOfPatientID.Mandatory != Mandatories.NotAllowed)
+			if (m_IssuerOfPatientID.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_IssuerOfPatientID.Mandatory == Mandatories.Mandatory) || (m_IssuerOfPatientID.Count > 0))
+				if ((m_IssuerOfPatientID.Mandatory == Mandatories.ReqEmpty) || (m_IssuerOfPatientID.Count > 0))
 				{
 					outputMsg.Add(m_IssuerOfPatientID);
 				}
 			}
-			if (m_TypeOfPatientID.Mandatory != Mandatories.NotAllowed)
+			if (m_TypeOfPatientID.Mandatory != Mandatories.DontSend)
 			{
-				if ((m_TypeOfPatientID.Mandatory == Mandatories.Mandatory) || (m_TypeOfPatientID.Count > 0))
+				if ((m_TypeOfPatientID.Mandatory == Mandatories.ReqEmpty) || (m_TypeOfPatientID.Count > 0))
 				{
 					outputMsg.Add(m_TypeOfPatientID);
 				}
@@ -272,7 +271,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PatientDirectoryRecord.OtherPat
 				{				
 					// SetDataElement receives the accepted type list, PN here, and replaces the
 					// field by reference.
-					case (ushort)Tags.PatientsName: keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
+					case (ushort)Tags.PatientName: keywords = new Type[] { typeof(PN) }; base.SetDataElement(ref m_PatientsName, de, keywords); break;
 					case (ushort)Tags.IssuerOfPatientID: keywords = new Type[] { typeof(LO) }; base.SetDataElement(ref m_IssuerOfPatientID, de, keywords); break;
 					case (ushort)Tags.TypeOfPatientID: keywords = new Type[] { typeof(CS) }; base.SetDataElement(ref m_TypeOfPatientID, de, keywords); break;
 

@@ -8,6 +8,7 @@ using LorbeRio.Logger;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using DirectoryInformationModule = LorbeRio.Common.Lib.IOD.Module.DirectoryInformationModule;
 
 namespace LorbeRio.Common.Media
 {
@@ -337,7 +338,7 @@ namespace LorbeRio.Common.Media
             CPatientDirectoryRecord patientRec = FindPatient(patientId, m_DirectoryRecords);
             if (null != patientRec) return patientRec;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Patient Directory Record for patient '{0}'",
                                 patientId[0]);
@@ -387,7 +388,7 @@ namespace LorbeRio.Common.Media
             var studyRecord = FindStudy(studyInstanceUid, patientRecord.Children);
             if (null != studyRecord) return studyRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Study Directory Record for StudyInstance '{0}'",
                                 studyInstanceUid[0]);
@@ -436,7 +437,7 @@ namespace LorbeRio.Common.Media
             CSeriesDirectoryRecord seriesRecord = FindSeries(seriesInstanceUid, studyRecord.Children);
             if (null != seriesRecord) return seriesRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Series Directory Record for SeriesInstance '{0}'",
                                 seriesInstanceUid[0]);
@@ -480,7 +481,7 @@ namespace LorbeRio.Common.Media
             CImageDirectoryRecord imageRecord = FindImage(sopInstanceUID, seriesRecord.Children);
             if (null != imageRecord) return imageRecord;
 
-            if (LogInfo.Subsystem.CheckLevel(LogLevel.Debug))
+            if (LogInfo.Subsystem.CheckLevel(LogLevel.Trace))
             {
                 LogMsg.Info(LogInfo.Subsystem, "Creating new Image Directory Record for ImageInstance '{0}'",
                                 sopInstanceUID[0]);
@@ -586,9 +587,9 @@ namespace LorbeRio.Common.Media
                         switch (tag)
                         {
                             // OffsetOfReferencedLowerLevelDirectoryEntity
-                            case DicomTag.DirectoryOffsetOfReferencedLowerLevelDirectoryEntity:
+                            case DicomTag.OffsetOfReferencedLowerLevelDirectoryEntity:
                             // OffsetOfTheNextDirectoryRecord
-                            case DicomTag.DirectoryOffsetOfTheNextDirectoryRecord:
+                            case DicomTag.OffsetOfTheNextDirectoryRecord:
                                 {
                                     UL offset = (UL)de;
                                     // In the first pass each offset field holds a 1-based position
@@ -617,7 +618,7 @@ namespace LorbeRio.Common.Media
             foreach (Group g in msg)
             {
                 DicomTag tag = new DicomTag(g.GroupNumber, 0x0000);
-                msg.Add(new UL(tag, 0), Sequence.DupFlag.Overwrite);
+                msg.Add(new UL(tag, 0), Sequence.DupFlag.Replace);
             }
         }
 
@@ -632,7 +633,7 @@ namespace LorbeRio.Common.Media
             {
                 foreach (DataElementBase de in g)
                 {
-                    if (de.Tag.Tag == DicomTag.DirectoryDirectoryRecordSequence)
+                    if (de.Tag.Tag == DicomTag.DirectoryRecordSequence)
                     {
                         // Begin computing offsets from the DirectoryRecordSequence offset
                         m_DirectoryRecordSequence = (SQ)de;
@@ -698,7 +699,7 @@ namespace LorbeRio.Common.Media
             {
                 foreach (DataElementBase de in g)
                 {
-                    if (de.Tag.Tag == DicomTag.DirectoryDirectoryRecordSequence)
+                    if (de.Tag.Tag == DicomTag.DirectoryRecordSequence)
                     {
                         // Begin computing offsets from the DirectoryRecordSequence offset
                         m_DirectoryRecordSequence = (SQ)de;
@@ -805,10 +806,10 @@ namespace LorbeRio.Common.Media
             // Placeholders for the root offsets are added before the offsets are computed, so
             // their size is counted. Their values are filled in afterwards, which does not change
             // the size.
-            UL offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity);
-            msg.Add(offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Overwrite);
-            UL offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.DirectoryOffsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity);
-            msg.Add(offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Overwrite);
+            UL offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.OffsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity);
+            msg.Add(offsetOfTheFirstDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
+            UL offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity = new UL(DicomTag.OffsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity);
+            msg.Add(offsetOfTheLastDirectoryRecordOfTheRootDirectoryEntity, Sequence.DupFlag.Replace);
             // Group lengths are enabled on the file so that the zero group length elements added
             // next get their values when the file is written.
             dicomFile.AddGroupLengths = true;

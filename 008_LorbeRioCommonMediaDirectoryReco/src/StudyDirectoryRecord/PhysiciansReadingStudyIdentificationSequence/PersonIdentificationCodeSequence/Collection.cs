@@ -4,7 +4,6 @@ using System.Text;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Error;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence.PersonIdentificationCodeSequence
@@ -106,7 +105,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 			}
 			catch( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, e );
 				}
@@ -200,7 +199,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 		/// <summary>
 		/// A new collection starts out marked Absent.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Absent;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 		#region Nested type: Enumerator
 		public class Enumerator
 		{

@@ -4,7 +4,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.Factory;
 using LorbeRio.Logger;
 using LorbeRio.Config.Lib;
 
@@ -706,7 +705,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.DocumentRelationship.ConceptCodeSequenc
             }
             catch(Exception e)
             {
-                if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+                if(LogInfo.Subsystem.CheckLevel(LogLevel.Error))
                     LogMsg.Error(LogInfo.Subsystem, e);
                 return "*** Dump Error ***";
             }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dicom;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Logger;
 
@@ -114,7 +113,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Perfor
 			{
 				// Any failure while dumping is logged and turned into a fixed marker string, so
 				// Dump never throws.
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LogInfo = LorbeRio.Common.Lib.Generic.LogInfo;
 using LorbeRio.Logger;
 
 #endregion using
@@ -318,12 +317,12 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
       // leaves them out until items are added.
       m_PersonIdentificationCodeSequence= new PersonIdentificationCodeSequence.Collection();
 
-      m_PersonsAddress= new ST(DicomTag.PersonsAddress);
+      m_PersonsAddress= new ST(DicomTag.PersonAddress);
       // All four plain elements start out as Optional, so an empty element is skipped by DoWrite
       // and passes ValidateCount until a caller changes the setting.
       m_PersonsAddress.Mandatory= Mandatories.Optional;
 
-      m_PersonsTelephoneNumbers= new LO(DicomTag.PersonsTelephoneNumbers);
+      m_PersonsTelephoneNumbers= new LO(DicomTag.PersonTelephoneNumbers);
       m_PersonsTelephoneNumbers.Mandatory= Mandatories.Optional;
 
       m_InstitutionName= new LO(DicomTag.InstitutionName);
@@ -644,7 +643,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule.PhysiciansReadingStu
       } catch(Exception e) {
         // Any failure while building the text is logged at error level, if that level is enabled,
         // and a fixed marker string is returned instead of letting the exception escape.
-        if(LogInfo.Subsystem.CheckLevel(LogLevel.ERROR)) LogMsg.Error(LogInfo.Subsystem, e); return "*** Dump Error ***";
+        if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e); return "*** Dump Error ***";
       }
     }
 

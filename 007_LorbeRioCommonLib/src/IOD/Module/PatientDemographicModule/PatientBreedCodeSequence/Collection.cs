@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using LorbeRio.Common.Lib.Com;
 using LorbeRio.Logger;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
@@ -88,7 +87,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientDemographicModule.PatientBreedCo
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				return "*** Dump Error ***";
 			}

@@ -4,7 +4,6 @@ using System.Text;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib;
-using Env = LorbeRio.Common.Lib.Environment;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.OtherPatientIDsSequence
 {
@@ -102,7 +101,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.OtherPatientIDsSequence
 			}
 			catch ( Exception e )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.EXCEPTION ) )
+				if ( LogInfo.Subsystem.CheckLevel( LorbeRio.Logger.LogLevel.Error ) )
 				{
 					LorbeRio.Logger.LogMsg.Error( LogInfo.Subsystem , e );
 				}

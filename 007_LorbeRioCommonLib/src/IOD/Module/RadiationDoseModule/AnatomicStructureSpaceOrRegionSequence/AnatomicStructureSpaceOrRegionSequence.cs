@@ -3,11 +3,11 @@ namespace LorbeRio.Common.Lib.IOD.Module.RadiationDoseModule.AnatomicStructureSp
 	using System;
 	using System.Collections;
 	using DataElement;
-	using DataDictionary;
 
 	using LorbeRio.Common.Lib;
 	using LorbeRio.Logger;
 	using System.Text;
+	using LogInfo = LorbeRio.Common.Lib.LogInfo;
 
 	/// <summary>
 	/// One coded entry of the sequence, holding ten attributes from group 0008. Each attribute is

@@ -4,10 +4,10 @@ using System.Text;
 
 using LorbeRio.Logger;
 
-using Global = LorbeRio.Common.Lib.DataElement;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSequence.PurposeOfReferenceCodeSequence {
+	using Global = LorbeRio.Common.Lib.DataElement;
 	public class Collection {
 		#region Member declarations
 		/// <summary>
@@ -75,7 +75,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralImageModule.ReferencedImageSeque
 				}
 				return Result.ToString();
 			} catch(Exception e) {
-				if(LogInfo.Subsystem.CheckLevel(LogLevel.Errors)) LogMsg.Error(LogInfo.Subsystem, e);
+				if(LogInfo.Subsystem.CheckLevel(LogLevel.Error)) LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Network;
 using LorbeRio.Common.Lib.IOD.Module;
 using System.Collections;
 
@@ -508,7 +507,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.Performed
             }
             catch(Exception exception)
             {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
                     LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 }

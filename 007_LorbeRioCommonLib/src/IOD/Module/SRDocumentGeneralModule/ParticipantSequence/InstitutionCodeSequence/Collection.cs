@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Utils;
 using LorbeRio.Logger;
 
 namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequence.InstitutionCodeSequence {
@@ -84,7 +83,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ParticipantSequ
 			}
 			catch(Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception) == true) {
+				if (LogInfo.Subsystem.CheckLevel(LogLevel.Error) == true) {
 					LogMsg.Error(LogInfo.Subsystem, ex);
 				}
 				return "*** Dump Error ***";

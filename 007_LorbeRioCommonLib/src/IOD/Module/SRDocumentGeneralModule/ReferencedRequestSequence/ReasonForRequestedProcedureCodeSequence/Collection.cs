@@ -118,7 +118,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ReferencedReque
             {
 	            // Failures are logged only when error logging is enabled, and the caller always
 	            // gets the marker string instead of an exception.
-	            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+	            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
 	            {
 		            Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 	            }
@@ -175,7 +175,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.ReferencedReque
 		{
 			// A fresh SQ element is built on every call, so its content is exactly the current
 			// items.
-			DataElement.SQ SqElt = new DataElement.SQ(DataElement.CommonTag.ReasonForRequestedProcedureCodeSequence);
+			DataElement.SQ SqElt = new DataElement.SQ(DataElement.DicomTag.ReasonForRequestedProcedureCodeSequence);
 
             Write(SqElt);
 
