@@ -348,6 +348,75 @@ namespace Reviewer.Tests
             }
         }
 
+        private static bool RedAt(Bitmap painted, int x, int y)
+        {
+            return CountColour(painted, new Rectangle(x - 2, y - 2, 5, 5), c => c.R > 150 && c.G < 80 && c.B < 80) > 0;
+        }
+
+        [Fact]
+        public void ShapeAnnotationsAreMeasuredHitAndMoved()
+        {
+            using (ShownView shown = new ShownView())
+            {
+                DicomViewGDI view = shown.View;
+                CircleAnnotation circle = new CircleAnnotation("circle");
+                circle.SetForeColor(view, Color.Red);
+                circle.SetCenter(view, new ScreenPointF(100, 50));
+                circle.SetRadius(view, new ScreenPointF(140, 50));
+                view.AddAnnotation(circle);
+                Assert.True(circle.Complete(view));
+                using (Bitmap painted = shown.Paint())
+                    Assert.True(RedAt(painted, 140, 50) && RedAt(painted, 60, 50) && !RedAt(painted, 100, 50));
+
+                // Grabbed on the outline, away from the handles, the circle moves with the mouse.
+                ScreenPointF onCircle = new ScreenPointF(100 + 40 * Math.Cos(0.4), 50 - 40 * Math.Sin(0.4));
+                Assert.Same(circle, view.FindSelectableObject(onCircle));
+                circle.Select(view, onCircle);
+                Assert.Equal(MouseHit.HitInside, circle.StartDrag(view, onCircle));
+                circle.Drag(view, new ScreenPointF(onCircle.X - 30, onCircle.Y));
+                circle.DoneDrag(view, new ScreenPointF(onCircle.X - 30, onCircle.Y));
+                circle.Unselect(view);
+                using (Bitmap painted = shown.Paint())
+                    Assert.True(RedAt(painted, 110, 50) && RedAt(painted, 30, 50) && !RedAt(painted, 140, 50));
+                view.RemoveAnnotation(circle);
+                view.RemoveAnnotation("circle.Text");
+
+                RectangleAnnotation rectangle = new RectangleAnnotation("rectangle");
+                rectangle.SetForeColor(view, Color.Red);
+                rectangle.SetScreenPositionPoint1(view, new ScreenPointF(50, 25));
+                rectangle.SetScreenPositionPoint2(view, new ScreenPointF(150, 75));
+                view.AddAnnotation(rectangle);
+                Assert.True(rectangle.Complete(view));
+                ScreenPointF onEdge = new ScreenPointF(75, 25);
+                Assert.Same(rectangle, view.FindSelectableObject(onEdge));
+                rectangle.Select(view, onEdge);
+                // A side handle resizes: the right edge goes from 150 to 175.
+                Assert.Equal(MouseHit.HitRight, rectangle.StartDrag(view, new ScreenPointF(150, 50)));
+                rectangle.Drag(view, new ScreenPointF(175, 50));
+                rectangle.DoneDrag(view, new ScreenPointF(175, 50));
+                rectangle.Unselect(view);
+                Assert.Equal(3.5f, rectangle.BoundingRect.Right, 3);
+                Assert.Equal(1.0f, rectangle.BoundingRect.Left, 3);
+                view.RemoveAnnotation(rectangle);
+                view.RemoveAnnotation("rectangle.Text");
+
+                CobbsAngleAnnotation cobb = new CobbsAngleAnnotation("cobb");
+                cobb.CreateLine1();
+                cobb.SetScreenPositionLine1Point1(view, new ScreenPointF(20, 20));
+                cobb.SetScreenPositionLine1Point2(view, new ScreenPointF(80, 20));
+                view.AddAnnotation(cobb);
+                cobb.CreateLine2();
+                cobb.SetScreenPositionLine2Point1(view, new ScreenPointF(120, 80));
+                cobb.SetScreenPositionLine2Point2(view, new ScreenPointF(180, 20));
+                cobb.InitialTextLabelPlacement(view);
+                ScreenPointF onLine1 = new ScreenPointF(50, 20);
+                Assert.Same(cobb, view.FindSelectableObject(onLine1));
+                cobb.Select(view, onLine1);
+                Assert.Equal((int)HandleHitTestResult.FillGroup, cobb.StartDrag(view, onLine1));
+                Assert.Equal((int)HandleHitTestResult.Line1Point2, cobb.IsMouseOver(view, new ScreenPointF(80, 20)));
+            }
+        }
+
         [Fact]
         public void OverlaysDrawHideAndMagnify()
         {
