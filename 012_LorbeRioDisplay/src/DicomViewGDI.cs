@@ -719,18 +719,17 @@ namespace LorbeRio.Display
             m_RenderingData.DestSize = imageRect.Size;
             m_RenderingData.DestViewRect = new Rectangle(visible.X - imageRect.X, visible.Y - imageRect.Y, visible.Width, visible.Height);
 
-            Bitmap bitmap;
             if (m_WindowLevelMode)
             {
                 m_Image.CreateWindowsBitmap(ref m_WindowLevelBitmap, m_ImageFrame.FrameNumber, m_RenderingData.SourceSize,
                     m_RenderingData.DestSize, m_RenderingData.DestViewRect, m_RenderingData.ImageRotateFlipArray, Luts());
-                bitmap = m_WindowLevelBitmap;
+                g.DrawImageUnscaled(m_WindowLevelBitmap, visible.X, visible.Y);
+                return;
             }
-            else
-            {
-                bitmap = m_ImageFrame.GetBitmap(m_RenderingData, Luts());
-            }
-            g.DrawImageUnscaled(bitmap, visible.X, visible.Y);
+            // The frame cache may purge the kept bitmap from its loading thread; the lock keeps
+            // it until it is drawn.
+            lock (m_ImageFrame)
+                g.DrawImageUnscaled(m_ImageFrame.GetBitmap(m_RenderingData, Luts()), visible.X, visible.Y);
         }
 
         #endregion

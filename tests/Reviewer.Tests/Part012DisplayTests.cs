@@ -447,6 +447,52 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void OrientationLetterFollowsTheRotation()
+        {
+            using (ShownView shown = new ShownView())
+            {
+                DicomViewGDI view = shown.View;
+                OrientationOverlay top = new OrientationOverlay(view, "Laterality.Top", "A", 0);
+                view.AddOverlay(top);
+                Assert.True(top.IntersectsWith(new ScreenRectangleF(90, 0, 20, 10)));
+
+                view.SetImageRotation(90);
+                Assert.False(top.IntersectsWith(new ScreenRectangleF(90, 0, 20, 10)));
+                Assert.True(top.IntersectsWith(new ScreenRectangleF(190, 45, 10, 10)));
+            }
+        }
+
+        [Fact]
+        public void CineDrawsEachFrameThroughTheBuffer()
+        {
+            Sequence ds = PixelDataSets.Image("MONOCHROME2", 2, 4, 8, 8, 1, new byte[] { 10, 10, 10, 10, 10, 10, 10, 10, 240, 240, 240, 240, 240, 240, 240, 240 });
+            ds.Add(new IS(DicomTag.NumberOfFrames, "2"));
+            using (ShownView shown = new ShownView())
+            using (DicomImage image = Loaded(ds))
+            using (Bitmap screen = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(screen))
+            {
+                DicomViewGDI view = shown.View;
+                Assert.Equal(2, image.Frames.Count);
+                view.Load(image, image.Frames[0], true);
+                view.SetPresetWindowing(Window(128, 256));
+                view.CineMode = true;
+
+                view.DrawToBuffer();
+                view.RenderBuffer(g);
+                AssertGrey(10, screen.GetPixel(100, 50));
+
+                // The next frame, with the view as it was.
+                view.Load(image, image.Frames[1], false);
+                view.DrawToBuffer();
+                view.RenderBuffer(g);
+                AssertGrey(240, screen.GetPixel(100, 50));
+                Assert.Same(image.Frames[1], view.ImageFrame);
+                view.CineMode = false;
+            }
+        }
+
+        [Fact]
         public void RulerShowsCentimetresOfThePixelSpacing()
         {
             using (ShownView shown = new ShownView())
