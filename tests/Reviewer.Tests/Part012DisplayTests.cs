@@ -122,11 +122,16 @@ namespace Reviewer.Tests
         [Fact]
         public void PaletteImageRendersThroughItsPalette()
         {
-            DicomImage image = Loaded(Part013DisplayCLibTests.PaletteImage());
+            // Large enough to reach the frame in more than one write.
+            byte[] indices = new byte[128 * 128];
+            for (int i = 0; i < indices.Length; i++)
+                indices[i] = (byte)(i / 128 % 4);
+            DicomImage image = Loaded(Part013DisplayCLibTests.PaletteImage(128, indices));
             Color[,] pixels = Render(image, Window(128, 256));
 
             Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), pixels[0, 0].ToArgb());
-            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), pixels[1, 0].ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), pixels[2, 5].ToArgb());
+            Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), pixels[127, 127].ToArgb());
         }
 
         [Fact]

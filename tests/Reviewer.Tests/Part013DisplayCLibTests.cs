@@ -178,9 +178,9 @@ namespace Reviewer.Tests
         /// <summary>
         /// A palette of four 8-bit entries: red, green, blue and grey.
         /// </summary>
-        public static Sequence PaletteImage()
+        public static Sequence PaletteImage(int size = 2, byte[] indices = null)
         {
-            Sequence ds = PixelDataSets.Image("PALETTE COLOR", 2, 2, 8, 8, 1, new byte[] { 0, 1, 2, 3 });
+            Sequence ds = PixelDataSets.Image("PALETTE COLOR", size, size, 8, 8, 1, indices ?? new byte[] { 0, 1, 2, 3 });
             byte[][] tables = { new byte[] { 255, 0, 0, 128 }, new byte[] { 0, 255, 0, 128 }, new byte[] { 0, 0, 255, 128 } };
             uint[] descriptors = { DicomTag.RedPaletteColorLookupTableDescriptor, DicomTag.GreenPaletteColorLookupTableDescriptor, DicomTag.BluePaletteColorLookupTableDescriptor };
             uint[] data = { DicomTag.RedPaletteColorLookupTableData, DicomTag.GreenPaletteColorLookupTableData, DicomTag.BluePaletteColorLookupTableData };
