@@ -21,9 +21,9 @@ namespace LorbeRio.Display
     /// </summary>
     public class DicomViewGDI : UserControl
     {
-        public const double MinImageScale = 0.05;
+        private const double MinImageScale = 0.05;
 
-        public const double MaxImageScale = 20.0;
+        private const double MaxImageScale = 20.0;
 
         private const string MagnifyingGlassName = "MagnifyingGlass";
 
@@ -407,7 +407,7 @@ namespace LorbeRio.Display
             Invalidate(screenRect.RectangleF);
         }
 
-        public void Invalidate(RectangleF rect)
+        private void Invalidate(RectangleF rect)
         {
             Rectangle r = Rectangle.Round(rect);
             r.Inflate(2, 2);

@@ -110,6 +110,31 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ModalityLutSequenceMapsTheStoredValues()
+        {
+            Sequence ds = PixelDataSets.Image("MONOCHROME2", 1, 4, 16, 12, 1, PixelDataSets.Words(0, 1, 2, 3));
+            SQ sequence = new SQ((DicomTag)0x00283000u);
+            Sequence item = sequence.AddItem();
+            US descriptor = new US((DicomTag)0x00283002u);
+            descriptor.Count = 3;
+            descriptor[0] = 4;
+            descriptor[1] = 0;
+            descriptor[2] = 16;
+            item.Add(descriptor);
+            item.Add(new LO((DicomTag)0x00283004u, "OD"));
+            US data = new US((DicomTag)0x00283006u);
+            data.Count = 4;
+            for (int i = 0; i < 4; i++)
+                data[i] = (ushort)(100 * (i + 1));
+            item.Add(data);
+            ds.Add(sequence);
+            DicomImage image = Loaded(ds);
+
+            Assert.Equal(PixelUnits.OD, image.GetPixelUnits());
+            Assert.Equal(300, image.GetPixelValue(new ImagePointF(2, 0))[0]);
+        }
+
+        [Fact]
         public void PlanarRgbImageRendersItsColours()
         {
             DicomImage image = Loaded(PixelDataSets.Image("RGB", 1, 2, 8, 8, 3, new byte[] { 255, 10, 0, 20, 0, 200 }, planar: 1));
@@ -246,7 +271,7 @@ namespace Reviewer.Tests
             using (ShownView shown = new ShownView())
             {
                 DicomViewGDI view = shown.View;
-                Assert.Equal(DicomViewGDI.MaxImageScale, view.SetImageScale(1000));
+                Assert.Equal(20.0, view.SetImageScale(1000));
                 Assert.Equal(10.0, view.SetImageScale(10));
                 // Centred: 40 by 20 in the middle of 200 by 100.
                 Assert.Equal(new Rectangle(80, 40, 40, 20), view.GetImageBounds().Rectangle);
