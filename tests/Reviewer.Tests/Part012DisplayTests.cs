@@ -10,6 +10,7 @@ using LorbeRio.Display.Images;
 using LorbeRio.Display.LUT;
 using LorbeRio.Display.Overlays;
 using LorbeRio.Display.ThumbnailControl;
+using LorbeRio.Display.Utilities;
 using Xunit;
 
 namespace Reviewer.Tests
@@ -171,6 +172,24 @@ namespace Reviewer.Tests
             AssertGrey(200, full422[0, 1]);
             AssertGrey(0, partial[0, 0]);
             AssertGrey(255, partial[0, 1]);
+        }
+
+        [Fact]
+        public void BitmapBecomesThePixelDataOfADataSet()
+        {
+            using (Bitmap bitmap = new Bitmap(2, 1, PixelFormat.Format24bppRgb))
+            {
+                bitmap.SetPixel(0, 0, Color.FromArgb(250, 10, 20));
+                bitmap.SetPixel(1, 0, Color.FromArgb(5, 6, 200));
+                Sequence ds = new Sequence(new LorbeRio.Common.Lib.CTransferSyntax("1.2.840.10008.1.2.1"));
+                BitmapUtilities.CopyBitmapToSequence(bitmap, 0, ref ds);
+
+                Assert.Equal(new byte[] { 250, 10, 20, 5, 6, 200 }, PixelDataSets.PixelBytes(ds));
+                Assert.Equal("RGB", PixelDataSets.Module(ds).GetFirst_PhotometricInterpretation());
+                Color[,] pixels = Render(Loaded(ds), Window(128, 256));
+                Color shown = pixels[0, 1];
+                Assert.True(Math.Abs(shown.R - 5) <= 1 && Math.Abs(shown.G - 6) <= 1 && Math.Abs(shown.B - 200) <= 1, shown.ToString());
+            }
         }
 
         [Fact]
