@@ -16,11 +16,23 @@ using Xunit;
 namespace Reviewer.Tests
 {
     [Collection("LogMsg")]
-    public class Part012DisplayTests
+    public class Part012DisplayTests : IDisposable
     {
+        private static readonly System.Collections.Generic.List<DicomImage> s_Images = new System.Collections.Generic.List<DicomImage>();
+
         public Part012DisplayTests()
         {
             Part007Global.Start();
+        }
+
+        /// <summary>
+        /// Disposing an image deletes the temporary file its frames are mapped from.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (DicomImage image in s_Images)
+                image.Dispose();
+            s_Images.Clear();
         }
 
         /// <summary>
@@ -29,6 +41,7 @@ namespace Reviewer.Tests
         private static DicomImage Loaded(Sequence ds, DicomImageSeries series = null)
         {
             DicomImage image = (series ?? new DicomImageSeries()).AppendImage(ds);
+            s_Images.Add(image);
             Assert.True(image.Load(), image.ImageErrorReason);
             Assert.Null(image.Frames[0].FrameErrorReason);
             return image;
