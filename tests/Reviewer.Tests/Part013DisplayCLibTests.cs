@@ -178,9 +178,9 @@ namespace Reviewer.Tests
         /// <summary>
         /// A palette of four 8-bit entries: red, green, blue and grey.
         /// </summary>
-        public static Sequence PaletteImage(int size = 2, byte[] indices = null)
+        public static Sequence PaletteImage(int size = 2, byte[] indices = null, int bits = 8)
         {
-            Sequence ds = PixelDataSets.Image("PALETTE COLOR", size, size, 8, 8, 1, indices ?? new byte[] { 0, 1, 2, 3 });
+            Sequence ds = PixelDataSets.Image("PALETTE COLOR", size, size, bits, bits, 1, indices ?? new byte[] { 0, 1, 2, 3 });
             byte[][] tables = { new byte[] { 255, 0, 0, 128 }, new byte[] { 0, 255, 0, 128 }, new byte[] { 0, 0, 255, 128 } };
             uint[] descriptors = { DicomTag.RedPaletteColorLookupTableDescriptor, DicomTag.GreenPaletteColorLookupTableDescriptor, DicomTag.BluePaletteColorLookupTableDescriptor };
             uint[] data = { DicomTag.RedPaletteColorLookupTableData, DicomTag.GreenPaletteColorLookupTableData, DicomTag.BluePaletteColorLookupTableData };
@@ -211,6 +211,17 @@ namespace Reviewer.Tests
             Assert.Equal("RGB", module.GetFirst_PhotometricInterpretation());
             Assert.Equal(3, module.GetFirst_SamplesPerPixel());
             Assert.Null(ds.FindElement(DicomTag.RedPaletteColorLookupTableData));
+        }
+
+        [Fact]
+        public void OddLengthPixelDataIsPaddedToEvenLength()
+        {
+            // One 16-bit index gives three bytes of RGB.
+            Sequence ds = PaletteImage(1, PixelDataSets.Words(2), 16);
+            using (PixelConverterColorPaletteToRGB converter = new PixelConverterColorPaletteToRGB(ds))
+                converter.Convert();
+
+            Assert.Equal(new byte[] { 0, 0, 255, 0 }, PixelDataSets.PixelBytes(ds));
         }
 
         [Fact]
