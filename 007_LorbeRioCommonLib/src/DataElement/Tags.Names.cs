@@ -49,6 +49,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SeriesTime = 0x00080031;	// TM
 		public const uint ContentTime = 0x00080033;	// TM
 		public const uint AccessionNumber = 0x00080050;	// SH
+		public const uint QueryRetrieveLevel = 0x00080052;	// CS
 		public const uint RetrieveAETitle = 0x00080054;	// AE
 		public const uint Modality = 0x00080060;	// CS
 		public const uint ModalitiesInStudy = 0x00080061;	// CS
@@ -256,6 +257,8 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SmallestImagePixelValue = 0x00280106;	// xs
 		public const uint LargestImagePixelValue = 0x00280107;	// xs
 		public const uint BurnedInAnnotation = 0x00280301;	// CS
+		public const uint WindowCenter = 0x00281050;	// DS
+		public const uint WindowWidth = 0x00281051;	// DS
 		public const uint RecommendedViewingMode = 0x00281090;	// CS
 		public const uint RedPaletteColorLookupTableDescriptor = 0x00281101;	// xs
 		public const uint GreenPaletteColorLookupTableDescriptor = 0x00281102;	// xs

@@ -1,0 +1,299 @@
+using System;
+using System.IO;
+using System.Xml;
+using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DIMSE;
+using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Common.Lib.IOD;
+using LorbeRio.Common.Lib.IOD.Module;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 007 IOD modules, IODs and DIMSE messages: read from a data set, changed, written back.
+    /// </summary>
+    [Collection("LogMsg")]
+    public class Part007IodTests
+    {
+        public Part007IodTests()
+        {
+            Part007Global.Start();
+        }
+
+        private static string Value(Sequence ds, DicomTag tag)
+        {
+            return ((BaseVarStr)ds.FindElement(tag))[0];
+        }
+
+        /// <summary>A data set saved to a file in 007's own XML form and loaded again.</summary>
+        private static Sequence ThroughFile(Sequence ds)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "Part007Iod-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("dataset");
+                doc.AppendChild(root);
+                ds.WriteXml(doc, root);
+                doc.Save(path);
+                XmlDocument loaded = new XmlDocument();
+                loaded.Load(path);
+                Sequence back = new Sequence();
+                back.ReadDataXml(loaded.DocumentElement);
+                return back;
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ModulesReadFromADataSetFileAreChangedAndWrittenBack()
+        {
+            Sequence ds = new Sequence();
+            ds.Add(new PN(DicomTag.PatientName, new PersonName("Doe", "John", "", "", "")));
+            ds.Add(new LO(DicomTag.PatientID, "ID-42"));
+            ds.Add(new CS(DicomTag.PatientSex, "M"));
+            ds.Add(new UI(DicomTag.StudyInstanceUID, "1.2.826.0.1.3680043.2.1"));
+            ds.Add(new SH(DicomTag.AccessionNumber, "ACC1"));
+            ds.Add(new CS(DicomTag.Modality, "MG"));
+            ds.Add(new UI(DicomTag.SeriesInstanceUID, "1.2.826.0.1.3680043.2.1.1"));
+            ds.Add(new IS(DicomTag.InstanceNumber, "7"));
+            ds.Add(new US(DicomTag.Rows, 512));
+            ds.Add(new US(DicomTag.Columns, 256));
+            ds.Add(new CS(DicomTag.PhotometricInterpretation, "MONOCHROME2"));
+            ds.Add(new DS(DicomTag.WindowCenter, "40"));
+            ds.Add(new DS(DicomTag.WindowWidth, "400"));
+            ds.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.1.2"));
+            ds.Add(new UI(DicomTag.SOPInstanceUID, "1.2.826.0.1.3680043.2.1.1.1"));
+            Sequence read = ThroughFile(ds);
+
+            CPatientModule patient = new CPatientModule();
+            CGeneralStudyModule study = new CGeneralStudyModule();
+            CGeneralSeriesModule series = new CGeneralSeriesModule();
+            CGeneralImageModule image = new CGeneralImageModule();
+            CImagePixelModule pixel = new CImagePixelModule();
+            CVOILUTModule voi = new CVOILUTModule();
+            CSOPCommon sop = new CSOPCommon();
+            IODModuleBase[] modules = { patient, study, series, image, pixel, voi, sop };
+            foreach (IODModuleBase module in modules)
+                module.Read(read);
+
+            Assert.Equal("Doe", patient.GetFirst_PatientsName().FamilyName.ToString());
+            Assert.Equal("ID-42", patient.GetFirst_PatientID());
+            Assert.Equal("1.2.826.0.1.3680043.2.1", study.GetFirst_StudyInstanceUID());
+            Assert.Equal("MG", series.GetFirst_Modality());
+            Assert.Equal("7", image.GetFirst_InstanceNumber());
+            Assert.Equal((ushort)512, pixel.GetFirst_Rows());
+            Assert.Equal("40", voi.GetFirst_WindowCenter());
+            Assert.Equal("1.2.826.0.1.3680043.2.1.1.1", sop.GetFirst_SOPInstanceUID());
+
+            patient.Set_PatientID("ID-43");
+            voi.Set_WindowCenter("50");
+            pixel.Set_Columns(300);
+            Sequence written = new Sequence();
+            foreach (IODModuleBase module in modules)
+                module.Write(written);
+            written = ThroughFile(written);
+
+            Assert.Equal("ID-43", Value(written, DicomTag.PatientID));
+            Assert.Equal("50", Value(written, DicomTag.WindowCenter));
+            Assert.Equal((ushort)300, ((US)written.FindElement(DicomTag.Columns))[0]);
+            foreach (uint tag in new uint[] { DicomTag.PatientSex, DicomTag.StudyInstanceUID, DicomTag.AccessionNumber, DicomTag.Modality,
+                DicomTag.SeriesInstanceUID, DicomTag.InstanceNumber, DicomTag.PhotometricInterpretation, DicomTag.WindowWidth, DicomTag.SOPClassUID })
+                Assert.Equal(Value(ds, tag), Value(written, tag));
+            Assert.Equal((ushort)512, ((US)written.FindElement(DicomTag.Rows))[0]);
+            Assert.Equal("John", ((PN)written.FindElement(DicomTag.PatientName))[0].GivenName.ToString());
+        }
+
+        [Fact]
+        public void MammographyIodReadsAndWritesItsImageAndDoseModules()
+        {
+            Sequence ds = new Sequence();
+            ds.Add(new CS(DicomTag.PositionerType, "MAMMOGRAPHIC"));
+            ds.Add(new CS(DicomTag.ImageLaterality, "L"));
+            ds.Add(new CS(DicomTag.OrganExposed, "BREAST"));
+            ds.Add(new DS(DicomTag.KVP, "28"));
+            ds.Add(new DS(DicomTag.OrganDose, "1.2"));
+            SQ view = new SQ(DicomTag.ViewCodeSequence);
+            view.AddItem().Add(new SH(DicomTag.CodeValue, "R-10242"));
+            ds.Add(view);
+            SQ region = new SQ(DicomTag.AnatomicRegionSequence);
+            region.AddItem().Add(new SH(DicomTag.CodeValue, "T-04000"));
+            ds.Add(region);
+            SQ structure = new SQ(DicomTag.PrimaryAnatomicStructureSequence);
+            structure.AddItem().Add(new SH(DicomTag.CodeValue, "T-04100"));
+            ds.Add(structure);
+
+            DigitalMammographyXRayImageIOD iod = new DigitalMammographyXRayImageIOD();
+            iod.Read(ThroughFile(ds));
+            Assert.Equal("L", iod.MammographyImageModule.ImageLaterality[0]);
+            Assert.Equal("28", iod.XRayAcquisitionDoseModule.KVP[0]);
+            Assert.Equal(1, iod.MammographyImageModule.ViewCodeSequence.Count);
+
+            iod.XRayAcquisitionDoseModule.KVP[0] = "30";
+            Sequence written = new Sequence();
+            iod.Write(written);
+            Assert.Equal("30", Value(written, DicomTag.KVP));
+            Assert.Equal("1.2", Value(written, DicomTag.OrganDose));
+            Assert.Equal("MAMMOGRAPHIC", Value(written, DicomTag.PositionerType));
+            foreach (uint tag in new uint[] { DicomTag.ViewCodeSequence, DicomTag.AnatomicRegionSequence, DicomTag.PrimaryAnatomicStructureSequence })
+            {
+                SQ sq = (SQ)written.FindElement(tag);
+                Assert.Equal(1, sq.Count);
+                Assert.Equal(Value(((SQ)ds.FindElement(tag))[0], DicomTag.CodeValue), Value(sq[0], DicomTag.CodeValue));
+            }
+        }
+
+        [Fact]
+        public void RadiationDoseModuleTravelsWithThePerformedProcedureStep()
+        {
+            ModalityPerformedProcedureStepIOD mpps = new ModalityPerformedProcedureStepIOD();
+            mpps.RadiationDoseModule.TotalNumberOfExposures.Count = 1;
+            mpps.RadiationDoseModule.TotalNumberOfExposures[0] = 4;
+            mpps.RadiationDoseModule.AnatomicStructureSpaceOrRegionSequence.Append();
+            Sequence written = new Sequence();
+            mpps.Write(written);
+
+            ModalityPerformedProcedureStepIOD back = new ModalityPerformedProcedureStepIOD();
+            back.Read(ThroughFile(written));
+            Assert.Equal((ushort)4, back.RadiationDoseModule.TotalNumberOfExposures[0]);
+            Assert.Equal(1, back.RadiationDoseModule.AnatomicStructureSpaceOrRegionSequence.Count);
+        }
+
+        [Fact]
+        public void FindAndStoreRequestsRoundTripThroughTheirCommandSets()
+        {
+            CFindRq find = new CFindRq();
+            find.Set_AffectedSOPClassUID("1.2.840.10008.5.1.4.1.2.2.1");
+            find.Set_MessageID(7);
+            find.Set_Priority(2);
+            Sequence msg = new Sequence();
+            find.Write(msg);
+            Sequence identifier = new Sequence();
+            identifier.Add(new CS(DicomTag.QueryRetrieveLevel, "STUDY"));
+            msg.Add(identifier);
+
+            Assert.Equal(Commands.CFindRQ, ((US)msg.FindElement(DicomTag.CommandField))[0]);
+            Assert.Equal(DataSets.TypeData, ((US)msg.FindElement(DicomTag.CommandDataSetType))[0]);
+            CFindRq findBack = new CFindRq();
+            findBack.Read(ThroughFile(msg));
+            Assert.Equal("1.2.840.10008.5.1.4.1.2.2.1", findBack.GetFirst_AffectedSOPClassUID());
+            Assert.Equal((ushort)7, findBack.GetFirst_MessageID());
+            Assert.Equal((ushort)2, findBack.GetFirst_Priority());
+            Assert.Equal("STUDY", Value(findBack.InputMsg, DicomTag.QueryRetrieveLevel));
+
+            CFindRsp rsp = new CFindRsp();
+            rsp.Set_MessageIDBeingRespondedTo(7);
+            rsp.Set_AffectedSOPClassUID("1.2.840.10008.5.1.4.1.2.2.1");
+            rsp.Set_Status(CFindRsp.StatusPending);
+            Sequence rspMsg = new Sequence();
+            rsp.Write(rspMsg);
+            CFindRsp rspBack = new CFindRsp();
+            rspBack.Read(rspMsg);
+            Assert.Equal(CFindRsp.StatusPending, rspBack.Status[0]);
+            Assert.Equal((ushort)7, rspBack.GetFirst_MessageIDBeingRespondedTo());
+
+            CStoreRq store = new CStoreRq();
+            store.Set_AffectedSOPClassUID("1.2.840.10008.5.1.4.1.1.7");
+            store.Set_AffectedSOPInstanceUID("1.2.826.0.1.3680043.2.1.1.1");
+            store.Set_MessageID(9);
+            store.Set_Priority(0);
+            store.Set_MoveOriginatorApplicationEntity("MOVESCU");
+            store.Set_MoveOriginatorMessageID(3);
+            Sequence storeMsg = new Sequence();
+            store.Write(storeMsg);
+            CStoreRq storeBack = new CStoreRq();
+            storeBack.Read(ThroughFile(storeMsg));
+            Assert.Equal("1.2.826.0.1.3680043.2.1.1.1", storeBack.GetFirst_AffectedSOPInstanceUID());
+            Assert.Equal("MOVESCU", storeBack.GetFirst_MoveOriginatorApplicationEntity());
+            Assert.Equal((ushort)3, storeBack.GetFirst_MoveOriginatorMessageID());
+            Assert.Equal(Commands.CStoreRSP, storeBack.RspTag);
+        }
+
+        [Fact]
+        public void MessagesOfAnotherCommandOrWithoutCommandFieldAreRejected()
+        {
+            CFindRq find = new CFindRq();
+            find.Set_AffectedSOPClassUID("1.2.840.10008.5.1.4.1.2.2.1");
+            find.Set_MessageID(1);
+            find.Set_Priority(0);
+            Sequence msg = new Sequence();
+            find.Write(msg);
+            Assert.Throws<ApplicationException>(() => new CStoreRq().Read(msg));
+            Assert.Throws<DicomException>(() => new CFindRq().Read(new Sequence()));
+        }
+
+        [Fact]
+        public void TypeOneAttributesAreReportedMissingAndTypeTwoAreWrittenEmpty()
+        {
+            CGeneralStudyModule study = new CGeneralStudyModule();
+            DicomException missing = Assert.Throws<DicomException>(() => study.Validate());
+            AT offending = (AT)missing.Response.FindElement((DicomTag)0x1005u);
+            Assert.Equal((uint)DicomTag.StudyInstanceUID, offending[0].Tag);
+
+            study.Set_StudyInstanceUID("1.2.3");
+            study.Validate();
+            Sequence written = new Sequence();
+            study.Write(written);
+            // Type 2 (ReqEmpty) is written even when empty; an empty type 3 (Optional) is not.
+            Assert.Equal(0, written.FindElement(DicomTag.StudyDate).Count);
+            Assert.Null(written.FindElement(DicomTag.StudyDescription));
+
+            CMammographyImageModule mammo = new CMammographyImageModule();
+            Assert.Throws<DicomException>(() => mammo.Validate());
+        }
+
+        [Fact]
+        public void SequencesWithSeveralItemsKeepTheirItemsInOrder()
+        {
+            CGeneralStudyModule study = new CGeneralStudyModule();
+            study.Set_StudyInstanceUID("1.2.3");
+            foreach (string code in new[] { "P1", "P2", "P3" })
+                study.ProcedureCodeSequence.Append().Set_CodeValue(code);
+            Sequence written = new Sequence();
+            study.Write(written);
+            Assert.Equal(3, ((SQ)written.FindElement(DicomTag.ProcedureCodeSequence)).Count);
+
+            CGeneralStudyModule back = new CGeneralStudyModule();
+            back.Read(ThroughFile(written));
+            Assert.Equal(3, back.ProcedureCodeSequence.Count);
+            Assert.Equal("P1", back.ProcedureCodeSequence[0].GetFirst_CodeValue());
+            Assert.Equal("P3", back.ProcedureCodeSequence[2].GetFirst_CodeValue());
+            CGeneralStudyModule copy = (CGeneralStudyModule)back.Copy();
+            back.ProcedureCodeSequence[1].Set_CodeValue("changed");
+            Assert.Equal("P2", copy.ProcedureCodeSequence[1].GetFirst_CodeValue());
+        }
+
+        [Fact]
+        public void SequenceComparerReportsWhatAModuleChanged()
+        {
+            CPatientModule patient = new CPatientModule();
+            patient.Set_PatientID("ID-42");
+            patient.Set_PatientsSex("F");
+            Sequence written = new Sequence();
+            patient.Write(written);
+            // Write hands on the module's own elements; the template keeps a copy of them.
+            Sequence template = written.Copy();
+
+            SequenceComparer same = new SequenceComparer(template);
+            same.CompareSequences(written);
+            Assert.False(same.TemplateElementDiffersFromMessageElement);
+            Assert.False(same.ElementsMissingFromMessage);
+
+            patient.Set_PatientID("ID-43");
+            patient.Set_PatientComments("note");
+            Sequence message = new Sequence();
+            patient.Write(message);
+            message.DeleteElement(DicomTag.PatientSex);
+            SequenceComparer changed = new SequenceComparer(template);
+            changed.CompareSequences(message);
+            Assert.True(changed.NonEmptyTemplateElementDiffersFromNonEmptyMessageElement);
+            Assert.True(changed.ElementsMissingFromMessage);
+            Assert.True(changed.NonNullElementsMissingFromMessage);
+            Assert.True(changed.ElementsMissingFromTemplate);
+        }
+    }
+}
