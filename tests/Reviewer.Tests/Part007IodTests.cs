@@ -214,6 +214,37 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void StoreResponseAndEventReportReadTheirCommandElementsBack()
+        {
+            CStoreRsp rsp = new CStoreRsp();
+            rsp.Set_MessageIDBeingRespondedTo(9);
+            rsp.Set_Status(0xB000);
+            rsp.Set_AffectedSOPInstanceUID("1.2.3.4");
+            Sequence msg = new Sequence();
+            rsp.Write(msg);
+            CStoreRsp rspBack = new CStoreRsp();
+            rspBack.Read(ThroughFile(msg));
+            Assert.Equal((ushort)9, rspBack.GetFirst_MessageIDBeingRespondedTo());
+            Assert.Equal((ushort)0xB000, rspBack.GetFirst_Status());
+            Assert.Equal("1.2.3.4", rspBack.GetFirst_AffectedSOPInstanceUID());
+
+            // Storage commitment result: the event report of the SCP.
+            NEventReportRq report = new NEventReportRq();
+            report.Set_AffectedSOPClassUID("1.2.840.10008.1.20.1");
+            report.Set_AffectedSOPInstanceUID("1.2.840.10008.1.20.1.1");
+            report.Set_MessageID(5);
+            report.Set_EventTypeID(1);
+            Sequence reportMsg = new Sequence();
+            report.Write(reportMsg);
+            Assert.Equal(Commands.NEventReportRQ, ((US)reportMsg.FindElement(DicomTag.CommandField))[0]);
+            NEventReportRq reportBack = new NEventReportRq();
+            reportBack.Read(ThroughFile(reportMsg));
+            Assert.Equal("1.2.840.10008.1.20.1.1", reportBack.GetFirst_AffectedSOPInstanceUID());
+            Assert.Equal((ushort)1, reportBack.GetFirst_EventTypeID());
+            Assert.Equal(Commands.NEventReportRSP, reportBack.RspTag);
+        }
+
+        [Fact]
         public void MessagesOfAnotherCommandOrWithoutCommandFieldAreRejected()
         {
             CFindRq find = new CFindRq();
