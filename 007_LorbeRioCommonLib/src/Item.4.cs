@@ -461,7 +461,7 @@ namespace LorbeRio.Common.Lib
 					// Select this DataElement based on Element Number
 					switch(de.Tag.Element)
 					{
-						case 0x0662: // (0040,0662) Billing Item Sequence
+						case 0x0296: // (0040,0296) Billing Item Sequence
 							// An element with this tag that is not a sequence is ignored, and the
 							// collection keeps its current items.
 							if (de is SQ)
@@ -469,7 +469,7 @@ namespace LorbeRio.Common.Lib
 								m_BillingItemSequence.Read( (SQ) de);
 							}
 							break;
-						case 0x0659: // (0040,0659) Quantity Sequence
+						case 0x0293: // (0040,0293) Quantity Sequence
 							if (de is SQ)
 							{
 								m_QuantitySequence.Read( (SQ) de);

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Xml;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DIMSE;
@@ -275,6 +278,58 @@ namespace Reviewer.Tests
 
             CMammographyImageModule mammo = new CMammographyImageModule();
             Assert.Throws<DicomException>(() => mammo.Validate());
+        }
+
+        /// <summary>
+        /// Every module and sequence item, filled with one value per attribute and one item per
+        /// sequence, is written and read into a new instance: each attribute must come back under
+        /// the tag it was written with.
+        /// </summary>
+        [Fact]
+        public void EveryModuleAndItemReadsBackWhatItWrites()
+        {
+            List<string> lost = new List<string>();
+            BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (Type type in typeof(ItemBase).Assembly.GetTypes())
+            {
+                MethodInfo read = type.GetMethod("Read", new[] { typeof(Sequence) });
+                MethodInfo write = type.GetMethod("DoWrite", new[] { typeof(Sequence) });
+                if (!typeof(ItemBase).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null || read == null || write == null)
+                    continue;
+                Func<object> create = () => type == typeof(COverlayPlaneModule) ? new COverlayPlaneModule(0x6000) : Activator.CreateInstance(type);
+                object filled = create();
+                FieldInfo[] elements = type.GetFields(all).Where(f => typeof(DataElementBase).IsAssignableFrom(f.FieldType)).ToArray();
+                foreach (DataElementBase e in elements.Select(f => f.GetValue(filled)).OfType<DataElementBase>())
+                {
+                    if (e is BaseVarStr)
+                    {
+                        e.Count = 1;
+                        ((BaseVarStr)e)[0] = "1";
+                    }
+                    else if (e is US || e is UL || e is SS || e is SL || e is FL || e is FD)
+                        e.Count = 1;
+                }
+                // VOI LUT items are read by their LUT Data, which a filled item does not hold.
+                FieldInfo[] sequences = type.GetFields(all).Where(f => f.FieldType.GetMethod("Append", Type.EmptyTypes) != null
+                    && f.FieldType.GetProperty("Count") != null && f.FieldType.Namespace.EndsWith(".VOILUTSequence") == false).ToArray();
+                foreach (FieldInfo f in sequences)
+                    f.FieldType.GetMethod("Append", Type.EmptyTypes).Invoke(f.GetValue(filled), null);
+                Sequence written = new Sequence();
+                write.Invoke(filled, new object[] { written });
+                object back = create();
+                read.Invoke(back, new object[] { written });
+
+                foreach (FieldInfo f in elements)
+                {
+                    DataElementBase e = (DataElementBase)f.GetValue(filled), e2 = (DataElementBase)f.GetValue(back);
+                    if (e != null && e.Count > 0 && (e2.Count != e.Count || e2.Tag != e.Tag))
+                        lost.Add(type.FullName + "." + f.Name + " " + e.Tag);
+                }
+                foreach (FieldInfo f in sequences)
+                    if ((int)f.FieldType.GetProperty("Count").GetValue(f.GetValue(back), null) != 1)
+                        lost.Add(type.FullName + "." + f.Name);
+            }
+            Assert.Empty(lost);
         }
 
         [Fact]

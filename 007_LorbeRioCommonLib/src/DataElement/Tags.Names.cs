@@ -110,6 +110,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint PrimaryAnatomicStructureSequence = 0x00082228;	// SQ
 		public const uint ComponentName = 0x00100010;	// PN
 		public const uint PatientName = 0x00100010;	// PN
+		public const uint ComponentIDNumber = 0x00100020;	// LO
 		public const uint PatientID = 0x00100020;	// LO
 		public const uint IssuerOfPatientID = 0x00100021;	// LO
 		public const uint TypeOfPatientID = 0x00100022;	// CS
@@ -166,21 +167,6 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint PatientIdentityRemoved = 0x00120062;	// CS
 		public const uint DeidentificationMethod = 0x00120063;	// LO
 		public const uint DeidentificationMethodCodeSequence = 0x00120064;	// SQ
-		public const uint CADFileFormat = 0x00140023;	// ST
-		public const uint ComponentReferenceSystem = 0x00140024;	// ST
-		public const uint ComponentManufacturingProcedure = 0x00140025;	// ST
-		public const uint ComponentManufacturer = 0x00140028;	// ST
-		public const uint MaterialThickness = 0x00140030;	// DS
-		public const uint MaterialPipeDiameter = 0x00140032;	// DS
-		public const uint MaterialIsolationDiameter = 0x00140034;	// DS
-		public const uint MaterialGrade = 0x00140042;	// ST
-		public const uint MaterialPropertiesDescription = 0x00140044;	// ST
-		public const uint MaterialPropertiesFileFormatRetired = 0x00140045;	// ST
-		public const uint MaterialNotes = 0x00140046;	// LT
-		public const uint ComponentShape = 0x00140050;	// CS
-		public const uint CurvatureType = 0x00140052;	// CS
-		public const uint OuterDiameter = 0x00140054;	// DS
-		public const uint InnerDiameter = 0x00140056;	// DS
 		public const uint BodyPartExamined = 0x00180015;	// CS
 		public const uint CineRate = 0x00180040;	// IS
 		public const uint SliceThickness = 0x00180050;	// DS
@@ -429,7 +415,6 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint FiducialUID = 0x0070031A;	// UI
 		public const uint FiducialSetSequence = 0x0070031C;	// SQ
 		public const uint FiducialSequence = 0x0070031E;	// SQ
-		public const uint ComponentID = 0x00760055;	// US
 		public const uint StorageMediaFileSetID = 0x00880130;	// SH
 		public const uint StorageMediaFileSetUID = 0x00880140;	// UI
 		public const uint SOPInstanceStatus = 0x01000410;	// CS

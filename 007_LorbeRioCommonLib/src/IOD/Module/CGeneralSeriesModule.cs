@@ -122,7 +122,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             // Req is set only on Modality and SeriesInstanceUID. Under the rule in DoWrite, a Req
             // element is still skipped on output while it holds no values.
             this.m_Modality.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
-            this.m_SeriesInstanceUID = new LorbeRio.Common.Lib.DataElement.UI(0x200000e);
+            this.m_SeriesInstanceUID = new LorbeRio.Common.Lib.DataElement.UI(0x20000e);
             this.m_SeriesInstanceUID.Mandatory = LorbeRio.Common.Lib.DataElement.Mandatories.Req;
             this.m_SeriesNumber = new LorbeRio.Common.Lib.DataElement.IS(0x200011);
             // ReqEmpty makes DoWrite emit this element even when it has no values, so the output

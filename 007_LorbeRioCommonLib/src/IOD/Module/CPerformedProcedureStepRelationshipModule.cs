@@ -311,7 +311,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
         }
         /// <summary>
-        /// Only element 1110 of group 0008 is taken; a non-SQ element with that tag is skipped
+        /// Only element 1120 of group 0008 is taken; a non-SQ element with that tag is skipped
         /// rather than failing.
         /// </summary>
         private void ReadGroup0008 (Group group)
@@ -320,7 +320,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             {
                 switch (de.Tag.Element)
                 {
-                    case (ushort) 0x1110 :
+                    case (ushort) 0x1120 :
                         if ( de is SQ)
                         {
                             m_ReferencedPatientSequence.Read((SQ) de);

@@ -630,7 +630,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
             // set.
             m_ComponentName.Mandatory = Mandatories.ReqEmpty;
 
-            m_ComponentID = new LO(DicomTag.ComponentID);
+            m_ComponentID = new LO(DicomTag.ComponentIDNumber);
             m_ComponentID.Mandatory = Mandatories.ReqEmpty;
 
             m_ComponentManufacturingDate = new DA(DicomTag.ComponentManufacturingDate);
@@ -648,49 +648,49 @@ namespace LorbeRio.Common.Lib.IOD.Module
             m_ComponentNotes = new LT(DicomTag.ComponentNotes);
             m_ComponentNotes.Mandatory = Mandatories.Optional;
 
-            m_CadFileFormat = new ST(DicomTag.CADFileFormat);
+            m_CadFileFormat = new ST(new DicomTag(0x0011, 0x0023));
             m_CadFileFormat.Mandatory = Mandatories.Optional;
 
-            m_ComponentRefSystem = new ST(DicomTag.ComponentReferenceSystem);
+            m_ComponentRefSystem = new ST(new DicomTag(0x0011, 0x0024));
             m_ComponentRefSystem.Mandatory = Mandatories.Optional;
 
-            m_ComponentManufacturingProcedure = new ST(DicomTag.ComponentManufacturingProcedure);
+            m_ComponentManufacturingProcedure = new ST(new DicomTag(0x0011, 0x0025));
             m_ComponentManufacturingProcedure.Mandatory = Mandatories.Optional;
 
-            m_ComponentManufacturer = new ST(DicomTag.ComponentManufacturer);
+            m_ComponentManufacturer = new ST(new DicomTag(0x0011, 0x0028));
             m_ComponentManufacturer.Mandatory = Mandatories.Optional;
 
-            m_MaterialGrade = new ST(DicomTag.MaterialGrade);
+            m_MaterialGrade = new ST(new DicomTag(0x0011, 0x0042));
             m_MaterialGrade.Mandatory = Mandatories.Optional;
 
-            m_MaterialPropertiesFileId = new ST(DicomTag.MaterialPropertiesDescription);
+            m_MaterialPropertiesFileId = new ST(new DicomTag(0x0011, 0x0044));
             m_MaterialPropertiesFileId.Mandatory = Mandatories.Optional;
 
-            m_MaterialPropertiesFileFormat = new ST(DicomTag.MaterialPropertiesFileFormatRetired);
+            m_MaterialPropertiesFileFormat = new ST(new DicomTag(0x0011, 0x0045));
             m_MaterialPropertiesFileFormat.Mandatory = Mandatories.Optional;
 
-            m_MaterialNotes = new LT(DicomTag.MaterialNotes);
+            m_MaterialNotes = new LT(new DicomTag(0x0011, 0x0046));
             m_MaterialNotes.Mandatory = Mandatories.Optional;
 
-            m_Thickness = new DS(DicomTag.MaterialThickness);
+            m_Thickness = new DS(new DicomTag(0x0011, 0x0030));
             m_Thickness.Mandatory = Mandatories.Optional;
 
-            m_MaterialPipeDiameter = new DS(DicomTag.MaterialPipeDiameter);
+            m_MaterialPipeDiameter = new DS(new DicomTag(0x0011, 0x0032));
             m_MaterialPipeDiameter.Mandatory = Mandatories.Optional;
 
-            m_MaterialIsolationDiameter = new DS(DicomTag.MaterialIsolationDiameter);
+            m_MaterialIsolationDiameter = new DS(new DicomTag(0x0011, 0x0034));
             m_MaterialIsolationDiameter.Mandatory = Mandatories.Optional;
 
-            m_Shape = new CS(DicomTag.ComponentShape);
+            m_Shape = new CS(new DicomTag(0x0011, 0x0050));
             m_Shape.Mandatory = Mandatories.Optional;
 
-            m_CurvatureType = new CS(DicomTag.CurvatureType);
+            m_CurvatureType = new CS(new DicomTag(0x0011, 0x0052));
             m_CurvatureType.Mandatory = Mandatories.Optional;
 
-            m_OuterDiameter = new DS(DicomTag.OuterDiameter);
+            m_OuterDiameter = new DS(new DicomTag(0x0011, 0x0054));
             m_OuterDiameter.Mandatory = Mandatories.Optional;
 
-            m_InnerDiameter = new DS(DicomTag.InnerDiameter);
+            m_InnerDiameter = new DS(new DicomTag(0x0011, 0x0056));
             m_InnerDiameter.Mandatory = Mandatories.Optional;
         }
 

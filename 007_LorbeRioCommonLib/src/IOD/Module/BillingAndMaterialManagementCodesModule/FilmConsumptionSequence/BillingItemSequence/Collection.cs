@@ -147,7 +147,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.BillingAndMaterialManagementCodesModule
         /// </summary>
         public void Write(Sequence outputMsg)
         {
-            SQ sq = new SQ((DicomTag)0x0040009Au); // BillingItemSequence
+            SQ sq = new SQ((DicomTag)0x00400296u); // BillingItemSequence
             Write(sq);
             outputMsg.Add(sq, Sequence.DupFlag.Replace);
         }

@@ -146,8 +146,8 @@ namespace LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule.PerformedProtocolCo
 
 		public void Write(LorbeRio.Common.Lib.DataElement.Sequence outputMsg)
 		{
-			// Tag 0x0040A504 is the sequence element these items are written under.
-			LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ((0x0040<<16)+0xA504);
+			// Tag 0x004008EA is the sequence element these items are written under.
+			LorbeRio.Common.Lib.DataElement.SQ outputSq = new LorbeRio.Common.Lib.DataElement.SQ((0x0040<<16)+0x08EA);
 			Write(outputSq); 
 			// Replace overwrites an existing sequence with this tag, so the output holds only this
 			// collection's items.

@@ -125,9 +125,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.PerformedProcedureStepRelationshipModul
 		}
 		public void Write(Sequence outputMsg)
 		{
-			// A fresh sequence element for tag 0040,0555 is built each call and replaces any
+			// A fresh sequence element for tag 0040,08EA is built each call and replaces any
 			// existing one in the message.
-			SQ MeasurementUnitsCodeSequence = new SQ(0x00400555);
+			SQ MeasurementUnitsCodeSequence = new SQ(0x004008EA);
 			Write(MeasurementUnitsCodeSequence);
 			outputMsg.Add(MeasurementUnitsCodeSequence, Sequence.DupFlag.Replace);
 		}
