@@ -216,35 +216,40 @@ namespace Reviewer.Tests
             Assert.Equal(Commands.CStoreRSP, storeBack.RspTag);
         }
 
+        /// <summary>
+        /// Each DIMSE message class writes the command code of its name (Commands.CEchoRQ for
+        /// CEchoRq ...) and reads back every command element it writes.
+        /// </summary>
         [Fact]
-        public void StoreResponseAndEventReportReadTheirCommandElementsBack()
+        public void EveryDimseMessageCarriesItsCommandCodeAndReadsBackItsElements()
         {
-            CStoreRsp rsp = new CStoreRsp();
-            rsp.Set_MessageIDBeingRespondedTo(9);
-            rsp.Set_Status(0xB000);
-            rsp.Set_AffectedSOPInstanceUID("1.2.3.4");
-            Sequence msg = new Sequence();
-            rsp.Write(msg);
-            CStoreRsp rspBack = new CStoreRsp();
-            rspBack.Read(ThroughFile(msg));
-            Assert.Equal((ushort)9, rspBack.GetFirst_MessageIDBeingRespondedTo());
-            Assert.Equal((ushort)0xB000, rspBack.GetFirst_Status());
-            Assert.Equal("1.2.3.4", rspBack.GetFirst_AffectedSOPInstanceUID());
-
-            // Storage commitment result: the event report of the SCP.
-            NEventReportRq report = new NEventReportRq();
-            report.Set_AffectedSOPClassUID("1.2.840.10008.1.20.1");
-            report.Set_AffectedSOPInstanceUID("1.2.840.10008.1.20.1.1");
-            report.Set_MessageID(5);
-            report.Set_EventTypeID(1);
-            Sequence reportMsg = new Sequence();
-            report.Write(reportMsg);
-            Assert.Equal(Commands.NEventReportRQ, ((US)reportMsg.FindElement(DicomTag.CommandField))[0]);
-            NEventReportRq reportBack = new NEventReportRq();
-            reportBack.Read(ThroughFile(reportMsg));
-            Assert.Equal("1.2.840.10008.1.20.1.1", reportBack.GetFirst_AffectedSOPInstanceUID());
-            Assert.Equal((ushort)1, reportBack.GetFirst_EventTypeID());
-            Assert.Equal(Commands.NEventReportRSP, reportBack.RspTag);
+            List<string> wrong = new List<string>();
+            BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (Type type in typeof(DIMSEBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(DIMSEBase))))
+            {
+                DIMSEBase filled = (DIMSEBase)Activator.CreateInstance(type);
+                FieldInfo expected = typeof(Commands).GetField(type.Name.EndsWith("Rq") ? type.Name.Replace("Rq", "RQ") : type.Name.Replace("Rsp", "RSP"));
+                if ((ushort)expected.GetValue(null) != filled.CmdTag)
+                    wrong.Add(type.Name + " command " + filled.CmdTag.ToString("X4"));
+                FieldInfo[] elements = type.GetFields(all).Where(f => typeof(DataElementBase).IsAssignableFrom(f.FieldType)).ToArray();
+                foreach (DataElementBase e in elements.Select(f => f.GetValue(filled)).Where(e => e is BaseVarStr || e is US || e is UL))
+                {
+                    e.Count = 1;
+                    if (e is BaseVarStr)
+                        ((BaseVarStr)e)[0] = "1";
+                }
+                Sequence written = new Sequence();
+                filled.Write(written);
+                DIMSEBase back = (DIMSEBase)Activator.CreateInstance(type);
+                back.Read(written);
+                foreach (FieldInfo f in elements)
+                {
+                    DataElementBase e = (DataElementBase)f.GetValue(filled), e2 = (DataElementBase)f.GetValue(back);
+                    if (e2.Count != e.Count || e2.Tag != e.Tag)
+                        wrong.Add(type.Name + "." + f.Name + " " + e.Tag);
+                }
+            }
+            Assert.Empty(wrong);
         }
 
         [Fact]

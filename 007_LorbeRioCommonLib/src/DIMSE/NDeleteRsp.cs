@@ -244,10 +244,10 @@ namespace LorbeRio.Common.Lib.DIMSE
 		#endregion
 		#region Constructors
 		/// <summary>
-		/// The base class receives the command field value 0x150 and false, and Create must run
+		/// The base class receives the command field value 0x8150 and false, and Create must run
 		/// before any accessor or Read touches the fields.
 		/// </summary>
-		public NDeleteRsp() : base(0x150, false)
+		public NDeleteRsp() : base(0x8150, false)
 		{
 			Create();
 		}
