@@ -1,10 +1,10 @@
 using System;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.EnumTypes;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
 using DataElement = LorbeRio.Common.Lib.DataElement;
+using DirectoryInformationModule = LorbeRio.Common.Lib.IOD.Module.DirectoryInformationModule;
 
 namespace LorbeRio.Common.Media.DirectoryRecords
 {
@@ -130,7 +130,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords
             DoWrite(tempOutput);
             if (tempOutput.TransferSyntax != outputMsg.TransferSyntax)
             {
-                var dsReader = DicomStreamManager.CreateReader(tempOutput.TransferSyntax, null, null, DicomReadMode.RepeatLength);
+                var dsReader = DicomStreamManager.CreateReader(tempOutput.TransferSyntax, null, null, DicomReadMode.Normal);
                 tempOutput = dsReader.Decode(tempOutput, DecodeFlags.None);
             }
             if (tempOutput.TransferSyntax != outputMsg.TransferSyntax)

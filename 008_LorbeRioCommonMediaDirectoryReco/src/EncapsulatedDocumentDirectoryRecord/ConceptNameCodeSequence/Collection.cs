@@ -16,7 +16,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		/// <summary>
 		/// Starts as Conditional; the value is only stored here and nothing in this class reads it.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public Item this[int index]
 		{
@@ -161,14 +161,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.EncapsulatedDocumentDirectoryRe
 		}
 
 		/// <summary>
-		/// Always adds the sequence element, even when there are no items; DupFlag.Fail means a
+		/// Always adds the sequence element, even when there are no items; DupFlag.Error means a
 		/// second ConceptNameCodeSequence already in outputMsg is refused.
 		/// </summary>
 		public void Write(Sequence outputMsg)
 		{
 			SQ outputSq = new SQ(DicomTag.ConceptNameCodeSequence);
 			Write(outputSq);
-			outputMsg.Add(outputSq, Sequence.DupFlag.Fail);
+			outputMsg.Add(outputSq, Sequence.DupFlag.Error);
 		}
 
 		//********************* CopyTo ******************

@@ -203,20 +203,20 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       
       /// <summary>
       /// Builds every member fresh, so each Item owns its own elements and collections. All four
-      /// single-value elements start as Mandatories.U, which DoWrite writes only when they hold a
+      /// single-value elements start as Mandatories.Optional, which DoWrite writes only when they hold a
       /// value.
       /// </summary>
       private void Create()
       {
          m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection() ;
          m_PersonsAddress = new ST(new DicomTag(0x00401102)) ;
-         m_PersonsAddress.Mandatory = Mandatories.U ;
+         m_PersonsAddress.Mandatory = Mandatories.Optional ;
          m_PersonsTelephoneNumbers = new LO(new DicomTag(0x00401103)) ;
-         m_PersonsTelephoneNumbers.Mandatory = Mandatories.U ;
+         m_PersonsTelephoneNumbers.Mandatory = Mandatories.Optional ;
          m_InstitutionName = new LO(new DicomTag(0x00080080)) ;
-         m_InstitutionName.Mandatory = Mandatories.U ;
+         m_InstitutionName.Mandatory = Mandatories.Optional ;
          m_InstitutionAddress = new ST(new DicomTag(0x00080081)) ;
-         m_InstitutionAddress.Mandatory = Mandatories.U ;
+         m_InstitutionAddress.Mandatory = Mandatories.Optional ;
          m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection() ;
       }
       
@@ -256,35 +256,35 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       }
 
       /// <summary>
-      /// Write rule for each member: Mandatories.N is never written, Mandatories.M is always
+      /// Write rule for each member: Mandatories.DontSend is never written, Mandatories.ReqEmpty is always
       /// written even when empty, and any other state is written only when it holds at least one
-      /// value or item. The two collections default to Mandatories.MF, so an empty one adds no
+      /// value or item. The two collections default to Mandatories.Unspecified, so an empty one adds no
       /// sequence element.
       /// </summary>
       public void DoWrite(Sequence outputMsg)
       {
-         if (PersonIdentificationCodeSequence.Mandatory != Mandatories.N)
-            if (PersonIdentificationCodeSequence.Mandatory == Mandatories.M || PersonIdentificationCodeSequence.Count > 0)
+         if (PersonIdentificationCodeSequence.Mandatory != Mandatories.DontSend)
+            if (PersonIdentificationCodeSequence.Mandatory == Mandatories.ReqEmpty || PersonIdentificationCodeSequence.Count > 0)
                PersonIdentificationCodeSequence.Write(outputMsg) ;
 
-         if (m_PersonsAddress.Mandatory != Mandatories.N)
-            if (m_PersonsAddress.Mandatory == Mandatories.M || m_PersonsAddress.Count > 0)
+         if (m_PersonsAddress.Mandatory != Mandatories.DontSend)
+            if (m_PersonsAddress.Mandatory == Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
                outputMsg.Add(m_PersonsAddress) ;
 
-         if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.N)
-            if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.M || m_PersonsTelephoneNumbers.Count > 0)
+         if (m_PersonsTelephoneNumbers.Mandatory != Mandatories.DontSend)
+            if (m_PersonsTelephoneNumbers.Mandatory == Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
                outputMsg.Add(m_PersonsTelephoneNumbers) ;
 
-         if (m_InstitutionName.Mandatory != Mandatories.N)
-            if (m_InstitutionName.Mandatory == Mandatories.M || m_InstitutionName.Count > 0)
+         if (m_InstitutionName.Mandatory != Mandatories.DontSend)
+            if (m_InstitutionName.Mandatory == Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
                outputMsg.Add(m_InstitutionName) ;
 
-         if (m_InstitutionAddress.Mandatory != Mandatories.N)
-            if (m_InstitutionAddress.Mandatory == Mandatories.M || m_InstitutionAddress.Count > 0)
+         if (m_InstitutionAddress.Mandatory != Mandatories.DontSend)
+            if (m_InstitutionAddress.Mandatory == Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
                outputMsg.Add(m_InstitutionAddress) ;
 
-         if (InstitutionCodeSequence.Mandatory != Mandatories.N)
-            if (InstitutionCodeSequence.Mandatory == Mandatories.M || InstitutionCodeSequence.Count > 0)
+         if (InstitutionCodeSequence.Mandatory != Mandatories.DontSend)
+            if (InstitutionCodeSequence.Mandatory == Mandatories.ReqEmpty || InstitutionCodeSequence.Count > 0)
                InstitutionCodeSequence.Write(outputMsg) ;
       }
 
@@ -436,7 +436,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
       /// MF is the default, so DoWrite in the owning item writes this sequence only when it holds
       /// items.
       /// </summary>
-      private Mandatories m_Mandatory = Mandatories.MF ;
+      private Mandatories m_Mandatory = Mandatories.Unspecified ;
 
       public Item Append()
       {
@@ -481,7 +481,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.PresentationDirectoryRecord.Con
          }
          catch (Exception x)
          {
-            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.ERROR))
+            if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Error))
                Logger.LogMsg.Error(LogInfo.Subsystem, x) ;
             outputString = "*** Dump Error ***" ;
          }

@@ -380,7 +380,7 @@ namespace LorbeRio.Common.Media
                 var groupSize = new DataElement.UL(0x0002 * 0x10000);
 
                 m_MetaInformation.FileMetaInformationVersion.TransferSyntax = "1.2.840.10008.1.2.1";
-                using (var metaDataDsw = m_MetaInformation.FileMetaInformationVersion.DataWriter(DataElement.OData.DataTypes.MemoryStream, 2))
+                using (var metaDataDsw = m_MetaInformation.FileMetaInformationVersion.DataWriter(DataElement.OData.DataTypes.ByteData, 2))
                 {
                     // File meta information version is written as the two bytes 00 01.
                     metaDataDsw.PutByte(0);
@@ -465,12 +465,12 @@ namespace LorbeRio.Common.Media
             // ciphertext.
             var iterationCount = 1000;
             var encAlgorithm = CmsEnvelopedGenerator.Aes256Cbc;
-            var source = new SecureRandom(true);
+            var source = new SecureRandom();
             var saltBytes = new byte[16];
             source.NextBytes(saltBytes);
-            var envGen = new CmsEnvelopedDataStreamGenerator(source, true);
+            var envGen = new CmsEnvelopedDataStreamGenerator(source);
             // Password must be set first, or ToCharArray throws on null.
-            var envGenPw = new Pkcs5Scheme2PbeKey(this.Password.ToCharArray(), saltBytes, iterationCount) { EnforceFips = true };
+            var envGenPw = new Pkcs5Scheme2PbeKey(this.Password.ToCharArray(), saltBytes, iterationCount);
             envGen.AddPasswordRecipient(envGenPw, encAlgorithm);
             // The envelope must be disposed to flush and finish the encrypted output, so header
             // and data are written inside this block.

@@ -5,6 +5,7 @@ using System.Text;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansOfRecordIdentificationSequence.InstitutionCodeSequence {
     /// <summary>
@@ -21,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// least one item. Mandatory forces an empty sequence to be written, and None suppresses it
         /// entirely.
         /// </summary>
-        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Constrained;
+        DataElement.Mandatories m_Mandatory = DataElement.Mandatories.Unspecified;
         /// <summary>
         /// Gets or sets the item at the specified index.
         /// </summary>
@@ -148,7 +149,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         public void Write(Sequence outputMsg) {
             // The SQ element is added to the message even when the collection is empty; the owning
             // item decides whether to call this.
-            SQ sq = new SQ(Dicom.InstitutionCodeSequence);
+            SQ sq = new SQ(DicomTag.InstitutionCodeSequence);
             Write(sq);
             outputMsg.Add(sq);
         }

@@ -22,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
     /// Starts as Conditional, so an owner's write emits this sequence only when it has items,
     /// unless set to Mandatory.
     /// </summary>
-    mandatories m_Mandatory = mandatories.Conditional;
+    mandatories m_Mandatory = mandatories.Unspecified;
 
 
     public Item this[int index]
@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
       }
       catch (Exception exc)
       {
-        if (LogInfo.Subsystem.CheckLevel(LogLevel.Exception))
+        if (LogInfo.Subsystem.CheckLevel(LogLevel.Error))
           LogMsg.Error(LogInfo.Subsystem, exc);
 
         return "*** Dump Error ***";
@@ -142,14 +142,14 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.ReferringP
 
 
     /// <summary>
-    /// With no items this still adds an empty sequence element. DupFlag.Reject governs what happens
+    /// With no items this still adds an empty sequence element. DupFlag.Error governs what happens
     /// if the message already holds this tag.
     /// </summary>
     public void Write(Sequence outputMsg)
     {
       SQ sq = new SQ(DicomTag.InstitutionCodeSequence);
       Write(sq);
-      outputMsg.Add(sq, Sequence.DupFlag.Reject);
+      outputMsg.Add(sq, Sequence.DupFlag.Error);
     }
 
     /// <summary>

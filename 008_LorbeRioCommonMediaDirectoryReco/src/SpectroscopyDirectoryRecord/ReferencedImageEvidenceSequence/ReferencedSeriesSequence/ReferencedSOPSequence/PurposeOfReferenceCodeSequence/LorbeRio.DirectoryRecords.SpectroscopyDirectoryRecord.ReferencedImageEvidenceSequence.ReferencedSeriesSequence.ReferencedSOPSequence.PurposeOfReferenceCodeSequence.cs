@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.IOD.Macro;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Logger;
@@ -19,7 +18,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 	{
 		//	Member Vars
 		private ArrayList					m_Items = new ArrayList();
-		private Mandatories					m_Mandatory = Mandatories.Undefined;
+		private Mandatories					m_Mandatory = Mandatories.Unspecified;
 
 
 		//	Properties
@@ -139,10 +138,10 @@ namespace LorbeRio.Common.Media.DirectoryRecords.SpectroscopyDirectoryRecord.Ref
 		{
 			//	PurposeOfReferenceCodeSequence
 			SQ sq = new SQ( new DicomTag( 0x0040A170));
-			// Items are written into the new SQ before it is added, and with DupFlag.Reject a
+			// Items are written into the new SQ before it is added, and with DupFlag.Error a
 			// second write to the same message will not add a second sequence.
 			Write( sq);
-			outputMsg.Add( sq, Sequence.DupFlag.Reject);
+			outputMsg.Add( sq, Sequence.DupFlag.Error);
 
 		}
 
