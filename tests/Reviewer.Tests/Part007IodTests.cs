@@ -5,10 +5,12 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using LorbeRio.Common.Lib.DataElement;
+using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.DIMSE;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
+using LorbeRio.Common.Media;
 using Xunit;
 
 namespace Reviewer.Tests
@@ -52,63 +54,65 @@ namespace Reviewer.Tests
             }
         }
 
+        /// <summary>
+        /// A mammography image written by dcmtk's dump2dcm is read as the program reads files
+        /// (008's DicomFile), its modules are read from the data set, changed, written back into
+        /// it, and the file written again is checked with dcmdump.
+        /// </summary>
         [Fact]
-        public void ModulesReadFromADataSetFileAreChangedAndWrittenBack()
+        public void ModulesReadFromAFileAreChangedAndWrittenBack()
         {
-            Sequence ds = new Sequence();
-            ds.Add(new PN(DicomTag.PatientName, new PersonName("Doe", "John", "", "", "")));
-            ds.Add(new LO(DicomTag.PatientID, "ID-42"));
-            ds.Add(new CS(DicomTag.PatientSex, "M"));
-            ds.Add(new UI(DicomTag.StudyInstanceUID, "1.2.826.0.1.3680043.2.1"));
-            ds.Add(new SH(DicomTag.AccessionNumber, "ACC1"));
-            ds.Add(new CS(DicomTag.Modality, "MG"));
-            ds.Add(new UI(DicomTag.SeriesInstanceUID, "1.2.826.0.1.3680043.2.1.1"));
-            ds.Add(new IS(DicomTag.InstanceNumber, "7"));
-            ds.Add(new US(DicomTag.Rows, 512));
-            ds.Add(new US(DicomTag.Columns, 256));
-            ds.Add(new CS(DicomTag.PhotometricInterpretation, "MONOCHROME2"));
-            ds.Add(new DS(DicomTag.WindowCenter, "40"));
-            ds.Add(new DS(DicomTag.WindowWidth, "400"));
-            ds.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.1.2"));
-            ds.Add(new UI(DicomTag.SOPInstanceUID, "1.2.826.0.1.3680043.2.1.1.1"));
-            Sequence read = ThroughFile(ds);
+            string dir = Path.Combine(Path.GetTempPath(), "Part007Iod-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "mg.txt"),
+                    "(0008,0016) UI =DigitalMammographyXRayImageStorageForPresentation\n(0008,0018) UI [1.2.826.0.1.3680043.2.1.1.1]\n" +
+                    "(0008,0060) CS [MG]\n(0010,0010) PN [Doe^John]\n(0010,0020) LO [ID-42]\n(0010,0040) CS [M]\n" +
+                    "(0020,000d) UI [1.2.826.0.1.3680043.2.1]\n(0020,000e) UI [1.2.826.0.1.3680043.2.1.1]\n(0020,0013) IS [7]\n" +
+                    "(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 2\n(0028,0011) US 2\n(0028,0100) US 16\n" +
+                    "(0028,0101) US 12\n(0028,0102) US 11\n(0028,0103) US 0\n(0028,1050) DS [40]\n(0028,1051) DS [400]\n" +
+                    "(7fe0,0010) OW 0001\\0002\\0003\\0004\n");
+                Part008MediaTests.Run(dir, "dump2dcm", "mg.txt IM1");
+                Sequence data = new DicomFile().ReadDicomFile(Path.Combine(dir, "IM1"), DicomReadMode.Normal);
 
-            CPatientModule patient = new CPatientModule();
-            CGeneralStudyModule study = new CGeneralStudyModule();
-            CGeneralSeriesModule series = new CGeneralSeriesModule();
-            CGeneralImageModule image = new CGeneralImageModule();
-            CImagePixelModule pixel = new CImagePixelModule();
-            CVOILUTModule voi = new CVOILUTModule();
-            CSOPCommon sop = new CSOPCommon();
-            IODModuleBase[] modules = { patient, study, series, image, pixel, voi, sop };
-            foreach (IODModuleBase module in modules)
-                module.Read(read);
+                CPatientModule patient = new CPatientModule();
+                CGeneralStudyModule study = new CGeneralStudyModule();
+                CGeneralSeriesModule series = new CGeneralSeriesModule();
+                CGeneralImageModule image = new CGeneralImageModule();
+                CImagePixelModule pixel = new CImagePixelModule();
+                CVOILUTModule voi = new CVOILUTModule();
+                CSOPCommon sop = new CSOPCommon();
+                IODModuleBase[] modules = { patient, study, series, image, pixel, voi, sop };
+                foreach (IODModuleBase module in modules)
+                    module.Read(data);
 
-            Assert.Equal("Doe", patient.GetFirst_PatientsName().FamilyName.ToString());
-            Assert.Equal("ID-42", patient.GetFirst_PatientID());
-            Assert.Equal("1.2.826.0.1.3680043.2.1", study.GetFirst_StudyInstanceUID());
-            Assert.Equal("MG", series.GetFirst_Modality());
-            Assert.Equal("7", image.GetFirst_InstanceNumber());
-            Assert.Equal((ushort)512, pixel.GetFirst_Rows());
-            Assert.Equal("40", voi.GetFirst_WindowCenter());
-            Assert.Equal("1.2.826.0.1.3680043.2.1.1.1", sop.GetFirst_SOPInstanceUID());
+                Assert.Equal("Doe", patient.GetFirst_PatientsName().FamilyName.ToString());
+                Assert.Equal("ID-42", patient.GetFirst_PatientID());
+                Assert.Equal("1.2.826.0.1.3680043.2.1", study.GetFirst_StudyInstanceUID());
+                Assert.Equal("MG", series.GetFirst_Modality());
+                Assert.Equal("7", image.GetFirst_InstanceNumber());
+                Assert.Equal((ushort)12, pixel.GetFirst_BitsStored());
+                Assert.Equal("40", voi.GetFirst_WindowCenter());
+                Assert.Equal("1.2.840.10008.5.1.4.1.1.1.2", sop.GetFirst_SOPClassUID());
 
-            patient.Set_PatientID("ID-43");
-            voi.Set_WindowCenter("50");
-            pixel.Set_Columns(300);
-            Sequence written = new Sequence();
-            foreach (IODModuleBase module in modules)
-                module.Write(written);
-            written = ThroughFile(written);
+                patient.Set_PatientID("ID-43");
+                voi.Set_WindowCenter("50");
+                image.Set_InstanceNumber("8");
+                foreach (IODModuleBase module in modules)
+                    module.Write(data);
+                new DicomFile().WriteDicomFile(Path.Combine(dir, "IM2"), data);
 
-            Assert.Equal("ID-43", Value(written, DicomTag.PatientID));
-            Assert.Equal("50", Value(written, DicomTag.WindowCenter));
-            Assert.Equal((ushort)300, ((US)written.FindElement(DicomTag.Columns))[0]);
-            foreach (uint tag in new uint[] { DicomTag.PatientSex, DicomTag.StudyInstanceUID, DicomTag.AccessionNumber, DicomTag.Modality,
-                DicomTag.SeriesInstanceUID, DicomTag.InstanceNumber, DicomTag.PhotometricInterpretation, DicomTag.WindowWidth, DicomTag.SOPClassUID })
-                Assert.Equal(Value(ds, tag), Value(written, tag));
-            Assert.Equal((ushort)512, ((US)written.FindElement(DicomTag.Rows))[0]);
-            Assert.Equal("John", ((PN)written.FindElement(DicomTag.PatientName))[0].GivenName.ToString());
+                string dump = Part008MediaTests.Run(dir, "dcmdump", "+L IM2");
+                foreach (string line in new[] { "(0010,0020) LO [ID-43]", "(0028,1050) DS [50]", "(0020,0013) IS [8]",
+                    "(0010,0010) PN [Doe^John]", "(0020,000e) UI [1.2.826.0.1.3680043.2.1.1]", "(0028,0101) US 12",
+                    "(0028,1051) DS [400]", "(0008,0018) UI [1.2.826.0.1.3680043.2.1.1.1]", "(7fe0,0010) OW 0001\\0002\\0003\\0004" })
+                    Assert.Contains(line, dump);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]

@@ -243,8 +243,6 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint SmallestImagePixelValue = 0x00280106;	// xs
 		public const uint LargestImagePixelValue = 0x00280107;	// xs
 		public const uint BurnedInAnnotation = 0x00280301;	// CS
-		public const uint WindowCenter = 0x00281050;	// DS
-		public const uint WindowWidth = 0x00281051;	// DS
 		public const uint RecommendedViewingMode = 0x00281090;	// CS
 		public const uint RedPaletteColorLookupTableDescriptor = 0x00281101;	// xs
 		public const uint GreenPaletteColorLookupTableDescriptor = 0x00281102;	// xs
