@@ -79,13 +79,15 @@ namespace LorbeRio.Common.Lib.DataElement
 		}
 
 		/// <summary>
-		/// Replaces all values, each under the same rules as the indexer.
+		/// Replaces all values with the given ones, under the same rules as the indexer.
 		/// </summary>
 		public void Set(string[] values)
 		{
 			m_Items.Clear();
 			foreach (string value in values)
+			{
 				Append(value);
+			}
 		}
 
 		public override int Count
