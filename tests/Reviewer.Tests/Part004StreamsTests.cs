@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
@@ -171,6 +172,41 @@ namespace Reviewer.Tests
             SQ references = (SQ)read.FindElement(new DicomTag(0x00081140));
             Assert.Equal("1.2.3.4.6", ((UI)references[0].FindElement(new DicomTag(0x00081155)))[0]);
             Assert.Equal(pixels, PixelBytes(read));
+        }
+
+        [Theory]
+        [InlineData("1.2.840.10008.1.2")]
+        [InlineData("1.2.840.10008.1.2.1")]
+        [InlineData("1.2.840.10008.1.2.2")]
+        public void EveryValueRepresentationIsReadAndWrittenAgain(string transferSyntax)
+        {
+            string text = Path.Combine(m_Dir, "all.txt");
+            string theirs = Path.Combine(m_Dir, "theirs.dcm");
+            string ours = Path.Combine(m_Dir, "ours.dcm");
+            File.WriteAllText(text,
+                "(0008,0005) CS [ISO_IR 100]\n(0008,0012) DA [20240131]\n(0008,0013) TM [101112.5]\n(0008,002a) DT [20240131101112]\n" +
+                "(0008,0054) AE [REVIEWER]\n(0008,0090) PN [Doe^John]\n(0008,1010) SH [STATION1]\n(0010,1010) AS [042Y]\n" +
+                "(0010,4000) LT [A longer text]\n(0018,0050) DS [1.25\\2.5]\n(0018,1310) US 0\\256\\256\\0\n(0018,6020) SL -70000\n" +
+                "(0018,9089) FD 0.5\\1.5\\2.5\n(0018,9219) SS -5\n(0020,0013) IS [7]\n(0028,0009) AT (0018,1063)\\(0018,1065)\n" +
+                "(0040,a160) UT [unlimited text]\n(0040,a30a) DS [12.5]\n(0066,0016) OF 1.5\\2.5\n(0029,0010) LO [PRIVATE]\n" +
+                "(0029,1010) UN 01\\02\\03\\04\n(0008,1140) SQ (Sequence with explicit length #=1)\n(fffe,e000) na (Item with explicit length #=1)\n" +
+                "(0008,1155) UI [1.2.3.4.6]\n(fffe,e00d) na (ItemDelimitationItem for re-encoding)\n(fffe,e0dd) na (SequenceDelimitationItem for re-encod.)\n" +
+                "(7fe0,0010) OW 0102\\0304\n");
+            string option = DcmtkOption(transferSyntax);
+            Run("dump2dcm", "-F +" + option + " " + text + " " + theirs);
+
+            using (FileStream input = File.OpenRead(theirs))
+            using (IDicomStreamReader reader = DicomStreamManager.CreateReader(transferSyntax, input, null, DicomReadMode.Normal))
+            using (FileStream output = File.Create(ours))
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(transferSyntax, output))
+            {
+                writer.WriteDicomSequence(reader.ReadDicomSequence(new Sequence((CTransferSyntax)transferSyntax)));
+            }
+
+            // The same elements and values; only the sequence is written with undefined lengths.
+            Regex lengths = new Regex(@"\((Sequence|Item) with [a-z]+ length #=1\) *#.*|\((Sequence|Item)DelimitationItem.*");
+            Assert.Equal(lengths.Replace(Run("dcmdump", "-f -" + option + " " + theirs), ""),
+                         lengths.Replace(Run("dcmdump", "-f -" + option + " " + ours), ""));
         }
 
         [Fact]
