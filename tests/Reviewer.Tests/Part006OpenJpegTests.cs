@@ -31,15 +31,16 @@ namespace Reviewer.Tests
         }
 
         /// <summary>
-        /// A smooth gradient with a little texture, interleaved samples, little endian words.
+        /// A smooth gradient with a little texture, interleaved samples, little endian words; each
+        /// frame is shifted.
         /// </summary>
-        private static byte[] Gradient(ushort samples, ushort bitsAllocated, ushort bitsStored)
+        private static byte[] Gradient(ushort samples, ushort bitsAllocated, ushort bitsStored, int frames = 1)
         {
             int bytesPerSample = bitsAllocated / 8;
-            byte[] pixels = new byte[Rows * Columns * samples * bytesPerSample];
+            byte[] pixels = new byte[frames * Rows * Columns * samples * bytesPerSample];
             int max = (1 << bitsStored) - 1;
             int index = 0;
-            for (int y = 0; y < Rows; y++)
+            for (int y = 0; y < frames * Rows; y++)
             {
                 for (int x = 0; x < Columns; x++)
                 {
@@ -57,28 +58,33 @@ namespace Reviewer.Tests
             return pixels;
         }
 
-        private string WriteImage(string transferSyntax, ushort samples, ushort bitsAllocated, ushort bitsStored, byte[] pixels)
+        private string WriteImage(string transferSyntax, ushort samples, ushort bitsAllocated, ushort bitsStored, byte[] pixels, int frames = 1)
         {
             string path = Path.Combine(m_Dir, "image.dcm");
-            Part004StreamsTests.Write(Part004StreamsTests.CreateImage(Rows, Columns, samples, bitsAllocated, bitsStored, pixels), transferSyntax, path);
+            Sequence image = Part004StreamsTests.CreateImage(Rows, Columns, samples, bitsAllocated, bitsStored, pixels);
+            if (frames > 1)
+            {
+                image.Add(new IS(DicomTag.NumberOfFrames, frames.ToString()));
+            }
+            Part004StreamsTests.Write(image, transferSyntax, path);
             return path;
         }
 
         [Theory]
-        [InlineData(Lossless, 1, 8, 8)]
-        [InlineData(Lossless, 1, 16, 12)]
-        [InlineData(Lossless, 3, 8, 8)]
-        [InlineData(Lossless, 3, 16, 12)]
-        [InlineData(Lossy, 1, 16, 12)]
-        [InlineData(Lossy, 3, 8, 8)]
-        public void PixelDataIsCompressedAndReadBack(string transferSyntax, ushort samples, ushort bitsAllocated, ushort bitsStored)
+        [InlineData(Lossless, 1, 8, 8, 1)]
+        [InlineData(Lossless, 1, 16, 12, 2)]
+        [InlineData(Lossless, 3, 8, 8, 1)]
+        [InlineData(Lossless, 3, 16, 12, 1)]
+        [InlineData(Lossy, 1, 16, 12, 1)]
+        [InlineData(Lossy, 3, 8, 8, 1)]
+        public void PixelDataIsCompressedAndReadBack(string transferSyntax, ushort samples, ushort bitsAllocated, ushort bitsStored, int frames)
         {
-            byte[] pixels = Gradient(samples, bitsAllocated, bitsStored);
-            string path = WriteImage(transferSyntax, samples, bitsAllocated, bitsStored, pixels);
+            byte[] pixels = Gradient(samples, bitsAllocated, bitsStored, frames);
+            string path = WriteImage(transferSyntax, samples, bitsAllocated, bitsStored, pixels, frames);
 
-            // dcmtk sees encapsulated pixel data: an empty offset table, then one J2K codestream.
+            // dcmtk sees encapsulated pixel data: an empty offset table, then a J2K codestream a frame.
             string dump = Part004StreamsTests.Run("dcmdump", "-f -te " + path);
-            Assert.Contains("(7fe0,0010) OB (PixelSequence #=2)", dump);
+            Assert.Contains("(7fe0,0010) OB (PixelSequence #=" + (frames + 1) + ")", dump);
             Assert.Contains("(fffe,e000) pi (no value available)", dump);
             Assert.Contains("(fffe,e000) pi ff\\4f\\ff\\51", dump);
 
