@@ -34,11 +34,11 @@ namespace Reviewer.Tests
 
         /// <summary>
         /// What the program's start does for the streams: Global.Start with the shipped
-        /// configuration folder beside the assemblies.
+        /// configuration, whose stream manager loads the three factories.
         /// </summary>
         internal static void StartStreams()
         {
-            Global.Start("Reviewer", "{ApplicationBase}/config", true);
+            Part007Global.Start();
         }
 
         /// <summary>
