@@ -22,7 +22,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
     /// Starts as Conditional, so an owner writes it only when it has items, unless the setting is
     /// changed.
     /// </summary>
-    mandatories m_Mandatory = mandatories.Conditional;
+    mandatories m_Mandatory = mandatories.Unspecified;
 
 
     public Item this[int index]
@@ -139,7 +139,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
 
 
     /// <summary>
-    /// Even with zero items an empty sequence element is added, under DupFlag.Reject.
+    /// Even with zero items an empty sequence element is added, under DupFlag.Error.
     /// </summary>
     public void Write(Sequence outputMsg)
     {
