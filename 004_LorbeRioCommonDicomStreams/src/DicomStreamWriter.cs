@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using System.IO;
@@ -884,7 +885,12 @@ namespace LorbeRio.Common.DicomStreams
             if (CheckDecoded(sequence) == false)
                 throw new ApplicationException("Sequence must be decoded before it can be encoded.");
             ChangeTransferSyntaxElements(sequence, this.TransferSyntax);
+            // The groups are taken before encoding: an encoder may add a group (e.g. 0020) in
+            // front of the pixel data, which would shift it under an index walk.
+            List<Group> groups = new List<Group>();
             foreach (Group group in sequence)
+                groups.Add(group);
+            foreach (Group group in groups)
             {
                 foreach (DataElementBase dataElement in group)
                 {

@@ -234,6 +234,25 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void LossyJpegOfADataSetWithoutGroup0020EncodesPixelDataOnce()
+        {
+            // 005's lossy writer adds group 0020 (lossy compression) in front of the pixel data
+            // while the encapsulated writer walks the groups.
+            byte[] pixels = new byte[64 * 64];
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = (byte)(i % 64 * 2 + i / 64);
+            Sequence image = CreateImage(64, 64, 1, 8, 8, pixels);
+            Assert.Null(image.FindElement(DicomTag.StudyInstanceUID));
+            string path = Path.Combine(m_Dir, "lossy.ds");
+            Write(image, "1.2.840.10008.1.2.4.50", path);
+
+            byte[] read = PixelBytes(Read("1.2.840.10008.1.2.4.50", path));
+            Assert.Equal(pixels.Length, read.Length);
+            for (int i = 0; i < pixels.Length; i++)
+                Assert.InRange(read[i] - pixels[i], -8, 8);
+        }
+
+        [Fact]
         public void TruncatedDataSetEndsInOutOfDataException()
         {
             string path = Path.Combine(m_Dir, "cut.dcm");
