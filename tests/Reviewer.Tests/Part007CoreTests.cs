@@ -7,6 +7,7 @@ using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Common.Lib.Misc;
 using LorbeRio.Logger;
 using Xunit;
 
@@ -168,6 +169,20 @@ namespace Reviewer.Tests
             LT text = (LT)back.FindElement(DicomTag.AdditionalPatientHistory);
             Assert.Equal(1, text.Count);
             Assert.Equal("a\\b", text[0]);
+        }
+
+        [Fact]
+        public void OddLengthDataIsPaddedWithoutWritingIntoTheCallersArray()
+        {
+            // As 006's JPEG 2000 import hands on the pixels of an 8-bit image with an odd size.
+            byte[] pixels = { 1, 2, 3 };
+            OB pixelData = new OB(DicomTag.PixelData);
+            using (StreamDataMemory data = new StreamDataMemory(pixels))
+                pixelData.SetData(data, ImplicitLE, false);
+            Sequence s = new Sequence((CTransferSyntax)ImplicitLE);
+            s.Add(pixelData);
+
+            Assert.Equal(new byte[] { 0xE0, 0x7F, 0x10, 0x00, 4, 0, 0, 0, 1, 2, 3, 0 }, WriteImplicit(s));
         }
 
         [Fact]

@@ -189,11 +189,15 @@ namespace LorbeRio.Common.Lib.DataElement
             // array. (Dicom standard chapter 07-0 section 6.3.2 says they should be even),
             if (DataStream.Length % 2 != 0)
             {
-                // Padding happens after the link is made, so the stored length is always even,
-                // e.g. 7 bytes become 8. The position reset is applied to the caller's stream, not
-                // the link.
-                DataStream.Seek(0, SeekOrigin.End);
-                DataStream.WriteByte(0);
+                // The data is copied with one zero byte more, so the stored length is always
+                // even, e.g. 7 bytes become 8, and the caller's stream is not written to. The
+                // position reset is applied to the caller's stream, not the copy.
+                using (StreamDataCopy padded = new StreamDataCopy())
+                {
+                    padded.SetData(DataStream, 0, DataStream.Length);
+                    padded.SetLength(DataStream.Length + 1);
+                    DataStream = padded.CreateLink(0, DataStream.Length + 1);
+                }
                 // Have to reset the position since adding the data will have moved it to the end of
                 // the array.
                 data.Position = 0;
