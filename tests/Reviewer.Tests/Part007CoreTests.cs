@@ -101,6 +101,38 @@ namespace Reviewer.Tests
             Assert.Equal("1.2.3.4.5", ((UI)sq[0].FindElement(DicomTag.ReferencedSOPInstanceUID))[0]);
         }
 
+        private static byte[] Bytes(OData data)
+        {
+            byte[] bytes = new byte[data.DataStreamLength];
+            using (IDicomStreamReader reader = data.DataReader())
+                reader.GetByteArray(bytes, 0, (uint)bytes.Length);
+            return bytes;
+        }
+
+        [Fact]
+        public void OtherByteAndWordDataAreReadBackFromXml()
+        {
+            Sequence ds = new Sequence();
+            OB ob = new OB(new DicomTag(0x00091010));
+            OW ow = new OW(DicomTag.PixelData);
+            using (StreamDataMemory data = new StreamDataMemory(new byte[] { 9, 8, 7, 6 }))
+                ob.SetData(data, ExplicitLE, false);
+            using (StreamDataMemory data = new StreamDataMemory(new byte[] { 1, 2, 3, 4, 5, 6 }))
+                ow.SetData(data, ExplicitLE, false);
+            ds.Add(ob);
+            ds.Add(ow);
+
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("dataset");
+            doc.AppendChild(root);
+            ds.WriteXml(doc, root);
+            Sequence back = new Sequence();
+            back.ReadDataXml(root);
+
+            Assert.Equal(new byte[] { 9, 8, 7, 6 }, Bytes((OB)back.FindElement(new DicomTag(0x00091010))));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, Bytes((OW)back.FindElement(DicomTag.PixelData)));
+        }
+
         [Fact]
         public void StringVRsTrimAndCutValuesAndKeepQueryWildcards()
         {
@@ -121,6 +153,7 @@ namespace Reviewer.Tests
         }
 
         private const string ImplicitLE = "1.2.840.10008.1.2";
+        private const string ExplicitLE = "1.2.840.10008.1.2.1";
 
         private static byte[] WriteImplicit(Sequence s)
         {

@@ -94,9 +94,6 @@ namespace LorbeRio.Common.Lib.DataElement
         public override void ReadDataXml( System.Xml.XmlNode e, int count )
         {
             ReadDataHeaderXml( e, count );
-            // This assignment always throws through the Count setter above, so nothing below it
-            // runs for an OB.
-            Count = count;
             if( e.ChildNodes == null )
             {
                 return;
@@ -105,9 +102,9 @@ namespace LorbeRio.Common.Lib.DataElement
             // The writer is set to implicit little endian before bytes are put, so the stored
             // order does not depend on the earlier syntax.
             m_TransferSyntax = TransferSyntaxInfo.LittleEndianImplicitVR;
-            // Space is sized at two units per child node; each child's hex string supplies its own
-            // bytes.
-            var array = DataWriter( DataTypes.ShortData, e.ChildNodes.Count*2 );
+            // Space is sized at the count of bytes the header gives; each child's hex string
+            // supplies its own bytes.
+            var array = DataWriter( DataTypes.ShortData, count );
 
             string value;
             int len, i;

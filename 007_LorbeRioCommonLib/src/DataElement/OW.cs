@@ -94,9 +94,6 @@ namespace LorbeRio.Common.Lib.DataElement
         {
             // Utilize base's
             ReadDataHeaderXml(e, count);
-            // This assignment goes through the setter above and therefore always throws before any
-            // child node is read.
-            Count = count;
 
             if (e.ChildNodes == null)
             {
@@ -106,9 +103,8 @@ namespace LorbeRio.Common.Lib.DataElement
             // The XML data is written in little-endian implicit VR form, so the stream must be
             // tagged with that syntax before the writer is created.
             m_TransferSyntax = "1.2.840.10008.1.2";
-            // The capacity is four bytes per child node, which is only a starting size and does
-            // not bound how many words a node may hold.
-            IDicomStreamWriter dicomWriter = DataWriter(DataTypes.ShortData, (int)(e.ChildNodes.Count * 4));
+            // The length is two bytes for each of the count of words the header gives.
+            IDicomStreamWriter dicomWriter = DataWriter(DataTypes.ShortData, (int)(count * 2));
 
             foreach (XmlElement eItem in e.ChildNodes)
             {
