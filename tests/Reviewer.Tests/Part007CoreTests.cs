@@ -219,6 +219,21 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ElementAddedAgainAfterItsGroupWasDeletedIsKept()
+        {
+            // As 016's AddOrReplaceSequenceElement replaces the pixel data of a data set read
+            // from a stream: the pixel data, alone in its group, was the last element added.
+            Sequence s = new Sequence((CTransferSyntax)ImplicitLE);
+            s.Add(new US(DicomTag.Rows, 2));
+            s.Add(new OW(DicomTag.PixelData));
+            Sequence read = ReadImplicit(WriteImplicit(s));
+            read.DeleteElement(DicomTag.PixelData);
+            read.Add(new OW(DicomTag.PixelData));
+
+            Assert.NotNull(read.FindElement(DicomTag.PixelData));
+        }
+
+        [Fact]
         public void BadValuesOnTheStreamGoToTheParseErrorCallback()
         {
             // Implicit VR little endian: StudyDate (0008,0020), 8 bytes that are no date.

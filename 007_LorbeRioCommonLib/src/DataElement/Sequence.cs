@@ -579,6 +579,7 @@ namespace LorbeRio.Common.Lib.DataElement
                         {
                             // If the delete left the list empty, delete the message
                             m_Items.RemoveAt(nMsgIndex);
+                            m_LastVRG = null;
                         }
 
                         return true;
@@ -599,6 +600,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 if (pMsg.GroupNumber == group)
                 {
                     m_Items.RemoveAt(nMsgIndex);
+                    m_LastVRG = null;
                     return true;
                 }
             }
