@@ -277,6 +277,18 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void DateTimeWithAnOffsetIsReadBackInUtc()
+        {
+            // Implicit VR little endian: AcquisitionDateTime (0008,002A), 10:11:12 at UTC+01:00.
+            byte[] data = new byte[8 + 20];
+            new byte[] { 0x08, 0x00, 0x2A, 0x00, 20, 0, 0, 0 }.CopyTo(data, 0);
+            System.Text.Encoding.ASCII.GetBytes("20240131101112+0100 ").CopyTo(data, 8);
+
+            DT dt = (DT)ReadImplicit(data).FindElement(new DicomTag(0x0008002A));
+            Assert.Equal(new DateTime(2024, 1, 31, 9, 11, 12), dt[0].Start.ToDateTime());
+        }
+
+        [Fact]
         public void GlobalStartLoadsTheShippedConfigurationAndDictionary()
         {
             Dictionary<string, string> expected = new Dictionary<string, string>

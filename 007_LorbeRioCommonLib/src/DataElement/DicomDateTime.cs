@@ -220,7 +220,7 @@ namespace LorbeRio.Common.Lib.DataElement
                 // valid values and may cross a day or month boundary.
                 DateTime dt = ToDateTimeUnnormalized();
 
-                dt = dt + ts;
+                dt = dt - ts;
 
                 DT newdt = new DT(dt);
 
