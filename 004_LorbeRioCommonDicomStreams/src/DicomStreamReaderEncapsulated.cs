@@ -52,10 +52,12 @@ namespace LorbeRio.Common.DicomStreams
                                 // native element type.
                                 Decode(sequence, od);
                                 // More than 8 bits allocated needs 16-bit words (OW); otherwise
-                                // the pixels are kept as bytes (OB).
+                                // the pixels are kept as bytes (OB). The conversion copies the
+                                // data type of the encapsulated element, so words are marked here.
                                 if (pm.GetFirst_BitsAllocated() > 8)
                                 {
                                     OData odnew = (OData) de.ConvertTo(typeof (OW));
+                                    odnew.DataType = OData.DataTypes.ShortData;
                                     group.ReplaceElement(i, odnew);
                                 }
                                 else

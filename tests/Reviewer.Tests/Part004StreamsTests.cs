@@ -253,6 +253,33 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void JpegDataSetFromDcmtkIsConvertedToBigEndianWordByWord()
+        {
+            // dcmtk keeps JPEG pixel data as OB; decoded it holds 16-bit words.
+            byte[] pixels = new byte[64 * 48 * 2];
+            for (int i = 0; i < pixels.Length; i += 2)
+            {
+                pixels[i] = (byte)(i / 2);
+                pixels[i + 1] = (byte)(i / 128 % 16);
+            }
+            string plain = Path.Combine(m_Dir, "plain.ds"), part10 = Path.Combine(m_Dir, "plain.dcm");
+            string jpeg = Path.Combine(m_Dir, "jpeg.dcm"), dataSet = Path.Combine(m_Dir, "jpeg.ds"), big = Path.Combine(m_Dir, "big.ds");
+            Write(CreateImage(48, 64, 1, 16, 12, pixels), ExplicitLE, plain);
+            Run("dcmconv", "-f -te +te +F " + plain + " " + part10);
+            Run("dcmcjpeg", "+el " + part10 + " " + jpeg);
+            Run("dcmconv", "-F " + jpeg + " " + dataSet);
+
+            Sequence read = Read("1.2.840.10008.1.2.4.57", dataSet);
+            using (FileStream file = File.Create(big))
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter("1.2.840.10008.1.2.2", file))
+            {
+                writer.WriteDicomSequence(Sequence.ConvertTransferSyntax(read, "1.2.840.10008.1.2.2"));
+            }
+            Assert.Contains("(7fe0,0010) OW 0000\\0001\\0002", Run("dcmdump", "-f -tb +L " + big));
+            Assert.Equal(pixels, PixelBytes(Read("1.2.840.10008.1.2.2", big)));
+        }
+
+        [Fact]
         public void TruncatedDataSetEndsInOutOfDataException()
         {
             string path = Path.Combine(m_Dir, "cut.dcm");
