@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using LorbeRio.Common.DCommon;
+using LorbeRio.Common.Lib;
+using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.DIMSE;
@@ -17,8 +19,8 @@ using Xunit;
 namespace Reviewer.Tests
 {
     /// <summary>
-    /// Starts 007 the way 003's Local does (Global with a configuration of its own, the SOP loader
-    /// with 009's Verification, a listener on 127.0.0.1) and writes two sample files with dcmtk.
+    /// Hosts 009's Verification SCP through 003's Local on 127.0.0.1 and writes two sample files
+    /// with dcmtk.
     /// </summary>
     public class NetworkFixture : IDisposable
     {
@@ -29,21 +31,18 @@ namespace Reviewer.Tests
 
         public NetworkFixture()
         {
-            string config = Directory.CreateDirectory(Path.Combine(Root, "config")).FullName;
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            File.WriteAllText(Path.Combine(config, "LorbeRio.Config.xml"),
-                "<root><maxconnections>100</maxconnections><streams><factories><factory><assembly>" + Path.Combine(bin, "LorbeRio.Common.DicomStreams.dll") +
-                "</assembly><transfersyntaxes>" +
-                "<transfersyntax><name>ExplicitVRLittleEndian</name><uid>1.2.840.10008.1.2.1</uid><precedence>1</precedence></transfersyntax>" +
-                "<transfersyntax><name>ImplicitVRLittleEndian</name><uid>1.2.840.10008.1.2</uid><precedence>2</precedence></transfersyntax>" +
-                "<transfersyntax><name>ExplicitVRBigEndian</name><uid>1.2.840.10008.1.2.2</uid><precedence>3</precedence></transfersyntax>" +
-                "</transfersyntaxes></factory></factories></streams>" +
-                "<socketsettings><receivetimeout>3000</receivetimeout></socketsettings>" +
-                "<ports><port><portnumber>" + ScpPort + "</portnumber><ipaddress>127.0.0.1</ipaddress><usetls>false</usetls></port></ports><aptitles/></root>");
+            // Global starts once per process (Part007Global); this adds what an SCP host's
+            // configuration holds: a receive timeout, the Verification SOP assembly and a port.
+            string config = Part007Global.Start();
+            Directory.CreateDirectory(Root);
+            Global.ConfigurationManager.SocketSettings.ReceiveTimeout = 3000;
             Directory.CreateDirectory(Path.Combine(config, "Assemblies"));
             File.WriteAllText(Path.Combine(config, "Assemblies", "Verification.xml"),
-                "<root><assembly name=\"" + Path.Combine(bin, "LorbeRio.Common.SCPVerification.dll") +
+                "<root><assembly name=\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LorbeRio.Common.SCPVerification.dll") +
                 "\"><config/><sopclasses><sopclass name=\"" + SOPClassUID.SOPVerification + "\"/></sopclasses></assembly></root>");
+            PortItem port = Global.ConfigurationManager.Ports.AddNew();
+            port.PortNumber = ScpPort;
+            port.IPAddress = "127.0.0.1";
             Assert.True(Local.Open("ReviewerTests", config, false));
             WaitForPort(ScpPort);
 

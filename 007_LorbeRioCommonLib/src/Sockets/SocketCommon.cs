@@ -70,7 +70,9 @@ namespace LorbeRio.Common.Lib.Sockets {
                 using (m_NetworkStream) {
                     if (m_Socket != null) {
                         using (m_Socket) {
-                            m_Socket.Shutdown(SocketShutdown.Both);
+                            // Linux refuses a shutdown (ENOTCONN) once the peer has closed; the
+                            // socket is closed below all the same.
+                            try { m_Socket.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                             m_Socket.Close(30);
                         }
                     }
@@ -90,7 +92,7 @@ namespace LorbeRio.Common.Lib.Sockets {
             m_Socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.NoDelay, optionValue);
 
             optionValue = m_Linger ? 1 : 0;
-            m_Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Linger, optionValue);
+            m_Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Linger, new LingerOption(m_Linger, 0));
 
             optionValue = m_KeepAlive ? 1 : 0;
             m_Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, optionValue);
