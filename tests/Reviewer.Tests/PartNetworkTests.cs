@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -33,7 +34,8 @@ namespace Reviewer.Tests
         {
             // Global starts once per process (Part007Global); this adds what an SCP host's
             // configuration holds: a receive timeout, the Verification SOP assembly and a port.
-            string config = Part007Global.Start();
+            Part007Global.Start();
+            string config = Global.ConfigDir;
             Directory.CreateDirectory(Root);
             Global.ConfigurationManager.SocketSettings.ReceiveTimeout = 3000;
             Directory.CreateDirectory(Path.Combine(config, "Assemblies"));
@@ -46,14 +48,15 @@ namespace Reviewer.Tests
             Assert.True(Local.Open("ReviewerTests", config, false));
             WaitForPort(ScpPort);
 
+            string pixels = string.Join("\\", Enumerable.Range(0, 256).Select(p => (p % 16 * 16).ToString("x2")));
             for (int i = 1; i <= 2; i++)
             {
                 string dump = Path.Combine(Root, i + ".txt");
                 File.WriteAllText(dump,
                     "(0008,0016) UI =SecondaryCaptureImageStorage\n(0008,0018) UI [" + Study + ".1." + i + "]\n(0008,0060) CS [OT]\n" +
                     "(0010,0010) PN [Test^Patient]\n(0010,0020) LO [PID001]\n(0020,000d) UI [" + Study + "]\n(0020,000e) UI [" + Study + ".1]\n" +
-                    "(0020,0013) IS [" + i + "]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 2\n(0028,0011) US 2\n" +
-                    "(0028,0100) US 8\n(0028,0101) US 8\n(0028,0102) US 7\n(0028,0103) US 0\n(7fe0,0010) OB 00\\40\\80\\ff\n");
+                    "(0020,0013) IS [" + i + "]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 16\n(0028,0011) US 16\n" +
+                    "(0028,0100) US 8\n(0028,0101) US 8\n(0028,0102) US 7\n(0028,0103) US 0\n(7fe0,0010) OB " + pixels + "\n");
                 Run("dump2dcm", "\"" + dump + "\" \"" + Path.Combine(Root, i + ".dcm") + "\"");
             }
         }
@@ -217,7 +220,7 @@ namespace Reviewer.Tests
 
                 Assert.Equal(CMoveRsp.StatusSubOperationsCompleteNoFailures, move.Responses[0].Rsp.GetFirst_Status());
                 Assert.Equal(2u, move.Responses[0].CompletedCount);
-                Assert.Equal(2, Directory.GetFiles(dest).Length);
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.2")));
             }
         }
 
@@ -237,7 +240,30 @@ namespace Reviewer.Tests
 
                 Assert.Equal(2, calls);
                 Assert.All(store.Responses, r => Assert.Equal(StoreResponseState.Success, r.StoreResponseState));
-                Assert.Equal(2, Directory.GetFiles(dest).Length);
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.1")));
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.2")));
+            }
+        }
+
+        [Fact]
+        public void StoreSendsACompressedDataSetInItsOwnTransferSyntax()
+        {
+            const string j2kLossless = "1.2.840.10008.1.2.4.90";
+            int port = NetworkFixture.FreePort();
+            string dest = Directory.CreateDirectory(Path.Combine(m_Net.Root, "storedj2k")).FullName;
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + dest + "\" " + port, port))
+            {
+                Sequence image = new StoreRequest(Path.Combine(m_Net.Root, "1.dcm")).Message;
+                using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(j2kLossless, null))
+                    image = writer.Encode(image);
+                var store = new SCUStore("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "STORESCP");
+                store.Requests.Add(image);
+                store.Store();
+
+                Assert.Equal(StoreResponseState.Success, store.Responses[0].StoreResponseState);
+                var dump = new ProcessStartInfo("dcmdump", "-M \"" + Path.Combine(dest, "SC." + m_Net.Study + ".1.1") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (var p = Process.Start(dump))
+                    Assert.Contains("JPEG2000LosslessOnly", p.StandardOutput.ReadToEnd());
             }
         }
 
