@@ -1,12 +1,9 @@
-#if (__CS__)
 using System;
 
 using System.Linq;
 using System.Text;
 using uwArrayList = System.Collections.ArrayList;
 using uDicomTag   = LorbeRio.Common.Lib.DataElement.DicomTag;
-using dbErrorLogger = LorbeRio.Common.Lib.ErrorLogger;
-using dbRequirement = LorbeRio.Common.Lib.Requirement;
 
 using LorbeRio.Common.Lib.DataElement;
 using uPerformedProtocolCodeSequence = LorbeRio.Common.Lib.IOD.Module.ImageAcquisitionResultsModule.PerformedProtocolCodeSequence;
@@ -156,9 +153,9 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 		private void Create()
 		{
-			m_Modality = new CS(uDicomTag.Modality);
+			m_Modality = new CS(DicomTag.Modality);
 			m_Modality.Mandatory = Mandatories.Optional;
-			m_StudyID = new SH(uDicomTag.StudyID);
+			m_StudyID = new SH(DicomTag.StudyID);
 			m_StudyID.Mandatory = Mandatories.Optional;
 			m_PerformedProtocolCodeSequence = new uPerformedProtocolCodeSequence.Collection();
 			m_PerformedSeriesSequence = new uPerformedSeriesSequence.Collection();
@@ -332,7 +329,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 			}
 			catch (Exception ex)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.error))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 				{
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, ex);
 				}
@@ -342,4 +339,3 @@ namespace LorbeRio.Common.Lib.IOD.Module
 
 	}
 }
-#endif

@@ -1,6 +1,5 @@
 using System;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Message;
 using ReferencedSeriesSequence = LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.ReferencedSeriesSequence;
 
 namespace LorbeRio.Common.Lib.IOD.Module
@@ -129,7 +128,7 @@ namespace LorbeRio.Common.Lib.IOD.Module
 	        }
 	        catch (Exception exception)
 	        {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
         		    LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 }

@@ -5,6 +5,7 @@ using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
+using DataElement = LorbeRio.Common.Lib.DataElement;
 
 namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.PhysiciansReadingStudyIdentificationSequence {
     /// <summary>
@@ -291,13 +292,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         /// </summary>
         private void Create() {
             m_PersonIdentificationCodeSequence = new PersonIdentificationCodeSequence.Collection();
-            m_PersonsAddress = new ST(Dicom.PersonsAddress);
+            m_PersonsAddress = new ST(DicomTag.PersonsAddress);
             m_PersonsAddress.Mandatory = DataElement.Mandatories.Optional;
-            m_PersonsTelephoneNumbers = new LO(Dicom.PersonsTelephoneNumbers);
+            m_PersonsTelephoneNumbers = new LO(DicomTag.PersonsTelephoneNumbers);
             m_PersonsTelephoneNumbers.Mandatory = DataElement.Mandatories.Optional;
-            m_InstitutionName = new LO(Dicom.InstitutionName);
+            m_InstitutionName = new LO(DicomTag.InstitutionName);
             m_InstitutionName.Mandatory = DataElement.Mandatories.Optional;
-            m_InstitutionAddress = new ST(Dicom.InstitutionAddress);
+            m_InstitutionAddress = new ST(DicomTag.InstitutionAddress);
             m_InstitutionAddress.Mandatory = DataElement.Mandatories.Optional;
             m_InstitutionCodeSequence = new InstitutionCodeSequence.Collection();
         }
@@ -358,34 +359,34 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
             #region Write Group 0040
             // The same rule applies to every element: None never writes, Mandatory always writes
             // even when empty, and any other setting writes only when values or items are present.
-            if (m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.Mandatory || m_PersonIdentificationCodeSequence.Count > 0)
+            if (m_PersonIdentificationCodeSequence.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonIdentificationCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonIdentificationCodeSequence.Count > 0)
                     m_PersonIdentificationCodeSequence.Write(outputMsg);
             }
             #endregion
             #region Write Group 0040
-            if (m_PersonsAddress.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonsAddress.Mandatory == DataElement.Mandatories.Mandatory || m_PersonsAddress.Count > 0)
+            if (m_PersonsAddress.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonsAddress.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonsAddress.Count > 0)
                     outputMsg.Add(m_PersonsAddress);
             }
-            if (m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.None) {
-                if (m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.Mandatory || m_PersonsTelephoneNumbers.Count > 0)
+            if (m_PersonsTelephoneNumbers.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_PersonsTelephoneNumbers.Mandatory == DataElement.Mandatories.ReqEmpty || m_PersonsTelephoneNumbers.Count > 0)
                     outputMsg.Add(m_PersonsTelephoneNumbers);
             }
             #endregion
             #region Write Group 0008
             // Elements are emitted in field order, so the group 0040 elements are added before the
             // group 0008 ones.
-            if (m_InstitutionName.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionName.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionName.Count > 0)
+            if (m_InstitutionName.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionName.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionName.Count > 0)
                     outputMsg.Add(m_InstitutionName);
             }
-            if (m_InstitutionAddress.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionAddress.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionAddress.Count > 0)
+            if (m_InstitutionAddress.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionAddress.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionAddress.Count > 0)
                     outputMsg.Add(m_InstitutionAddress);
             }
-            if (m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.None) {
-                if (m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.Mandatory || m_InstitutionCodeSequence.Count > 0)
+            if (m_InstitutionCodeSequence.Mandatory != DataElement.Mandatories.DontSend) {
+                if (m_InstitutionCodeSequence.Mandatory == DataElement.Mandatories.ReqEmpty || m_InstitutionCodeSequence.Count > 0)
                     m_InstitutionCodeSequence.Write(outputMsg);
             }
             #endregion

@@ -5,15 +5,9 @@ using System.Collections;
 using LorbeRio.Common.Lib;
 using LorbeRio.Logger;
 
-using DicomStrings = LorbeRio.Common.Lib.DataElement.DicomStrings;
-using DataElementDictionary = LorbeRio.Common.Lib.DataElement.Dictionary;
 
-using DicomDefaults = LorbeRio.Common.Lib.DataElement.DicomDefaults;
-using ConstField = LorbeRio.Common.Lib.DataElement.ConstField;
 
 using DicomTag = LorbeRio.Common.Lib.DataElement.DicomTag;
-using DataElement = LorbeRio.Common.Lib.DataElement.DataElement;
-using Element = LorbeRio.Common.Lib.DataElement.Element;
 using Mandatories = LorbeRio.Common.Lib.DataElement.Mandatories;
 using SQ = LorbeRio.Common.Lib.DataElement.SQ;
 using Sequence = LorbeRio.Common.Lib.DataElement.Sequence;
@@ -31,7 +25,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 		/// Starts as Conditional, so a parent writes this sequence only when it holds items, unless
 		/// a caller raises it to Mandatory.
 		/// </summary>
-		private Mandatories m_Mandatory = Mandatories.Conditional;
+		private Mandatories m_Mandatory = Mandatories.Unspecified;
 
 		public LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImageSequence.PurposeOfReferenceCodeSequence.Item this[int index] {
 			get {
@@ -137,7 +131,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.ImageDirectoryRecord.SourceImag
 		public void Write (Sequence outputMsg) {
 			SQ outputSq = new SQ (DicomTag.PurposeOfReferenceCodeSequence);
 			Write (outputSq);
-			outputMsg.Add (outputSq, Sequence.DupFlag.CopyRef);
+			outputMsg.Add (outputSq, Sequence.DupFlag.Replace);
 		}	// end of the Write method 
 		
 

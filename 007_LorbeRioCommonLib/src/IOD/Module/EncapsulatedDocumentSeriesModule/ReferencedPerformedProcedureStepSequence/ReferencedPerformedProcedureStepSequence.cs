@@ -3,7 +3,6 @@ namespace LorbeRio.Common.Lib.IOD.Module.EncapsulatedDocumentSeriesModule.Refere
 using LorbeRio.Common.Lib.DataElement;
     using System;
 	using System.Text;
-	using LorbeRio.Common.Lib.Util;
 	using System.Collections;
 	using LorbeRio.Logger;
 
@@ -379,7 +378,7 @@ using LorbeRio.Common.Lib.DataElement;
 			}
 			catch ( Exception exception )
 			{
-				if ( LogInfo.Subsystem.CheckLevel( LogLevel.ERROR ) )
+				if ( LogInfo.Subsystem.CheckLevel( LogLevel.Error ) )
 				{
 					LogMsg.Error( LogInfo.Subsystem, exception );
 				}
@@ -424,7 +423,7 @@ using LorbeRio.Common.Lib.DataElement;
 		/// </summary>
 		public void Write( Sequence outputMsg )
 		{
-			SQ sq = new SQ( (ushort)0x0008, (ushort)0x1111 );
+			SQ sq = new SQ(new DicomTag((ushort)0x0008, (ushort)0x1111));
 			Write( sq );
 			outputMsg.Add( sq, Sequence.DupFlag.Replace );
 		}

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Text;
-using LorbeRio.Properties;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Generated;
 
 
 namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientSpeciesCodeSequence
@@ -106,7 +104,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PatientModule.PatientSpeciesCodeSequenc
 			}
 			catch (Exception e)
 			{
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				return "*** Dump Error ***";
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using LogInfo = LorbeRio.Logger.Log;
 using LorbeRio.Common.Lib;
 using DataElement_Base = LorbeRio.Common.Lib.DataElement.DataElementBase;
 using LorbeRio.Common.Lib.DataElement;
@@ -95,7 +94,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule.IdenticalDocume
 			{
 				// Logs only when DEBUG is enabled, and returns the error text instead of
 				// rethrowing.
-				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.DEBUG) )
+				if( LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Trace) )
 					Logger.LogMsg.Error( LogInfo.Subsystem , ex );
 				return "*** Dump Error ***";
 			}

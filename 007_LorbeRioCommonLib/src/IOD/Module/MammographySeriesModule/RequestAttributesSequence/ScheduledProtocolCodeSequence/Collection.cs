@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections;
 
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Dictionaries;
 
 namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttributesSequence.ScheduledProtocolCodeSequence {
 	/// <summary>
@@ -74,7 +73,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.MammographySeriesModule.RequestAttribut
 
 				dump = output.ToString();
 			} catch (Exception e) {
-				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ExceptionDump))
+				if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Dump))
 					LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, e);
 				dump = "*** Dump Error ***";
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Message;
 
 namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.ReferencedSeriesSequence.ReferencedImageSequence
 {
@@ -91,7 +90,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.Ref
 	        }
 	        catch (Exception exception)
 	        {
-                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.ERROR))
+                if (LogInfo.Subsystem.CheckLevel(LorbeRio.Logger.LogLevel.Error))
                 {
         		    LorbeRio.Logger.LogMsg.Error(LogInfo.Subsystem, exception);
                 }
@@ -146,7 +145,7 @@ namespace LorbeRio.Common.Lib.IOD.Module.PresentationStateRelationshipModule.Ref
 			// Every Item is written into one new SQ, which then replaces any
 			// ReferencedImageSequence already on the message. An empty collection still adds an
 			// empty SQ.
-			SQ outputSq = new SQ(DicomTag.ReferencedImageSequence_0400);
+			SQ outputSq = new SQ(DicomTag.ReferencedImageSequence);
 			Write(outputSq);
 			// Add the SQ to the message
 			outputMsg.Add(outputSq, Sequence.DupFlag.Replace);
