@@ -181,7 +181,7 @@ namespace Reviewer.Tests
                 Assert.Equal(1, find.Responses.Count);
                 Assert.Equal(CFindRsp.StatusSuccess, find.Responses[0].Rsp.GetFirst_Status());
                 Assert.Equal(1, find.Responses[0].IntermediateResponses.Count);
-                var uid = (UI)find.Responses[0].IntermediateResponses[0].Message.FindElement((DicomTag)0x0020000Du);
+                var uid = (UI)find.Responses[0].IntermediateResponses[0].Message.FindElement(DicomTag.StudyInstanceUID);
                 Assert.Equal(m_Net.Study, uid[0].Trim());
             }
         }
@@ -213,10 +213,11 @@ namespace Reviewer.Tests
             {
                 var move = new SCUMove("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "QRSCP", "REVIEWER");
                 move.SOPClass = SOPClassUID.SOPQRStudyRootMove;
-                var request = move.Requests.Add();
-                request.Add(new CS((DicomTag)0x00080052u, "STUDY"));
-                request.Add(new UI((DicomTag)0x0020000Du, m_Net.Study));
+                move.Requests.AddStudyRootStudyLevel();
+                move.Requests[0].Add(new UI(DicomTag.StudyInstanceUID, m_Net.Study));
+                move.Open();
                 move.Move();
+                move.Close();
 
                 Assert.Equal(CMoveRsp.StatusSubOperationsCompleteNoFailures, move.Responses[0].Rsp.GetFirst_Status());
                 Assert.Equal(2u, move.Responses[0].CompletedCount);
