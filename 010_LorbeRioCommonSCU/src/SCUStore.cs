@@ -63,15 +63,11 @@ namespace LorbeRio.Common.SCU
 				Responses.Clear();
 				m_StopFlag = false;
 
-				// An uncompressed message may go in any uncompressed syntax; any other only in its own.
-				List<string> uncompressed = DicomStreamManager.RequiredTransferSyntaxes();
 				List<ASInfo> abstractSyntaxes = new List<ASInfo>();
 				foreach (StoreRequest request in Requests)
 				{
 					string sopClass = SOPClassOf(request.Message);
-					string transferSyntax = request.Message.TransferSyntax.UID;
-					List<string> transferSyntaxes = uncompressed.Contains(transferSyntax) ? uncompressed : new List<string> { transferSyntax };
-					foreach (string syntax in transferSyntaxes)
+					foreach (string syntax in TransferSyntaxesOf(request.Message))
 					{
 						if (!abstractSyntaxes.Exists(a => a.AbstractSyntaxUID == sopClass && a.TransferSyntax == syntax))
 						{
@@ -101,9 +97,24 @@ namespace LorbeRio.Common.SCU
 			}
 		}
 
+		/// <summary>
+		/// The message's own transfer syntax first; an uncompressed message may also go in the other
+		/// uncompressed syntaxes, a compressed one only in its own.
+		/// </summary>
+		private static List<string> TransferSyntaxesOf(Sequence msg)
+		{
+			List<string> transferSyntaxes = new List<string> { msg.TransferSyntax.UID };
+			List<string> uncompressed = DicomStreamManager.RequiredTransferSyntaxes();
+			if (uncompressed.Contains(msg.TransferSyntax.UID))
+			{
+				transferSyntaxes.AddRange(uncompressed.FindAll(ts => ts != msg.TransferSyntax.UID));
+			}
+			return transferSyntaxes;
+		}
+
 		private static string SOPClassOf(Sequence msg)
 		{
-			UI sopClass = msg.FindElement((DicomTag)0x00080016u) as UI;
+			UI sopClass = msg.FindElement(DicomTag.SOPClassUID) as UI;
 			if (sopClass == null || sopClass.Count < 1)
 			{
 				throw new ApplicationException("Store request without SOP Class UID");
@@ -117,17 +128,14 @@ namespace LorbeRio.Common.SCU
 			Responses.Add(response);
 
 			string sopClass = SOPClassOf(request.Message);
-			string transferSyntax = request.Message.TransferSyntax.UID;
-			List<string> preferred = new List<string> { transferSyntax };
-			preferred.AddRange(DicomStreamManager.RequiredTransferSyntaxes());
-			if (PDUUser.SelectPresentationContext(sopClass, preferred) != true)
+			if (PDUUser.SelectPresentationContext(sopClass, TransferSyntaxesOf(request.Message)) != true)
 			{
 				throw new ApplicationException("Required presentation context not negotiated");
 			}
 
 			CStoreRq Cmd = new CStoreRq();
 			Cmd.Set_AffectedSOPClassUID(sopClass);
-			UI sopInstance = request.Message.FindElement((DicomTag)0x00080018u) as UI;
+			UI sopInstance = request.Message.FindElement(DicomTag.SOPInstanceUID) as UI;
 			Cmd.Set_AffectedSOPInstanceUID(sopInstance != null && sopInstance.Count > 0 ? sopInstance[0].Trim() : "");
 			Cmd.Set_MessageID(++m_MessageId);
 			Cmd.Set_Priority(Priorities.Medium);
