@@ -429,6 +429,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		public const uint ComponentID = 0x00760055;	// US
 		public const uint StorageMediaFileSetID = 0x00880130;	// SH
 		public const uint StorageMediaFileSetUID = 0x00880140;	// UI
+		public const uint IconImageSequence = 0x00880200;	// SQ
 		public const uint SOPInstanceStatus = 0x01000410;	// CS
 		public const uint DigitalSignatureUID = 0x04000100;	// UI
 		public const uint Signature = 0x04000120;	// OB

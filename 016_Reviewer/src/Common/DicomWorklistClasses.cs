@@ -5,7 +5,7 @@ namespace Reviewer.Common {
     /// a caller sets only the values it wants matched and leaves the rest as return keys.
     /// </summary>
     public class WorklistScheduledProcedureStepQueryParameters {
-        public AE ScheduledStationAETitle = new AE(LorbeRio.Common.Lib.DataElement.DicomTag.ScheduledStationAET);
+        public AE ScheduledStationAETitle = new AE(LorbeRio.Common.Lib.DataElement.DicomTag.ScheduledStationAETitle);
         public DA ScheduledProcedureStepStartDate = new DA(LorbeRio.Common.Lib.DataElement.DicomTag.ScheduledProcedureStepStartDate);
         public TM ScheduledProcedureStepStartTime = new TM(LorbeRio.Common.Lib.DataElement.DicomTag.ScheduledProcedureStepStartTime);
         public CS Modality = new CS(LorbeRio.Common.Lib.DataElement.DicomTag.Modality);
@@ -85,8 +85,8 @@ namespace Reviewer.Common {
         /// Tag names are scoped to ReferencedStudySequence; the same two tags are reused by
         /// WorklistReferencedPatientQueryParameters.
         /// </summary>
-        public UI ReferencedSOPClassUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedStudySequence_ReferencedSOPClassUID);
-        public UI ReferencedSOPInstanceUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedStudySequence_ReferencedSOPInstanceUID);
+        public UI ReferencedSOPClassUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPClassUID);
+        public UI ReferencedSOPInstanceUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPInstanceUID);
         public SH RequestedProcedurePriority = new SH(LorbeRio.Common.Lib.DataElement.DicomTag.RequestedProcedurePriority);
         public LO PatientTransportArrangements = new LO(LorbeRio.Common.Lib.DataElement.DicomTag.PatientTransportArrangements);
 
@@ -105,8 +105,8 @@ namespace Reviewer.Common {
         /// The patient reference reuses the ReferencedStudySequence tags for its two UIDs, so both
         /// sequence builders emit the same tag numbers for these fields.
         /// </summary>
-        public UI ReferencedSOPClassUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedStudySequence_ReferencedSOPClassUID);
-        public UI ReferencedSOPInstanceUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedStudySequence_ReferencedSOPInstanceUID);
+        public UI ReferencedSOPClassUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPClassUID);
+        public UI ReferencedSOPInstanceUID = new UI(LorbeRio.Common.Lib.DataElement.DicomTag.ReferencedSOPInstanceUID);
 
         public LorbeRio.Common.Lib.DataElement.Sequence GetReferencedPatientSequence() {
             LorbeRio.Common.Lib.DataElement.Sequence sequence = new LorbeRio.Common.Lib.DataElement.Sequence();

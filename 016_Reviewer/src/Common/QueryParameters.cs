@@ -51,11 +51,11 @@ namespace Reviewer.Common
             StudyTime = new TM(DicomTag.StudyTime);
             StudyDate = new DA(DicomTag.StudyDate);
             AccessionNumber = new SH(DicomTag.AccessionNumber);
-            PatientsName = new PN(DicomTag.PatientsName);
-            ReferringPhysiciansName = new PN(DicomTag.ReferringPhysiciansName);
+            PatientsName = new PN(DicomTag.PatientName);
+            ReferringPhysiciansName = new PN(DicomTag.ReferringPhysicianName);
             StudyDescription = new LO(DicomTag.StudyDescription);
-            PatientsBirthDate = new DA(DicomTag.PatientsBirthDate);
-            PatientsSex = new CS(DicomTag.PatientsSex);
+            PatientsBirthDate = new DA(DicomTag.PatientBirthDate);
+            PatientsSex = new CS(DicomTag.PatientSex);
             NameOfPhysiciansReadingStudy = new PN(DicomTag.NameOfPhysiciansReadingStudy);
             ModalitiesInStudy = new CS(DicomTag.ModalitiesInStudy);
         }

@@ -41,7 +41,7 @@ namespace Reviewer.Common.Activation
 				return true;
 			}
 
-			if (feature == Feature.Standard)
+			if (feature == Feature.None)
 			{
 				return true;
 			}

@@ -39,7 +39,7 @@ namespace Reviewer.Common.Conversion
                     // JPEG 2000 is also allowed under the disc-reading feature alone.
                     if (ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) ||
                         // jpeg2000 for Alderen Disc Support
-                        ActivationManager.Activation.HasFeature(Feature.ReadAlderenDisc))
+                        ActivationManager.Activation.HasFeature(Feature.ReadAmicasDisc))
                     {
                         return new JPEG2000Converter();
                     }

@@ -5,10 +5,8 @@ using System.IO;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
-using Reviewer.Common.Annotation;
 using LorbeRio.Common.Lib;
 using Aspose.Words;
-using Pririren.Shared;
 using Reviewer.Common.Activation;
 
 namespace Reviewer.Common.Conversion

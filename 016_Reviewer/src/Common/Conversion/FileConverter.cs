@@ -8,7 +8,6 @@ using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Display.Utilities;
 using System.IO;
-using Reviewer.Common.Workflow;
 using LorbeRio.Display.LUT;
 
 namespace Reviewer.Common.Conversion

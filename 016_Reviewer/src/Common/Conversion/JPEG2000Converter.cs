@@ -45,7 +45,7 @@ namespace Reviewer.Common.Conversion
             }
 
             Sequence inSequence;
-            using (IDicomStreamReader streamReader = DicomStreamManager.CreateReader("1.2.840.10008.1.2.4.90", null, null, DicomReadMode.AttemptCompoundDocument))
+            using (IDicomStreamReader streamReader = DicomStreamManager.CreateReader("1.2.840.10008.1.2.4.90", null, null, DicomReadMode.Normal))
             {
                 
                 inSequence = streamReader.DecodeRaw(jp2, 0, jp2.Length, true);

@@ -6,11 +6,9 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DicomStreams;
 using System.Reflection;
-using Reviewer.Common.Annotation;
 using LorbeRio.Common.Lib;
 using Aspose.Pdf.Kit;
 using Reviewer.Common.Activation;
-using Pririren.Shared;
 
 namespace Reviewer.Common.Conversion
 {

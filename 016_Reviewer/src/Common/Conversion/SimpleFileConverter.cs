@@ -134,7 +134,7 @@ namespace Reviewer.Common.Conversion
                     {
                         // Any planar configuration already present is replaced so the value
                         // matches the interpretation chosen above.
-                        conversion.Add(planarConfiguration, Sequence.DupFlag.KEEP_REMOVE_FIRST);
+                        conversion.Add(planarConfiguration, Sequence.DupFlag.Replace);
                     }
                 }
             }
@@ -142,7 +142,7 @@ namespace Reviewer.Common.Conversion
             // Each frame is indexed by the page number vector added next, which is what this
             // pointer refers to.
             conversion.Add(new AT(DicomTag.FrameIncrementPointer, 0x0018, 0x2001));
-            conversion.Add(snippets, Sequence.DupFlag.KEEP);
+            conversion.Add(snippets, Sequence.DupFlag.Ignore);
             conversion.Add(new CS(DicomTag.BurnedInAnnotation, "YES"));
 
             return conversion;

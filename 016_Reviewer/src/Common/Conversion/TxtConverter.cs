@@ -88,21 +88,21 @@ namespace Reviewer.Common.Conversion
             // name.
             string editionName = ActivationManager.GetEditionName();
             Sequence conversion = base.PerformConversion(file, pageNumber);
-            // These tags are added with KEEP after the base conversion, so they only apply where
+            // These tags are added with Ignore after the base conversion, so they only apply where
             // the base dataset did not already set them.
-            conversion.Add(new CS(DicomTag.ConversionType, "WSD"), Sequence.DupFlag.KEEP);
-            conversion.Add(new CS(DicomTag.ImageType, "DERIVED\\SECONDARY"), Sequence.DupFlag.KEEP);
-            conversion.Add(new LO(DicomTag.Manufacturer, "Pririren Corporation"), Sequence.DupFlag.KEEP);
-            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceID, Environment.MachineName), Sequence.DupFlag.KEEP);
-            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceManufacturersModelName, editionName), Sequence.DupFlag.KEEP);
+            conversion.Add(new CS(DicomTag.ConversionType, "WSD"), Sequence.DupFlag.Ignore);
+            conversion.Add(new CS(DicomTag.ImageType, "DERIVED\\SECONDARY"), Sequence.DupFlag.Ignore);
+            conversion.Add(new LO(DicomTag.Manufacturer, "Pririren Corporation"), Sequence.DupFlag.Ignore);
+            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceID, Environment.MachineName), Sequence.DupFlag.Ignore);
+            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceManufacturerModelName, editionName), Sequence.DupFlag.Ignore);
             // The dates and time come from separate clock reads, so near midnight the capture time
             // may fall on a day after the recorded dates.
-            conversion.Add(new DA(DicomTag.AcquisitionDate, DateTime.Now.Date), Sequence.DupFlag.KEEP);
-            conversion.Add(new DA(DicomTag.ContentDate, DateTime.Now.Date), Sequence.DupFlag.KEEP);
-            conversion.Add(new DA(DicomTag.DateOfSecondaryCapture, DateTime.Now.Date), Sequence.DupFlag.KEEP);
-            conversion.Add(new TM(DicomTag.TimeOfSecondaryCapture, DateTime.Now), Sequence.DupFlag.KEEP);
-            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceManufacturer, "Pririren Corporation"), Sequence.DupFlag.KEEP);
-            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceSoftwareVersions, LorbeRio.Common.Lib.Global.ImplementationVersionName), Sequence.DupFlag.KEEP);
+            conversion.Add(new DA(DicomTag.AcquisitionDate, DateTime.Now.Date), Sequence.DupFlag.Ignore);
+            conversion.Add(new DA(DicomTag.ContentDate, DateTime.Now.Date), Sequence.DupFlag.Ignore);
+            conversion.Add(new DA(DicomTag.DateOfSecondaryCapture, DateTime.Now.Date), Sequence.DupFlag.Ignore);
+            conversion.Add(new TM(DicomTag.TimeOfSecondaryCapture, DateTime.Now), Sequence.DupFlag.Ignore);
+            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceManufacturer, "Pririren Corporation"), Sequence.DupFlag.Ignore);
+            conversion.Add(new LO(DicomTag.SecondaryCaptureDeviceSoftwareVersions, LorbeRio.Common.Lib.Global.ImplementationVersionName), Sequence.DupFlag.Ignore);
             return conversion;
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.MetaHeader;
 using LorbeRio.Common.Lib.Misc;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.Lib.IOD;
@@ -61,7 +60,7 @@ namespace Reviewer.Common.IHE
 		/// <summary>
 		/// Sends the final state as an update to the existing record. The Mandatory flags set below
 		/// decide which attributes are carried in this message. Patient, relationship, start time
-		/// and station attributes are marked NotAllowed, because they were already sent with the
+		/// and station attributes are marked DontSend, because they were already sent with the
 		/// create message and only the end state, end time, codes and series list are reported
 		/// here.
 		/// </summary>
@@ -76,41 +75,41 @@ namespace Reviewer.Common.IHE
 				PerformedProcedureStepInformationModule.Set_PerformedProcedureStepEndDate(new DicomDateTime(dt));
 				PerformedProcedureStepInformationModule.Set_PerformedProcedureStepEndTime(new DicomDateTime(dt));
 				CPerformedProcedureStepRelationshipModule relationshipModule = PerformedProcedureStepRelationshipModule;
-				relationshipModule.ScheduledStepAttributesSequence.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.PatientsName.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.PatientID.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.PatientsBirthDate.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.PatientsSex.Mandatory = Mandatories.NotAllowed;
-				relationshipModule.ReferencedPatientSequence.Mandatory = Mandatories.NotAllowed;
+				relationshipModule.ScheduledStepAttributesSequence.Mandatory = Mandatories.DontSend;
+				relationshipModule.PatientsName.Mandatory = Mandatories.DontSend;
+				relationshipModule.PatientID.Mandatory = Mandatories.DontSend;
+				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.DontSend;
+				relationshipModule.PatientsBirthDate.Mandatory = Mandatories.DontSend;
+				relationshipModule.PatientsSex.Mandatory = Mandatories.DontSend;
+				relationshipModule.ReferencedPatientSequence.Mandatory = Mandatories.DontSend;
 				CPerformedProcedureStepInformationModule infoModule = PerformedProcedureStepInformationModule;
-				infoModule.PerformedProcedureStepID.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedStationAETitle.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedStationName.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedLocation.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedProcedureStepStartDate.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedProcedureStepStartTime.Mandatory = Mandatories.NotAllowed;
-				infoModule.PerformedProcedureStepStatus.Mandatory = Mandatories.Mandatory;
-				infoModule.PerformedProcedureStepDescription.Mandatory = Mandatories.Required;
-				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.Mandatory;
-				infoModule.ProcedureCodeSequence.Mandatory = Mandatories.Mandatory;
-				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.Mandatory;
-				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.Mandatory;
-				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Mandatory;
+				infoModule.PerformedProcedureStepID.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedStationAETitle.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedStationName.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedLocation.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedProcedureStepStartDate.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedProcedureStepStartTime.Mandatory = Mandatories.DontSend;
+				infoModule.PerformedProcedureStepStatus.Mandatory = Mandatories.Req;
+				infoModule.PerformedProcedureStepDescription.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.Req;
+				infoModule.ProcedureCodeSequence.Mandatory = Mandatories.Req;
+				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.Req;
+				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.Req;
+				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Req;
 				infoModule.PerformedProcedureStepDiscontinuationReasonCodeSequence.Mandatory = Mandatories.Optional;
 				// Only the flags of the reason item are set here. Its code values are filled by
 				// SendDiscontinued before this routine runs, and for a completed step it stays
 				// without values.
 				PerformedProcedureStepInformation.PerformedProcedureStepDiscontinuationReasonCodeSequence.Item reasonItem = infoModule.GetAppend_PerformedProcedureStepDiscontinuationReasonCodeSequence();
-				reasonItem.CodeValue.Mandatory = Mandatories.Required;
-				reasonItem.CodingSchemeDesignator.Mandatory = Mandatories.Required;
-				reasonItem.CodingSchemeVersion.Mandatory = Mandatories.Required;
-				reasonItem.CodeMeaning.Mandatory = Mandatories.Required;
+				reasonItem.CodeValue.Mandatory = Mandatories.ReqEmpty;
+				reasonItem.CodingSchemeDesignator.Mandatory = Mandatories.ReqEmpty;
+				reasonItem.CodingSchemeVersion.Mandatory = Mandatories.ReqEmpty;
+				reasonItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
 				CImageAcquisitionResultsModule imageModule = ImageAcquisitionResultsModule;
-				imageModule.Modality.Mandatory = Mandatories.NotAllowed;
-				imageModule.StudyID.Mandatory = Mandatories.NotAllowed;
-				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.Mandatory;
-				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.Mandatory;
+				imageModule.Modality.Mandatory = Mandatories.DontSend;
+				imageModule.StudyID.Mandatory = Mandatories.DontSend;
+				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.Req;
+				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.Req;
 				GetMessageId();
 				// A null UID means SendInProgress was never called on this instance, so a fresh
 				// UID is made and the update will not refer to any record created earlier.
@@ -171,59 +170,59 @@ namespace Reviewer.Common.IHE
 				PerformedProcedureStepRelationship.ScheduledStepAttributesSequence.ReferencedStudySequence.Item studyItem = attributesItem.GetAppend_ReferencedStudySequence();
 				studyItem.ReferencedSOPClassUID.Mandatory = Mandatories.Optional;
 				studyItem.ReferencedSOPInstanceUID.Mandatory = Mandatories.Optional;
-				attributesItem.AccessionNumber.Mandatory = Mandatories.Required;
-				attributesItem.PlacerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Mandatory;
-				attributesItem.FillerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Mandatory;
-				attributesItem.RequestedProcedureID.Mandatory = Mandatories.Required;
-				attributesItem.RequestedProcedureCodeSequence.Mandatory = Mandatories.Mandatory;
-				attributesItem.RequestedProcedureDescription.Mandatory = Mandatories.Required;
-				attributesItem.ScheduledProcedureStepID.Mandatory = Mandatories.Required;
-				attributesItem.ScheduledProcedureStepDescription.Mandatory = Mandatories.Required;
+				attributesItem.AccessionNumber.Mandatory = Mandatories.ReqEmpty;
+				attributesItem.PlacerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Req;
+				attributesItem.FillerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Req;
+				attributesItem.RequestedProcedureID.Mandatory = Mandatories.ReqEmpty;
+				attributesItem.RequestedProcedureCodeSequence.Mandatory = Mandatories.Req;
+				attributesItem.RequestedProcedureDescription.Mandatory = Mandatories.ReqEmpty;
+				attributesItem.ScheduledProcedureStepID.Mandatory = Mandatories.ReqEmpty;
+				attributesItem.ScheduledProcedureStepDescription.Mandatory = Mandatories.ReqEmpty;
 				attributesItem.ScheduledProtocolCodeSequence.Mandatory = Mandatories.Optional;
 				PerformedProcedureStepRelationship.ScheduledStepAttributesSequence.RequestedProcedureCodeSequence.Item codeItem = attributesItem.GetAppend_RequestedProcedureCodeSequence();
-				codeItem.CodeValue.Mandatory = Mandatories.Required;
-				codeItem.CodingSchemeDesignator.Mandatory = Mandatories.Required;
-				codeItem.CodingSchemeVersion.Mandatory = Mandatories.Required;
-				codeItem.CodeMeaning.Mandatory = Mandatories.Required;
-				relationshipModule.PatientsName.Mandatory = Mandatories.Required;
-				relationshipModule.PatientID.Mandatory = Mandatories.Required;
-				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.Mandatory;
-				relationshipModule.PatientsBirthDate.Mandatory = Mandatories.Required;
-				relationshipModule.PatientsSex.Mandatory = Mandatories.Required;
+				codeItem.CodeValue.Mandatory = Mandatories.ReqEmpty;
+				codeItem.CodingSchemeDesignator.Mandatory = Mandatories.ReqEmpty;
+				codeItem.CodingSchemeVersion.Mandatory = Mandatories.ReqEmpty;
+				codeItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
+				relationshipModule.PatientsName.Mandatory = Mandatories.ReqEmpty;
+				relationshipModule.PatientID.Mandatory = Mandatories.ReqEmpty;
+				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.Req;
+				relationshipModule.PatientsBirthDate.Mandatory = Mandatories.ReqEmpty;
+				relationshipModule.PatientsSex.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.ReferencedPatientSequence.Mandatory = Mandatories.Optional;
 				PerformedProcedureStepRelationship.ReferencedPatientSequence.Item patientItem = relationshipModule.GetAppend_ReferencedPatientSequence();
-				patientItem.ReferencedSOPClassUID.Mandatory = Mandatories.Required;
-				patientItem.ReferencedSOPInstanceUID.Mandatory = Mandatories.Required;
+				patientItem.ReferencedSOPClassUID.Mandatory = Mandatories.ReqEmpty;
+				patientItem.ReferencedSOPInstanceUID.Mandatory = Mandatories.ReqEmpty;
 				CPerformedProcedureStepInformationModule infoModule = PerformedProcedureStepInformationModule;
 				infoModule.PerformedProcedureStepID.Mandatory = Mandatories.Optional;
 				infoModule.PerformedStationAETitle.Mandatory = Mandatories.Optional;
-				infoModule.PerformedStationName.Mandatory = Mandatories.Required;
-				infoModule.PerformedLocation.Mandatory = Mandatories.Required;
+				infoModule.PerformedStationName.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedLocation.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepStartDate.Mandatory = Mandatories.Optional;
 				infoModule.PerformedProcedureStepStartTime.Mandatory = Mandatories.Optional;
 				infoModule.PerformedProcedureStepStatus.Mandatory = Mandatories.Optional;
-				infoModule.PerformedProcedureStepDescription.Mandatory = Mandatories.Required;
-				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.Required;
+				infoModule.PerformedProcedureStepDescription.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.ReqEmpty;
 				infoModule.ProcedureCodeSequence.Mandatory = Mandatories.Optional;
 				PerformedProcedureStepInformation.ProcedureCodeSequence.Item procedureItem = infoModule.GetAppend_ProcedureCodeSequence();
-				procedureItem.CodeValue.Mandatory = Mandatories.Required;
-				procedureItem.CodingSchemeDesignator.Mandatory = Mandatories.Required;
-				procedureItem.CodingSchemeVersion.Mandatory = Mandatories.Required;
-				procedureItem.CodeMeaning.Mandatory = Mandatories.Required;
-				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.Required;
-				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.Required;
-				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Mandatory;
+				procedureItem.CodeValue.Mandatory = Mandatories.ReqEmpty;
+				procedureItem.CodingSchemeDesignator.Mandatory = Mandatories.ReqEmpty;
+				procedureItem.CodingSchemeVersion.Mandatory = Mandatories.ReqEmpty;
+				procedureItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.ReqEmpty;
+				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Req;
 				infoModule.PerformedProcedureStepDiscontinuationReasonCodeSequence.Mandatory = Mandatories.Optional;
 				PerformedProcedureStepInformation.PerformedProcedureStepDiscontinuationReasonCodeSequence.Item discontinuationItem = infoModule.GetAppend_PerformedProcedureStepDiscontinuationReasonCodeSequence();
-				discontinuationItem.CodeValue.Mandatory = Mandatories.Required;
-				discontinuationItem.CodingSchemeDesignator.Mandatory = Mandatories.Required;
-				discontinuationItem.CodingSchemeVersion.Mandatory = Mandatories.Required;
-				discontinuationItem.CodeMeaning.Mandatory = Mandatories.Required;
+				discontinuationItem.CodeValue.Mandatory = Mandatories.ReqEmpty;
+				discontinuationItem.CodingSchemeDesignator.Mandatory = Mandatories.ReqEmpty;
+				discontinuationItem.CodingSchemeVersion.Mandatory = Mandatories.ReqEmpty;
+				discontinuationItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
 				CImageAcquisitionResultsModule imageModule = ImageAcquisitionResultsModule;
 				imageModule.Modality.Mandatory = Mandatories.Optional;
-				imageModule.StudyID.Mandatory = Mandatories.Required;
-				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.Required;
-				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.Required;
+				imageModule.StudyID.Mandatory = Mandatories.ReqEmpty;
+				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.ReqEmpty;
+				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.ReqEmpty;
 				GetMessageId();
 				if (m_SOPInstanceUID == null)
 				{

@@ -178,7 +178,7 @@ namespace Reviewer.Common.IHE
 						{
 							// The FileStream above is held open with read sharing while the file
 							// is read again by path.
-							item = new DicomFile() { FileType = default(DicomFile.FileTypes) }.ReadDicomFile(filename, DicomReadMode.PHIOFF);
+							item = new DicomFile() { FileType = default(DicomFile.FileTypes) }.ReadDicomFile(filename, DicomReadMode.Normal);
 						}
 
 						// Process

@@ -34,8 +34,15 @@ namespace Reviewer.Common.IO
             drivesToIgnoreForUsbCheck = new List<string>();
             // Must run before LoadUSBDriveEvents, which reads the drivesToIgnoreForUsbCheck list
             // filled here. Swapping them would put optical and floppy letters into the USB query.
-            LoadOpticalDriveEvents();
-            LoadUSBDriveEvents();
+            try
+            {
+                LoadOpticalDriveEvents();
+                LoadUSBDriveEvents();
+            }
+            catch (NotImplementedException)
+            {
+                // No WMI on this platform (Mono): no drive events are watched.
+            }
         }
 
         ~WMIVolumeWatcher()

@@ -10,7 +10,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
 
-using Reviewer.Common.Config;
 using Reviewer.Common.Activation;
 using System.Xml;
 using LorbeRio.Common.Lib.DataElement;
@@ -333,7 +332,7 @@ namespace Reviewer.Common.Utility
             OptionValue seOption = OptionValue.Unchanged;
             bool activate = false;
             bool setEdition = false;
-            LorbeRio.Common.Lib.DataElement.ApplicationType edition = 0;
+            uint edition = 0;
             // For network-deployed launches, the study lookups come from the activation URL. Those
             // keys are matched case-sensitively. A missing VertexStudyUids gives an empty array,
             // not null.
@@ -453,7 +452,7 @@ namespace Reviewer.Common.Utility
                 Trace.WriteLine(String.Format("AppInfo() Simulating Running from CD {0}", ForceRunFromCD));
                 _isRunningFromCD = true;
                 LoadLicenseFile();
-                ActivationManager.WriteInitialInstallationInformation(ApplicationType.CD);
+                ActivationManager.WriteInitialInstallationInformation(ActivationCodes.CDEditionCode);
             }
             else
             {

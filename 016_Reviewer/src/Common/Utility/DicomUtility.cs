@@ -170,7 +170,7 @@ namespace Reviewer.Common.Utility
                     if (password != null)
                     {
                         file.Password = password;
-                        file.FileType = DicomFile.FileTypes.Protected_DICOM_File;
+                        file.FileType = DicomFile.FileTypes.EncryptedPart10;
                     }
 
                     // The media storage UIDs in the meta header are copied from the first SOP
@@ -276,7 +276,7 @@ namespace Reviewer.Common.Utility
             return ret;
         }
 
-        public bool GetSequenceFromPart10File(string path, out Sequence message, out Sequence header, DicomReadMode readMode)
+        public bool GetSequenceFromPart10File(string path, out Sequence message, out Sequence header, DicomReadMode readMode = DicomReadMode.Normal)
         {
             message = null;
             header = null;
@@ -308,11 +308,11 @@ namespace Reviewer.Common.Utility
                     }
 
                     // Demo pairing runs only for a ".demo" extension (case-sensitive), only with
-                    // the licence feature, and never for meta-information-only reads, which need
+                    // the licence feature, and never for reads that skip the pixel data, which need
                     // no pixels.
                     if (Path.GetExtension(path) == ".demo" 
                         && ActivationManager.Activation.HasFeature(Feature.ReadAmicasDisc) 
-                        && readMode != DicomReadMode.MetaInformationOnly)
+                        && readMode != DicomReadMode.IgnorePixelData)
                     {
                         string rootName = Path.GetFileNameWithoutExtension(path);
                         // Pairs the demo file with its image data: any other file in the same

@@ -1,4 +1,3 @@
-using Reviewer.Common.Config;
 
 using System.Xml;
 using System.IO;

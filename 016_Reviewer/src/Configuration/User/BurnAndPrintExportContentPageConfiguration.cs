@@ -42,7 +42,7 @@ namespace Reviewer.Configuration.User
         {
             this.LabelFilePath = string.Empty;
             // A new configuration defaults to a CD-R disc without XDS documents.
-            this.DiscType = DiscType.CDR;
+            this.DiscType = DiscType.CD_R;
             this.DisplayApplicationName = string.Empty;
             this.IncludeXdsDocs = false;
         }

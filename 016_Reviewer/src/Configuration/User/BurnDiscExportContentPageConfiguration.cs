@@ -49,7 +49,7 @@ namespace Reviewer.Configuration.User
         /// </summary>
         public BurnDiscExportContentPageConfiguration()
         {
-            this.DiscType = DiscType.CDR;
+            this.DiscType = DiscType.CD_R;
             this.DisplayApplicationName = string.Empty;
             this.IncludeXdsDocs = false;
         }

@@ -35,13 +35,13 @@ namespace Reviewer.Configuration.User
         }
 
         /// <summary>
-        /// Defaults: left scrolls, right windows, middle pans.
+        /// Defaults: left navigates (scrolls), right window-levels, middle moves (pans).
         /// </summary>
         public MouseConfiguration()
         {
-            _leftMouse = MouseButtonFunction.Scroll;
-            _rightMouse = MouseButtonFunction.Window;
-            _middleMouse = MouseButtonFunction.Pan;
+            _leftMouse = MouseButtonFunction.Navigate;
+            _rightMouse = MouseButtonFunction.WindowLevel;
+            _middleMouse = MouseButtonFunction.Move;
         }
 
         #region Override flavors of equals and == operator

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Reviewer.Common.Activation;
 using Reviewer.Common.Diagnostics;
-using Reviewer.Common.DicomUtilities;
 using Reviewer.Common.Utility;
 
 namespace Reviewer.Configuration.User

@@ -90,7 +90,7 @@ namespace Pririren.PHI.Dicom
                                 DicomUtility du = new DicomUtility();
                                 LorbeRio.Common.Lib.DataElement.Sequence ds = null;
                                 LorbeRio.Common.Lib.DataElement.Sequence fmi = null;
-                                du.GetSequenceFromPart10File(ins.AssociatedFile, out ds,  out fmi, DicomReadMode.OnlyDataSetSequence);
+                                du.GetSequenceFromPart10File(ins.AssociatedFile, out ds,  out fmi, DicomReadMode.Normal);
                                 ins.Sequence = ds;
                             }
                             sr.Instances.Add(ins);

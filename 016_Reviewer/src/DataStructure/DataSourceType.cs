@@ -1,0 +1,15 @@
+namespace Reviewer.DataStructure
+{
+    /// <summary>
+    /// Where the studies being worked on came from.
+    /// </summary>
+    public enum DataSourceType
+    {
+        DatabaseDataSource,
+        Dicomize,
+        Disc,
+        Directory,
+        CDRom,
+        RemovableDrive
+    }
+}
