@@ -185,3 +185,143 @@ void GetSystemInfo(SystemInfo *info)
     info->processorLevel = 0;
     info->processorRevision = 0;
 }
+
+/* 016 Pririren.Ini.IniFile reads and writes INI files (the disc publisher's status and job
+   files) through the profile API. The file is read whole; sections and keys match without
+   regard to case and around blanks, as on Windows. */
+#include <ctype.h>
+#include <stdio.h>
+#include <string.h>
+#include <strings.h>
+
+static char *ReadWholeFile(const char *fileName)
+{
+    FILE *file = fopen(fileName, "rb");
+    char *text;
+    long length;
+
+    if (file == NULL)
+        return NULL;
+    fseek(file, 0, SEEK_END);
+    length = ftell(file);
+    fseek(file, 0, SEEK_SET);
+    text = malloc(length + 1);
+    length = (long)fread(text, 1, length, file);
+    text[length] = 0;
+    fclose(file);
+    return text;
+}
+
+/* Trims the blanks around [start, end) and compares the rest with name. */
+static int SameName(const char *start, const char *end, const char *name)
+{
+    while (start < end && isspace((unsigned char)*start)) start++;
+    while (end > start && isspace((unsigned char)end[-1])) end--;
+    return (size_t)(end - start) == strlen(name) && strncasecmp(start, name, end - start) == 0;
+}
+
+/* Finds the line of key in section and frames it in [*lineStart, *lineEnd); *sectionEnd is
+   where the section's last line ends (where a new key goes). Returns 0 when there is no such
+   section. */
+static int FindKey(const char *text, const char *section, const char *key, const char **lineStart, const char **lineEnd, const char **sectionEnd)
+{
+    const char *line = text;
+    int inSection = 0, found = 0;
+
+    *lineStart = *lineEnd = NULL;
+    while (*line)
+    {
+        const char *end = strchr(line, '\n');
+        const char *next = end ? end + 1 : line + strlen(line);
+        const char *p = line;
+
+        if (!end) end = next;
+        while (p < end && isspace((unsigned char)*p)) p++;
+        if (*p == '[')
+        {
+            const char *close = memchr(p, ']', end - p);
+            if (inSection)
+                return 1;
+            inSection = close && SameName(p + 1, close, section);
+            if (inSection)
+            {
+                found = 1;
+                *sectionEnd = next;
+            }
+        }
+        else if (inSection && p < end)
+        {
+            const char *equals = memchr(p, '=', end - p);
+            if (equals && *lineStart == NULL && SameName(p, equals, key))
+            {
+                *lineStart = line;
+                *lineEnd = next;
+            }
+            *sectionEnd = next;
+        }
+        line = next;
+    }
+    return found;
+}
+
+int GetPrivateProfileString(const char *section, const char *key, const char *def, char *returned, int size, const char *fileName)
+{
+    char *text = ReadWholeFile(fileName);
+    const char *lineStart, *lineEnd, *sectionEnd = NULL, *value;
+    size_t length;
+
+    value = def ? def : "";
+    length = strlen(value);
+    if (text && FindKey(text, section, key, &lineStart, &lineEnd, &sectionEnd) && lineStart)
+    {
+        value = strchr(lineStart, '=') + 1;
+        while (value < lineEnd && isspace((unsigned char)*value)) value++;
+        length = lineEnd - value;
+        while (length > 0 && isspace((unsigned char)value[length - 1])) length--;
+    }
+    if (size <= 0)
+        length = 0;
+    else if (length > (size_t)size - 1)
+        length = size - 1;
+    if (size > 0)
+    {
+        memcpy(returned, value, length);
+        returned[length] = 0;
+    }
+    free(text);
+    return (int)length;
+}
+
+/* Replaces the key's line, or adds it at the end of its section, or adds the section at the
+   end of the file (which is created when missing). */
+int64_t WritePrivateProfileString(const char *section, const char *key, const char *value, const char *fileName)
+{
+    char *text = ReadWholeFile(fileName);
+    const char *lineStart, *lineEnd, *sectionEnd = NULL, *head, *tail;
+    FILE *file;
+    int found;
+
+    if (text == NULL)
+        text = calloc(1, 1);
+    found = FindKey(text, section, key, &lineStart, &lineEnd, &sectionEnd);
+    if (lineStart == NULL)
+        lineStart = lineEnd = found ? sectionEnd : text + strlen(text);
+    head = lineStart;
+    tail = lineEnd;
+    file = fopen(fileName, "wb");
+    if (file == NULL)
+    {
+        free(text);
+        return 0;
+    }
+    fwrite(text, 1, head - text, file);
+    if (!found)
+        fprintf(file, "%s[%s]\n", (head > text && head[-1] != '\n') ? "\n" : "", section);
+    else if (head > text && head[-1] != '\n')
+        fputc('\n', file);
+    fprintf(file, "%s=%s\n", key, value);
+    fputs(tail, file);
+    fclose(file);
+    free(text);
+    return 1;
+}
