@@ -24,54 +24,89 @@ namespace Reviewer.Tests
     /// <summary>
     /// Behind the licence check as the program passes it: a trial (not activated) installation
     /// record of the Administrator edition, installed today, set once through
-    /// ActivationManager.SetProductInfo. The per-user settings go to a temporary folder; the
-    /// application settings folder is removed at the end if the tests made it.
+    /// ActivationManager.SetProductInfo. The per-user settings go to a temporary folder; at the
+    /// end the application settings folder is removed if the tests made it.
     /// </summary>
-    internal static class Part016Trial
+    public class Part016Trial : IDisposable
     {
         private static bool s_Started;
+        private static string s_UserDir;
+        private static readonly List<string> s_Made = new List<string>();
+
+        public Part016Trial()
+        {
+            Start();
+        }
 
         public static void Start()
         {
             if (s_Started)
                 return;
-            Part004StreamsTests.StartStreams();
-            string userDir = Path.Combine(Path.GetTempPath(), "part016-user-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", userDir);
+            // What the tests may make in the application settings folder (Mono's common
+            // application data is /usr/share), innermost first.
             string settings = ConfigurationManager.GetApplicationSettingsPath();
-            bool made = !Directory.Exists(settings);
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            foreach (string path in new[] { Path.Combine(settings, "Reviewer.Oem.config"), Path.Combine(settings, "OverlayTag"), Path.Combine(settings, "Data"), settings, Path.GetDirectoryName(settings) })
             {
-                try { Directory.Delete(userDir, true); } catch { }
-                if (made) try { Directory.Delete(settings, true); } catch { }
-            };
-            SetTrial(ActivationCodes.ProductCode, ActivationCodes.AdministratorEditionCode, DateTime.Now);
+                if (!File.Exists(path) && !Directory.Exists(path))
+                    s_Made.Add(path);
+            }
+            s_UserDir = Path.Combine(Path.GetTempPath(), "part016-user-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", s_UserDir);
+            Part004StreamsTests.StartStreams();
+            SetTrial(ActivationCodes.AdministratorEditionCode, DateTime.Now);
             Directory.CreateDirectory(settings);
             s_Started = true;
         }
 
         /// <summary>
-        /// A record of the product and edition, with no option (not activated), installed on
-        /// the date. The licence file that SetProductInfo writes it to cannot be written here (the
-        /// program's key is a placeholder), so it stays in memory only and none is left behind.
+        /// Removes what the tests made; folders only when nothing else has been put in them.
         /// </summary>
-        public static void SetTrial(uint product, uint edition, DateTime installed)
+        public void Dispose()
         {
-            InstallationInfo info = new InstallationInfo();
+            if (Directory.Exists(s_UserDir))
+                Directory.Delete(s_UserDir, true);
+            foreach (string path in s_Made)
+            {
+                try
+                {
+                    if (File.Exists(path))
+                        File.Delete(path);
+                    else if (Directory.Exists(path))
+                        Directory.Delete(path);
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// A new installation record of this machine (as the installer makes it) for the edition,
+        /// with no option (not activated), installed on the date. The licence file that
+        /// SetProductInfo writes it to cannot be written here (the RSA key of RSACrypt is a
+        /// placeholder), so it stays in memory only and none is left behind.
+        /// </summary>
+        public static void SetTrial(uint edition, DateTime installed)
+        {
+            InstallationInfo info = InstallationInfo.CreateNew();
             info.SetInstallDate(installed);
-            info.SetProductCode((product << 28) | (edition << 20));
-            Assert.ThrowsAny<Exception>(() => ActivationManager.SetProductInfo(info));
+            info.SetProductCode((ActivationCodes.ProductCode << 28) | (edition << 20));
+            SetRecord(info);
+        }
+
+        public static void SetRecord(InstallationInfo info)
+        {
+            Assert.Throws<FormatException>(() => ActivationManager.SetProductInfo(info));
         }
     }
 
     [Collection("LogMsg")]
-    public class Part016CommonTests : IDisposable
+    public class Part016CommonTests : IClassFixture<Part016Trial>, IDisposable
     {
         private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "part016-" + Guid.NewGuid().ToString("N"));
 
         public Part016CommonTests()
         {
-            Part016Trial.Start();
             Directory.CreateDirectory(m_Dir);
         }
 
@@ -84,25 +119,31 @@ namespace Reviewer.Tests
 
         /// <summary>
         /// Runs in an application domain of its own, so that it starts with no installation record:
-        /// what Program.doActivation and the nag form check, for the record the scenario sets.
+        /// what Program.doActivation and the nag form check (a valid record of this machine and
+        /// product, a trial not past its days), for the record the scenario sets.
         /// </summary>
         private static void CheckLicence()
         {
             switch ((string)AppDomain.CurrentDomain.GetData("scenario"))
             {
                 case "foreign":
-                    Part016Trial.SetTrial(0xB, ActivationCodes.AdministratorEditionCode, DateTime.Now);
+                    // A trial record of another machine: its installation id is not this one's.
+                    byte[] bytes = InstallationInfo.CreateNew().GetBytes();
+                    bytes[4] ^= 0xFF;
+                    InstallationInfo other = new InstallationInfo();
+                    other.ReadBytes(bytes);
+                    other.SetProductCode((ActivationCodes.ProductCode << 28) | (ActivationCodes.AdministratorEditionCode << 20));
+                    Part016Trial.SetRecord(other);
                     break;
                 case "expired":
-                    Part016Trial.SetTrial(ActivationCodes.ProductCode, ActivationCodes.CDEditionCode, DateTime.Now.AddDays(-31));
+                    Part016Trial.SetTrial(ActivationCodes.AdministratorEditionCode, DateTime.Now.AddDays(-31));
                     break;
                 case "fresh":
-                    Part016Trial.SetTrial(ActivationCodes.ProductCode, ActivationCodes.CDEditionCode, DateTime.Now);
+                    Part016Trial.SetTrial(ActivationCodes.AdministratorEditionCode, DateTime.Now);
                     break;
             }
             InstallationInfo info = ActivationManager.GetProductInfo();
-            bool accepted = info != null && info.IsValid() && !ActivationManager.Activation.IsActivated() &&
-                !ActivationManager.Activation.IsTrialExpired(info.GetInstallDate());
+            bool accepted = info != null && info.IsValid() && !ActivationManager.Activation.IsTrialExpired(info.GetInstallDate());
             AppDomain.CurrentDomain.SetData("accepted", accepted);
             AppDomain.CurrentDomain.SetData("record", File.Exists(AppInfo.LicenseFilePath));
         }
@@ -411,11 +452,11 @@ namespace Reviewer.Tests
         }
 
         /// <summary>
-        /// A one-page PDF (200 by 100 points) with a line of text.
+        /// A one-page PDF (100 by 200 points) with a line of text.
         /// </summary>
         private const string Pdf = "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n" +
             "2 0 obj<</Type/Pages/Kids[3 0 R]/Count 1>>endobj\n" +
-            "3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 200 100]/Contents 4 0 R/Resources<</Font<</F1 5 0 R>>>>>>endobj\n" +
+            "3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 100 200]/Contents 4 0 R/Resources<</Font<</F1 5 0 R>>>>>>endobj\n" +
             "4 0 obj<</Length 44>>stream\nBT /F1 18 Tf 20 40 Td (Report text) Tj ET\nendstream endobj\n" +
             "5 0 obj<</Type/Font/Subtype/Type1/BaseFont/Helvetica>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF\n";
 

@@ -245,18 +245,24 @@ namespace Reviewer.Common.Activation
 		private static string readBiosSerialNumber()
 		{
 			string theQuery = "SELECT * FROM Win32_BIOS";
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", theQuery);
-
-			foreach (ManagementObject queryObj in searcher.Get())
+			try
 			{
-				try
+				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", theQuery);
+				foreach (ManagementObject queryObj in searcher.Get())
 				{
-					return queryObj.GetPropertyValue("SerialNumber").ToString();
+					try
+					{
+						return queryObj.GetPropertyValue("SerialNumber").ToString();
 
+					}
+					catch
+					{
+					}
 				}
-				catch
-				{
-				}
+			}
+			catch (NotImplementedException)
+			{
+				// No WMI on this platform (Mono): no BIOS answers, as when it has no serial number.
 			}
 
 			return "Unknown";

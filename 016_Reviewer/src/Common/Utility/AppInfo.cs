@@ -140,7 +140,7 @@ namespace Reviewer.Common.Utility
                 // ClickOnce installs keep the licence beside the deployed files. Other installs
                 // keep it in the application settings folder.
                 if ((AppDomain.CurrentDomain.ActivationContext != null)
-                     && ApplicationDeployment.IsNetworkDeployed)
+                     && isNetworkDeployed())
                 {
                     licFileDir = AppDomain.CurrentDomain.BaseDirectory;
                 }
@@ -336,7 +336,7 @@ namespace Reviewer.Common.Utility
             // For network-deployed launches, the study lookups come from the activation URL. Those
             // keys are matched case-sensitively. A missing VertexStudyUids gives an empty array,
             // not null.
-            if (ApplicationDeployment.IsNetworkDeployed && !skipClickOnceParsing)
+            if (isNetworkDeployed() && !skipClickOnceParsing)
             {
                 // Check if url has query string parameters
                 IDictionary<string, string> parameters = GetQueryStringParameters();
@@ -566,6 +566,28 @@ namespace Reviewer.Common.Utility
                 Directory.CreateDirectory(targetDir);
             }
             return targetDir;
+        }
+
+        /// <summary>
+        /// ClickOnce (System.Deployment) does not exist under Mono, where its type fails to load
+        /// when the method naming it is compiled: nothing counts as network deployed there.
+        /// </summary>
+        private static bool isNetworkDeployed()
+        {
+            try
+            {
+                return applicationIsNetworkDeployed();
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool applicationIsNetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         /// <summary>
