@@ -35,6 +35,15 @@ namespace Reviewer.Common.Utility
             return element;
         }
 
+        /// <summary>
+        /// The element's values as text (as its ToString writes them); an empty string for a
+        /// missing element, never null.
+        /// </summary>
+        public static string DataElementToStringRepresentation(DataElementBase element)
+        {
+            return element == null ? string.Empty : element.ToString();
+        }
+
         public static string PersonNameToRawString(PersonName personName)
         {
             StringBuilder builder = new StringBuilder();
