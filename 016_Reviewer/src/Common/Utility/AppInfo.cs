@@ -10,7 +10,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
 
-using Reviewer.Common.Config;
 using Reviewer.Common.Activation;
 using System.Xml;
 using LorbeRio.Common.Lib.DataElement;
@@ -141,7 +140,7 @@ namespace Reviewer.Common.Utility
                 // ClickOnce installs keep the licence beside the deployed files. Other installs
                 // keep it in the application settings folder.
                 if ((AppDomain.CurrentDomain.ActivationContext != null)
-                     && ApplicationDeployment.IsNetworkDeployed)
+                     && isNetworkDeployed())
                 {
                     licFileDir = AppDomain.CurrentDomain.BaseDirectory;
                 }
@@ -333,11 +332,11 @@ namespace Reviewer.Common.Utility
             OptionValue seOption = OptionValue.Unchanged;
             bool activate = false;
             bool setEdition = false;
-            LorbeRio.Common.Lib.DataElement.ApplicationType edition = 0;
+            uint edition = 0;
             // For network-deployed launches, the study lookups come from the activation URL. Those
             // keys are matched case-sensitively. A missing VertexStudyUids gives an empty array,
             // not null.
-            if (ApplicationDeployment.IsNetworkDeployed && !skipClickOnceParsing)
+            if (isNetworkDeployed() && !skipClickOnceParsing)
             {
                 // Check if url has query string parameters
                 IDictionary<string, string> parameters = GetQueryStringParameters();
@@ -453,7 +452,7 @@ namespace Reviewer.Common.Utility
                 Trace.WriteLine(String.Format("AppInfo() Simulating Running from CD {0}", ForceRunFromCD));
                 _isRunningFromCD = true;
                 LoadLicenseFile();
-                ActivationManager.WriteInitialInstallationInformation(ApplicationType.CD);
+                ActivationManager.WriteInitialInstallationInformation(ActivationCodes.CDEditionCode);
             }
             else
             {
@@ -567,6 +566,28 @@ namespace Reviewer.Common.Utility
                 Directory.CreateDirectory(targetDir);
             }
             return targetDir;
+        }
+
+        /// <summary>
+        /// ClickOnce (System.Deployment) does not exist under Mono, where its type fails to load
+        /// when the method naming it is compiled: nothing counts as network deployed there.
+        /// </summary>
+        private static bool isNetworkDeployed()
+        {
+            try
+            {
+                return applicationIsNetworkDeployed();
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool applicationIsNetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         /// <summary>
