@@ -383,6 +383,34 @@ namespace Reviewer.Tests
             Assert.Equal(new[] { Study1, Study2 }, Query(store, new QueryParameters()));
         }
 
+        /// <summary>
+        /// The directory explorer's search: every DICOM file below the folder read into its
+        /// study; a folder without DICOMDIR read only through one fails.
+        /// </summary>
+        [Fact]
+        public void FolderIsBrowsedIntoStudies()
+        {
+            string folder = Path.Combine(m_Dir, "disc");
+            Directory.CreateDirectory(Path.Combine(folder, "IMAGES"));
+            File.Move(MakeImage("a", "Doe^Jane", "PID1", Study1, 1, 1, "20240102", "CT"), Path.Combine(folder, "IMAGES", "IM1"));
+            File.Move(MakeImage("b", "Doe^Jane", "PID1", Study1, 1, 2, "20240102", "CT"), Path.Combine(folder, "IM2"));
+            File.WriteAllText(Path.Combine(folder, "README.TXT"), "not an image");
+
+            Reviewer.Common.IO.DICOMDirectoryBrowser browser = new Reviewer.Common.IO.DICOMDirectoryBrowser(folder);
+            List<string> searched = new List<string>();
+            browser.SearchItemChanged += item => searched.Add(Path.GetFileName(item));
+            ReviewerQueryResult result = browser.EndGetStudies(browser.BeginGetStudies(null, null));
+            Assert.True(result.Success, result.ErrorMessage);
+            Assert.Equal(2, Assert.Single(result.Studies).GetNumberOfInstances());
+            Assert.Equal(new[] { "IM1", "IM2", "README.TXT" }, searched.OrderBy(s => s));
+            Assert.Equal(Reviewer.Common.IO.DICOMDirectoryBrowser.DicomDirectoryBrowserState.Idle, browser.State);
+
+            browser.DcmDirReadMode = Reviewer.Common.IO.DicomDirReadMode.UseOnlyDicomDir;
+            result = browser.EndGetStudies(browser.BeginGetStudies(null, null));
+            Assert.False(result.Success);
+            Assert.Empty(result.Studies);
+        }
+
         [Fact]
         public void ObjectWithoutStudyIsNotStored()
         {
