@@ -74,7 +74,7 @@ namespace Aspose.Pdf.Kit
         {
             lock (typeof(DocLib))
             {
-                using (IDocReader reader = DocLib.Instance.GetDocReader(_file, new PageDimensions(width, height)))
+                using (IDocReader reader = DocLib.Instance.GetDocReader(_file, new PageDimensions(Math.Min(width, height), Math.Max(width, height))))
                 using (IPageReader page = reader.GetPageReader(pageIndex))
                 {
                     byte[] bgra = page.GetImage();
