@@ -97,9 +97,9 @@ namespace Reviewer
 
             // The Dicomize entry is added only when one of these features is licensed. Otherwise
             // the list stays empty and nothing is selected.
-            if (ActivationManager.Activation.HasFeature(Feature.Anon) ||
-                ActivationManager.Activation.HasFeature(Feature.RemoveMetadata) ||
-                ActivationManager.Activation.HasFeature(Feature.Dicomize))
+            if (ActivationManager.Activation.HasFeature(Feature.Deidentification) ||
+                ActivationManager.Activation.HasFeature(Feature.Deidentification) ||
+                ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile))
             {
                 createImportImageFileListItem();
             }

@@ -117,11 +117,11 @@ namespace Reviewer
 			{
 				switch ( status )
 				{
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.BadCartridge:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.CartridgeBad:
 						sb.AppendLine( "Bad cartridge" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.CartridgeCleaningInProgress:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.CartridgeCleanInProgress:
 						sb.AppendLine( "Cartrigde cleaning in progress" );
 						break;
 
@@ -133,7 +133,7 @@ namespace Reviewer
 						sb.AppendLine( "Cartride missing" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.DeviceInitialized:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.DeviceIntialized:
 						sb.AppendLine( "Device initialized" );
 						break;
 
@@ -145,7 +145,7 @@ namespace Reviewer
 						sb.AppendLine( "Drive error" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.DriveLocked:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.DriveIsLocked:
 						sb.AppendLine( "Drive locked" );
 						break;
 
@@ -169,15 +169,15 @@ namespace Reviewer
 						sb.AppendLine( "Low ink warning" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.MultiplePrintsFinished:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.MultiplePrintFinished:
 						sb.AppendLine( "Multiple print finished" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.NoDiscInDrive:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.NoDiscMedia:
 						sb.AppendLine( "No DISC in drive" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.NonRecordableMediaInDrive:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.NonRecordableMedia:
 						sb.AppendLine( "Non-recordable media in drive" );
 						break;
 
@@ -193,7 +193,7 @@ namespace Reviewer
 						sb.AppendLine( "Print job in progress" );
 						break;
 
-					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.PrintJobWaiting:
+					case Reviewer.Devices.ElesysDevices.Duet.DuetStatus.PrintJobIsWaiting:
 						sb.AppendLine( "Print job is waiting" );
 						break;
 
@@ -240,7 +240,7 @@ namespace Reviewer
 		private void cleanInkButton_Click( object sender, EventArgs e )
 		{
 			// Cleaning always uses level Two; the panel offers no choice.
-			this.duet.CleanCartridge( Reviewer.Devices.ElesysDevices.Duet.InkCleanLevel.Two );
+			this.duet.CleanCartridge( Reviewer.Devices.ElesysDevices.Duet.InkCleanLevel.Medium );
 		}
 
 		/// <summary>

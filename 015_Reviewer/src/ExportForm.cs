@@ -82,7 +82,7 @@ namespace Reviewer
             updateProgressForm(0, "Creating volume monitor");
             // Duet alone also needs the recorder, since the Duet item checks its drive letter
             // against the recorder's writable devices.
-            if ((ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD) || ActivationManager.Activation.HasFeature(Feature.TransformReportToDuet))
+            if ((ActivationManager.Activation.HasFeature(Feature.ExportDisc) || ActivationManager.Activation.HasFeature(Feature.ExportDuet))
                     && discBurningInactive)
             {
                 updateProgressForm(15, "Preparing disc burner");
@@ -97,50 +97,50 @@ namespace Reviewer
             // starts with DICOM, then DISC, Folder, DUET, SE, Sony, Removable Disk, LifeImage, as
             // far as each is present.
             clearDestinationListView();
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToPacs))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomDevice))
             { 
                 createDicomDestinationListItem();
             }
             updateProgressForm(75, "Populating exporters");
             // discRecorderInitialized is false whenever the recorder was not created, which keeps
             // discRecorder from being used while still null.
-            if ((ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning)) && discRecorderInitialized)
+            if ((ActivationManager.Activation.HasFeature(Feature.ExportDisc) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportPatientCD) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD)) && discRecorderInitialized)
             {
                 createDiscDestinationListItem();
             }
             updateProgressForm(80, "Populating exporters");
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToFolder) || ActivationManager.Activation.HasFeature(Feature.TransformReportToJpegOnFolder))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem) || ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem))
             {
                 createFileSystemDestinationListItem();
             }
             updateProgressForm(85, "Populating exporters");
             // Duet needs both a disc-burning feature and the Duet feature, plus an initialized
             // recorder, because createDuetDestinationListItem walks the recorder's devices.
-            if ((ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
-                && ActivationManager.Activation.HasFeature(Feature.TransformReportToDuet) && discRecorderInitialized)
+            if ((ActivationManager.Activation.HasFeature(Feature.ExportDisc) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportPatientCD) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
+                && ActivationManager.Activation.HasFeature(Feature.ExportDuet) && discRecorderInitialized)
             {
                 createDuetDestinationListItem();
             }
             updateProgressForm(90, "Populating exporters");
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning) ||
-               ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDisc) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportPatientCD) ||
+               ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
             {
-                if (ActivationManager.Activation.HasFeature(Feature.TransformReportToSe))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportSe))
                 {
                     createSeDestinationListItem();
                 }                
             }
             updateProgressForm(92, "Poplulating exporteters");
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD) ||
-                ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning) ||
-               ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDisc) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportPatientCD) ||
+               ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
             {
-                if (ActivationManager.Activation.HasFeature(Feature.TransformReportToSonyUPB))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportSonyUPB))
                 {
                     createSonyDestinationListItem();
                 }
@@ -150,7 +150,7 @@ namespace Reviewer
 
             // LifeImage is offered only when a base URL is configured; an empty or null URL hides
             // it even if licensed.
-            if (ActivationManager.Activation.HasFeature(Feature.TransformReportToLifeImage) && 
+            if (ActivationManager.Activation.HasFeature(Feature.ExportEldetec) && 
                 !string.IsNullOrEmpty(ConfigurationManager.AppConfig.EldetecConfig.BaseUrl))
             {
                 createLifeImageDestinationListItem();
@@ -290,7 +290,7 @@ namespace Reviewer
                 dicomListViewItems.Add(item);
 
                 //export contents to schduled import
-                if (ActivationManager.Activation.HasFeature(Feature.JobServerSettings))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportIrwf))
                 {
                     item = new ListViewItem();
                     item.Text = "Scheduled Import";
@@ -365,7 +365,7 @@ namespace Reviewer
                 destinationListView.Items.Add(item);
 
                 //add dicom cd
-                if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportDisc))
                 {
                     item = new ListViewItem();
                     item.Text = "DICOM DISC";
@@ -375,7 +375,7 @@ namespace Reviewer
                 }
 
                 //add patient cd
-                if (ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportPatientCD))
                 {
                     item = new ListViewItem();
                     item.Text = "Patient CD";
@@ -385,7 +385,7 @@ namespace Reviewer
                 }
 
                 //add my baby CD
-                if (ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
                 {
                     item = new ListViewItem();
                     item.Text = "MyBabyCD";
@@ -411,7 +411,7 @@ namespace Reviewer
             item.Tag = DataDestinationDevice.Folder;
             destinationListView.Items.Add(item);
 
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToFolder))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem))
             {
                 item = new ListViewItem();
                 item.Text = "DICOM Files";
@@ -420,7 +420,7 @@ namespace Reviewer
                 folderListViewItems.Add(item);
             }
 
-            if (ActivationManager.Activation.HasFeature(Feature.TransformReportToJpegOnFolder))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem))
             {
                 item = new ListViewItem();
                 item.Text = "JPEG Files";
@@ -488,7 +488,7 @@ namespace Reviewer
                     item.Tag = DataDestinationDevice.Duet;
                     destinationListView.Items.Add(item);
 
-                    if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD))
+                    if (ActivationManager.Activation.HasFeature(Feature.ExportDisc))
                     {
                         item = new ListViewItem();
                         item.Text = "DICOM DISC";
@@ -497,7 +497,7 @@ namespace Reviewer
                         duetListViewItems.Add(item);
                     }
 
-                    if (ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning))
+                    if (ActivationManager.Activation.HasFeature(Feature.ExportPatientCD))
                     {
                         item = new ListViewItem();
                         item.Text = "Patient CD";
@@ -506,7 +506,7 @@ namespace Reviewer
                         duetListViewItems.Add(item);
                     }
 
-                    if (ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+                    if (ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
                     {
                         item = new ListViewItem();
                         item.Text = "MyBabyCD";
@@ -535,7 +535,7 @@ namespace Reviewer
                 item.Tag = DataDestinationDevice.Se;
                 destinationListView.Items.Add(item);
 
-                if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportDisc))
                 {
                     item = new ListViewItem();
                     item.Text = "DICOM DISC";
@@ -544,7 +544,7 @@ namespace Reviewer
                     seListViewItems.Add(item);
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportPatientCD))
                 {
                     item = new ListViewItem();
                     item.Text = "Patient CD";
@@ -553,7 +553,7 @@ namespace Reviewer
                     seListViewItems.Add(item);
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
                 {
                     item = new ListViewItem();
                     item.Text = "MyBabyCD";
@@ -581,7 +581,7 @@ namespace Reviewer
                 item.Tag = DataDestinationDevice.SonyUPB;
                 destinationListView.Items.Add(item);
 
-                if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToCD))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportDisc))
                 {
                     item = new ListViewItem();
                     item.Text = "DICOM DISC";
@@ -590,7 +590,7 @@ namespace Reviewer
                     sonyListViewItems.Add(item);
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.ReportPatientCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportPatientCD))
                 {
                     item = new ListViewItem();
                     item.Text = "Patient CD";
@@ -599,7 +599,7 @@ namespace Reviewer
                     sonyListViewItems.Add(item);
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.ReportMyBabyCDBurning))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportMyBabyCD))
                 {
                     item = new ListViewItem();
                     item.Text = "MyBabyCD";
@@ -621,8 +621,8 @@ namespace Reviewer
             // remove existing items
             removeRemovableDiskListViewItems();
             
-            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToFolder) ||
-                ActivationManager.Activation.HasFeature(Feature.TransformReportToJpegOnFolder))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem) ||
+                ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem))
             {
                 // check to see if there are any removable disks attached
                 bool removableDiskAttached = false;
@@ -635,7 +635,7 @@ namespace Reviewer
                     if (String.Compare(path, "a", true, System.Threading.Thread.CurrentThread.CurrentCulture) != 0 &&
                         String.Compare(path, "b", true, System.Threading.Thread.CurrentThread.CurrentCulture) != 0 &&
                         drive.DriveType == DriveType.Removable &&
-                        ActivationManager.Activation.HasFeature(Feature.ExportToThumbDrive))
+                        ActivationManager.Activation.HasFeature(Feature.ExportRemovableDicomFileSystem))
                     {
                         removableDiskAttached = true;
                         break;
@@ -655,7 +655,7 @@ namespace Reviewer
                     // The type list is cleared before refilling so repeated volume events do not
                     // stack duplicate DICOM and JPEG entries.
                     removableDiskListViewItems.Clear();
-                    if (ActivationManager.Activation.HasFeature(Feature.ExportDicomToFolder))
+                    if (ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem))
                     {
                         ListViewItem typeItem = new ListViewItem();
                         typeItem.Text = "DICOM Files";
@@ -664,7 +664,7 @@ namespace Reviewer
                         removableDiskListViewItems.Add(typeItem);
                     }
 
-                    if (ActivationManager.Activation.HasFeature(Feature.TransformReportToJpegOnFolder))
+                    if (ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem))
                     {
                         ListViewItem typeItem = new ListViewItem();
                         typeItem.Text = "JPEG Files";

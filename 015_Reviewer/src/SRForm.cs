@@ -15,6 +15,8 @@ using Pririren.Client.Util;
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD.Module;
+using DocumentRelationship = LorbeRio.Common.Lib.IOD.Module.DocumentRelationship;
+using SRDocumentGeneralModule = LorbeRio.Common.Lib.IOD.Module.SRDocumentGeneralModule;
 using LorbeRio.Common.Lib.DataElement;
 
 namespace Reviewer
@@ -123,10 +125,10 @@ namespace Reviewer
         private static string getTitle(Sequence reportSequence)
         {
             string titleString = string.Empty;
-            SQ titleSequence = (SQ)reportSequence.FindElement(DicomTags.ConceptNameCodeSequence);
+            SQ titleSequence = (SQ)reportSequence.FindElement(DicomTag.ConceptNameCodeSequence);
             if (titleSequence.Count > 0)
             {
-                LO ceText = (LO)titleSequence[0].FindElement(DicomTags.CodeMeaning);
+                LO ceText = (LO)titleSequence[0].FindElement(DicomTag.CodeMeaning);
                 if (ceText != null && ceText.Count > 0)
                 {
                     titleString = DicomUtility.DataElementToStringRepresentation(ceText);
@@ -488,7 +490,7 @@ namespace Reviewer
 
             try
             {
-                Sequence seqReport = du.GetSequenceFromPart10File(instance, DicomReadMode.FmiOnly);
+                Sequence seqReport = du.GetSequenceFromPart10File(instance, DicomReadMode.IgnorePixelData);
                 sdgm = new CSRDocumentGeneralModule();
                 sdgm.Read(seqReport);
 
@@ -672,7 +674,7 @@ namespace Reviewer
                     {
                         foreach (Sequence i in sq)
                         {
-                            UI element = (UI)i.FindElement(DicomTags.SOPInstanceUID);
+                            UI element = (UI)i.FindElement(DicomTag.SOPInstanceUID);
                             if (element != null && element.Count > 0)
                             {
                                 uid = element[0];

@@ -71,7 +71,7 @@ namespace Reviewer
 			jobIdValLabel.Text = SonyUPB.SonyUPBStatus.ActiveJobId;
 			// Unknown job states are not logged. A status string equal to the previous one is
 			// skipped, so only changes appear, newest at the top.
-			if( sonyUPB.SonyStatus.CurrentJobStatus != JobStatusEnums.Unknown )
+			if( sonyUPB.SonyStatus.CurrentJobStatus != JobStatusEnums.Invalid )
 			{
 				if( sonyUPB.SonyStatus.CurrentJobStatusStr != lastStatusString )
 				{

@@ -7,7 +7,6 @@ using Reviewer.Common.Activation;
 using Reviewer.Common.Storage;
 using Reviewer.Common.IOD;
 using Reviewer.Controls;
-using Reviewer.DataAccessLayer.Interface;
 using Reviewer.DataStructure;
 using Reviewer.FormInterfaces;
 using LorbeRio.Common.Lib.IOD.Module;
@@ -76,7 +75,7 @@ namespace Reviewer.DicomizeContentPages
                 // one series; otherwise only the import option is stored.
                 if (contentPanel.Controls[0].GetType() == fileNewSeriesContent.GetType() && fileNewSeriesContent.Study.Series.Count > 0)
                 {
-                    if (fileOptionsContent.GetSelectedImportOption() == ImportOption.New)
+                    if (fileOptionsContent.GetSelectedImportOption() == ImportOption.NEW_STUDY)
                     {
                         // Only a repeat of the current head is skipped; the study list is not
                         // otherwise de-duplicated.
@@ -157,7 +156,7 @@ namespace Reviewer.DicomizeContentPages
                 storageSCPComboBox.Visible = true;
                 storageSCPComboBox.Items.Clear();
 
-                if (ActivationManager.Activation.HasFeature(Common.Activation.Feature.Local))
+                if (ActivationManager.Activation.HasFeature(Common.Activation.Feature.LocalStudyExplorer))
                 {
                     storageSCPComboBox.Items.Add(LocalizationHelper.GetString("LocalStudies"));
                 }
@@ -228,14 +227,14 @@ namespace Reviewer.DicomizeContentPages
             {
                 switch (fileOptionsContent.GetSelectedImportOption())
                 {
-                    case ImportOption.New:
+                    case ImportOption.NEW_STUDY:
                         contentPanel.Controls.Clear();
                         contentPanel.Controls.Add(fileNewStudyContent);
                         // Switching the text to or from "Finish" matters: the TextChanged handler
                         // starts TWAIN when it becomes "Finish".
                         nextButton.Text = LocalizationHelper.GetString("Next");
                         break;
-                    case ImportOption.Existing:
+                    case ImportOption.NEW_SERIES_EXISTING_STUDY:
                         fileNewSeriesContent.Study = fileOptionsContent.GetSelectedStudy();
                         contentPanel.Controls.Clear();
                         contentPanel.Controls.Add(fileNewSeriesContent);
@@ -337,12 +336,12 @@ namespace Reviewer.DicomizeContentPages
                 // skips the new study page.
                 switch (fileOptionsContent.GetSelectedImportOption())
                 {
-                    case ImportOption.New:
+                    case ImportOption.NEW_STUDY:
                         contentPanel.Controls.Clear();
                         contentPanel.Controls.Add(fileNewStudyContent);
                         backButton.Visible = true;
                         break;
-                    case ImportOption.Existing:
+                    case ImportOption.NEW_SERIES_EXISTING_STUDY:
                         contentPanel.Controls.Clear();
                         contentPanel.Controls.Add(fileOptionsContent);
                         backButton.Visible = false;

@@ -34,7 +34,7 @@ namespace Reviewer.DicomizeHelpers
                 // The cast throws if the caller is not a DicomizeReviewerInstance.
                 Reviewer.DicomizeHelpers.DicomizeReviewerInstance instance = (Reviewer.DicomizeHelpers.DicomizeReviewerInstance) caller;
                 DicomUtility utility = new DicomUtility();
-                using (Sequence sequence = utility.GetSequenceFromPart10File(instance.DataPath, DicomReadMode.Full))
+                using (Sequence sequence = utility.GetSequenceFromPart10File(instance.DataPath, DicomReadMode.Normal))
                 {
                     CVOILUTModule voiLutModule = new CVOILUTModule();
                     voiLutModule.Read(sequence);

@@ -184,7 +184,7 @@ namespace Reviewer.ExportContentPages
             this.reidentReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.reidentReviewerPanel.Location = new System.Drawing.Point(0, 112);
             this.reidentReviewerPanel.Name = "reidentReviewerPanel";
-            this.reidentReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.Scrub_Data;
+            this.reidentReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.Deidentification;
             this.reidentReviewerPanel.Rotation = 0F;
             this.reidentReviewerPanel.Size = new System.Drawing.Size(300, 95);
             this.reidentReviewerPanel.TabIndex = 1;

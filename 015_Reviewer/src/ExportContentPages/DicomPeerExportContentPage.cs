@@ -79,11 +79,11 @@ namespace Reviewer.ExportContentPages
             // A saved choice is applied only when its button is enabled. Otherwise the earlier
             // state stays: Selected Studies as set in the designer, or All Studies when nothing is
             // selected.
-            if (exportConfig.DicomPeer.StudiesToExport == StudiesToExport.All && this.allStudiesRadioButton.Enabled)
+            if (exportConfig.DicomPeer.StudiesToExport == StudiesToExport.AllStudies && this.allStudiesRadioButton.Enabled)
             {
                 this.allStudiesRadioButton.Checked = true;
             }
-            else if (exportConfig.DicomPeer.StudiesToExport == StudiesToExport.Selected && this.selectedStudiesRadioButton.Enabled)
+            else if (exportConfig.DicomPeer.StudiesToExport == StudiesToExport.SelectedStudies && this.selectedStudiesRadioButton.Enabled)
             {
                 this.selectedStudiesRadioButton.Checked = true;
             }
@@ -97,17 +97,17 @@ namespace Reviewer.ExportContentPages
             }
 
             // Determine which anonymization radio button to check
-            if (exportConfig.DicomPeer.Reidentification == Reidentification.AutoReidentify)
+            if (exportConfig.DicomPeer.Reidentification == Reidentification.Automatic)
             {
                 // If the saved value matches none of these, the designer default of Do Not
                 // Re-Identify stays checked.
                 this.autoAnonRadioButton.Checked = true;
             }
-            else if (exportConfig.DicomPeer.Reidentification == Reidentification.ManualReidentify)
+            else if (exportConfig.DicomPeer.Reidentification == Reidentification.Manual)
             {
                 this.manualAnonRadioButton.Checked = true;
             }
-            else if (exportConfig.DicomPeer.Reidentification == Reidentification.DoNotReidentify)
+            else if (exportConfig.DicomPeer.Reidentification == Reidentification.None)
             {
                 this.noAnonRadioButton.Checked = true;
             }
@@ -166,11 +166,11 @@ namespace Reviewer.ExportContentPages
                 // Determine which studies radio button is checked
                 if (this.allStudiesRadioButton.Checked)
                 {
-                    exportConfig.DicomPeer.StudiesToExport = StudiesToExport.All;
+                    exportConfig.DicomPeer.StudiesToExport = StudiesToExport.AllStudies;
                 }
                 else if (this.selectedStudiesRadioButton.Checked)
                 {
-                    exportConfig.DicomPeer.StudiesToExport = StudiesToExport.Selected;
+                    exportConfig.DicomPeer.StudiesToExport = StudiesToExport.SelectedStudies;
                 }
                 else if (this.selectedSeriesRadioButton.Checked)
                 {
@@ -184,15 +184,15 @@ namespace Reviewer.ExportContentPages
                 // Determine which anonymization radio button is checked
                 if (this.noAnonRadioButton.Checked)
                 {
-                    exportConfig.DicomPeer.Reidentification = Reidentification.DoNotReidentify;
+                    exportConfig.DicomPeer.Reidentification = Reidentification.None;
                 }
                 else if (this.manualAnonRadioButton.Checked)
                 {
-                    exportConfig.DicomPeer.Reidentification = Reidentification.ManualReidentify;
+                    exportConfig.DicomPeer.Reidentification = Reidentification.Manual;
                 }
                 else if (this.autoAnonRadioButton.Checked)
                 {
-                    exportConfig.DicomPeer.Reidentification = Reidentification.AutoReidentify;
+                    exportConfig.DicomPeer.Reidentification = Reidentification.Automatic;
                 }
 
                 // Determine storage peer to send files to
@@ -332,7 +332,7 @@ namespace Reviewer.ExportContentPages
                     {
                         if (first && series.Instances.Count > 0)
                         {
-                            Sequence instanceSequence = dicomUtility.GetSequenceFromPart10File(series.Instances[0], DicomReadMode.AllOverride);
+                            Sequence instanceSequence = dicomUtility.GetSequenceFromPart10File(series.Instances[0], DicomReadMode.Normal);
                             first = false;
 
                             // ReviewerStudy
@@ -358,7 +358,7 @@ namespace Reviewer.ExportContentPages
                     {
                         if (first)
                         {
-                            Sequence instanceSequence = dicomUtility.GetSequenceFromPart10File(instance, DicomReadMode.AllOverride);
+                            Sequence instanceSequence = dicomUtility.GetSequenceFromPart10File(instance, DicomReadMode.Normal);
                             first = false;
 
                             // ReviewerSeries and ReviewerStudy

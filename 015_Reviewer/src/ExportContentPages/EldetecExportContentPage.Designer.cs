@@ -158,7 +158,7 @@ namespace Reviewer.ExportContentPages
             this.reidentReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.reidentReviewerPanel.Location = new System.Drawing.Point(0, 101);
             this.reidentReviewerPanel.Name = "reidentReviewerPanel";
-            this.reidentReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ReIdentification;
+            this.reidentReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.Deidentification;
             this.reidentReviewerPanel.Rotation = 0F;
             this.reidentReviewerPanel.Size = new System.Drawing.Size(300, 85);
             this.reidentReviewerPanel.TabIndex = 16;

@@ -67,7 +67,7 @@ namespace Reviewer.ExportContentPages
                         if (firstFile && ser.Instances.Count > 0)
                         {
                             DicomUtility du = new DicomUtility();
-                            Lib.DataElement.Sequence sq = du.GetSequenceFromPart10File(ser.Instances[0], Lib.DicomStreams.DicomReadMode.EntireStream);
+                            Lib.DataElement.Sequence sq = du.GetSequenceFromPart10File(ser.Instances[0], Lib.DicomStreams.DicomReadMode.Normal);
                             firstFile = false;
                             s.Read(sq);
                             s.Patient = new ReviewerPatient();
@@ -90,7 +90,7 @@ namespace Reviewer.ExportContentPages
                         if (firstFile)
                         {
                             DicomUtility du = new DicomUtility();
-                            Lib.DataElement.Sequence sq = du.GetSequenceFromPart10File(inst, Lib.DicomStreams.DicomReadMode.EntireStream);
+                            Lib.DataElement.Sequence sq = du.GetSequenceFromPart10File(inst, Lib.DicomStreams.DicomReadMode.Normal);
                             firstFile = false;
                             ser.Read(sq);
                             s.Read(sq);
@@ -187,7 +187,7 @@ namespace Reviewer.ExportContentPages
                 exportConfig = ConfigurationManager.UserConfig.ExportConfig;
                 if (this.allStudiesRadioButton.Checked)
                 {
-                    exportConfig.Eldetec.StudiesToExport = StudiesToExport.All;
+                    exportConfig.Eldetec.StudiesToExport = StudiesToExport.AllStudies;
                 }
                 else if (this.selectedStudiesRadioButton.Checked)
                 {
@@ -204,7 +204,7 @@ namespace Reviewer.ExportContentPages
 
                 if (this.noAnonRadioButton.Checked)
                 {
-                    exportConfig.Eldetec.Reidentification = Reidentification.No;
+                    exportConfig.Eldetec.Reidentification = Reidentification.None;
                 }
                 else if (this.manualAnonRadioButton.Checked)
                 {
@@ -269,7 +269,7 @@ namespace Reviewer.ExportContentPages
                 this.selectedInstancesRadioButton.Enabled = false;
             }
 
-            if (this.exportConfig.Eldetec.StudiesToExport == StudiesToExport.All && this.allStudiesRadioButton.Enabled)
+            if (this.exportConfig.Eldetec.StudiesToExport == StudiesToExport.AllStudies && this.allStudiesRadioButton.Enabled)
             {
                 this.allStudiesRadioButton.Checked = true;
             }
@@ -294,7 +294,7 @@ namespace Reviewer.ExportContentPages
             {
                 this.manualAnonRadioButton.Checked = true;
             }
-            else if (this.exportConfig.Eldetec.Reidentification == Reidentification.No)
+            else if (this.exportConfig.Eldetec.Reidentification == Reidentification.None)
             {
                 this.noAnonRadioButton.Checked = true;
             }

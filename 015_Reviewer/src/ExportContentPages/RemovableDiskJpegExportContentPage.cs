@@ -60,13 +60,13 @@ namespace Reviewer.ExportContentPages
 
 			// The saved choice applies only if its button is still enabled; otherwise the button
 			// checked above or in the designer stays.
-			if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.All) && allStudiesRadioButton.Enabled)
+			if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.AllStudies) && allStudiesRadioButton.Enabled)
 				allStudiesRadioButton.Checked = true;
-			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.Selected) && selectedStudiesRadioButton.Enabled)
+			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.SelectedStudies) && selectedStudiesRadioButton.Enabled)
 				selectedStudiesRadioButton.Checked = true;
-			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.Series) && selectedSeriesRadioButton.Enabled)
+			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.SelectedSeries) && selectedSeriesRadioButton.Enabled)
 				selectedSeriesRadioButton.Checked = true;
-			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.Instances) && selectedInstancesRadioButton.Enabled)
+			else if ((exportConfig.RemoveableDiskJpeg.StudiesToExport == Configuration.User.StudiesToExport.SelectedInstances) && selectedInstancesRadioButton.Enabled)
 				selectedInstancesRadioButton.Checked = true;
 
 			diskComboBox.Items.Clear();
@@ -112,13 +112,13 @@ namespace Reviewer.ExportContentPages
 				Configuration.User.ExportConfiguration exportConfig = ConfigurationManager.UserConfig.ExportConfig;
 
 				if (allStudiesRadioButton.Checked)
-					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.All;
+					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.AllStudies;
 				else if (selectedStudiesRadioButton.Checked)
-					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.Selected;
+					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.SelectedStudies;
 				else if (selectedSeriesRadioButton.Checked)
-					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.Series;
+					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.SelectedSeries;
 				else if (selectedInstancesRadioButton.Checked)
-					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.Instances;
+					exportConfig.RemoveableDiskJpeg.StudiesToExport = Configuration.User.StudiesToExport.SelectedInstances;
 
 				exportConfig.RemoveableDiskJpeg.ExportFolderName = folderTextBox.Text;
 				exportConfig.RemoveableDiskJpeg.ImageQuality = (int)jpegQualityUpDown.Value;

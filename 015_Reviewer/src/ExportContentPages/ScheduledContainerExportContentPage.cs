@@ -7,6 +7,10 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
+using ScheduledProcedureStepModule = LorbeRio.Common.Lib.IOD.Module.ScheduledProcedureStepModule;
+using RequestedProcedureModule = LorbeRio.Common.Lib.IOD.Module.RequestedProcedureModule;
+using GeneralSeriesModule = LorbeRio.Common.Lib.IOD.Module.GeneralSeriesModule;
+using GeneralStudyModule = LorbeRio.Common.Lib.IOD.Module.GeneralStudyModule;
 using LorbeRio.Common.Lib.Misc;
 using System;
 using System.Collections.Generic;
@@ -143,7 +147,7 @@ namespace Reviewer.ExportContentPages
                         if (first && series.Instances.Count > 0)
                         {
                             first = false;
-                            Sequence dataset = dicomUtility.GetSequenceFromPart10File(series.Instances[0], DicomReadMode.OnlyMetaHeader);
+                            Sequence dataset = dicomUtility.GetSequenceFromPart10File(series.Instances[0], DicomReadMode.IgnorePixelData);
                             study.Read(dataset);
                             study.Patient = new ReviewerPatient();
                             study.Patient.Read(dataset);
@@ -164,7 +168,7 @@ namespace Reviewer.ExportContentPages
                     {
                         if (first)
                         {
-                            Sequence dataset = dicomUtility.GetSequenceFromPart10File(instance, DicomReadMode.OnlyMetaHeader);
+                            Sequence dataset = dicomUtility.GetSequenceFromPart10File(instance, DicomReadMode.IgnorePixelData);
                             first = false;
                             series.Read(dataset);
                             study.Read(dataset);

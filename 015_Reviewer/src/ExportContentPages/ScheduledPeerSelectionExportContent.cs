@@ -87,17 +87,17 @@ namespace Reviewer.ExportContentPages
 
             // A saved choice is honoured only when its button is enabled; otherwise the All
             // Studies default set just above stays checked.
-            if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedStudiesOnly &&
+            if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedStudies &&
                 selectedStudiesRadioButton.Enabled )
             {
                 selectedStudiesRadioButton.Checked = true;
             }
-            else if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedSeriesOnly &&
+            else if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedSeries &&
                 selectedSeriesRadioButton.Enabled )
             {
                 selectedSeriesRadioButton.Checked = true;
             }
-            else if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedInstancesOnly &&
+            else if ( exportConfig.Irwf.StudiesToExport == StudiesToExport.SelectedInstances &&
                 selectedInstancesRadioButton.Enabled )
             {
                 selectedInstancesRadioButton.Checked = true;
@@ -177,15 +177,15 @@ namespace Reviewer.ExportContentPages
         {
             if ( selectedStudiesRadioButton.Checked )
             {
-                return StudiesToExport.SelectedStudiesOnly;
+                return StudiesToExport.SelectedStudies;
             }
             else if ( selectedSeriesRadioButton.Checked )
             {
-                return StudiesToExport.SelectedSeriesOnly;
+                return StudiesToExport.SelectedSeries;
             }
             else if ( selectedInstancesRadioButton.Checked )
             {
-                return StudiesToExport.SelectedInstancesOnly;
+                return StudiesToExport.SelectedInstances;
             }
             else
             {
@@ -263,15 +263,15 @@ namespace Reviewer.ExportContentPages
                 }
                 else if ( selectedStudiesRadioButton.Checked )
                 {
-                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedStudiesOnly;
+                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedStudies;
                 }
                 else if ( selectedSeriesRadioButton.Checked )
                 {
-                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedSeriesOnly;
+                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedSeries;
                 }
                 else if ( selectedInstancesRadioButton.Checked )
                 {
-                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedInstancesOnly;
+                    exportConfig.Irwf.StudiesToExport = StudiesToExport.SelectedInstances;
                 }
 
                 exportConfig.Irwf.DestinationDeviceName = GetSelectedStorePeer().Name;

@@ -123,7 +123,7 @@ namespace Reviewer.Exporters
 
             switch (response.StoreResponseState)
             {
-                case StoreResponseState.Successful:
+                case StoreResponseState.Success:
                     // Because of the return above, this condition is never true at this point.
                     if (ConfigurationManager.AppConfig.AdvancedConfig.FailExportOnError && _failedFileCount > 0)
                     {
@@ -420,7 +420,7 @@ namespace Reviewer.Exporters
 
                             //while this is a blocking operation it is being performed on a background thread with a wait cursor
                             //so we don't want to call application.doevents
-                            var currentSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.IncludeAllElements);
+                            var currentSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.Normal);
 
                             var newRequest = _storer.Requests.Add(currentSequence);
 

@@ -8,7 +8,6 @@ using System.Text;
 using Reviewer.Nmsdvd;
 using Reviewer.Configuration;
 using Reviewer.Common.Diagnostics;
-using Reviewer.Common.Codecs;
 using Reviewer.Common.IOD;
 using Reviewer.Localization;
 using Reviewer.Queue;
@@ -21,9 +20,7 @@ using System.Globalization;
 using System.Collections;
 using System.Runtime.InteropServices;
 
-using LorbeRio.Common.Lib.DataStructure;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.Constants;
 
 
 namespace Reviewer.Exporters

@@ -290,7 +290,7 @@ namespace Reviewer.Exporters
                 {
                     this.isPrinting = false;
                     this.Status = QueueItemStatus.Failed;
-                    this.StatusDescription = LocalizationHelper.GetString(LErrorCode.FailedToMergeFiles);
+                    this.StatusDescription = LocalizationHelper.GetString(LErrorCodes.LabelDesignNotFound);
                     this.OnStatusChanged(this);
                     return;
                 }
@@ -300,9 +300,9 @@ namespace Reviewer.Exporters
 
                 if (!stcdLabeling.Installed)
                 {
-                    ExporterTracer.WriteFormatted(TraceLevel.Error, LocalizationHelper.GetString(LErrorCode.DuetNotDetected));
+                    ExporterTracer.WriteFormatted(TraceLevel.Error, LocalizationHelper.GetString(LErrorCodes.STCDNotInstalled));
                     this.Status = QueueItemStatus.Failed;
-                    this.StatusDescription = LocalizationHelper.GetString(LErrorCode.DuetNotDetected);
+                    this.StatusDescription = LocalizationHelper.GetString(LErrorCodes.STCDNotInstalled);
                     this.OnStatusChanged(this);
                     return;
                 }
@@ -310,9 +310,9 @@ namespace Reviewer.Exporters
                 // check to see if the version is Free Trial and the trial has expired
                 if (stcdLabeling.TrialVersion == 1 && stcdLabeling.TrialExpired == 1)
                 {
-                    ExporterTracer.WriteFormatted(TraceLevel.Error, LocalizationHelper.GetString(LErrorCode.LabelTrialExpired));
+                    ExporterTracer.WriteFormatted(TraceLevel.Error, LocalizationHelper.GetString(LErrorCodes.STCDExpired));
                     this.Status = QueueItemStatus.Failed;
-                    this.StatusDescription = LocalizationHelper.GetString(LErrorCode.LabelTrialExpired);
+                    this.StatusDescription = LocalizationHelper.GetString(LErrorCodes.STCDExpired);
                     this.OnStatusChanged(this);
                     return;
                 }
@@ -460,68 +460,68 @@ namespace Reviewer.Exporters
                 int progress;
                 switch (status)
                 {
-                    case Duet.DuetStatus.LowInk:
+                    case Duet.DuetStatus.LowInkWarning:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} is low on ink", MainForm.Duet.PrinterName);
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.LowInk));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysLowInk));
                         break;
-                    case Duet.DuetStatus.OutOfInk:
+                    case Duet.DuetStatus.LowInkError:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} is out of ink", MainForm.Duet.PrinterName);
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.OutOfInk));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysNoInk));
                         break;
-                    case Duet.DuetStatus.MissingCartridge:
+                    case Duet.DuetStatus.CartridgeMissing:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} is missing its cartridge", MainForm.Duet.PrinterName);
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.MissingCartridge));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysCartridgeMissing));
                         break;
-                    case Duet.DuetStatus.BadCartridge:
+                    case Duet.DuetStatus.CartridgeBad:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} has a bad cartridge", MainForm.Duet.PrinterName);
                         this.Status = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.BadCartridgeDetected));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysCartridgeBad));
                         break;
-                    case Duet.DuetStatus.InkDoorOpen:
+                    case Duet.DuetStatus.CartridgeDoorOpen:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} cartridge door is open", MainForm.Duet.PrinterName);
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.InkDoorOpen));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysCartridgeDoorOpen));
                         break;
                     case Duet.DuetStatus.DiscDoorOpen:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0}: Disc door is open", MainForm.Duet.PrinterName);
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.DiscDoorOpen));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysDiscDoorOpen));
                         break;
-                    case Duet.DuetStatus.NoMedia:
+                    case Duet.DuetStatus.NoDiscMedia:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0}: No media", MainForm.Duet.PrinterName);
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Aborting", MainForm.Duet.PrinterName);
                         // With no disc or the wrong disc loaded, the device is told to abort
                         // instead of waiting for the user.
                         MainForm.Duet.SendResponseAbort();
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.NoMedia));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysNoDisc));
                         break;
-                    case Duet.DuetStatus.IncorrectMedia:
+                    case Duet.DuetStatus.IncorrectDiscMedia:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0}: Incorrect disc media", MainForm.Duet.PrinterName);
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Aborting", MainForm.Duet.PrinterName);
                         MainForm.Duet.SendResponseAbort();
                         prevStatus = QueueItemStatus.Failed;
-                        sb.Append(LocalizationHelper.GetString(LErrorCode.IncorrectMedia));
+                        sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysInvalidDisc));
                         break;
-                    case Duet.DuetStatus.PrintCanceled:
+                    case Duet.DuetStatus.PrintingCancelled:
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Printing was cancelled", MainForm.Duet.PrinterName);
                         isPrinting = false;
                         break;
-                    case Duet.DuetStatus.PrintMultipleComplete:
+                    case Duet.DuetStatus.MultiplePrintFinished:
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Multiple print complete", MainForm.Duet.PrinterName);
                         // Acknowledge completion to the device so it does not keep waiting for a
                         // response, then end the polling loop in print.
                         MainForm.Duet.SendResponseIgnore();
                         isPrinting = false;
                         break;
-                    case Duet.DuetStatus.PrintComplete:
+                    case Duet.DuetStatus.LastPrintFinished:
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Last print finished", MainForm.Duet.PrinterName);
                         MainForm.Duet.SendResponseIgnore();
                         isPrinting = false;
                         break;
-                    case Duet.DuetStatus.Printing:
+                    case Duet.DuetStatus.PrintJobInProgess:
                         progress = MainForm.Duet.GetPrintJobProgress(printJobIndex);
                         ExporterTracer.WriteFormatted(TraceLevel.Verbose, "Elesys device {0}: Printing in progess: {1}", MainForm.Duet.PrinterName, progress);
                         prevStatus = QueueItemStatus.Running;

@@ -8,12 +8,11 @@ using LifeImage.Client;
 using Reviewer.Common.Diagnostics;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
-using Reviewer.Configuration.ConfigurationManager;
+using Reviewer.Configuration;
 using Reviewer.Localization;
 using Reviewer.Processors;
 using Reviewer.Queue;
 using Reviewer.Common;
-using Reviewer.Processors.Engines;
 
 namespace Reviewer.Exporters
 {

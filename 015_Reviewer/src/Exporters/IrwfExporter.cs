@@ -12,6 +12,7 @@ namespace Reviewer.Exporters
 	using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.DicomStreams;
 	using LorbeRio.Common.Lib.IOD.Module;
+	using SOPCommon = LorbeRio.Common.Lib.IOD.Module.SOPCommon;
 	using LorbeRio.Common.Lib.Sockets;
 	using LorbeRio.Common.Media;
 	using LorbeRio.Common.SCU;
@@ -131,10 +132,6 @@ namespace Reviewer.Exporters
 				switch (response.StoreResponseState)
 				{
 					case StoreResponseState.Unknown:
-						break;
-					case StoreResponseState.AlreadyCompleted:
-						break;
-					case StoreResponseState.Pending:
 						break;
 					case StoreResponseState.Refused:
 						break;
@@ -300,7 +297,7 @@ namespace Reviewer.Exporters
 							Sequence sourceSequence = null;
 							using (FileStream fileStream = System.IO.File.Open(reviewerInstance.DataPath, FileMode.Open, FileAccess.Read, FileShare.Read))
 							{
-								sourceSequence = new DicomFile().ReadDicomFile(fileStream, DicomReadMode.ReadSource);
+								sourceSequence = new DicomFile().ReadDicomFile(fileStream, DicomReadMode.Normal);
 							}
 
 							Sequence dataSequence = new Sequence();
@@ -476,7 +473,7 @@ namespace Reviewer.Exporters
 					{
 						ExporterTracer.WriteFormatted(TraceLevel.Verbose, string.Format("Performing Storage Committ."));
 						SCUStoreClassCommitPush.Result result = _storageCommit.Commit();
-						if (result != SCUStoreClassCommitPush.Result.Success)
+						if (result != SCUStoreClassCommitPush.Result.NActionCompleted)
 						{
 							ExporterTracer.WriteFormatted(TraceLevel.Error, string.Format("Storage commit failed {0}.", result.ToString()));
 							_importProcedureStep.SendDiscontinued(true, new DcmrContextGroup(@"DCM", 110523.ToString(), @"Object Set Incomplete")); //Have to send a reason

@@ -65,7 +65,7 @@ namespace Reviewer.Exporters
                     this.Cancel();
                 }
             }
-            else if (jpegFileProcessor.GetStatus() == ProcessorStatus.None)
+            else if (jpegFileProcessor.GetStatus() == ProcessorStatus.Idle)
             {
                 this.Status = QueueItemStatus.Idle;
             }

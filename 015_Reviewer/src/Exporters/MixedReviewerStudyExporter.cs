@@ -13,7 +13,7 @@ using LorbeRio.Common.SCU;
 using Reviewer.Common.Diagnostics;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
-using Reviewer.Configuration.ConfigurationManager;
+using Reviewer.Configuration;
 using Reviewer.Configuration.Application;
 using Reviewer.DicomizeHelpers;
 using Reviewer.Localization;

@@ -150,14 +150,13 @@ namespace Reviewer.Exporters
                 switch (MainForm.SonyUPB.SonyStatus.CurrentJobStatus)
                 {
                    
-                    case JobStatusEnums.LabelPrinting:
-                    case JobStatusEnums.PrintLabel:
+                    case JobStatusEnums.P001:
                         {
                             StatusDescription = "Label is being printed";
                             // dont step the overall percentage, we are waiting
                             break;
                         }
-                    case JobStatusEnums.LabelPrintComplete:
+                    case JobStatusEnums.P002:
                         {
                             StatusDescription = "Label printing complete";
                             // Adds 10 each time the event arrives, so repeated LabelPrintComplete
@@ -165,7 +164,7 @@ namespace Reviewer.Exporters
                             this.PercentComplete += 10;
                             break;
                         }
-                    case JobStatusEnums.Complete:
+                    case JobStatusEnums.J000:
                         {
                             StatusDescription = "Job Complete";
                             PercentComplete = 100;
@@ -174,7 +173,7 @@ namespace Reviewer.Exporters
                             Status = QueueItemStatus.Complete;
                             break;
                         }
-                    case JobStatusEnums.RecordDisc:
+                    case JobStatusEnums.D001:
                         {
                             // is this supposed to be percent complete?
                             if ((MainForm.SonyUPB.SonyStatus.CurrentRecordProgress / 3) - percentWritten <= 100)
@@ -186,56 +185,49 @@ namespace Reviewer.Exporters
 
                             break;
                         }
-                    case JobStatusEnums.RecordComplete:
+                    case JobStatusEnums.D002:
                         {
                             // is this supposed to be percent complete?
                             StatusDescription = "Recording Complete";
 
                             break;
                         }
-                    case JobStatusEnums.Verifying:
+                    case JobStatusEnums.D003:
                         {
                             StatusDescription = "Verifying";
                             // is this supposed to be percent complete?
                             break;
                         }
-                    case JobStatusEnums.Finalizing:
+                    case JobStatusEnums.D004:
                         {
                             StatusDescription = "Finalizing";
                             break;
                         }
-                    case JobStatusEnums.Custom_Finalize:
-                        {
-                            StatusDescription = SonyUPB.UPBEnumToStr(MainForm.SonyUPB.SonyStatus.CurrentJobStatus);
-                            break;
-                        }
-
                     #region errors continued
 
-                    case JobStatusEnums.ErrorLinkRead:
-                    case JobStatusEnums.ErrorPickupMove:
-                    case JobStatusEnums.ErrorLabelPrint:
-                    case JobStatusEnums.ErrorLabelFing:
-                    case JobStatusEnums.ErrorPowerOff:
-                    case JobStatusEnums.ErrorSoftware:
-                    case JobStatusEnums.ErrorFormatMismatch:
-                    case JobStatusEnums.ErrorSlotOut:
-                    case JobStatusEnums.ErrorTray:
-                    case JobStatusEnums.ErrorBurn:
-                    case JobStatusEnums.ErrorHair:
-                    case JobStatusEnums.ErrorDrive:
-                    case JobStatusEnums.Auto_Format_Error:
-                    case JobStatusEnums.Error_Find_Servo_Origin:
-                    case JobStatusEnums.ErrorLabelerNoLabel:
-                    case JobStatusEnums.ErrorLabelerDraftMode:
-                    case JobStatusEnums.ErrorLabelerFeed:
-                    case JobStatusEnums.ErrorPrintItem:
-                    case JobStatusEnums.NG_DataVerify:
-                    case JobStatusEnums.Error_Label_Not_Found:
-                    case JobStatusEnums.CopyProhibit:
-                    case JobStatusEnums.NG_CreateFileList:
-                    case JobStatusEnums.NG_NoRecord:
-                    case JobStatusEnums.NG_InvalidPrinterData:
+                    case JobStatusEnums.J001:
+                    case JobStatusEnums.J002:
+                    case JobStatusEnums.J003:
+                    case JobStatusEnums.J004:
+                    case JobStatusEnums.J005:
+                    case JobStatusEnums.J011:
+                    case JobStatusEnums.J012:
+                    case JobStatusEnums.J021:
+                    case JobStatusEnums.J104:
+                    case JobStatusEnums.J105:
+                    case JobStatusEnums.J106:
+                    case JobStatusEnums.D011:
+                    case JobStatusEnums.D012:
+                    case JobStatusEnums.D013:
+                    case JobStatusEnums.D014:
+                    case JobStatusEnums.D015:
+                    case JobStatusEnums.D016:
+                    case JobStatusEnums.D101:
+                    case JobStatusEnums.D102:
+                    case JobStatusEnums.P011:
+                    case JobStatusEnums.P013:
+                    case JobStatusEnums.P014:
+                    case JobStatusEnums.P103:
                         {
                             // Every listed device error fails the item, which through
                             // OnStatusChanged releases the wait in Run.
