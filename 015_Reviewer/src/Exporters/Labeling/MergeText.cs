@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 
@@ -40,7 +41,7 @@ namespace Reviewer.Labeling
                 names.Add("Date" + index); values.Add(study.GetFirst_StudyDate(new DicomDateTime()).Start.ToDateTime().ToString(LocalizationHelper.dtfi.ShortDatePattern));
                 names.Add("Time" + index); values.Add(DicomFormatter.FormatTime(study.GetFirst_StudyTime(new DicomDateTime())));
                 names.Add("Desc" + index); values.Add(study.GetFirst_StudyDescription(""));
-                names.Add("AccessNo" + index); values.Add(study.AccessionNumber);
+                names.Add("AccessNo" + index); values.Add(Convert.ToString(study.AccessionNumber));
                 names.Add("Mod" + index); values.Add(study.DetermineStudyModality());
                 names.Add("RefPhysName" + index); values.Add(DicomFormatter.FormatPersonName(study.GetFirst_ReferringPhysiciansName(new PersonName())));
             }
