@@ -37,7 +37,7 @@ namespace Reviewer.ExportContentPages
                 foreach (IDiscRecorderInfo recorderInfo in discRecorder.GetAvailableWritingDevices())
                 {
                     string drive = recorderInfo.VolumePathNames[0].Substring(0, 1);
-                    if (dataSource == null || dataSource.SourceType != DataSourceType.Disc || dataSource.Location != drive)
+                    if (dataSource.SourceType != DataSourceType.Disc || dataSource.Location != drive)
                         driveComboBox.Items.Add(drive);
                 }
             }

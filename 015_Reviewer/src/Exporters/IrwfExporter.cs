@@ -473,7 +473,7 @@ namespace Reviewer.Exporters
 					{
 						ExporterTracer.WriteFormatted(TraceLevel.Verbose, string.Format("Performing Storage Committ."));
 						SCUStoreClassCommitPush.Result result = _storageCommit.Commit();
-						if (result != SCUStoreClassCommitPush.Result.NActionCompleted)
+						if (result != SCUStoreClassCommitPush.Result.NEventReportCompleted)
 						{
 							ExporterTracer.WriteFormatted(TraceLevel.Error, string.Format("Storage commit failed {0}.", result.ToString()));
 							_importProcedureStep.SendDiscontinued(true, new DcmrContextGroup(@"DCM", 110523.ToString(), @"Object Set Incomplete")); //Have to send a reason
