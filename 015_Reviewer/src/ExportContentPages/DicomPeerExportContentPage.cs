@@ -445,7 +445,7 @@ namespace Reviewer.ExportContentPages
                 else if (this.autoAnonRadioButton.Checked)
                 {
                     AutoAnonymizer anonymizer = new AutoAnonymizer();
-                    this.parentForm.Exporter = new DicomPeerExporter(exportingStudies, peer, null);
+                    this.parentForm.Exporter = new DicomPeerExporter(anonymizer.Anonymize(exportingStudies), peer, null);
                 }
                 else
                 {
