@@ -143,17 +143,11 @@ namespace Reviewer.Tests
             int port = NetworkFixture.FreePort();
             string received = Directory.CreateDirectory(Path.Combine(m_Dir, "received")).FullName;
             DicomDeviceConfiguration device = peer(port);
-            using (NetworkFixture.Peer("storescp", "-aet STORESCP -od \"" + received + "\" " + port, port))
-            using (ExportForm form = exportForm())
-            using (DicomPeerExportContentPage page = new DicomPeerExportContentPage(form, m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>()))
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + received + "\" " + port, port))
             {
-                field<ComboBox>(page, "deviceDestinationComboBox").SelectedItem = device.Name;
-                field<RadioButton>(page, "autoAnonRadioButton").Checked = true;
-                call(page, "export");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-
-                form.Exporter.Run();
-                Assert.Equal(QueueItemStatus.Complete, form.Exporter.GetStatus());
+                ExporterBase exporter = peerExport(device, "autoAnonRadioButton");
+                exporter.Run();
+                Assert.Equal(QueueItemStatus.Complete, exporter.GetStatus());
             }
             string sent = dump(Directory.GetFiles(received).Single());
             Assert.DoesNotContain("ORIG1", sent);
@@ -162,9 +156,22 @@ namespace Reviewer.Tests
             Assert.Equal("ORIG1", m_Studies[0].Patient.GetPatientID());
 
             // Nothing listens any more: the queue item ends in its error.
-            DicomPeerExporter again = new DicomPeerExporter(m_Studies, device, null);
+            ExporterBase again = peerExport(device, "noAnonRadioButton");
             again.Run();
             Assert.Equal(QueueItemStatus.Failed, again.GetStatus());
+        }
+
+        private ExporterBase peerExport(DicomDeviceConfiguration device, string anonymisation)
+        {
+            using (ExportForm form = exportForm())
+            using (DicomPeerExportContentPage page = new DicomPeerExportContentPage(form, m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>()))
+            {
+                field<ComboBox>(page, "deviceDestinationComboBox").SelectedItem = device.Name;
+                field<RadioButton>(page, anonymisation).Checked = true;
+                call(page, "export");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                return form.Exporter;
+            }
         }
 
         [Fact]
@@ -189,11 +196,17 @@ namespace Reviewer.Tests
             Assert.Contains("ORIG1", dump(dicomDir));
             Assert.Contains(Directory.GetFiles(folder, "*", SearchOption.AllDirectories), f => f != dicomDir && dump(f).Contains("ORIG1"));
 
+            // A file where the folder should be: the queue item ends in its error.
             string blocked = Path.Combine(m_Dir, "blocked");
-            File.WriteAllText(blocked, "a file where the folder should be");
-            DicomFileSystemExporter failing = new DicomFileSystemExporter(m_Studies, blocked, blocked, false, true, false, null, null);
-            failing.Run();
-            Assert.Equal(QueueItemStatus.Failed, failing.GetStatus());
+            File.WriteAllText(blocked, "not a folder");
+            using (ExportForm form = exportForm())
+            using (DicomFileSystemExportContentPage page = new DicomFileSystemExportContentPage(form, m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>()))
+            {
+                field<TextBox>(page, "folderTextBox").Text = blocked;
+                call(page, "export");
+                form.Exporter.Run();
+                Assert.Equal(QueueItemStatus.Failed, form.Exporter.GetStatus());
+            }
         }
 
         [Fact]
@@ -254,7 +267,7 @@ namespace Reviewer.Tests
             string png = Path.Combine(m_Dir, "photo.png");
             Assert.Equal(0, NetworkFixture.Run("convert", "-size 32x24 xc:red \"" + png + "\""));
 
-            using (NetworkFixture.Peer("storescp", "-aet STORESCP -od \"" + received + "\" " + port, port))
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + received + "\" " + port, port))
             using (DicomizeForm form = new DicomizeForm(new List<ReviewerStudy>(), device))
             using (FileContainerDicomizeContentPage wizard = new FileContainerDicomizeContentPage(form, new List<ReviewerStudy>(), device))
             {

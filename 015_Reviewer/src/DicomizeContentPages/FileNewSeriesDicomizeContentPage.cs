@@ -16,8 +16,9 @@ namespace Reviewer.DicomizeContentPages
     /// <summary>
     /// Last page of the dicomize wizard: the image and document files (JPEG, BMP, PNG, TIFF, text,
     /// PDF, ...) to add to Study as one new series, with the series' modality and description.
-    /// The files stay as they are here; the importer or exporter converts them (Dicomizer). A
-    /// preview converts one file into a temporary folder that is deleted with the wizard.
+    /// Each file's first page is converted as it is added (which refuses what no converter takes);
+    /// the importer or exporter converts the whole file (Dicomizer). A preview writes that first
+    /// page into a temporary folder that is deleted with the wizard.
     /// Scanning (TWAIN) needs a scanner device that this program has no driver for here, so the
     /// scan source is never opened and no scan is offered.
     /// </summary>
@@ -26,7 +27,9 @@ namespace Reviewer.DicomizeContentPages
         public delegate void ScanEventHandler(object sender, ScanEventArgs e);
 
         /// <summary>Raised when a scan starts and ends; the wizard blocks its buttons meanwhile.</summary>
+#pragma warning disable 67
         public static event ScanEventHandler ScanEvent;
+#pragma warning restore 67
 
         /// <summary>Set by the worklist query when the study comes from a worklist entry.</summary>
         public static bool FromWorklist;
@@ -85,10 +88,9 @@ namespace Reviewer.DicomizeContentPages
             }
         }
 
+        /// <summary>No scan source is opened (see the class summary), so no scan starts and ScanEvent stays silent.</summary>
         public void InitializeTwain()
         {
-            if (ScanEvent != null)
-                ScanEvent(this, new ScanEventArgs(ScanState.Off));
         }
 
         public void CloseTwain()
@@ -125,6 +127,7 @@ namespace Reviewer.DicomizeContentPages
         {
             foreach (string path in paths)
             {
+                DicomizeReviewerInstance instance = new DicomizeReviewerInstance();
                 using (FileConverter converter = ConverterFactory.Create(Path.GetExtension(path)))
                 {
                     if (converter == null)
@@ -132,8 +135,17 @@ namespace Reviewer.DicomizeContentPages
                         MessageBox.Show(this, string.Format("Cannot convert file {0}, unsupported type.", path));
                         continue;
                     }
+                    // The first page, converted now, is what the preview shows.
+                    try
+                    {
+                        instance.Sequence = converter.Convert(path, 0, null, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, string.Format("Cannot convert file {0}: {1}", path, ex.Message));
+                        continue;
+                    }
                 }
-                DicomizeReviewerInstance instance = new DicomizeReviewerInstance();
                 instance.SourcePath = path;
                 files.Add(instance);
                 series.Instances.Add(instance);
@@ -207,13 +219,9 @@ namespace Reviewer.DicomizeContentPages
             {
                 try
                 {
-                    using (FileConverter converter = ConverterFactory.Create(Path.GetExtension(instance.SourcePath)))
-                    {
-                        Sequence sequence = converter.Convert(instance.SourcePath, 0, instance.ImageModificationHistory, true);
-                        string path = Path.Combine(directory, "preview.dcm");
-                        DicomUtility.WriteSequenceToPart10File(path, sequence);
-                        instance.SetDataPath(path);
-                    }
+                    string path = Path.Combine(directory, "preview.dcm");
+                    DicomUtility.WriteSequenceToPart10File(path, instance.Sequence);
+                    instance.SetDataPath(path);
                 }
                 catch (Exception ex)
                 {
