@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
+using Reviewer.Common;
 using Reviewer.Common.Activation;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
@@ -224,6 +225,43 @@ namespace Reviewer.Tests
             string jpeg = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Single();
             byte[] bytes = File.ReadAllBytes(jpeg);
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, bytes.Take(2).ToArray());
+        }
+
+        [Fact]
+        public void ExportDialogOffersItsDestinationsAndTheirPages()
+        {
+            peer(NetworkFixture.FreePort());
+            ReviewerGlobal.Start();
+            try
+            {
+                using (ExportForm form = exportForm())
+                {
+                    form.Show();
+                    ListView destinations = field<ListView>(form, "destinationListView");
+                    ListView types = field<ListView>(form, "typeListView");
+                    Panel content = field<Panel>(form, "contentReviewerPanel");
+                    // The destinations are gathered on a thread of the form's own, then posted back.
+                    for (int i = 0; i < 100 && !(content.Controls.Count > 0 && !(content.Controls[0] is FormLoadProgressExportContentPage)); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    // No disc recorder here: no DISC destination.
+                    Assert.Equal(new[] { "DICOM", "Folder" }, destinations.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+                    Assert.IsType<DicomPeerExportContentPage>(content.Controls[0]);
+
+                    destinations.Items[1].Selected = true;
+                    Assert.Equal(new[] { "DICOM Files", "JPEG Files" }, types.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+                    Assert.IsType<DicomFileSystemExportContentPage>(content.Controls[0]);
+                    types.Items[1].Selected = true;
+                    Assert.IsType<JpegFileSystemExportContentPage>(content.Controls[0]);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                ReviewerGlobal.Stop();
+            }
         }
 
         [Fact]
