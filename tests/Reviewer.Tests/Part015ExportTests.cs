@@ -25,15 +25,16 @@ namespace Reviewer.Tests
 {
     /// <summary>
     /// The export and dicomize jobs of 015, behind the licence check (a trial Administrator
-    /// record set by the test), with the user's folders and the installation record in a
-    /// temporary folder of the test's own. DICOM peers are dcmtk's storescp on 127.0.0.1.
+    /// record set by the test), with the user's folders in a temporary folder of the test's own
+    /// and the common settings folder put back as it was. DICOM peers are dcmtk's storescp on
+    /// 127.0.0.1.
     /// </summary>
     [Collection("LogMsg")]
     public class Part015ExportTests : IDisposable
     {
         private readonly string m_Dir;
-        private readonly string m_Licence;
-        private readonly byte[] m_SavedLicence;
+        private readonly string m_Settings;
+        private readonly Dictionary<string, byte[]> m_SavedSettings = new Dictionary<string, byte[]>();
         private readonly string m_DataHome;
         private readonly string m_ConfigHome;
         private readonly List<ReviewerStudy> m_Studies;
@@ -47,9 +48,12 @@ namespace Reviewer.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(m_Dir, "local"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "roaming"));
 
-            m_Licence = AppInfo.LicenseFilePath;
-            if (File.Exists(m_Licence))
-                m_SavedLicence = File.ReadAllBytes(m_Licence);
+            // The installation record and the application configuration (which the dicomize
+            // wizard saves) live in the common application data folder: put back what was there.
+            m_Settings = ConfigurationManager.GetApplicationSettingsPath();
+            if (Directory.Exists(m_Settings))
+                foreach (string file in Directory.GetFiles(m_Settings))
+                    m_SavedSettings[file] = File.ReadAllBytes(file);
             InstallationInfo info = InstallationInfo.CreateNew();
             info.SetProductCode(0xA0300000);   // product A, Administrator edition, not activated
             info.SetInstallDate(DateTime.Now);
@@ -68,10 +72,12 @@ namespace Reviewer.Tests
 
         public void Dispose()
         {
-            if (File.Exists(m_Licence))
-                File.Delete(m_Licence);
-            if (m_SavedLicence != null)
-                File.WriteAllBytes(m_Licence, m_SavedLicence);
+            if (Directory.Exists(m_Settings))
+                foreach (string file in Directory.GetFiles(m_Settings))
+                    if (!m_SavedSettings.ContainsKey(file))
+                        File.Delete(file);
+            foreach (KeyValuePair<string, byte[]> saved in m_SavedSettings)
+                File.WriteAllBytes(saved.Key, saved.Value);
             forgetInstallation();
             ConfigurationManager.AppConfig = null;
             ConfigurationManager.UserConfig = null;
