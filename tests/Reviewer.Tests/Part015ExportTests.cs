@@ -38,6 +38,11 @@ namespace Reviewer.Tests
         private readonly string m_DataHome;
         private readonly string m_ConfigHome;
         private readonly List<ReviewerStudy> m_Studies;
+        private readonly object m_SavedInstallation;
+        private readonly object m_SavedActivation;
+
+        private static readonly FieldInfo s_Installation = typeof(ActivationManager).GetField("_installationInfo", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo s_Activation = typeof(ActivationManager).GetField("_activationInfo", BindingFlags.NonPublic | BindingFlags.Static);
 
         public Part015ExportTests()
         {
@@ -54,11 +59,15 @@ namespace Reviewer.Tests
             if (Directory.Exists(m_Settings))
                 foreach (string file in Directory.GetFiles(m_Settings))
                     m_SavedSettings[file] = File.ReadAllBytes(file);
+            m_SavedInstallation = s_Installation.GetValue(null);
+            m_SavedActivation = s_Activation.GetValue(null);
             InstallationInfo info = InstallationInfo.CreateNew();
             info.SetProductCode(0xA0300000);   // product A, Administrator edition, not activated
             info.SetInstallDate(DateTime.Now);
-            ActivationManager.SetProductInfo(info);
-            forgetInstallation();
+            // The record is set in memory first; writing the licence file fails here (RSACrypt's
+            // key is a placeholder), as in Part015StartTests.
+            try { ActivationManager.SetProductInfo(info); } catch (FormatException) { }
+            s_Activation.SetValue(null, null);
             ConfigurationManager.AppConfig = null;
             ConfigurationManager.UserConfig = null;
 
@@ -78,18 +87,13 @@ namespace Reviewer.Tests
                         File.Delete(file);
             foreach (KeyValuePair<string, byte[]> saved in m_SavedSettings)
                 File.WriteAllBytes(saved.Key, saved.Value);
-            forgetInstallation();
+            s_Installation.SetValue(null, m_SavedInstallation);
+            s_Activation.SetValue(null, m_SavedActivation);
             ConfigurationManager.AppConfig = null;
             ConfigurationManager.UserConfig = null;
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_DataHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_ConfigHome);
             try { Directory.Delete(m_Dir, true); } catch { }
-        }
-
-        private static void forgetInstallation()
-        {
-            foreach (string name in new[] { "_installationInfo", "_activationInfo" })
-                typeof(ActivationManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>A study as the explorer holds it: patient, study, series and the instance's file.</summary>
