@@ -98,17 +98,13 @@ namespace LorbeRio.Common.SCU
 		}
 
 		/// <summary>
-		/// The message's own transfer syntax first; an uncompressed message may also go in the other
-		/// uncompressed syntaxes, a compressed one only in its own.
+		/// The message's own transfer syntax first, then the uncompressed ones: a compressed message
+		/// that the peer does not take in its own syntax is sent decompressed.
 		/// </summary>
 		private static List<string> TransferSyntaxesOf(Sequence msg)
 		{
 			List<string> transferSyntaxes = new List<string> { msg.TransferSyntax.UID };
-			List<string> uncompressed = DicomStreamManager.RequiredTransferSyntaxes();
-			if (uncompressed.Contains(msg.TransferSyntax.UID))
-			{
-				transferSyntaxes.AddRange(uncompressed.FindAll(ts => ts != msg.TransferSyntax.UID));
-			}
+			transferSyntaxes.AddRange(DicomStreamManager.RequiredTransferSyntaxes().FindAll(ts => ts != msg.TransferSyntax.UID));
 			return transferSyntaxes;
 		}
 
@@ -142,7 +138,7 @@ namespace LorbeRio.Common.SCU
 
 			Sequence Msg = new Sequence();
 			Cmd.Write(Msg);
-			Msg.Add(request.Message);
+			Msg.Add(Sequence.ConvertTransferSyntax(request.Message, PDUUser.PresentationContext.TransferSyntax));
 
 			try
 			{

@@ -269,6 +269,32 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void StoreSendsAJpegLosslessFileDecompressedToAPeerThatRefusesItsSyntax()
+        {
+            // storescp +xa takes the other compressed syntaxes as they are, but not JPEG Lossless
+            // process 14 (1.2.840.10008.1.2.4.57), the syntax dicomized images are written in.
+            int port = NetworkFixture.FreePort();
+            string dest = Directory.CreateDirectory(Path.Combine(m_Net.Root, "storedjpll")).FullName;
+            string jpll = Path.Combine(m_Net.Root, "1.jpll.dcm");
+            Assert.Equal(0, NetworkFixture.Run("dcmcjpeg", "+el \"" + Path.Combine(m_Net.Root, "1.dcm") + "\" \"" + jpll + "\""));
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + dest + "\" " + port, port))
+            {
+                var store = new SCUStore("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "STORESCP");
+                store.Requests.Add(new StoreRequest(jpll));
+                store.Store();
+
+                Assert.Equal(StoreResponseState.Success, store.Responses[0].StoreResponseState);
+                var dump = new ProcessStartInfo("dcmdump", "-M +P 0002,0010 +P 7fe0,0010 \"" + Path.Combine(dest, "SC." + m_Net.Study + ".1.1") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (var p = Process.Start(dump))
+                {
+                    string received = p.StandardOutput.ReadToEnd();
+                    Assert.Contains("=LittleEndianExplicit", received);
+                    Assert.Contains("OB 00\\10\\20\\30\\40", received);
+                }
+            }
+        }
+
+        [Fact]
         public void StoreResponseStatusClasses()
         {
             Assert.Equal(StoreResponseState.Success, StoreResponse.StateOf(0x0000));
