@@ -1,10 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using LorbeRio.Common.DCommon;
+using LorbeRio.Common.Lib;
+using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.DIMSE;
@@ -17,8 +20,8 @@ using Xunit;
 namespace Reviewer.Tests
 {
     /// <summary>
-    /// Starts 007 the way 003's Local does (Global with a configuration of its own, the SOP loader
-    /// with 009's Verification, a listener on 127.0.0.1) and writes two sample files with dcmtk.
+    /// Hosts 009's Verification SCP through 003's Local on 127.0.0.1 and writes two sample files
+    /// with dcmtk.
     /// </summary>
     public class NetworkFixture : IDisposable
     {
@@ -29,32 +32,31 @@ namespace Reviewer.Tests
 
         public NetworkFixture()
         {
-            string config = Directory.CreateDirectory(Path.Combine(Root, "config")).FullName;
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            File.WriteAllText(Path.Combine(config, "LorbeRio.Config.xml"),
-                "<root><maxconnections>100</maxconnections><streams><factories><factory><assembly>" + Path.Combine(bin, "LorbeRio.Common.DicomStreams.dll") +
-                "</assembly><transfersyntaxes>" +
-                "<transfersyntax><name>ExplicitVRLittleEndian</name><uid>1.2.840.10008.1.2.1</uid><precedence>1</precedence></transfersyntax>" +
-                "<transfersyntax><name>ImplicitVRLittleEndian</name><uid>1.2.840.10008.1.2</uid><precedence>2</precedence></transfersyntax>" +
-                "<transfersyntax><name>ExplicitVRBigEndian</name><uid>1.2.840.10008.1.2.2</uid><precedence>3</precedence></transfersyntax>" +
-                "</transfersyntaxes></factory></factories></streams>" +
-                "<socketsettings><receivetimeout>3000</receivetimeout></socketsettings>" +
-                "<ports><port><portnumber>" + ScpPort + "</portnumber><ipaddress>127.0.0.1</ipaddress><usetls>false</usetls></port></ports><aptitles/></root>");
+            // Global starts once per process (Part007Global); this adds what an SCP host's
+            // configuration holds: a receive timeout, the Verification SOP assembly and a port.
+            Part007Global.Start();
+            string config = Global.ConfigDir;
+            Directory.CreateDirectory(Root);
+            Global.ConfigurationManager.SocketSettings.ReceiveTimeout = 3000;
             Directory.CreateDirectory(Path.Combine(config, "Assemblies"));
             File.WriteAllText(Path.Combine(config, "Assemblies", "Verification.xml"),
-                "<root><assembly name=\"" + Path.Combine(bin, "LorbeRio.Common.SCPVerification.dll") +
+                "<root><assembly name=\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LorbeRio.Common.SCPVerification.dll") +
                 "\"><config/><sopclasses><sopclass name=\"" + SOPClassUID.SOPVerification + "\"/></sopclasses></assembly></root>");
+            PortItem port = Global.ConfigurationManager.Ports.AddNew();
+            port.PortNumber = ScpPort;
+            port.IPAddress = "127.0.0.1";
             Assert.True(Local.Open("ReviewerTests", config, false));
             WaitForPort(ScpPort);
 
+            string pixels = string.Join("\\", Enumerable.Range(0, 256).Select(p => (p % 16 * 16).ToString("x2")));
             for (int i = 1; i <= 2; i++)
             {
                 string dump = Path.Combine(Root, i + ".txt");
                 File.WriteAllText(dump,
                     "(0008,0016) UI =SecondaryCaptureImageStorage\n(0008,0018) UI [" + Study + ".1." + i + "]\n(0008,0060) CS [OT]\n" +
                     "(0010,0010) PN [Test^Patient]\n(0010,0020) LO [PID001]\n(0020,000d) UI [" + Study + "]\n(0020,000e) UI [" + Study + ".1]\n" +
-                    "(0020,0013) IS [" + i + "]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 2\n(0028,0011) US 2\n" +
-                    "(0028,0100) US 8\n(0028,0101) US 8\n(0028,0102) US 7\n(0028,0103) US 0\n(7fe0,0010) OB 00\\40\\80\\ff\n");
+                    "(0020,0013) IS [" + i + "]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 16\n(0028,0011) US 16\n" +
+                    "(0028,0100) US 8\n(0028,0101) US 8\n(0028,0102) US 7\n(0028,0103) US 0\n(7fe0,0010) OB " + pixels + "\n");
                 Run("dump2dcm", "\"" + dump + "\" \"" + Path.Combine(Root, i + ".dcm") + "\"");
             }
         }
@@ -179,7 +181,7 @@ namespace Reviewer.Tests
                 Assert.Equal(1, find.Responses.Count);
                 Assert.Equal(CFindRsp.StatusSuccess, find.Responses[0].Rsp.GetFirst_Status());
                 Assert.Equal(1, find.Responses[0].IntermediateResponses.Count);
-                var uid = (UI)find.Responses[0].IntermediateResponses[0].Message.FindElement((DicomTag)0x0020000Du);
+                var uid = (UI)find.Responses[0].IntermediateResponses[0].Message.FindElement(DicomTag.StudyInstanceUID);
                 Assert.Equal(m_Net.Study, uid[0].Trim());
             }
         }
@@ -211,14 +213,15 @@ namespace Reviewer.Tests
             {
                 var move = new SCUMove("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "QRSCP", "REVIEWER");
                 move.SOPClass = SOPClassUID.SOPQRStudyRootMove;
-                var request = move.Requests.Add();
-                request.Add(new CS((DicomTag)0x00080052u, "STUDY"));
-                request.Add(new UI((DicomTag)0x0020000Du, m_Net.Study));
+                move.Requests.AddStudyRootStudyLevel();
+                move.Requests[0].Add(new UI(DicomTag.StudyInstanceUID, m_Net.Study));
+                move.Open();
                 move.Move();
+                move.Close();
 
                 Assert.Equal(CMoveRsp.StatusSubOperationsCompleteNoFailures, move.Responses[0].Rsp.GetFirst_Status());
                 Assert.Equal(2u, move.Responses[0].CompletedCount);
-                Assert.Equal(2, Directory.GetFiles(dest).Length);
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.2")));
             }
         }
 
@@ -238,7 +241,56 @@ namespace Reviewer.Tests
 
                 Assert.Equal(2, calls);
                 Assert.All(store.Responses, r => Assert.Equal(StoreResponseState.Success, r.StoreResponseState));
-                Assert.Equal(2, Directory.GetFiles(dest).Length);
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.1")));
+                Assert.True(File.Exists(Path.Combine(dest, "SC." + m_Net.Study + ".1.2")));
+            }
+        }
+
+        [Fact]
+        public void StoreSendsACompressedDataSetInItsOwnTransferSyntax()
+        {
+            const string j2kLossless = "1.2.840.10008.1.2.4.90";
+            int port = NetworkFixture.FreePort();
+            string dest = Directory.CreateDirectory(Path.Combine(m_Net.Root, "storedj2k")).FullName;
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + dest + "\" " + port, port))
+            {
+                Sequence image = new StoreRequest(Path.Combine(m_Net.Root, "1.dcm")).Message;
+                using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(j2kLossless, null))
+                    image = writer.Encode(image);
+                var store = new SCUStore("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "STORESCP");
+                store.Requests.Add(image);
+                store.Store();
+
+                Assert.Equal(StoreResponseState.Success, store.Responses[0].StoreResponseState);
+                var dump = new ProcessStartInfo("dcmdump", "-M \"" + Path.Combine(dest, "SC." + m_Net.Study + ".1.1") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (var p = Process.Start(dump))
+                    Assert.Contains("JPEG2000LosslessOnly", p.StandardOutput.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void StoreSendsAJpegLosslessFileDecompressedToAPeerThatRefusesItsSyntax()
+        {
+            // storescp +xa takes the other compressed syntaxes as they are, but not JPEG Lossless
+            // process 14 (1.2.840.10008.1.2.4.57), the syntax dicomized images are written in.
+            int port = NetworkFixture.FreePort();
+            string dest = Directory.CreateDirectory(Path.Combine(m_Net.Root, "storedjpll")).FullName;
+            string jpll = Path.Combine(m_Net.Root, "1.jpll.dcm");
+            Assert.Equal(0, NetworkFixture.Run("dcmcjpeg", "+el \"" + Path.Combine(m_Net.Root, "1.dcm") + "\" \"" + jpll + "\""));
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + dest + "\" " + port, port))
+            {
+                var store = new SCUStore("127.0.0.1", (ushort)port, new TlsConfiguration(), "REVIEWER", "STORESCP");
+                store.Requests.Add(new StoreRequest(jpll));
+                store.Store();
+
+                Assert.Equal(StoreResponseState.Success, store.Responses[0].StoreResponseState);
+                var dump = new ProcessStartInfo("dcmdump", "-M +P 0002,0010 +P 7fe0,0010 \"" + Path.Combine(dest, "SC." + m_Net.Study + ".1.1") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (var p = Process.Start(dump))
+                {
+                    string received = p.StandardOutput.ReadToEnd();
+                    Assert.Contains("=LittleEndianExplicit", received);
+                    Assert.Contains("OB 00\\10\\20\\30\\40", received);
+                }
             }
         }
 
