@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Reviewer.Common;
+using Reviewer.Common.Activation;
+using Reviewer.Common.Utility;
+using Reviewer.Controls;
+using Reviewer.Controls.StudyView;
+using Reviewer.Controls.StudyView.SeriesView.ImageView;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 015, viewing and the study explorer: DICOM files made with dcmtk's dump2dcm, opened by
+    /// the main window behind the licence check (a trial record of the test's own), and worked
+    /// through the main window's toolbar and the study container as the program joins them.
+    /// </summary>
+    [Collection("LogMsg")]
+    public class Part015ViewTests : IDisposable
+    {
+        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "Part015View-" + Guid.NewGuid().ToString("N"));
+
+        public Part015ViewTests()
+        {
+            Part007Global.Start();
+            Directory.CreateDirectory(m_Dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(m_Dir, "local"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "roaming"));
+            // A trial record held in memory only: nothing is written, so no record stays behind.
+            InstallationInfo info = InstallationInfo.CreateNew();
+            info.SetProductCode(0xA0300000);   // product A, Administrator edition, not activated
+            info.SetInstallDate(DateTime.Now);
+            setInstallation(info);
+        }
+
+        public void Dispose()
+        {
+            setInstallation(null);
+            try { Directory.Delete(m_Dir, true); } catch { }
+        }
+
+        private static void setInstallation(InstallationInfo info)
+        {
+            typeof(ActivationManager).GetField("_installationInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, info);
+            typeof(ActivationManager).GetField("_activationInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        /// <summary>A 16-bit CT image with rescale (HU = value - 1024), 64x64, a ramp.</summary>
+        private string makeCT(string name)
+        {
+            string raw = Path.Combine(m_Dir, name + ".raw");
+            byte[] pixels = new byte[64 * 64 * 2];
+            for (int i = 0; i < 64 * 64; i++)
+                BitConverter.GetBytes((ushort)(i % 64 * 40)).CopyTo(pixels, i * 2);
+            File.WriteAllBytes(raw, pixels);
+            return dump2dcm(name,
+                "(0008,0016) UI =CTImageStorage\n(0008,0018) UI [1.2.826.0.1.3680043.2.1143.15.1]\n(0008,0060) CS [CT]\n" +
+                "(0010,0010) PN [Doe^John]\n(0010,0020) LO [PID015]\n(0008,0020) DA [20240301]\n(0008,1030) LO [Head]\n" +
+                "(0020,000d) UI [1.2.826.0.1.3680043.2.1143.15]\n(0020,000e) UI [1.2.826.0.1.3680043.2.1143.15.2]\n" +
+                "(0020,0013) IS [1]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 64\n(0028,0011) US 64\n" +
+                "(0028,0030) DS [0.5\\0.5]\n(0028,0100) US 16\n(0028,0101) US 16\n(0028,0102) US 15\n(0028,0103) US 0\n" +
+                "(0028,1050) DS [40]\n(0028,1051) DS [400]\n(0028,1052) DS [-1024]\n(0028,1053) DS [1]\n(7fe0,0010) OW =" + raw + "\n");
+        }
+
+        private string dump2dcm(string name, string dump)
+        {
+            string text = Path.Combine(m_Dir, name + ".txt");
+            string path = Path.Combine(m_Dir, name + ".dcm");
+            File.WriteAllText(text, dump);
+            using (Process p = Process.Start(new ProcessStartInfo("dump2dcm", text + " " + path) { UseShellExecute = false }))
+                p.WaitForExit();
+            Assert.True(File.Exists(path));
+            return path;
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>What ApplicationInstance.OnStartup and OnCreateMainForm run, then the files as a launch's arguments.</summary>
+        private static void withMainForm(string[] args, Action<MainForm, StudyContainer> job)
+        {
+            typeof(Program).GetMethod("InitializeLorbeRio", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            ReviewerGlobal.Start();
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.SetCurrentArguments(args);
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    job(form, field<StudyContainer>(form, "studyContainer"));
+                    form.Close();
+                }
+            }
+            finally
+            {
+                ReviewerGlobal.Stop();
+            }
+        }
+
+        /// <summary>Runs a handler of the main window as its menu or toolbar item does.</summary>
+        private static void click(MainForm form, string handler)
+        {
+            typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>Pumps messages until the condition holds (images load on a thread of their own).</summary>
+        private static void waitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public void OpensFilesGivenToTheProgramAndShowsTheImage()
+        {
+            string ct = makeCT("ct");
+            string notDicom = Path.Combine(m_Dir, "notes.txt");
+            File.WriteAllText(notDicom, "not a DICOM file");
+            withMainForm(new[] { ct, notDicom }, (form, container) =>
+            {
+                // The text file is passed over; the CT becomes one study with its image shown.
+                Assert.Single(container.Studies);
+                Assert.Equal("Head", container.Studies[0].GetFirst_StudyDescription(string.Empty));
+                waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
+                ImageViewer viewer = container.ActiveImageViewer;
+                Assert.Equal(40.0, viewer.WindowLevelCenter);
+                Assert.Equal(400.0, viewer.WindowLevelWidth);
+            });
+        }
+
+        [Fact]
+        public void ToolbarWindowsZoomsRotatesInvertsAndResetsTheImage()
+        {
+            withMainForm(new[] { makeCT("ct") }, (form, container) =>
+            {
+                waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
+                ImageViewer viewer = container.ActiveImageViewer;
+
+                click(form, "displayInvertColorsReviewerToolStripButton_Click");
+                Assert.True(viewer.InvertColors);
+                click(form, "displayRotateRightReviewerToolStripButton_Click");
+                Assert.Equal(90.0, viewer.ImageRotation);
+                click(form, "imageZoom200ReviewerToolStripMenuItem_Click");
+                Assert.Equal(2.0, viewer.ImageScaleValue);
+
+                click(form, "displayResetImageReviewerToolStripButton_Click");
+                Assert.False(viewer.InvertColors);
+                Assert.Equal(0.0, viewer.ImageRotation);
+                Assert.Equal(40.0, viewer.WindowLevelCenter);
+            });
+        }
+    }
+}
