@@ -83,10 +83,13 @@ namespace Reviewer.Tests
         }
 
         /// <summary>What ApplicationInstance.OnStartup and OnCreateMainForm run, then the files as a launch's arguments.</summary>
-        private static void withMainForm(string[] args, Action<MainForm, StudyContainer> job)
+        private void withMainForm(string[] args, Action<MainForm, StudyContainer> job)
         {
             typeof(Program).GetMethod("InitializeLorbeRio", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             ReviewerGlobal.Start();
+            // The local study store in the test's own folder.
+            Configuration.ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath = Directory.CreateDirectory(Path.Combine(m_Dir, "db")).FullName;
+            Common.Storage.StorageManager.Reset();
             try
             {
                 using (MainForm form = new MainForm())
@@ -160,6 +163,51 @@ namespace Reviewer.Tests
                 Assert.False(viewer.InvertColors);
                 Assert.Equal(0.0, viewer.ImageRotation);
                 Assert.Equal(40.0, viewer.WindowLevelCenter);
+            });
+        }
+    
+        /// <summary>The local studies page's search, as its search button runs it, over all dates, with a patient name (empty: all).</summary>
+        private static System.Collections.Generic.List<Common.IOD.ReviewerStudy> searchLocal(StudyExplorerContentPages.LocalExplorerContentPage page, string patientName)
+        {
+            DicomSearchPanel search = field<DicomSearchPanel>(page, "mainDicomSearchPanel");
+            field<TextBox>(search, "patientNameTextBox").Text = patientName;
+            field<ComboBox>(search, "studyDateRangeComboBox").SelectedIndex = 5;   // all dates (it starts at today)
+            DicomSearchResultPanel results = field<DicomSearchResultPanel>(page, "mainDicomSearchResultPanel");
+            results.StudyEmptyMessage = "searching";
+            page.GetType().GetMethod("doSearch", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+            waitFor(() => !field<bool>(page, "querying"));
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }   // the results are handed to the page by BeginInvoke
+            return results.GetStudies();
+        }
+
+        [Fact]
+        public void ExplorerBrowsesAFolderImportsItAndFindsItInTheLocalStudies()
+        {
+            string folder = Path.Combine(m_Dir, "disc");
+            Directory.CreateDirectory(folder);
+            File.Move(makeCT("ct"), Path.Combine(folder, "ct.dcm"));
+            File.WriteAllText(Path.Combine(folder, "readme.txt"), "not a DICOM file");
+            withMainForm(new string[0], (form, container) =>
+            {
+                StudyExplorerForm explorer = field<StudyExplorerForm>(form, "studyExporerForm");
+                StudyExplorerContentPages.DirectoryExplorerContentPage browse = field<StudyExplorerContentPages.DirectoryExplorerContentPage>(explorer, "browseTabContent");
+                StudyExplorerContentPages.LocalExplorerContentPage local = field<StudyExplorerContentPages.LocalExplorerContentPage>(explorer, "localTabContent");
+                Assert.Empty(searchLocal(local, ""));
+
+                // The folder lists its one study; the text file is passed over.
+                browse.SetDisplayTextPath(folder);
+                browse.UpdatePage();
+                DicomSearchResultPanel found = field<DicomSearchResultPanel>(browse, "mainDicomSearchResultPanel");
+                waitFor(() => found.GetStudies().Count == 1);
+                Assert.Equal("Head", found.GetStudies()[0].GetFirst_StudyDescription(string.Empty));
+
+                // Imported into the local store, as the import button queues it.
+                Importers.StudyImporter importer = new Importers.StudyImporter(found.GetStudies(), Common.Storage.StorageManager.LocalDataStore);
+                importer.Run();
+                Assert.Equal(Queue.QueueItemStatus.Complete, importer.GetStatus());
+
+                Assert.Single(searchLocal(local, "Doe*"));
+                Assert.Empty(searchLocal(local, "Nobody"));
             });
         }
     }
