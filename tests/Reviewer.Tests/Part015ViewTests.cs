@@ -166,6 +166,42 @@ namespace Reviewer.Tests
             });
         }
     
+        /// <summary>An RGB ultrasound cine of three 16x16 frames, each a grey level of its own.</summary>
+        private string makeUS(string name)
+        {
+            string raw = Path.Combine(m_Dir, name + ".raw");
+            byte[] pixels = new byte[3 * 16 * 16 * 3];
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = (byte)(i / (16 * 16 * 3) * 100);
+            File.WriteAllBytes(raw, pixels);
+            return dump2dcm(name,
+                "(0008,0016) UI =UltrasoundMultiframeImageStorage\n(0008,0018) UI [1.2.826.0.1.3680043.2.1143.16.1]\n(0008,0060) CS [US]\n" +
+                "(0010,0020) LO [PID016]\n(0008,1030) LO [Cine]\n(0020,000d) UI [1.2.826.0.1.3680043.2.1143.16]\n(0020,000e) UI [1.2.826.0.1.3680043.2.1143.16.2]\n" +
+                "(0028,0002) US 3\n(0028,0004) CS [RGB]\n(0028,0006) US 0\n(0028,0008) IS [3]\n(0028,0010) US 16\n(0028,0011) US 16\n" +
+                "(0028,0100) US 8\n(0028,0101) US 8\n(0028,0102) US 7\n(0028,0103) US 0\n(7fe0,0010) OB =" + raw + "\n");
+        }
+
+        [Fact]
+        public void CineStepsPlaysAndLaysOutTheFramesOfAMultiFrameImage()
+        {
+            withMainForm(new[] { makeUS("us") }, (form, container) =>
+            {
+                waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
+                Assert.Equal(3, container.FrameCount);
+                int first = container.ActiveImageViewer.ImageFrameNumber;
+                click(form, "navigationNextImageReviewerToolStripButton_Click");
+                waitFor(() => container.ActiveImageViewer.ImageFrameNumber == first + 1);
+
+                click(form, "cinePlayPauseReviewerToolStripButton_Click");
+                Assert.Equal(CinePlayModes.Running, container.CinePlayMode);
+                click(form, "cinePlayPauseReviewerToolStripButton_Click");
+                Assert.Equal(CinePlayModes.Paused, container.CinePlayMode);
+
+                click(form, "displayLayout2x2ReviewerToolStripMenuItem_Click");
+                Assert.Equal(4, container.ActiveSeriesViewer.GetAllChildImageViewers().Length);
+            });
+        }
+
         /// <summary>The local studies page's search, as its search button runs it, over all dates, with a patient name (empty: all).</summary>
         private static System.Collections.Generic.List<Common.IOD.ReviewerStudy> searchLocal(StudyExplorerContentPages.LocalExplorerContentPage page, string patientName)
         {
