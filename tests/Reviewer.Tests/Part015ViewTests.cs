@@ -217,7 +217,7 @@ namespace Reviewer.Tests
         }
 
         [Fact]
-        public void ExplorerBrowsesAFolderImportsItAndFindsItInTheLocalStudies()
+        public void ExplorerBrowsesAFolderImportsItFindsAndDeletesItInTheLocalStudies()
         {
             string folder = Path.Combine(m_Dir, "disc");
             Directory.CreateDirectory(folder);
@@ -242,8 +242,14 @@ namespace Reviewer.Tests
                 importer.Run();
                 Assert.Equal(Queue.QueueItemStatus.Complete, importer.GetStatus());
 
-                Assert.Single(searchLocal(local, "Doe*"));
                 Assert.Empty(searchLocal(local, "Nobody"));
+                Assert.Single(searchLocal(local, "Doe*"));
+
+                // Deleted from the local studies, as the delete button does with the selected study.
+                Configuration.ConfigurationManager.UserConfig.DisplayConfig.ShowDeleteConfirmation = false;
+                field<ReviewerStudyListView>(field<DicomSearchResultPanel>(local, "mainDicomSearchResultPanel"), "studyListView").Items[0].Selected = true;
+                local.GetType().GetMethod("DeleteStudies", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(local, null);
+                Assert.Empty(searchLocal(local, ""));
             });
         }
     }
