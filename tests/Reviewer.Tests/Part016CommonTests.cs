@@ -516,6 +516,37 @@ namespace Reviewer.Tests
             Assert.Contains("(7fe0,0010)", Part008MediaTests.Run(m_Dir, "dcmdump", output));
         }
 
+        /// <summary>
+        /// A one-bit image whose palette puts white first (a white page with one black dot) keeps
+        /// its black and white when it is dicomized as MONOCHROME2.
+        /// </summary>
+        [Fact]
+        public void WhiteFirstOneBitImageIsNotInverted()
+        {
+            string path = Path.Combine(m_Dir, "page.bmp");
+            using (Bitmap bitmap = new Bitmap(16, 2, PixelFormat.Format1bppIndexed))
+            {
+                ColorPalette palette = bitmap.Palette;
+                palette.Entries[0] = Color.White;
+                palette.Entries[1] = Color.Black;
+                bitmap.Palette = palette;
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 16, 2), ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
+                byte[] rows = new byte[data.Stride * 2];
+                rows[0] = 0x80;
+                System.Runtime.InteropServices.Marshal.Copy(rows, 0, data.Scan0, rows.Length);
+                bitmap.UnlockBits(data);
+                bitmap.Save(path, ImageFormat.Bmp);
+            }
+            Sequence image;
+            using (FileConverter converter = new BitmapConverter("1.2.840.10008.1.2.1"))
+            {
+                image = converter.Convert(path, -1);
+            }
+            LorbeRio.Display.Utilities.BitmapUtilities.ConvertTransferSyntax(image, "1.2.840.10008.1.2.1");
+            Assert.Equal("MONOCHROME2", ((CS)image.FindElement(DicomTag.PhotometricInterpretation))[0].Trim());
+            Assert.Equal(new byte[] { 0xFE, 0xFF, 0xFF, 0xFF }, Part004StreamsTests.PixelBytes(image));
+        }
+
         [Fact]
         public void UnknownFileTypeHasNoConverter()
         {

@@ -85,9 +85,12 @@ namespace LorbeRio.Display.Utilities {
 
 		/// <summary>
 		/// Windows packs 1-bit pixels from the top bit of each row's bytes, DICOM from the bottom
-		/// bit of one run over all rows; the palette index (0 or 1) is the sample.
+		/// bit of one run over all rows; the palette index (0 or 1) is the sample, flipped when the
+		/// palette puts white before black, so that black is 0 as MONOCHROME2 reads it.
 		/// </summary>
 		static public byte[] BitmapTo1BitMonochrome( Bitmap bitmap, out int min, out int max ) {
+			int blackIndex;
+			int flip = IsMonochrome( bitmap.Palette.Entries, out blackIndex ) && blackIndex == 1 ? 1 : 0;
 			int bytesPerRow = ( bitmap.Width + 7 ) / 8;
 			byte[] rows = LockedRows( bitmap, PixelFormat.Format1bppIndexed, bytesPerRow );
 			int count = bitmap.Width * bitmap.Height;
@@ -96,7 +99,7 @@ namespace LorbeRio.Display.Utilities {
 			max = int.MinValue;
 			for( int i = 0; i < count; i++ ) {
 				int x = i % bitmap.Width;
-				int bit = ( Reverse( rows[ ( i / bitmap.Width ) * bytesPerRow + x / 8 ] ) >> ( x % 8 ) ) & 1;
+				int bit = ( ( Reverse( rows[ ( i / bitmap.Width ) * bytesPerRow + x / 8 ] ) >> ( x % 8 ) ) & 1 ) ^ flip;
 				bits[ i / 8 ] |= ( byte ) ( bit << ( i % 8 ) );
 				MinMax( bit, ref min, ref max );
 			}

@@ -387,9 +387,8 @@ namespace LorbeRio.Display.Utilities {
 					case PixelFormat.Format1bppIndexed: {
 						Color[] palette = bitmap.Palette.Entries;
 
-						// The 1bpp path does not consult the palette. The output is always
-						// described as MONOCHROME2, whatever order black and white have in the
-						// palette.
+						// The output is always described as MONOCHROME2; a black and white
+						// palette in either order maps black to 0, other palettes are not consulted.
 						byte[] buffer_Format1bppIndexed_MapToBit = BitmapTo1BitMonochrome( bitmap, out minPixelValue, out maxPixelValue );
 						pixelData.Write( buffer_Format1bppIndexed_MapToBit, 0, buffer_Format1bppIndexed_MapToBit.Length );
 						if( firstTime ) {
