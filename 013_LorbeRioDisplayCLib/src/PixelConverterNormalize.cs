@@ -22,6 +22,15 @@ namespace LorbeRio.Display.CLib
             ref byte[] normalizedPixels,
             ref int normalizedLength)
         {
+            if (bitsAllocated == 1)
+            {
+                // Packed one-bit samples, the first in the lowest bit, become a byte each.
+                byte[] unpacked = new byte[sampleCount];
+                for (int i = 0; i < sampleCount; i++)
+                    unpacked[i] = (byte)((inputPixels[i / 8] >> (i % 8)) & 1);
+                inputPixels = unpacked;
+                inputLength = sampleCount;
+            }
             int inputSampleSize = bitsAllocated <= 8 ? 1 : 2;
             int outputSampleSize = bitsStored <= 8 ? 1 : 2;
             int rightShift = Math.Max(0, highBit + 1 - bitsStored);

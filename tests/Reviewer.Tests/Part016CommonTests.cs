@@ -547,6 +547,35 @@ namespace Reviewer.Tests
             Assert.Equal(new byte[] { 0xFE, 0xFF, 0xFF, 0xFF }, Part004StreamsTests.PixelBytes(image));
         }
 
+        /// <summary>
+        /// A one-bit image dicomized in the converter's own syntax (JPEG lossless) comes back with
+        /// each pixel as the source has it.
+        /// </summary>
+        [Fact]
+        public void OneBitImageIsDicomizedLosslessly()
+        {
+            string path = Path.Combine(m_Dir, "page.bmp");
+            byte[] expected = new byte[64 * 64];
+            using (Bitmap bitmap = new Bitmap(64, 64, PixelFormat.Format1bppIndexed))
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 64, 64), ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
+                byte[] rows = Enumerable.Range(0, data.Stride * 64).Select(i => (byte)(i * 37)).ToArray();
+                System.Runtime.InteropServices.Marshal.Copy(rows, 0, data.Scan0, rows.Length);
+                bitmap.UnlockBits(data);
+                bitmap.Save(path, ImageFormat.Bmp);
+                for (int i = 0; i < expected.Length; i++)
+                    expected[i] = (byte)(bitmap.GetPixel(i % 64, i / 64).R > 0 ? 1 : 0);
+            }
+            Sequence image;
+            using (FileConverter converter = ConverterFactory.Create(".bmp"))
+            {
+                image = converter.Convert(path, -1);
+            }
+            Assert.Equal("1.2.840.10008.1.2.4.57", image.TransferSyntax.UID);
+            LorbeRio.Display.Utilities.BitmapUtilities.ConvertTransferSyntax(image, "1.2.840.10008.1.2.1");
+            Assert.Equal(expected, Part004StreamsTests.PixelBytes(image));
+        }
+
         [Fact]
         public void UnknownFileTypeHasNoConverter()
         {
