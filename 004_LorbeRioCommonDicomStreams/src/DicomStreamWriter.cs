@@ -1022,9 +1022,9 @@ namespace LorbeRio.Common.DicomStreams
                 long totalCompressedLength = 0;
                 // Now create a buffer for the uncompressed data
                 byte[] uncompressedData = new byte[uncompressedSize];
-                // The compressed buffer is the same size as the raw frame, so EncodeFrame must not
-                // produce more output than that.
-                byte[] compressedData = new byte[uncompressedSize];
+                // The compressed buffer leaves room for the codec's headers and for data that grows
+                // when compressed, as a small or noisy frame's does.
+                byte[] compressedData = new byte[uncompressedSize * 2 + 1024];
                 for (int frame = 0; frame < frames; frame++)
                 {
                     uint frameCompSize = 0;

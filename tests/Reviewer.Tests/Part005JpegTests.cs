@@ -266,6 +266,18 @@ namespace Reviewer.Tests
                 Assert.Equal(pixels, decoded);
         }
 
+        // A frame smaller than the JPEG headers (16 by 16 grey: 256 bytes) is written and read.
+        [Fact]
+        public void SmallImageIsCompressedLossily()
+        {
+            string transferSyntax = Baseline;
+            byte[] pixels = new byte[16 * 16];
+            for (int i = 0; i < pixels.Length; i++) pixels[i] = (byte)(i % 16 * 8 + i / 16 * 4);
+            string path = Path.Combine(m_Dir, "small.ds");
+            Part004StreamsTests.Write(Part004StreamsTests.CreateImage(16, 16, 1, 8, 8, pixels), transferSyntax, path);
+            AssertClose(pixels, Part004StreamsTests.PixelBytes(Part004StreamsTests.Read(transferSyntax, path)), 8, 8);
+        }
+
         [Fact]
         public void DamagedJpegDataEndsInApplicationException()
         {
