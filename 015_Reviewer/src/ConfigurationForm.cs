@@ -34,10 +34,10 @@ namespace Reviewer
                                                                                                         userConfiguration);
 
                 //Device
-                if (ActivationManager.Activation.HasFeature(Reviewer.Common.Activation.Feature.LiveScanControl) ||
-                    ActivationManager.Activation.HasFeature(Feature.ImageCapture) ||
-                    ActivationManager.Activation.HasFeature(Feature.Scanner) ||
-                    ActivationManager.Activation.HasFeature(Feature.DicomizePdf))
+                if (ActivationManager.Activation.HasFeature(Reviewer.Common.Activation.Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.AquireTwain) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedDocumentFile))
                 {
                     // The device page is a WPF view, so it is wrapped in an ElementHost to sit
                     // inside the Windows Forms content panel.
@@ -59,9 +59,9 @@ namespace Reviewer
                 modalityContent = new Reviewer.ConfigurationContentPages.ModalityConfigurationContentPage(applicationConfiguration, userConfiguration);
 
                 //Dicomize
-                if (ActivationManager.Activation.HasFeature(Feature.DicomFormatConversion) ||
-                    ActivationManager.Activation.HasFeature(Feature.Dicomization) ||
-                    ActivationManager.Activation.HasFeature(Feature.VideoDicomization))
+                if (ActivationManager.Activation.HasFeature(Feature.ConvertMixedDocumentFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable))
                 {
                     dicomizeContent = new Reviewer.ConfigurationContentPages.DicomizeConfigurationContentPage(applicationConfiguration);
                 }
@@ -73,14 +73,14 @@ namespace Reviewer
                 }
 
                 //Folders
-                if (ActivationManager.Activation.HasFeature(Feature.Viren) ||
-                    ActivationManager.Activation.HasFeature(Feature.Jtranscribe) ||
-                    ActivationManager.Activation.HasFeature(Feature.Complog) ||
-                    ActivationManager.Activation.HasFeature(Feature.FileExport) ||
-                    ActivationManager.Activation.HasFeature(Feature.DicomExport) ||
-                    ActivationManager.Activation.HasFeature(Feature.AutomaticViewing) ||
-                    ActivationManager.Activation.HasFeature(Feature.ShrinkExistingFiles) ||
-                    ActivationManager.Activation.HasFeature(Feature.AlwaysScan))
+                if (ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem) ||
+                    ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable))
                 {
                     folderContent = new Reviewer.ConfigurationContentPages.FolderConfigurationContentPage(applicationConfiguration);
                 }
@@ -458,7 +458,7 @@ namespace Reviewer
             resources.ApplyResources(this.modalitiesReviewerToolStripButton, "modalitiesReviewerToolStripButton");
             this.modalitiesReviewerToolStripButton.Name = "modalitiesReviewerToolStripButton";
             this.modalitiesReviewerToolStripButton.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
-            this.modalitiesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.RequirePatientAccessionOrRequestedProc;
+            this.modalitiesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Configuration;
             this.modalitiesReviewerToolStripButton.Click += new System.EventHandler(this.modalitiesReviewerToolStripButton_Click);
             // 
             // dicomizeReviewerToolStripButton

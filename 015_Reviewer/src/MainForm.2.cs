@@ -22,22 +22,18 @@ namespace Reviewer
     using LorbeRio.Display.Images;
     using LorbeRio.Display.LUT;
 
-    using Reviewer.Cd;
     using Reviewer.Common.Activation;
     using Reviewer.Common.Devices;
     using Reviewer.Common.Diagnostics;
-    using Reviewer.Common.Event;
     using Reviewer.Common.IOD;
-    using Reviewer.Common.Sop;
     using Reviewer.Common.Utility;
-    using Reviewer.Common.WaitingQueue;
     using Reviewer.Configuration;
     using Reviewer.Configuration.Application;
     using Reviewer.Configuration.User;
     using Reviewer.Controls;
     using Reviewer.Controls.StudyView;
+    using Reviewer.Controls.StudyView.SeriesView;
     using Reviewer.DataStructure;
-    using Reviewer.Devices.MelsaliaDevices;
     using Reviewer.Localization;
 
     #endregion
@@ -184,10 +180,9 @@ namespace Reviewer
             bool enabled = false;
             switch (value)
             {
-                case PixelUnits.HounsfieldUnits:
-                case PixelUnits.ModalitySpecificUnits:
-                case PixelUnits.OpticalDensity:
-                case PixelUnits.RelativeElectronDensity:
+                case PixelUnits.HU:
+                case PixelUnits.Unspecified:
+                case PixelUnits.OD:
                     enabled = true;
                     break;
                 default:
@@ -203,13 +198,13 @@ namespace Reviewer
 
         private void StudyContainer_OverlayDisplayModeChanged(StudyContainer caller, OverlayDisplayModes value)
         {
-            this.displayOverlaysReviewerToolStripButton.Checked = value == OverlayDisplayModes.Displayed;
+            this.displayOverlaysReviewerToolStripButton.Checked = value == OverlayDisplayModes.On;
             this.studyContainer.DefaultOverlayDisplayMode = value;
         }
 
         void StudyContainer_RulerDisplayModeChanged(StudyContainer caller, RulerDisplayModes rulerDisplayMode)
         {
-            this.displayRulersReviewerToolStripButton.Checked = (rulerDisplayMode == RulerDisplayModes.Displayed);
+            this.displayRulersReviewerToolStripButton.Checked = (rulerDisplayMode == RulerDisplayModes.On);
             this.studyContainer.DefaultRulerDisplayMode = rulerDisplayMode;
         }
 
@@ -342,7 +337,7 @@ namespace Reviewer
             this.studyContainer.SynchronizeSeries = true;
             this.studyContainer.DefaultAnnotationSmoothingMode = config.AnnotationSmoothingMode;
             this.studyContainer.SetAnnotationSmoothingMode_AllImageViewers(config.AnnotationSmoothingMode);
-            LateralityDisplayModes lateralityMode = (LateralityDisplayModes)(config.ShowLaterality? (int)LateralityDisplayModes.Displayed : (int)LateralityDisplayModes.NotDisplayed);
+            LateralityDisplayModes lateralityMode = (LateralityDisplayModes)(config.ShowLaterality? (int)LateralityDisplayModes.On : (int)LateralityDisplayModes.Off);
             this.studyContainer.DefaultLateralityDisplayMode = lateralityMode;
             this.studyContainer.SetLateralityDisplayMode_AllImageViewers(SetFlags.None, lateralityMode);
         }
@@ -396,7 +391,7 @@ namespace Reviewer
             currentArgs = (string[])args.Clone();
 
             if (AppDomain.CurrentDomain.ActivationContext != null && ApplicationDeployment.IsNetworkDeployed
-                && ActivationManager.Activation.HasFeature(Feature.ClickOnceArguments))
+                && ActivationManager.Activation.HasFeature(Feature.VertexLaunched))
             {
                 AppInfo.SetClickOnceArgs(args);
                 suppressWarning = true;
@@ -438,7 +433,7 @@ namespace Reviewer
                 this.SetStudyContainerDisplayConfigurationValues(ConfigurationManager.UserConfig.DisplayConfig);
 
                 this.updateSplash(10, "Updating button states");
-                if (ActivationManager.Activation.HasFeature(Feature.SecurityRole))
+                if (ActivationManager.Activation.HasFeature(Feature.RestrictedAccess))
                 {
                     this.standardLoginReviewerToolStripButton.Visible = ConfigurationManager.AppConfig.AdvancedConfig.EnableRestrictedAccess;
                 }
@@ -470,7 +465,7 @@ namespace Reviewer
 					this.getProgressWindowContent();
 				}
 
-                if (ActivationManager.Activation.HasFeature(Feature.DumpMonitor))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportDuet))
                 {
                     this.updateSplash(40, "Loading DUET monitor panel");
                     Duet = new Duet();
@@ -478,7 +473,7 @@ namespace Reviewer
                     this.getDuetMonitorWindowContent();
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.SeMonitor))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportSe))
                 {
                     this.updateSplash(50, "Loading SE monitor panel");
                     Se = new Se();
@@ -486,7 +481,7 @@ namespace Reviewer
                     this.getSeMonitorWindowContent();
                 }
 
-                if (ActivationManager.Activation.HasFeature(Feature.SonyMonitor))
+                if (ActivationManager.Activation.HasFeature(Feature.ExportSonyUPB))
                 {
                     this.updateSplash(55, "Loading Sony UPB monitor panel");
                     SonyUPB = new SonyUPB();
@@ -527,8 +522,8 @@ namespace Reviewer
                 ConfigurationManager.ModalityConfigurationChanged += new ConfigurationManager.ModalityConfigurationChangedEventHandler(ConfigurationManager_ModalityConfigurationChanged);
                 ConfigurationManager.MouseConfigurationChanged += new ConfigurationManager.MouseConfigurationChangedEventHandler(ConfigurationManager_MouseConfigurationChanged);
 
-                this.studyContainer.DefaultOverlayDisplayMode = (OverlayDisplayModes)(ConfigurationManager.UserConfig.DisplayConfig.OverlayDisplayOn ? (int)OverlayDisplayModes.Displayed : (int)OverlayDisplayModes.NotDisplayed);
-                this.studyContainer.DefaultRulerDisplayMode = (RulerDisplayModes)(ConfigurationManager.UserConfig.DisplayConfig.RulerDisplayOn ? (int)RulerDisplayModes.Displayed : (int)RulerDisplayModes.NotDisplayed);
+                this.studyContainer.DefaultOverlayDisplayMode = (OverlayDisplayModes)(ConfigurationManager.UserConfig.DisplayConfig.OverlayDisplayOn ? (int)OverlayDisplayModes.On : (int)OverlayDisplayModes.Off);
+                this.studyContainer.DefaultRulerDisplayMode = (RulerDisplayModes)(ConfigurationManager.UserConfig.DisplayConfig.RulerDisplayOn ? (int)RulerDisplayModes.On : (int)RulerDisplayModes.Off);
 
                 this.closeSplash();
                 lock (this)
@@ -604,7 +599,7 @@ namespace Reviewer
         {
             try
             {
-                this._shutdown = true;
+                _shutdown = true;
                 doSaveSettings();
 
                 foreach (string path in filesToDeleteOnExit)
@@ -622,7 +617,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("MainForm_FormClosing", ex);
+                HandleException("MainForm_FormClosing", ex);
             }
         }
 
@@ -650,7 +645,7 @@ namespace Reviewer
                     case Keys.M:
                         if (e.Shift && e.Control)
                         {
-                            this.doGarbageCollection();
+                            doGarbageCollection();
                         }
                         break;
 
@@ -660,7 +655,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("MainForm_KeyDown", ex);
+                HandleException("MainForm_KeyDown", ex);
             }
         }
 
@@ -686,7 +681,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("printReviewerToolStripMenuItem_Click", ex);
+                HandleException("printReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -707,7 +702,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("printWithAnnotationsReviewerToolStripMenuItem_Click", ex);
+                HandleException("printWithAnnotationsReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -726,7 +721,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("printPreviewReviewerToolStripMenuItem_Click", ex);
+                HandleException("printPreviewReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -864,7 +859,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("SaveOriginalFileAsReviewerToolStripMenuItem_Click", ex);
+                HandleException("SaveOriginalFileAsReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -876,7 +871,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("exitReviewerToolStripMenuItem_Click", ex);
+                HandleException("exitReviewerToolStripMenuItem_Click", ex);
             }
         }
         #endregion
@@ -896,7 +891,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("copyReviewerToolStripMenuItem_Click", ex);
+                HandleException("copyReviewerToolStripMenuItem_Click", ex);
             }
         }
         #endregion
@@ -909,7 +904,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("configurationReviewerToolStripMenuItem_Click", ex);
+                HandleException("configurationReviewerToolStripMenuItem_Click", ex);
             }
         }
         #endregion
@@ -922,7 +917,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("progressQueueReviewerToolStripMenuItem_Click", ex);
+                HandleException("progressQueueReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -934,7 +929,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("propertiesWindowReviewerToolStripMenuItem_Click", ex);
+                HandleException("propertiesWindowReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -946,7 +941,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("outputWindowReviewerToolStripMenuItem_Click", ex);
+                HandleException("outputWindowReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -964,7 +959,7 @@ namespace Reviewer
             }
             catch (Exception ex)
             {
-                this.HandleException("duetMonitorReviewerToolStripMenuItem_Click", ex);
+                HandleException("duetMonitorReviewerToolStripMenuItem_Click", ex);
             }
         }
 
@@ -993,6 +988,126 @@ namespace Reviewer
         #endregion
         #region 'Window' Buttons
         #endregion
+        #endregion
+
+        #region Study container selection and cine events
+
+        /// <summary>
+        /// Modality configuration of the active series, or null with no active series.
+        /// </summary>
+        private ModalityConfiguration CurrentModalityConfig
+        {
+            get
+            {
+                SeriesViewer seriesViewer = this.studyContainer.ActiveSeriesViewer;
+                if (seriesViewer == null || seriesViewer.ReviewerSeries == null)
+                {
+                    return null;
+                }
+                return seriesViewer.ReviewerSeries.ModalityConfig;
+            }
+        }
+
+        private void StudyContainer_SelectedReviewerInstanceChanged(object sender, ReviewerStudy reviewerStudy, ReviewerSeries reviewerSeries, ReviewerInstance reviewerInstance)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new StudyContainer.SelectedInstanceChangedHandler(this.StudyContainer_SelectedReviewerInstanceChanged), new object[] { sender, reviewerStudy, reviewerSeries, reviewerInstance });
+                return;
+            }
+
+            this._currentReviewerStudy = reviewerStudy;
+            this._currentReviewerSeries = reviewerSeries;
+            this._currentReviewerInstance = reviewerInstance;
+
+            if (this.propertiesForm != null)
+            {
+                this.propertiesForm.SetStudy(reviewerStudy);
+            }
+        }
+
+        /// <summary>
+        /// Image navigation follows the frame's place in the series; cine needs more than one frame.
+        /// </summary>
+        private void SetCineAndNavigationButtons()
+        {
+            bool prevButtonsEnabled = false;
+            bool nextButtonsEnabled = false;
+
+            switch (this._imageFrameRelativePosition)
+            {
+                case RelativePositions.Beginning:
+                    nextButtonsEnabled = true;
+                    break;
+
+                case RelativePositions.End:
+                    prevButtonsEnabled = true;
+                    break;
+
+                case RelativePositions.Other:
+                    prevButtonsEnabled = true;
+                    nextButtonsEnabled = true;
+                    break;
+
+                default:
+                    break;
+            }
+
+            this.navigationFirstImageReviewerToolStripButton.Enabled = prevButtonsEnabled;
+            this.navigationPrevImageReviewerToolStripButton.Enabled = prevButtonsEnabled;
+            this.navigationNextImageReviewerToolStripButton.Enabled = nextButtonsEnabled;
+            this.navigationLastImageReviewerToolStripButton.Enabled = nextButtonsEnabled;
+
+            bool cineEnabled = prevButtonsEnabled || nextButtonsEnabled;
+            this.cinePlayPauseReviewerToolStripButton.Enabled = cineEnabled;
+            this.cineStopReviewerToolStripButton.Enabled = cineEnabled;
+            this.cineLoopBackAndForthReviewerToolStripButton.Enabled = cineEnabled;
+            this.cineFpsReviewerToolStripButton.Enabled = cineEnabled;
+            this.cineDecreaseSpeedReviewerToolStripButton.Enabled = cineEnabled && this._cineFramesPerSecRequested > StudyContainer.CineFramesperSecondMin;
+            this.cineIncreaseSpeedReviewerToolStripButton.Enabled = cineEnabled && this._cineFramesPerSecRequested < StudyContainer.CineFramesperSecondMax;
+        }
+
+        private void StudyContainer_CinePlayModeChanged(StudyContainer caller, CinePlayModes cinePlayMode)
+        {
+            this._cinePlayMode = cinePlayMode;
+            this.cinePlayPauseReviewerToolStripButton.Image = cinePlayMode == CinePlayModes.Running ? this.cinePauseImage : this.cinePlayImage;
+            this.updateCineFpsButton();
+        }
+
+        private void StudyContainer_CineLoopModeChanged(StudyContainer caller, CineLoopModes cineLoopMode)
+        {
+            bool backAndForth = cineLoopMode == CineLoopModes.ForwardAndBackward || cineLoopMode == CineLoopModes.BackwardAndForward;
+            this.cineLoopBackAndForthReviewerToolStripButton.Image = backAndForth ? this.cineBackAndForthImage : this.cineLoopImage;
+        }
+
+        private void StudyContainer_CineFramesPerSecondChanged(StudyContainer caller, double framesPerSec)
+        {
+            this._cineFramesPerSecRequested = framesPerSec;
+            this.SetCineAndNavigationButtons();
+            this.updateCineFpsButton();
+        }
+
+        private void StudyContainer_CineFramesPerSecActualChanged(StudyContainer caller, double framesPerSec)
+        {
+            this._cineFramesPerSecondActual = framesPerSec;
+            this.updateCineFpsButton();
+        }
+
+        /// <summary>
+        /// The rate button shows the requested rate, and while cine runs the measured one before it.
+        /// </summary>
+        private void updateCineFpsButton()
+        {
+            if (this._cinePlayMode == CinePlayModes.Running)
+            {
+                this.cineFpsReviewerToolStripButton.Text = String.Format("{0:0.#}/{1:0.#} fps", this._cineFramesPerSecondActual, this._cineFramesPerSecRequested);
+            }
+            else
+            {
+                this.cineFpsReviewerToolStripButton.Text = String.Format("{0:0.#} fps", this._cineFramesPerSecRequested);
+            }
+        }
+
         #endregion
     }
 }

@@ -1,45 +1,22 @@
 using System;
+using StudyView = Reviewer.Controls.StudyView;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Reviewer.Common.LorbeRioENGINE;
 using LorbeRio.Common;
-using LorbeRio.Common.IOD;
-using RosettaIoDicom;
 using Reviewer.Common;
-using Reviewer.StudyExplorer;
 using Reviewer.Common.IOD;
-using Reviewer.Common.GUI;
-using Reviewer.Common.GUI.StudyExplorer;
-using Reviewer.Common.GUI.Login;
-using Reviewer.Common.GUI.Multiframe;
-using Reviewer.Common.IOD.StructuredReports;
-using LorbeRio.Engine.Common;
 using LorbeRio.Display;
-using LorbeRio.Display.Media;
-using IODData = LorbeRio.Common.IOD.IODData;
-using ImageData = LorbeRio.Common.IOD.ImageData;
 using System.Diagnostics;
 using Reviewer.Common.Utility;
-using EMR.Shared;
-using EMR.Shared.Application;
-using EMR.Data.Structure;
-using EMR.Shared.Resources;
-using Reviewer.Common.Media;
 using Reviewer.Configuration.User;
 using Reviewer.Controls;
 using Reviewer.Controls.StudyView;
-using Reviewer.ProcessingExec.Hanger;
 using Reviewer.Configuration;
-using Reviewer.ProcessingExec.Screening.Throat;
 using System.Windows;
-using Reviewer.Common.TrapUnhandledException;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Reviewer.Common.Fonts.Icons;
-using Pririren.Client.Mapping;
-using Pririren.Client.BaseClasses;
 
 namespace Reviewer
 {
@@ -959,5 +936,147 @@ namespace Reviewer
                 HandleException("displayResetImageReviewerToolStripButton_Click", ex);
             }
         }
+    
+
+        #region Cine, toolbar and menu handlers
+
+        private void cinePlayPauseReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.CinePauseOrRun();
+            }
+            catch (Exception ex)
+            {
+                HandleException("cinePlayPauseReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        private void cineStopReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.SetCinePlayMode(CinePlayModes.Stopped);
+            }
+            catch (Exception ex)
+            {
+                HandleException("cineStopReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        private void cineDecreaseSpeedReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.CineFramesPerSecDecrease();
+            }
+            catch (Exception ex)
+            {
+                HandleException("cineDecreaseSpeedReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        private void cineIncreaseSpeedReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.CineFramesPerSecIncrease();
+            }
+            catch (Exception ex)
+            {
+                HandleException("cineIncreaseSpeedReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        /// <summary>
+        /// The rate button puts the default rate back.
+        /// </summary>
+        private void cineFpsReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.SetCineFramesPerSec(DefaultTargetFramesPerSecond);
+            }
+            catch (Exception ex)
+            {
+                HandleException("cineFpsReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        private void cineLoopBackAndForthReviewerToolStripButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                studyContainer.CineLoopModeBackAndForthToggle();
+            }
+            catch (Exception ex)
+            {
+                HandleException("cineLoopBackAndForthReviewerToolStripButton_Click", ex);
+            }
+        }
+
+        private void studyExplorerReviewerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            standardStudyExplorerReviewerToolStripButton_Click(sender, e);
+        }
+
+        /// <summary>
+        /// Leaving a function tool gives the keyboard back to the images.
+        /// </summary>
+        private void seriesFunctions_MouseLeave(object sender, EventArgs e)
+        {
+            if (this.ContainsFocus)
+            {
+                studyContainer.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Brings the View > Toolbars check marks in line with the toolbars shown. Before the
+        /// window is shown no toolbar counts as visible, so the marks are set once it is.
+        /// </summary>
+        private void updateToolBarMenuCheckboxes()
+        {
+            if (!this.Visible)
+            {
+                this.Shown -= new EventHandler(this.updateToolBarMenuCheckboxesOnShown);
+                this.Shown += new EventHandler(this.updateToolBarMenuCheckboxesOnShown);
+                return;
+            }
+            toolbarsStandardReviewerToolStripMenuItem.Checked = standardReviewerToolStrip.Visible;
+            toolbarsSeriesCineReviewerToolStripMenuItem.Checked = cineReviewerToolStrip.Visible;
+            toolbarsSeriesFunctionsReviewerToolStripMenuItem.Checked = seriesFunctionsReviewerToolStrip.Visible;
+            toolbarsSeriesScaleReviewerToolStripMenuItem.Checked = seriesScaleReviewerToolStrip.Visible;
+            toolbarsSeriesDisplayReviewerToolStripMenuItem.Checked = seriesDisplayReviewerToolStrip.Visible;
+            toolbarsStudyReviewerToolStripMenuItem.Checked = studyReviewerToolStrip.Visible;
+            toolbarsNavigationReviewerToolStripMenuItem.Checked = navigationReviewerToolStrip.Visible;
+        }
+
+        private void updateToolBarMenuCheckboxesOnShown(object sender, EventArgs e)
+        {
+            this.Shown -= new EventHandler(this.updateToolBarMenuCheckboxesOnShown);
+            updateToolBarMenuCheckboxes();
+        }
+
+        /// <summary>
+        /// Shows or hides the captions of the toolbar buttons that have a picture.
+        /// </summary>
+        private void setToolbarTextVisible(bool visible)
+        {
+            ToolStrip[] toolStrips = new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip,
+                seriesScaleReviewerToolStrip, seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip };
+            foreach (ToolStrip toolStrip in toolStrips)
+            {
+                foreach (ToolStripItem item in toolStrip.Items)
+                {
+                    if (item.Image != null && (item is ToolStripButton || item is ToolStripDropDownButton))
+                    {
+                        item.DisplayStyle = visible ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+                    }
+                }
+            }
+        }
+
+        #endregion
     }
 }

@@ -1,6 +1,7 @@
 namespace Reviewer
 {
     using System;
+    using StudyView = Reviewer.Controls.StudyView;
 	using System.CodeDom.Compiler;
 	using System.ComponentModel;
 	using System.Diagnostics;
@@ -13,60 +14,29 @@ namespace Reviewer
 	using System.Timers;
 	using System.Windows.Forms;
     using System.Xml;
-    using ACUOHISRIS.Interface;
-    using Activator.Client;
-    using Evvevo.Client;
-    using Autoport;
     using Crownwood.DotNetMagic.Collections;
     using Crownwood.DotNetMagic.Common;
     using Crownwood.DotNetMagic.Controls;
     using Crownwood.DotNetMagic.Docking;
-	using DesignPatterns;
 	using LorbeRio.Common;
-    using LorbeRio.Common.IOD;
-    using LorbeRio.Common.IOD.Module;
-    using LorbeRio.Common.IOD.Module.Macro;
     using LorbeRio.Common.Lib.DataElement;
 	using LorbeRio.Common.Lib.DicomStreams;
 	using LorbeRio.Common.Media;
-	using LorbeRio.Common.Network;
-	using LorbeRio.Common.TagInfo;
-	using LorbeRio.Common.Utilities;
 	using LorbeRio.Display;
-	using Reviewer.Activation;
     using Reviewer.Common;
     using Reviewer.Common.Activation;
-    using Reviewer.Common.Adjudication;
-    using Reviewer.Common.Database.Solvitix;
-    using Reviewer.Common.Database.Solvitix.Entities;
     using Reviewer.Common.Diagnostics;
     using Reviewer.Common.IOD;
-    using Reviewer.Common.Model;
-    using Reviewer.Common.Network;
-    using Reviewer.Common.Network.Acquisition;
-    using Reviewer.Common.Network.Audit;
     using Reviewer.Common.Utility;
     using Reviewer.Configuration;
     using Reviewer.Configuration.Application;
-    using Reviewer.Configuration.Application.CAD;
     using Reviewer.Configuration.User;
-    using Reviewer.Configuration.User.ImagePane;
     using Reviewer.Controls;
-    using Reviewer.Data.Comparison;
-    using Reviewer.Debug;
     using Reviewer.Formatting;
-    using Reviewer.Layout.State;
     using Reviewer.Localization;
-    using Reviewer.Measurement;
-    using Reviewer.Messaging;
-    using Reviewer.Messaging.EventArgs;
-    using Reviewer.Notification;
     using Reviewer.Properties;
     using Reviewer.Queue;
-    using Reviewer.Stenosis;
-    using Reviewer.Theming;
     using Pririren.Client;
-	using TagPairInformation=Reviewer.Common.IOD.TagPairInformation;
 	using TabPage=Crownwood.DotNetMagic.Controls.TabPage;
 
     public partial class MainForm : ReviewerForm
@@ -440,7 +410,7 @@ namespace Reviewer
                     // DeferValueLoading reads the headers without pulling pixel data into memory.
                     // The instance keeps the file path so the values can be read later.
                     sequence = d.GetSequenceFromPart10File(
-                        files[i], DicomReadMode.DeferValueLoading);
+                        files[i], DicomReadMode.LinkData);
                 }
                 catch
                 {
@@ -779,7 +749,7 @@ namespace Reviewer
                         // The Standard strip is skipped when restricted access is off and neither
                         // the dual nor the triple viewer feature is licensed, so it stays hidden
                         // and takes no row.
-                        if (!ConfigurationManager.AppConfig.AdvancedConfig.EnableRestrictedAccess && !ActivationManager.Activation.HasFeature(Feature.DualViewer) && !ActivationManager.Activation.HasFeature(Feature.TripleViewer))    // No point in Standard ToolStrip without Restricted Access when not standalone
+                        if (!ConfigurationManager.AppConfig.AdvancedConfig.EnableRestrictedAccess && !ActivationManager.Activation.HasFeature(Feature.Unavailable) && !ActivationManager.Activation.HasFeature(Feature.Unavailable))    // No point in Standard ToolStrip without Restricted Access when not standalone
                             continue;
                         standardReviewerToolStrip.Visible = item.Visible;
                         standardReviewerToolStrip.Location = new Point(offset, yLoc);
@@ -877,7 +847,7 @@ namespace Reviewer
 
                 // The header is read with deferred loading, so the dump lists elements without
                 // loading pixel data.
-                Sequence fileMeta = dicom.GetSequenceFromPart10File(ri, DicomReadMode.DeferValueLoading);
+                Sequence fileMeta = dicom.GetSequenceFromPart10File(ri, DicomReadMode.LinkData);
 
                 if (fileMeta == null) return;
 
@@ -900,7 +870,7 @@ namespace Reviewer
             Sequence dataset;
             // A failed read ends the dump quietly. Either sequence may still be null after success
             // and is written only if present.
-            if (!dicom.GetSequenceFromPart10File(reviewerInstance, out dataset,out fileMeta,DicomReadMode.DeferValueLoading)) return;
+            if (!dicom.GetSequenceFromPart10File(reviewerInstance, out dataset,out fileMeta,DicomReadMode.LinkData)) return;
 
             // GetTempFileName creates an empty file, which the writer then overwrites.
             string tempFilePath = Path.GetTempFileName();
@@ -933,5 +903,114 @@ namespace Reviewer
         }
 		#endregion Debug
 
+    
+
+        #region Docked windows
+
+        /// <summary>
+        /// The output window, docked at the bottom on first use.
+        /// </summary>
+        private Content getOutputFormContent()
+        {
+            if (outputFormContent == null)
+            {
+                outputForm = new OutputForm();
+                outputFormContent = dockingManager.Contents.Add(outputForm, "Output");
+                outputFormContent.DisplaySize = new Size(400, 150);
+                dockingManager.AddContentWithState(outputFormContent, State.DockBottom);
+            }
+            return outputFormContent;
+        }
+
+        /// <summary>
+        /// The progress queue, a tab of the output window's docked window on first use.
+        /// </summary>
+        private Content getProgressWindowContent()
+        {
+            if (progressFormContent == null)
+            {
+                progressForm = new ProgressForm();
+                progressFormContent = dockingManager.Contents.Add(progressForm, "Progress Queue");
+                progressFormContent.DisplaySize = new Size(400, 150);
+                WindowContent bottom = outputFormContent != null ? outputFormContent.ParentWindowContent : null;
+                if (bottom != null)
+                {
+                    progressFormWindowContent = dockingManager.AddContentToWindowContent(progressFormContent, bottom);
+                }
+                else
+                {
+                    progressFormWindowContent = dockingManager.AddContentWithState(progressFormContent, State.DockBottom);
+                }
+            }
+            return progressFormContent;
+        }
+
+        /// <summary>
+        /// The properties window, docked on the right on first use.
+        /// </summary>
+        private Content getPropertiesWindowContent()
+        {
+            if (propertiesFormContent == null)
+            {
+                propertiesForm = new PropertiesForm();
+                propertiesForm.SetStudy(_currentReviewerStudy);
+                propertiesFormContent = dockingManager.Contents.Add(propertiesForm, "Properties");
+                propertiesFormContent.DisplaySize = new Size(250, 300);
+                dockingManager.AddContentWithState(propertiesFormContent, State.DockRight);
+            }
+            return propertiesFormContent;
+        }
+
+        private Content getDuetMonitorWindowContent()
+        {
+            if (duetMonitorFormContent == null)
+            {
+                duetMonitorForm = new DuetMonitorForm(Duet);
+                duetMonitorFormContent = addMonitorContent(duetMonitorForm, "Duet Monitor");
+            }
+            return duetMonitorFormContent;
+        }
+
+        private Content getSeMonitorWindowContent()
+        {
+            if (seMonitorFormContent == null)
+            {
+                seMonitorForm = new SeMonitorForm(Se);
+                seMonitorFormContent = addMonitorContent(seMonitorForm, "SE Monitor");
+            }
+            return seMonitorFormContent;
+        }
+
+        private Content getSonyMonitorWindowContent()
+        {
+            if (sonyMonitorFormContent == null)
+            {
+                sonyMonitorForm = new SonyMonitorForm(SonyUPB);
+                sonyMonitorFormContent = addMonitorContent(sonyMonitorForm, "Sony Monitor");
+            }
+            return sonyMonitorFormContent;
+        }
+
+        /// <summary>
+        /// Device monitors share one docked window on the right, one tab each.
+        /// </summary>
+        private Content addMonitorContent(Control monitor, string title)
+        {
+            Content content = dockingManager.Contents.Add(monitor, title);
+            content.DisplaySize = new Size(300, 300);
+            Content[] others = new Content[] { duetMonitorFormContent, seMonitorFormContent, sonyMonitorFormContent };
+            foreach (Content other in others)
+            {
+                if (other != null && other != content && other.ParentWindowContent != null)
+                {
+                    dockingManager.AddContentToWindowContent(content, other.ParentWindowContent);
+                    return content;
+                }
+            }
+            dockingManager.AddContentWithState(content, State.DockRight);
+            return content;
+        }
+
+        #endregion
     }
 }

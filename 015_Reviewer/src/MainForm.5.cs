@@ -1,4 +1,5 @@
 using System;
+using StudyView = Reviewer.Controls.StudyView;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -8,25 +9,18 @@ using Crownwood.DotNetMagic.Controls;
 using LorbeRio.Common;
 using LorbeRio.Display;
 using Reviewer.Common;
-using Reviewer.Common.Parameters;
 using Reviewer.Common.Activation;
 using Reviewer.Controls.StudyView;
-using Reviewer.Forms;
 using System.Collections.Generic;
 using Reviewer.DataStructure;
-using Reviewer.Common.Messaging.Messages;
-using Reviewer.Common.Messaging.Messages.Receivers;
 
 using System.ServiceProcess;
-using Pririren.Client.Messaging;
-using Reviewer.Common.Messaging;
 using Pririren.PHI;
 
 
 using Forms = System.Windows.Forms;
 using Windows = System.Windows;
 using Reviewer.Controls;
-using Reviewer.Common.DrawingExt;
 
 
 namespace Reviewer
@@ -291,7 +285,7 @@ namespace Reviewer
             this.scaleZoomInReviewerToolStripButton,
             this.scaleZoomOutReviewerToolStripButton});
             this.seriesScaleReviewerToolStrip.Name = "seriesScaleReviewerToolStrip";
-            this.seriesScaleReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesScaleReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // scaleFitToWindowReviewerToolStripButton
             // 
@@ -341,27 +335,27 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.standardConfigurationReviewerToolStripButton, "standardConfigurationReviewerToolStripButton");
             this.standardConfigurationReviewerToolStripButton.Name = "standardConfigurationReviewerToolStripButton";
-            this.standardConfigurationReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Registration;
+            this.standardConfigurationReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Configuration;
             this.standardConfigurationReviewerToolStripButton.Click += new System.EventHandler(this.standardConfigurationReviewerToolStripButton_Click);
             // 
             // standardLoginReviewerToolStripButton
             // 
             resources.ApplyResources(this.standardLoginReviewerToolStripButton, "standardLoginReviewerToolStripButton");
             this.standardLoginReviewerToolStripButton.Name = "standardLoginReviewerToolStripButton";
-            this.standardLoginReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.ManualTransfers;
+            this.standardLoginReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.RestrictedAccess;
             this.standardLoginReviewerToolStripButton.Click += new System.EventHandler(this.standardLoginReviewerToolStripButton_Click);
             // 
             // standardReviewerToolStripSeperator1
             // 
             this.standardReviewerToolStripSeperator1.Name = "standardReviewerToolStripSeperator1";
-            this.standardReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.ManualReports;
+            this.standardReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.CreateReport;
             resources.ApplyResources(this.standardReviewerToolStripSeperator1, "standardReviewerToolStripSeperator1");
             // 
             // standardExportReviewerToolStripButton
             // 
             resources.ApplyResources(this.standardExportReviewerToolStripButton, "standardExportReviewerToolStripButton");
             this.standardExportReviewerToolStripButton.Name = "standardExportReviewerToolStripButton";
-            this.standardExportReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.ManualReports;
+            this.standardExportReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.CreateReport;
             this.standardExportReviewerToolStripButton.Click += new System.EventHandler(this.standardExportReviewerToolStripButton_Click);
             // 
             // cineReviewerToolStrip
@@ -376,13 +370,13 @@ namespace Reviewer
             this.cineIncreaseSpeedReviewerToolStripButton,
             this.cineLoopBackAndForthReviewerToolStripButton});
             this.cineReviewerToolStrip.Name = "cineReviewerToolStrip";
-            this.cineReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cineReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // cinePlayPauseReviewerToolStripButton
             // 
             resources.ApplyResources(this.cinePlayPauseReviewerToolStripButton, "cinePlayPauseReviewerToolStripButton");
             this.cinePlayPauseReviewerToolStripButton.Name = "cinePlayPauseReviewerToolStripButton";
-            this.cinePlayPauseReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cinePlayPauseReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.cinePlayPauseReviewerToolStripButton.Click += new System.EventHandler(this.cinePlayPauseReviewerToolStripButton_Click);
             // 
             // cineStopReviewerToolStripButton
@@ -395,7 +389,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.cineDecreaseSpeedReviewerToolStripButton, "cineDecreaseSpeedReviewerToolStripButton");
             this.cineDecreaseSpeedReviewerToolStripButton.Name = "cineDecreaseSpeedReviewerToolStripButton";
-            this.cineDecreaseSpeedReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cineDecreaseSpeedReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.cineDecreaseSpeedReviewerToolStripButton.Click += new System.EventHandler(this.cineDecreaseSpeedReviewerToolStripButton_Click);
             // 
             // cineFpsReviewerToolStripButton
@@ -403,21 +397,21 @@ namespace Reviewer
             this.cineFpsReviewerToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             resources.ApplyResources(this.cineFpsReviewerToolStripButton, "cineFpsReviewerToolStripButton");
             this.cineFpsReviewerToolStripButton.Name = "cineFpsReviewerToolStripButton";
-            this.cineFpsReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cineFpsReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.cineFpsReviewerToolStripButton.Click += new System.EventHandler(this.cineFpsReviewerToolStripButton_Click);
             // 
             // cineIncreaseSpeedReviewerToolStripButton
             // 
             resources.ApplyResources(this.cineIncreaseSpeedReviewerToolStripButton, "cineIncreaseSpeedReviewerToolStripButton");
             this.cineIncreaseSpeedReviewerToolStripButton.Name = "cineIncreaseSpeedReviewerToolStripButton";
-            this.cineIncreaseSpeedReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cineIncreaseSpeedReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.cineIncreaseSpeedReviewerToolStripButton.Click += new System.EventHandler(this.cineIncreaseSpeedReviewerToolStripButton_Click);
             // 
             // cineLoopBackAndForthReviewerToolStripButton
             // 
             resources.ApplyResources(this.cineLoopBackAndForthReviewerToolStripButton, "cineLoopBackAndForthReviewerToolStripButton");
             this.cineLoopBackAndForthReviewerToolStripButton.Name = "cineLoopBackAndForthReviewerToolStripButton";
-            this.cineLoopBackAndForthReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.cineLoopBackAndForthReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.cineLoopBackAndForthReviewerToolStripButton.Click += new System.EventHandler(this.cineLoopBackAndForthReviewerToolStripButton_Click);
             // 
             // studyReviewerToolStrip
@@ -429,7 +423,7 @@ namespace Reviewer
             this.studyRefLinesReviewerToolStripDropDownButton,
             this.studyReportsReviewerToolStripButton});
             this.studyReviewerToolStrip.Name = "studyReviewerToolStrip";
-            this.studyReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // studyLayoutReviewerToolStripDropDownButton
             // 
@@ -440,7 +434,7 @@ namespace Reviewer
             this.studyLayout2x2ReviewerToolStripMenuItem});
             resources.ApplyResources(this.studyLayoutReviewerToolStripDropDownButton, "studyLayoutReviewerToolStripDropDownButton");
             this.studyLayoutReviewerToolStripDropDownButton.Name = "studyLayoutReviewerToolStripDropDownButton";
-            this.studyLayoutReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyLayoutReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // studyLayout1x1ReviewerToolStripMenuItem
             // 
@@ -480,7 +474,7 @@ namespace Reviewer
             this.studyRefLinesAllReviewerToolStripMenuItem});
             resources.ApplyResources(this.studyRefLinesReviewerToolStripDropDownButton, "studyRefLinesReviewerToolStripDropDownButton");
             this.studyRefLinesReviewerToolStripDropDownButton.Name = "studyRefLinesReviewerToolStripDropDownButton";
-            this.studyRefLinesReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyRefLinesReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // studyRefLinesNoneReviewerToolStripMenuItem
             // 
@@ -519,7 +513,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.studyReportsReviewerToolStripButton, "studyReportsReviewerToolStripButton");
             this.studyReportsReviewerToolStripButton.Name = "studyReportsReviewerToolStripButton";
-            this.studyReportsReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReportsReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.studyReportsReviewerToolStripButton.Click += new System.EventHandler(this.studyReportsReviewerToolStripButton_Click);
             // 
             // seriesFunctionsReviewerToolStrip
@@ -534,13 +528,13 @@ namespace Reviewer
             this.functionsDensityReviewerToolStripButton,
             this.functionsAnnotationsReviewerToolStripDropDownButton});
             this.seriesFunctionsReviewerToolStrip.Name = "seriesFunctionsReviewerToolStrip";
-            this.seriesFunctionsReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesFunctionsReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // functionsSelectorReviewerToolStripButton
             // 
             resources.ApplyResources(this.functionsSelectorReviewerToolStripButton, "functionsSelectorReviewerToolStripButton");
             this.functionsSelectorReviewerToolStripButton.Name = "functionsSelectorReviewerToolStripButton";
-            this.functionsSelectorReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsSelectorReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsSelectorReviewerToolStripButton.Click += new System.EventHandler(this.functionsSelectorReviewerToolStripButton_Click);
             this.functionsSelectorReviewerToolStripButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
@@ -548,7 +542,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.functionsMoveReviewerToolStripButton, "functionsMoveReviewerToolStripButton");
             this.functionsMoveReviewerToolStripButton.Name = "functionsMoveReviewerToolStripButton";
-            this.functionsMoveReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsMoveReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsMoveReviewerToolStripButton.Click += new System.EventHandler(this.funcitonsMoveReviewerToolStripButton_Click);
             this.functionsMoveReviewerToolStripButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
@@ -556,7 +550,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.functionsWindowingReviewerToolStripButton, "functionsWindowingReviewerToolStripButton");
             this.functionsWindowingReviewerToolStripButton.Name = "functionsWindowingReviewerToolStripButton";
-            this.functionsWindowingReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsWindowingReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsWindowingReviewerToolStripButton.Click += new System.EventHandler(this.functionsWindowingReviewerToolStripButton_Click);
             this.functionsWindowingReviewerToolStripButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
@@ -564,7 +558,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.functionsMagnifyReviewerToolStripButton, "functionsMagnifyReviewerToolStripButton");
             this.functionsMagnifyReviewerToolStripButton.Name = "functionsMagnifyReviewerToolStripButton";
-            this.functionsMagnifyReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsMagnifyReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsMagnifyReviewerToolStripButton.Click += new System.EventHandler(this.functionsMagnifyReviewerToolStripButton_Click);
             this.functionsMagnifyReviewerToolStripButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
@@ -572,7 +566,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.functionsDensityReviewerToolStripButton, "functionsDensityReviewerToolStripButton");
             this.functionsDensityReviewerToolStripButton.Name = "functionsDensityReviewerToolStripButton";
-            this.functionsDensityReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsDensityReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsDensityReviewerToolStripButton.Click += new System.EventHandler(this.functionsDensityReviewerToolStripButton_Click);
             this.functionsDensityReviewerToolStripButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
@@ -589,7 +583,7 @@ namespace Reviewer
             this.functionsAnnotationsClearAllReviewerToolStripMenuItem});
             resources.ApplyResources(this.functionsAnnotationsReviewerToolStripDropDownButton, "functionsAnnotationsReviewerToolStripDropDownButton");
             this.functionsAnnotationsReviewerToolStripDropDownButton.Name = "functionsAnnotationsReviewerToolStripDropDownButton";
-            this.functionsAnnotationsReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsAnnotationsReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsAnnotationsReviewerToolStripDropDownButton.MouseLeave += new System.EventHandler(this.seriesFunctions_MouseLeave);
             // 
             // functionsAnnotationsLineReviewerToolStripMenuItem
@@ -612,7 +606,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.functionsAnnotationsRoiReviewerToolStripMenuItem, "functionsAnnotationsRoiReviewerToolStripMenuItem");
             this.functionsAnnotationsRoiReviewerToolStripMenuItem.Name = "functionsAnnotationsRoiReviewerToolStripMenuItem";
-            this.functionsAnnotationsRoiReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.functionsAnnotationsRoiReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.functionsAnnotationsRoiReviewerToolStripMenuItem.UserData = null;
             this.functionsAnnotationsRoiReviewerToolStripMenuItem.Click += new System.EventHandler(this.functionsAnnotationsRoiReviewerToolStripMenuItem_Click);
             // 
@@ -667,62 +661,62 @@ namespace Reviewer
             this.navigationNextSeriesCycleReviewerToolStripButton,
             this.navigationNextSeriesReviewerToolStripButton});
             this.navigationReviewerToolStrip.Name = "navigationReviewerToolStrip";
-            this.navigationReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // navigationPrevSeriesReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationPrevSeriesReviewerToolStripButton, "navigationPrevSeriesReviewerToolStripButton");
             this.navigationPrevSeriesReviewerToolStripButton.Name = "navigationPrevSeriesReviewerToolStripButton";
-            this.navigationPrevSeriesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationPrevSeriesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationPrevSeriesReviewerToolStripButton.Click += new System.EventHandler(this.navigationPrevSeriesReviewerToolStripButton_Click);
             // 
             // navigationPrevSeriesCycleReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationPrevSeriesCycleReviewerToolStripButton, "navigationPrevSeriesCycleReviewerToolStripButton");
             this.navigationPrevSeriesCycleReviewerToolStripButton.Name = "navigationPrevSeriesCycleReviewerToolStripButton";
-            this.navigationPrevSeriesCycleReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationPrevSeriesCycleReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationPrevSeriesCycleReviewerToolStripButton.Click += new System.EventHandler(this.navigationPrevSeriesCycleReviewerToolStripButton_Click);
             // 
             // navigationFirstImageReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationFirstImageReviewerToolStripButton, "navigationFirstImageReviewerToolStripButton");
             this.navigationFirstImageReviewerToolStripButton.Name = "navigationFirstImageReviewerToolStripButton";
-            this.navigationFirstImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationFirstImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationFirstImageReviewerToolStripButton.Click += new System.EventHandler(this.navigationFirstImageReviewerToolStripButton_Click);
             // 
             // navigationPrevImageReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationPrevImageReviewerToolStripButton, "navigationPrevImageReviewerToolStripButton");
             this.navigationPrevImageReviewerToolStripButton.Name = "navigationPrevImageReviewerToolStripButton";
-            this.navigationPrevImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationPrevImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationPrevImageReviewerToolStripButton.Click += new System.EventHandler(this.navigationPrevImageReviewerToolStripButton_Click);
             // 
             // navigationNextImageReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationNextImageReviewerToolStripButton, "navigationNextImageReviewerToolStripButton");
             this.navigationNextImageReviewerToolStripButton.Name = "navigationNextImageReviewerToolStripButton";
-            this.navigationNextImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationNextImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationNextImageReviewerToolStripButton.Click += new System.EventHandler(this.navigationNextImageReviewerToolStripButton_Click);
             // 
             // navigationLastImageReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationLastImageReviewerToolStripButton, "navigationLastImageReviewerToolStripButton");
             this.navigationLastImageReviewerToolStripButton.Name = "navigationLastImageReviewerToolStripButton";
-            this.navigationLastImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationLastImageReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationLastImageReviewerToolStripButton.Click += new System.EventHandler(this.navigationLastImageReviewerToolStripButton_Click);
             // 
             // navigationNextSeriesCycleReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationNextSeriesCycleReviewerToolStripButton, "navigationNextSeriesCycleReviewerToolStripButton");
             this.navigationNextSeriesCycleReviewerToolStripButton.Name = "navigationNextSeriesCycleReviewerToolStripButton";
-            this.navigationNextSeriesCycleReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationNextSeriesCycleReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationNextSeriesCycleReviewerToolStripButton.Click += new System.EventHandler(this.navigationNextSeriesCycleReviewerToolStripButton_Click);
             // 
             // navigationNextSeriesReviewerToolStripButton
             // 
             resources.ApplyResources(this.navigationNextSeriesReviewerToolStripButton, "navigationNextSeriesReviewerToolStripButton");
             this.navigationNextSeriesReviewerToolStripButton.Name = "navigationNextSeriesReviewerToolStripButton";
-            this.navigationNextSeriesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.navigationNextSeriesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.navigationNextSeriesReviewerToolStripButton.Click += new System.EventHandler(this.navigationNextSeriesReviewerToolStripButton_Click);
             // 
             // seriesDisplayReviewerToolStrip
@@ -741,7 +735,7 @@ namespace Reviewer
             this.displayFlipVerticalReviewerToolStripButton,
             this.displayResetImageReviewerToolStripButton});
             this.seriesDisplayReviewerToolStrip.Name = "seriesDisplayReviewerToolStrip";
-            this.seriesDisplayReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesDisplayReviewerToolStrip.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // displayLayoutReviewerToolStripDropDownButton
             // 
@@ -752,7 +746,7 @@ namespace Reviewer
             this.displayLayout2x2ReviewerToolStripMenuItem});
             resources.ApplyResources(this.displayLayoutReviewerToolStripDropDownButton, "displayLayoutReviewerToolStripDropDownButton");
             this.displayLayoutReviewerToolStripDropDownButton.Name = "displayLayoutReviewerToolStripDropDownButton";
-            this.displayLayoutReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.displayLayoutReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             // 
             // displayLayout1x1ReviewerToolStripMenuItem
             // 
@@ -786,21 +780,21 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.displayOverlaysReviewerToolStripButton, "displayOverlaysReviewerToolStripButton");
             this.displayOverlaysReviewerToolStripButton.Name = "displayOverlaysReviewerToolStripButton";
-            this.displayOverlaysReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.displayOverlaysReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.displayOverlaysReviewerToolStripButton.Click += new System.EventHandler(this.displayOverlaysReviewerToolStripButton_Click);
             // 
             // displayRulersReviewerToolStripButton
             // 
             resources.ApplyResources(this.displayRulersReviewerToolStripButton, "displayRulersReviewerToolStripButton");
             this.displayRulersReviewerToolStripButton.Name = "displayRulersReviewerToolStripButton";
-            this.displayRulersReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.displayRulersReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.displayRulersReviewerToolStripButton.Click += new System.EventHandler(this.displayRulersReviewerToolStripButton_Click);
             // 
             // displayWindowingPresetReviewerToolStripDropDownButton
             // 
             resources.ApplyResources(this.displayWindowingPresetReviewerToolStripDropDownButton, "displayWindowingPresetReviewerToolStripDropDownButton");
             this.displayWindowingPresetReviewerToolStripDropDownButton.Name = "displayWindowingPresetReviewerToolStripDropDownButton";
-            this.displayWindowingPresetReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.displayWindowingPresetReviewerToolStripDropDownButton.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.displayWindowingPresetReviewerToolStripDropDownButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.displayWindowingPresetReviewerToolStripDropDownButton_DropDownItemClicked);
             // 
             // displayInvertColorsReviewerToolStripButton
@@ -889,27 +883,27 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.openReviewerToolStripMenuItem, "openReviewerToolStripMenuItem");
             this.openReviewerToolStripMenuItem.Name = "openReviewerToolStripMenuItem";
-            this.openReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.ManualReports;
+            this.openReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.CreateReport;
             this.openReviewerToolStripMenuItem.UserData = null;
             // 
             // mainFileReviewerToolStripSeperator1
             // 
             this.mainFileReviewerToolStripSeperator1.Name = "mainFileReviewerToolStripSeperator1";
-            this.mainFileReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.ManualReports;
+            this.mainFileReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.CreateReport;
             resources.ApplyResources(this.mainFileReviewerToolStripSeperator1, "mainFileReviewerToolStripSeperator1");
             // 
             // printReviewerToolStripMenuItem
             // 
             resources.ApplyResources(this.printReviewerToolStripMenuItem, "printReviewerToolStripMenuItem");
             this.printReviewerToolStripMenuItem.Name = "printReviewerToolStripMenuItem";
-            this.printReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.PrintingManual;
+            this.printReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomWindowsPrint;
             this.printReviewerToolStripMenuItem.UserData = null;
             this.printReviewerToolStripMenuItem.Click += new System.EventHandler(this.printReviewerToolStripMenuItem_Click);
             // 
             // printWithAnnotationsReviewerToolStripMenuItem
             // 
             this.printWithAnnotationsReviewerToolStripMenuItem.Name = "printWithAnnotationsReviewerToolStripMenuItem";
-            this.printWithAnnotationsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.PrintingManual;
+            this.printWithAnnotationsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomWindowsPrint;
             resources.ApplyResources(this.printWithAnnotationsReviewerToolStripMenuItem, "printWithAnnotationsReviewerToolStripMenuItem");
             this.printWithAnnotationsReviewerToolStripMenuItem.UserData = null;
             this.printWithAnnotationsReviewerToolStripMenuItem.Click += new System.EventHandler(this.printWithAnnotationsReviewerToolStripMenuItem_Click);
@@ -918,20 +912,20 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.printPreviewReviewerToolStripMenuItem, "printPreviewReviewerToolStripMenuItem");
             this.printPreviewReviewerToolStripMenuItem.Name = "printPreviewReviewerToolStripMenuItem";
-            this.printPreviewReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.PrintingManual;
+            this.printPreviewReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomWindowsPrint;
             this.printPreviewReviewerToolStripMenuItem.UserData = null;
             this.printPreviewReviewerToolStripMenuItem.Click += new System.EventHandler(this.printPreviewReviewerToolStripMenuItem_Click);
             // 
             // mainFileReviewerToolStripSeperator2
             // 
             this.mainFileReviewerToolStripSeperator2.Name = "mainFileReviewerToolStripSeperator2";
-            this.mainFileReviewerToolStripSeperator2.RequiredFeature = Reviewer.Common.Activation.Feature.PrintingManual;
+            this.mainFileReviewerToolStripSeperator2.RequiredFeature = Reviewer.Common.Activation.Feature.DicomWindowsPrint;
             resources.ApplyResources(this.mainFileReviewerToolStripSeperator2, "mainFileReviewerToolStripSeperator2");
             // 
             // viewOriginalFileReviewerToolStripMenuItem
             // 
             this.viewOriginalFileReviewerToolStripMenuItem.Name = "viewOriginalFileReviewerToolStripMenuItem";
-            this.viewOriginalFileReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.viewOriginalFileReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.viewOriginalFileReviewerToolStripMenuItem, "viewOriginalFileReviewerToolStripMenuItem");
             this.viewOriginalFileReviewerToolStripMenuItem.UserData = null;
             this.viewOriginalFileReviewerToolStripMenuItem.Click += new System.EventHandler(this.viewOriginalFileReviewerToolStripMenuItem_Click);
@@ -939,7 +933,7 @@ namespace Reviewer
             // SaveOriginalFileAsReviewerToolStripMenuItem
             // 
             this.SaveOriginalFileAsReviewerToolStripMenuItem.Name = "SaveOriginalFileAsReviewerToolStripMenuItem";
-            this.SaveOriginalFileAsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.SaveOriginalFileAsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.SaveOriginalFileAsReviewerToolStripMenuItem, "SaveOriginalFileAsReviewerToolStripMenuItem");
             this.SaveOriginalFileAsReviewerToolStripMenuItem.UserData = null;
             this.SaveOriginalFileAsReviewerToolStripMenuItem.Click += new System.EventHandler(this.SaveOriginalFileAsReviewerToolStripMenuItem_Click);
@@ -947,7 +941,7 @@ namespace Reviewer
             // originalFileReviewerToolStripSeperator
             // 
             this.originalFileReviewerToolStripSeperator.Name = "originalFileReviewerToolStripSeperator";
-            this.originalFileReviewerToolStripSeperator.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.originalFileReviewerToolStripSeperator.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.originalFileReviewerToolStripSeperator, "originalFileReviewerToolStripSeperator");
             // 
             // exitReviewerToolStripMenuItem
@@ -971,14 +965,14 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.copyReviewerToolStripMenuItem, "copyReviewerToolStripMenuItem");
             this.copyReviewerToolStripMenuItem.Name = "copyReviewerToolStripMenuItem";
-            this.copyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.copyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.copyReviewerToolStripMenuItem.UserData = null;
             this.copyReviewerToolStripMenuItem.Click += new System.EventHandler(this.copyReviewerToolStripMenuItem_Click);
             // 
             // mainEditReviewerToolStripSeperator1
             // 
             this.mainEditReviewerToolStripSeperator1.Name = "mainEditReviewerToolStripSeperator1";
-            this.mainEditReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.mainEditReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.mainEditReviewerToolStripSeperator1, "mainEditReviewerToolStripSeperator1");
             // 
             // configurationReviewerToolStripMenuItem
@@ -1025,7 +1019,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.propertiesWindowReviewerToolStripMenuItem, "propertiesWindowReviewerToolStripMenuItem");
             this.propertiesWindowReviewerToolStripMenuItem.Name = "propertiesWindowReviewerToolStripMenuItem";
-            this.propertiesWindowReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SharingManual;
+            this.propertiesWindowReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.Histogram;
             this.propertiesWindowReviewerToolStripMenuItem.UserData = null;
             this.propertiesWindowReviewerToolStripMenuItem.Click += new System.EventHandler(this.propertiesWindowReviewerToolStripMenuItem_Click);
             // 
@@ -1040,7 +1034,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.histogramReviewerToolStripMenuItem, "histogramReviewerToolStripMenuItem");
             this.histogramReviewerToolStripMenuItem.Name = "histogramReviewerToolStripMenuItem";
-            this.histogramReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SharingManual;
+            this.histogramReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.Histogram;
             this.histogramReviewerToolStripMenuItem.UserData = null;
             this.histogramReviewerToolStripMenuItem.Click += new System.EventHandler(this.histogramReviewerToolStripMenuItem_Click);
             // 
@@ -1048,7 +1042,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.duetMonitorReviewerToolStripMenuItem, "duetMonitorReviewerToolStripMenuItem");
             this.duetMonitorReviewerToolStripMenuItem.Name = "duetMonitorReviewerToolStripMenuItem";
-            this.duetMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DuetMonitorProduct;
+            this.duetMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.ExportDuet;
             this.duetMonitorReviewerToolStripMenuItem.UserData = null;
             this.duetMonitorReviewerToolStripMenuItem.Click += new System.EventHandler(this.duetMonitorReviewerToolStripMenuItem_Click);
             // 
@@ -1056,7 +1050,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.seMonitorReviewerToolStripMenuItem, "seMonitorReviewerToolStripMenuItem");
             this.seMonitorReviewerToolStripMenuItem.Name = "seMonitorReviewerToolStripMenuItem";
-            this.seMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeMonitorProduct;
+            this.seMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.ExportSe;
             this.seMonitorReviewerToolStripMenuItem.UserData = null;
             this.seMonitorReviewerToolStripMenuItem.Click += new System.EventHandler(this.seMonitorReviewerToolStripMenuItem_Click);
             // 
@@ -1064,7 +1058,7 @@ namespace Reviewer
             // 
             resources.ApplyResources(this.sonyMonitorReviewerToolStripMenuItem, "sonyMonitorReviewerToolStripMenuItem");
             this.sonyMonitorReviewerToolStripMenuItem.Name = "sonyMonitorReviewerToolStripMenuItem";
-            this.sonyMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SoloMonitorProduct;
+            this.sonyMonitorReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.ExportSonyUPB;
             this.sonyMonitorReviewerToolStripMenuItem.UserData = null;
             this.sonyMonitorReviewerToolStripMenuItem.Click += new System.EventHandler(this.sonyMonitorReviewerToolStripMenuItem_Click);
             // 
@@ -1097,14 +1091,14 @@ namespace Reviewer
             this.toolbarsSeriesScaleReviewerToolStripMenuItem,
             this.toolbarsSeriesDisplayReviewerToolStripMenuItem});
             this.toolbarsSeriesReviewerToolStripMenuItem.Name = "toolbarsSeriesReviewerToolStripMenuItem";
-            this.toolbarsSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsSeriesReviewerToolStripMenuItem, "toolbarsSeriesReviewerToolStripMenuItem");
             this.toolbarsSeriesReviewerToolStripMenuItem.UserData = null;
             // 
             // toolbarsSeriesCineReviewerToolStripMenuItem
             // 
             this.toolbarsSeriesCineReviewerToolStripMenuItem.Name = "toolbarsSeriesCineReviewerToolStripMenuItem";
-            this.toolbarsSeriesCineReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsSeriesCineReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsSeriesCineReviewerToolStripMenuItem, "toolbarsSeriesCineReviewerToolStripMenuItem");
             this.toolbarsSeriesCineReviewerToolStripMenuItem.UserData = null;
             this.toolbarsSeriesCineReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsSeriesCineReviewerToolStripMenuItem_Click);
@@ -1112,7 +1106,7 @@ namespace Reviewer
             // toolbarsSeriesFunctionsReviewerToolStripMenuItem
             // 
             this.toolbarsSeriesFunctionsReviewerToolStripMenuItem.Name = "toolbarsSeriesFunctionsReviewerToolStripMenuItem";
-            this.toolbarsSeriesFunctionsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsSeriesFunctionsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsSeriesFunctionsReviewerToolStripMenuItem, "toolbarsSeriesFunctionsReviewerToolStripMenuItem");
             this.toolbarsSeriesFunctionsReviewerToolStripMenuItem.UserData = null;
             this.toolbarsSeriesFunctionsReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsSeriesFunctionsReviewerToolStripMenuItem_Click);
@@ -1120,7 +1114,7 @@ namespace Reviewer
             // toolbarsSeriesScaleReviewerToolStripMenuItem
             // 
             this.toolbarsSeriesScaleReviewerToolStripMenuItem.Name = "toolbarsSeriesScaleReviewerToolStripMenuItem";
-            this.toolbarsSeriesScaleReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsSeriesScaleReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsSeriesScaleReviewerToolStripMenuItem, "toolbarsSeriesScaleReviewerToolStripMenuItem");
             this.toolbarsSeriesScaleReviewerToolStripMenuItem.UserData = null;
             this.toolbarsSeriesScaleReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsSeriesScaleReviewerToolStripMenuItem_Click);
@@ -1128,7 +1122,7 @@ namespace Reviewer
             // toolbarsSeriesDisplayReviewerToolStripMenuItem
             // 
             this.toolbarsSeriesDisplayReviewerToolStripMenuItem.Name = "toolbarsSeriesDisplayReviewerToolStripMenuItem";
-            this.toolbarsSeriesDisplayReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsSeriesDisplayReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsSeriesDisplayReviewerToolStripMenuItem, "toolbarsSeriesDisplayReviewerToolStripMenuItem");
             this.toolbarsSeriesDisplayReviewerToolStripMenuItem.UserData = null;
             this.toolbarsSeriesDisplayReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsSeriesDisplayReviewerToolStripMenuItem_Click);
@@ -1136,7 +1130,7 @@ namespace Reviewer
             // toolbarsStudyReviewerToolStripMenuItem
             // 
             this.toolbarsStudyReviewerToolStripMenuItem.Name = "toolbarsStudyReviewerToolStripMenuItem";
-            this.toolbarsStudyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsStudyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsStudyReviewerToolStripMenuItem, "toolbarsStudyReviewerToolStripMenuItem");
             this.toolbarsStudyReviewerToolStripMenuItem.UserData = null;
             this.toolbarsStudyReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsStudyReviewerToolStripMenuItem_Click);
@@ -1144,7 +1138,7 @@ namespace Reviewer
             // toolbarsNavigationReviewerToolStripMenuItem
             // 
             this.toolbarsNavigationReviewerToolStripMenuItem.Name = "toolbarsNavigationReviewerToolStripMenuItem";
-            this.toolbarsNavigationReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsNavigationReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsNavigationReviewerToolStripMenuItem, "toolbarsNavigationReviewerToolStripMenuItem");
             this.toolbarsNavigationReviewerToolStripMenuItem.UserData = null;
             this.toolbarsNavigationReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsNavigationReviewerToolStripMenuItem_Click);
@@ -1152,13 +1146,13 @@ namespace Reviewer
             // mainViewToolbarsReviewerToolStripSeperator1
             // 
             this.mainViewToolbarsReviewerToolStripSeperator1.Name = "mainViewToolbarsReviewerToolStripSeperator1";
-            this.mainViewToolbarsReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.mainViewToolbarsReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.mainViewToolbarsReviewerToolStripSeperator1, "mainViewToolbarsReviewerToolStripSeperator1");
             // 
             // toolbarsShowAllReviewerToolStripMenuItem
             // 
             this.toolbarsShowAllReviewerToolStripMenuItem.Name = "toolbarsShowAllReviewerToolStripMenuItem";
-            this.toolbarsShowAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsShowAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsShowAllReviewerToolStripMenuItem, "toolbarsShowAllReviewerToolStripMenuItem");
             this.toolbarsShowAllReviewerToolStripMenuItem.UserData = null;
             this.toolbarsShowAllReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsShowAllReviewerToolStripMenuItem_Click);
@@ -1166,7 +1160,7 @@ namespace Reviewer
             // toolbarsHideAllReviewerToolStripMenuItem
             // 
             this.toolbarsHideAllReviewerToolStripMenuItem.Name = "toolbarsHideAllReviewerToolStripMenuItem";
-            this.toolbarsHideAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.toolbarsHideAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.toolbarsHideAllReviewerToolStripMenuItem, "toolbarsHideAllReviewerToolStripMenuItem");
             this.toolbarsHideAllReviewerToolStripMenuItem.UserData = null;
             this.toolbarsHideAllReviewerToolStripMenuItem.Click += new System.EventHandler(this.toolbarsHideAllReviewerToolStripMenuItem_Click);
@@ -1189,7 +1183,7 @@ namespace Reviewer
             this.studyReferenceLinesReviewerToolStripMenuItem,
             this.studyViewReportsReviewerToolStripMenuItem});
             this.studyReviewerToolStripMenuItem.Name = "studyReviewerToolStripMenuItem";
-            this.studyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReviewerToolStripMenuItem, "studyReviewerToolStripMenuItem");
             this.studyReviewerToolStripMenuItem.UserData = null;
             // 
@@ -1202,14 +1196,14 @@ namespace Reviewer
             this.studyReferenceLinesRangeReviewerToolStripMenuItem,
             this.studyReferenceLinesAllReviewerToolStripMenuItem});
             this.studyReferenceLinesReviewerToolStripMenuItem.Name = "studyReferenceLinesReviewerToolStripMenuItem";
-            this.studyReferenceLinesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesReviewerToolStripMenuItem, "studyReferenceLinesReviewerToolStripMenuItem");
             this.studyReferenceLinesReviewerToolStripMenuItem.UserData = null;
             // 
             // studyReferenceLinesNoneReviewerToolStripMenuItem
             // 
             this.studyReferenceLinesNoneReviewerToolStripMenuItem.Name = "studyReferenceLinesNoneReviewerToolStripMenuItem";
-            this.studyReferenceLinesNoneReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesNoneReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesNoneReviewerToolStripMenuItem, "studyReferenceLinesNoneReviewerToolStripMenuItem");
             this.studyReferenceLinesNoneReviewerToolStripMenuItem.UserData = null;
             this.studyReferenceLinesNoneReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyRefLinesNoneReviewerToolStripMenuItem_Click);
@@ -1217,13 +1211,13 @@ namespace Reviewer
             // studyReferenceLinesReviewerToolStripSeperator
             // 
             this.studyReferenceLinesReviewerToolStripSeperator.Name = "studyReferenceLinesReviewerToolStripSeperator";
-            this.studyReferenceLinesReviewerToolStripSeperator.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesReviewerToolStripSeperator.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesReviewerToolStripSeperator, "studyReferenceLinesReviewerToolStripSeperator");
             // 
             // studyReferenceLinesSelectedReviewerToolStripMenuItem
             // 
             this.studyReferenceLinesSelectedReviewerToolStripMenuItem.Name = "studyReferenceLinesSelectedReviewerToolStripMenuItem";
-            this.studyReferenceLinesSelectedReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesSelectedReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesSelectedReviewerToolStripMenuItem, "studyReferenceLinesSelectedReviewerToolStripMenuItem");
             this.studyReferenceLinesSelectedReviewerToolStripMenuItem.UserData = null;
             this.studyReferenceLinesSelectedReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyRefLinesSelectedReviewerToolStripMenuItem_Click);
@@ -1231,7 +1225,7 @@ namespace Reviewer
             // studyReferenceLinesRangeReviewerToolStripMenuItem
             // 
             this.studyReferenceLinesRangeReviewerToolStripMenuItem.Name = "studyReferenceLinesRangeReviewerToolStripMenuItem";
-            this.studyReferenceLinesRangeReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesRangeReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesRangeReviewerToolStripMenuItem, "studyReferenceLinesRangeReviewerToolStripMenuItem");
             this.studyReferenceLinesRangeReviewerToolStripMenuItem.UserData = null;
             this.studyReferenceLinesRangeReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyRefLinesRangeReviewerToolStripMenuItem_Click);
@@ -1239,7 +1233,7 @@ namespace Reviewer
             // studyReferenceLinesAllReviewerToolStripMenuItem
             // 
             this.studyReferenceLinesAllReviewerToolStripMenuItem.Name = "studyReferenceLinesAllReviewerToolStripMenuItem";
-            this.studyReferenceLinesAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyReferenceLinesAllReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyReferenceLinesAllReviewerToolStripMenuItem, "studyReferenceLinesAllReviewerToolStripMenuItem");
             this.studyReferenceLinesAllReviewerToolStripMenuItem.UserData = null;
             this.studyReferenceLinesAllReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyRefLinesAllReviewerToolStripMenuItem_Click);
@@ -1247,7 +1241,7 @@ namespace Reviewer
             // studyViewReportsReviewerToolStripMenuItem
             // 
             this.studyViewReportsReviewerToolStripMenuItem.Name = "studyViewReportsReviewerToolStripMenuItem";
-            this.studyViewReportsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.studyViewReportsReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.studyViewReportsReviewerToolStripMenuItem, "studyViewReportsReviewerToolStripMenuItem");
             this.studyViewReportsReviewerToolStripMenuItem.UserData = null;
             this.studyViewReportsReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyReportsReviewerToolStripButton_Click);
@@ -1264,7 +1258,7 @@ namespace Reviewer
             this.seriesReviewerToolStripSeperator2,
             this.seriesOverlaysReviewerToolStripMenuItem});
             this.seriesReviewerToolStripMenuItem.Name = "seriesReviewerToolStripMenuItem";
-            this.seriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesReviewerToolStripMenuItem, "seriesReviewerToolStripMenuItem");
             this.seriesReviewerToolStripMenuItem.UserData = null;
             // 
@@ -1276,14 +1270,14 @@ namespace Reviewer
             this.seriesSeriesLayout2x1ReviewerToolStripMenuItem,
             this.seriesSeriesLayout2x2ReviewerToolStripMenuItem});
             this.seriesSeriesLayoutReviewerToolStripMenuItem.Name = "seriesSeriesLayoutReviewerToolStripMenuItem";
-            this.seriesSeriesLayoutReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesSeriesLayoutReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesSeriesLayoutReviewerToolStripMenuItem, "seriesSeriesLayoutReviewerToolStripMenuItem");
             this.seriesSeriesLayoutReviewerToolStripMenuItem.UserData = null;
             // 
             // seriesSeriesLayout1x1ReviewerToolStripMenuItem
             // 
             this.seriesSeriesLayout1x1ReviewerToolStripMenuItem.Name = "seriesSeriesLayout1x1ReviewerToolStripMenuItem";
-            this.seriesSeriesLayout1x1ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesSeriesLayout1x1ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesSeriesLayout1x1ReviewerToolStripMenuItem, "seriesSeriesLayout1x1ReviewerToolStripMenuItem");
             this.seriesSeriesLayout1x1ReviewerToolStripMenuItem.UserData = null;
             this.seriesSeriesLayout1x1ReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyLayout1x1ReviewerToolStripMenuItem_Click);
@@ -1291,7 +1285,7 @@ namespace Reviewer
             // seriesSeriesLayout1x2ReviewerToolStripMenuItem
             // 
             this.seriesSeriesLayout1x2ReviewerToolStripMenuItem.Name = "seriesSeriesLayout1x2ReviewerToolStripMenuItem";
-            this.seriesSeriesLayout1x2ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesSeriesLayout1x2ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesSeriesLayout1x2ReviewerToolStripMenuItem, "seriesSeriesLayout1x2ReviewerToolStripMenuItem");
             this.seriesSeriesLayout1x2ReviewerToolStripMenuItem.UserData = null;
             this.seriesSeriesLayout1x2ReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyLayout1x2ReviewerToolStripenuItem_Click);
@@ -1299,7 +1293,7 @@ namespace Reviewer
             // seriesSeriesLayout2x1ReviewerToolStripMenuItem
             // 
             this.seriesSeriesLayout2x1ReviewerToolStripMenuItem.Name = "seriesSeriesLayout2x1ReviewerToolStripMenuItem";
-            this.seriesSeriesLayout2x1ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesSeriesLayout2x1ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesSeriesLayout2x1ReviewerToolStripMenuItem, "seriesSeriesLayout2x1ReviewerToolStripMenuItem");
             this.seriesSeriesLayout2x1ReviewerToolStripMenuItem.UserData = null;
             this.seriesSeriesLayout2x1ReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyLayout2x1ReviewerToolStripMenuItem_Click);
@@ -1307,7 +1301,7 @@ namespace Reviewer
             // seriesSeriesLayout2x2ReviewerToolStripMenuItem
             // 
             this.seriesSeriesLayout2x2ReviewerToolStripMenuItem.Name = "seriesSeriesLayout2x2ReviewerToolStripMenuItem";
-            this.seriesSeriesLayout2x2ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesSeriesLayout2x2ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesSeriesLayout2x2ReviewerToolStripMenuItem, "seriesSeriesLayout2x2ReviewerToolStripMenuItem");
             this.seriesSeriesLayout2x2ReviewerToolStripMenuItem.UserData = null;
             this.seriesSeriesLayout2x2ReviewerToolStripMenuItem.Click += new System.EventHandler(this.studyLayout2x2ReviewerToolStripMenuItem_Click);
@@ -1327,7 +1321,7 @@ namespace Reviewer
             // seriesPreviousSeriesReviewerToolStripMenuItem
             // 
             this.seriesPreviousSeriesReviewerToolStripMenuItem.Name = "seriesPreviousSeriesReviewerToolStripMenuItem";
-            this.seriesPreviousSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesPreviousSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesPreviousSeriesReviewerToolStripMenuItem, "seriesPreviousSeriesReviewerToolStripMenuItem");
             this.seriesPreviousSeriesReviewerToolStripMenuItem.UserData = null;
             this.seriesPreviousSeriesReviewerToolStripMenuItem.Click += new System.EventHandler(this.navigationPrevSeriesCycleReviewerToolStripButton_Click);
@@ -1335,7 +1329,7 @@ namespace Reviewer
             // seriesNextSeriesReviewerToolStripMenuItem
             // 
             this.seriesNextSeriesReviewerToolStripMenuItem.Name = "seriesNextSeriesReviewerToolStripMenuItem";
-            this.seriesNextSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesNextSeriesReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesNextSeriesReviewerToolStripMenuItem, "seriesNextSeriesReviewerToolStripMenuItem");
             this.seriesNextSeriesReviewerToolStripMenuItem.UserData = null;
             this.seriesNextSeriesReviewerToolStripMenuItem.Click += new System.EventHandler(this.navigationNextSeriesCycleReviewerToolStripButton_Click);
@@ -1355,7 +1349,7 @@ namespace Reviewer
             // seriesOverlaysReviewerToolStripMenuItem
             // 
             this.seriesOverlaysReviewerToolStripMenuItem.Name = "seriesOverlaysReviewerToolStripMenuItem";
-            this.seriesOverlaysReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.seriesOverlaysReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.seriesOverlaysReviewerToolStripMenuItem, "seriesOverlaysReviewerToolStripMenuItem");
             this.seriesOverlaysReviewerToolStripMenuItem.UserData = null;
             this.seriesOverlaysReviewerToolStripMenuItem.Click += new System.EventHandler(this.displayOverlaysReviewerToolStripButton_Click);
@@ -1376,7 +1370,7 @@ namespace Reviewer
             this.imageZoomReviewerToolStripMenuItem,
             this.imageResetReviewerToolStripMenuItem});
             this.imageReviewerToolStripMenuItem.Name = "imageReviewerToolStripMenuItem";
-            this.imageReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageReviewerToolStripMenuItem, "imageReviewerToolStripMenuItem");
             this.imageReviewerToolStripMenuItem.UserData = null;
             // 
@@ -1478,7 +1472,7 @@ namespace Reviewer
             // imageFlipRotateRotateLeftReviewerToolStripMenuItem
             // 
             this.imageFlipRotateRotateLeftReviewerToolStripMenuItem.Name = "imageFlipRotateRotateLeftReviewerToolStripMenuItem";
-            this.imageFlipRotateRotateLeftReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageFlipRotateRotateLeftReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageFlipRotateRotateLeftReviewerToolStripMenuItem, "imageFlipRotateRotateLeftReviewerToolStripMenuItem");
             this.imageFlipRotateRotateLeftReviewerToolStripMenuItem.UserData = null;
             this.imageFlipRotateRotateLeftReviewerToolStripMenuItem.Click += new System.EventHandler(this.displayRotateLeftReviewerToolStripButton_Click);
@@ -1486,7 +1480,7 @@ namespace Reviewer
             // imageFlipRotateRotateRightReviewerToolStripMenuItem
             // 
             this.imageFlipRotateRotateRightReviewerToolStripMenuItem.Name = "imageFlipRotateRotateRightReviewerToolStripMenuItem";
-            this.imageFlipRotateRotateRightReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageFlipRotateRotateRightReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageFlipRotateRotateRightReviewerToolStripMenuItem, "imageFlipRotateRotateRightReviewerToolStripMenuItem");
             this.imageFlipRotateRotateRightReviewerToolStripMenuItem.UserData = null;
             this.imageFlipRotateRotateRightReviewerToolStripMenuItem.Click += new System.EventHandler(this.displayRotateRightReviewerToolStripButton_Click);
@@ -1494,7 +1488,7 @@ namespace Reviewer
             // imageFlipRotateFlipHorizontalReviewerToolStripMenuItem
             // 
             this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem.Name = "imageFlipRotateFlipHorizontalReviewerToolStripMenuItem";
-            this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem, "imageFlipRotateFlipHorizontalReviewerToolStripMenuItem");
             this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem.UserData = null;
             this.imageFlipRotateFlipHorizontalReviewerToolStripMenuItem.Click += new System.EventHandler(this.displayFlipHorizontalReviewerToolStripButton_Click);
@@ -1502,7 +1496,7 @@ namespace Reviewer
             // imageFlipRotateFlipVerticalReviewerToolStripMenuItem
             // 
             this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem.Name = "imageFlipRotateFlipVerticalReviewerToolStripMenuItem";
-            this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem, "imageFlipRotateFlipVerticalReviewerToolStripMenuItem");
             this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem.UserData = null;
             this.imageFlipRotateFlipVerticalReviewerToolStripMenuItem.Click += new System.EventHandler(this.displayFlipVerticalReviewerToolStripButton_Click);
@@ -1534,7 +1528,7 @@ namespace Reviewer
             // imageZoomFitToWindowReviewerToolStripMenuItem
             // 
             this.imageZoomFitToWindowReviewerToolStripMenuItem.Name = "imageZoomFitToWindowReviewerToolStripMenuItem";
-            this.imageZoomFitToWindowReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomFitToWindowReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomFitToWindowReviewerToolStripMenuItem, "imageZoomFitToWindowReviewerToolStripMenuItem");
             this.imageZoomFitToWindowReviewerToolStripMenuItem.UserData = null;
             this.imageZoomFitToWindowReviewerToolStripMenuItem.Click += new System.EventHandler(this.scaleFitToWindowReviewerToolStripButton_Click);
@@ -1542,7 +1536,7 @@ namespace Reviewer
             // imageZoomOriginalSizeReviewerToolStripMenuItem
             // 
             this.imageZoomOriginalSizeReviewerToolStripMenuItem.Name = "imageZoomOriginalSizeReviewerToolStripMenuItem";
-            this.imageZoomOriginalSizeReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomOriginalSizeReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomOriginalSizeReviewerToolStripMenuItem, "imageZoomOriginalSizeReviewerToolStripMenuItem");
             this.imageZoomOriginalSizeReviewerToolStripMenuItem.UserData = null;
             this.imageZoomOriginalSizeReviewerToolStripMenuItem.Click += new System.EventHandler(this.scaleOriginalSizeReviewerToolStripButton_Click);
@@ -1550,13 +1544,13 @@ namespace Reviewer
             // imageZoomReviewerToolStripSeperator1
             // 
             this.imageZoomReviewerToolStripSeperator1.Name = "imageZoomReviewerToolStripSeperator1";
-            this.imageZoomReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomReviewerToolStripSeperator1.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomReviewerToolStripSeperator1, "imageZoomReviewerToolStripSeperator1");
             // 
             // imageZoomInReviewerToolStripMenuItem
             // 
             this.imageZoomInReviewerToolStripMenuItem.Name = "imageZoomInReviewerToolStripMenuItem";
-            this.imageZoomInReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomInReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomInReviewerToolStripMenuItem, "imageZoomInReviewerToolStripMenuItem");
             this.imageZoomInReviewerToolStripMenuItem.UserData = null;
             this.imageZoomInReviewerToolStripMenuItem.Click += new System.EventHandler(this.scaleZoomInReviewerToolStripButton_Click);
@@ -1564,7 +1558,7 @@ namespace Reviewer
             // imageZoomOutReviewerToolStripMenuItem
             // 
             this.imageZoomOutReviewerToolStripMenuItem.Name = "imageZoomOutReviewerToolStripMenuItem";
-            this.imageZoomOutReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomOutReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomOutReviewerToolStripMenuItem, "imageZoomOutReviewerToolStripMenuItem");
             this.imageZoomOutReviewerToolStripMenuItem.UserData = null;
             this.imageZoomOutReviewerToolStripMenuItem.Click += new System.EventHandler(this.scaleZoomOutReviewerToolStripButton_Click);
@@ -1572,13 +1566,13 @@ namespace Reviewer
             // imageZoomReviewerToolStripSeperator2
             // 
             this.imageZoomReviewerToolStripSeperator2.Name = "imageZoomReviewerToolStripSeperator2";
-            this.imageZoomReviewerToolStripSeperator2.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoomReviewerToolStripSeperator2.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoomReviewerToolStripSeperator2, "imageZoomReviewerToolStripSeperator2");
             // 
             // imageZoom100ReviewerToolStripMenuItem
             // 
             this.imageZoom100ReviewerToolStripMenuItem.Name = "imageZoom100ReviewerToolStripMenuItem";
-            this.imageZoom100ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoom100ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoom100ReviewerToolStripMenuItem, "imageZoom100ReviewerToolStripMenuItem");
             this.imageZoom100ReviewerToolStripMenuItem.UserData = null;
             this.imageZoom100ReviewerToolStripMenuItem.Click += new System.EventHandler(this.imageZoom100ReviewerToolStripMenuItem_Click);
@@ -1586,7 +1580,7 @@ namespace Reviewer
             // imageZoom200ReviewerToolStripMenuItem
             // 
             this.imageZoom200ReviewerToolStripMenuItem.Name = "imageZoom200ReviewerToolStripMenuItem";
-            this.imageZoom200ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoom200ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoom200ReviewerToolStripMenuItem, "imageZoom200ReviewerToolStripMenuItem");
             this.imageZoom200ReviewerToolStripMenuItem.UserData = null;
             this.imageZoom200ReviewerToolStripMenuItem.Click += new System.EventHandler(this.imageZoom200ReviewerToolStripMenuItem_Click);
@@ -1594,7 +1588,7 @@ namespace Reviewer
             // imageZoom400ReviewerToolStripMenuItem
             // 
             this.imageZoom400ReviewerToolStripMenuItem.Name = "imageZoom400ReviewerToolStripMenuItem";
-            this.imageZoom400ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoom400ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoom400ReviewerToolStripMenuItem, "imageZoom400ReviewerToolStripMenuItem");
             this.imageZoom400ReviewerToolStripMenuItem.UserData = null;
             this.imageZoom400ReviewerToolStripMenuItem.Click += new System.EventHandler(this.imageZoom400ReviewerToolStripMenuItem_Click);
@@ -1602,7 +1596,7 @@ namespace Reviewer
             // imageZoom800ReviewerToolStripMenuItem
             // 
             this.imageZoom800ReviewerToolStripMenuItem.Name = "imageZoom800ReviewerToolStripMenuItem";
-            this.imageZoom800ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.SeriesFunctions;
+            this.imageZoom800ReviewerToolStripMenuItem.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             resources.ApplyResources(this.imageZoom800ReviewerToolStripMenuItem, "imageZoom800ReviewerToolStripMenuItem");
             this.imageZoom800ReviewerToolStripMenuItem.UserData = null;
             this.imageZoom800ReviewerToolStripMenuItem.Click += new System.EventHandler(this.imageZoom800ReviewerToolStripMenuItem_Click);

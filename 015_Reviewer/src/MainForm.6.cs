@@ -7,54 +7,31 @@ using System.Net.NetworkInformation;
 
 using LorbeRio.Common.Lib;
 using LorbeRio.Common.Media;
-using LorbeRio.Common.Server;
-using LorbeRio.Common.Server.Local;
-using LorbeRio.Common.Server.Web;
-using LorbeRio.Common.Server.WADO;
-using LorbeRio.Common.Lib.Specific.Siemens.Csa;
 using LorbeRio.Display;
 using LorbeRio.Common.SCU;
-using LorbeRio.Common.Utility.CommandLine;
 using LorbeRio.Display.LUT;
-using LorbeRio.Common.SCP;
-using LorbeRio.Common.SCP.Commands;
 
-using DotNetMagic.Controls;
-using DotNetMagic.Docking;
  
 using Reviewer.Common;
 using Reviewer.Common.Activation;
-using Reviewer.Common.Exporters;
-using Reviewer.Common.Exporters.Pdf;
-using Reviewer.Common.Exporters.Images;
-using Reviewer.Common.Printing;
-using Reviewer.Common.Protocol;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
-using Reviewer.Common.Configuration;
 using Reviewer.Common.Diagnostics;
-using Reviewer.Common.MagnifiedView;
 
 using Reviewer.Properties;
 using Reviewer.Configuration;
 using Reviewer.Configuration.Application;
 using Reviewer.Configuration.User;
 using Reviewer.Queue;
-using Reviewer.ClassLibrary;
-using Reviewer.Presentation;
-using Reviewer.Containers;
 
 using Reviewer.Controls;
 using Reviewer.Localization;
 
-using Nbt.Controls;
 
-using DataProvider;
 
 
 using System.ServiceProcess;
 using System.Security.Principal;
-using Reviewer.Common.I18N;
 
 
 using System.Drawing.Imaging;

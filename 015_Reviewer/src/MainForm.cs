@@ -12,6 +12,7 @@
 #region Workspace
 
 using System;
+using StudyView = Reviewer.Controls.StudyView;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
@@ -19,21 +20,17 @@ using System.Drawing.Printing;
 using System.Collections.Generic;
 using System.IO;
 
-using Pririren.Common;
 
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
 
 using Reviewer.Configuration;
 using Reviewer.Common;
-using Reviewer.Common.OperatingSystem;
-using Reviewer.Interfaces;
 using Reviewer.Common.IOD;
 using Reviewer.Controls.StudyView.SeriesView;
 using Reviewer.Controls.StudyView.SeriesView.ImageView;
 using Reviewer.Controls.StudyView;
 using Reviewer.Controls;
-using Pririren.Verification;
 #endregion Workspace
 
 namespace Reviewer

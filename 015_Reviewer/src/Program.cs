@@ -14,7 +14,6 @@ using Reviewer.Common.Utility;
 using Microsoft.VisualBasic.ApplicationServices;
 using LorbeRio.Common.Lib;
 using Reviewer.Configuration;
-using Reviewer.Containers;
 using Reviewer.Queue;
 
 using System.Deployment.Application;

@@ -12,7 +12,7 @@ namespace Reviewer
         private IContainer components;
         
         [Description("User defined data")]
-        [DefaultValue(Feature.Favorites)]
+        [DefaultValue(Feature.None)]
         [Category("Misc")]
         public object UserData
         {
@@ -21,7 +21,7 @@ namespace Reviewer
         }
 
         [Description("Feature required for visabilty")]
-        [DefaultValue(Feature.Favorites)]
+        [DefaultValue(Feature.None)]
         [Category("Misc")]
         public Feature RequiredFeature
         {

@@ -317,7 +317,7 @@ namespace Reviewer
             // Clears any designer-created tabs so that only the tabs allowed by activation and
             // configuration are shown.
             tabControl.TabPages.Clear();
-			if (ActivationManager.Activation.HasFeature(Feature.AcuoStudyQuery) & anyAcuoDevice)
+			if (ActivationManager.Activation.HasFeature(Feature.AcuoHisRis) & anyAcuoDevice)
 			{
 				tpAcuo = new TabPage();
 				tpAcuo.Text = "Acuo";
@@ -337,7 +337,7 @@ namespace Reviewer
 				tpAcuo.Controls.Add(host);
 				tabControl.TabPages.Add(tpAcuo);
 			}
-			if (ActivationManager.Activation.HasFeature(Feature.PacsQuery) & deviceQuery)
+			if (ActivationManager.Activation.HasFeature(Feature.DicomQueryForExplorer) & deviceQuery)
                 {
                     tpPacs = new TabPage();
                     tpPacs.Text = LocalizationHelper.GetString("PACS");
@@ -347,7 +347,7 @@ namespace Reviewer
                     tpPacs.Controls.Add(pacsQueryContentPage);
                     tabControl.TabPages.Add(tpPacs);
                 }
-            if (ActivationManager.Activation.HasFeature(Feature.ModalityWorklist) & deviceMWL)
+            if (ActivationManager.Activation.HasFeature(Feature.DicomWorklist) & deviceMWL)
             {
                 tpWorklist = new TabPage();
 

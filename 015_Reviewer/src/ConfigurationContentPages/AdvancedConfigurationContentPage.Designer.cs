@@ -89,7 +89,7 @@ namespace Reviewer.ConfigurationContentPages
             this.restrictAccessReviewerPanel.Controls.Add(this.memConfigGroupbox);
             this.restrictAccessReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.restrictAccessReviewerPanel.Name = "restrictAccessReviewerPanel";
-            this.restrictAccessReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ADVANCED_CONFIGURATION_ENABLE_RESTRICTED_ACCESS;
+            this.restrictAccessReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.RestrictedAccess;
             this.restrictAccessReviewerPanel.Rotation = 0F;
             // 
             // memConfigGroupbox

@@ -6,12 +6,9 @@ using Pririren.Client;
 using Pririren.PHI;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using Twain;
-using Twain.Dialogs;
 
 using Reviewer.Configuration.Application;
 using Reviewer.Common.Activation;
-using Reviewer.Utils;
 
 namespace Reviewer.ConfigurationContentPages
 {
@@ -36,20 +33,20 @@ namespace Reviewer.ConfigurationContentPages
             this.WinFormHost = new System.Windows.Forms.Integration.WindowsFormsHost();
             // The sub-pages are built only for activated features. The properties stay null for
             // features that are not activated.
-            if(ActivationManager.Activation.HasFeature(Feature.Acuo))
+            if(ActivationManager.Activation.HasFeature(Feature.AcuoHisRis))
             {
                 AcuoConfigView = new AcuoDeviceConfigurationView(this.ViewModel);
             }
-            if (ActivationManager.Activation.HasFeature(Feature.Digitizing)
-            || ActivationManager.Activation.HasFeature(Feature.DicomStore)
-            || ActivationManager.Activation.HasFeature(Feature.DicomPrint)
-            || ActivationManager.Activation.HasFeature(Feature.DicomWorklistProvider)
-            || ActivationManager.Activation.HasFeature(Feature.DicomVerification)
-            || ActivationManager.Activation.HasFeature(Feature.Wado))
+            if (ActivationManager.Activation.HasFeature(Feature.Unavailable)
+            || ActivationManager.Activation.HasFeature(Feature.DicomSend)
+            || ActivationManager.Activation.HasFeature(Feature.Unavailable)
+            || ActivationManager.Activation.HasFeature(Feature.DicomWorklist)
+            || ActivationManager.Activation.HasFeature(Feature.DicomSend)
+            || ActivationManager.Activation.HasFeature(Feature.WadoPart10Retrieve))
             {
                 this.DicomConfigView = new LegacyDicomDeviceConfigurationView(Reviewer.Configuration.ConfigurationManager.AppConfig);
             }
-            if (ActivationManager.Activation.HasFeature(Feature.LifeImage))
+            if (ActivationManager.Activation.HasFeature(Feature.ExportEldetec))
             {
                 this.LifeImageConfigView = new LifeImageConfigurationContentPage(Reviewer.Configuration.ConfigurationManager.AppConfig);
             }

@@ -86,7 +86,7 @@ namespace Reviewer.ConfigurationContentPages
             // 
             resources.ApplyResources(this.discExportWarnReviewerCheckbox, "discExportWarnReviewerCheckbox");
             this.discExportWarnReviewerCheckbox.Name = "discExportWarnReviewerCheckbox";
-            this.discExportWarnReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ALLOW_AUTORUN_FILES;
+            this.discExportWarnReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ExportDisc;
             this.discExportWarnReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // deleteConfirmReviewerCheckbox
@@ -99,7 +99,7 @@ namespace Reviewer.ConfigurationContentPages
             // 
             resources.ApplyResources(this.viewConfirmReviewerCheckbox, "viewConfirmReviewerCheckbox");
             this.viewConfirmReviewerCheckbox.Name = "viewConfirmReviewerCheckbox";
-            this.viewConfirmReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ALLOW_REVIEW_RADIOLOGIST_STUDY;
+            this.viewConfirmReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomView;
             this.viewConfirmReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // confiramtionDialogsReviewerPanel

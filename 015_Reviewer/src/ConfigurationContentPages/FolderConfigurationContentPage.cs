@@ -147,8 +147,8 @@ namespace Reviewer.ConfigurationContentPages
       {
          // The SureThing section is hidden only when neither SureThing feature is licensed. Either
          // one alone keeps it visible.
-         if (!ActivationManager.Activation.HasFeature(Feature.SureThingLayer) &&
-            !ActivationManager.Activation.HasFeature(Feature.SureThingDrawings) )
+         if (!ActivationManager.Activation.HasFeature(Feature.ExportDuet) &&
+            !ActivationManager.Activation.HasFeature(Feature.ExportSe) )
          {
             this.sureThingLabelFilesReviewerPanel.Visible = false;
          }
@@ -324,7 +324,7 @@ namespace Reviewer.ConfigurationContentPages
          this.sonyLabelReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.sonyLabelReviewerPanel.Location = new System.Drawing.Point(0, 393);
          this.sonyLabelReviewerPanel.Name = "sonyLabelReviewerPanel";
-         this.sonyLabelReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.UserPermissions;
+         this.sonyLabelReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportSonyUPB;
          this.sonyLabelReviewerPanel.Rotation = 0F;
          this.sonyLabelReviewerPanel.Size = new System.Drawing.Size(580, 90);
          this.sonyLabelReviewerPanel.TabIndex = 23;
@@ -450,7 +450,7 @@ namespace Reviewer.ConfigurationContentPages
          this.patientViewerReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.patientViewerReviewerPanel.Location = new System.Drawing.Point(10, 81);
          this.patientViewerReviewerPanel.Name = "patientViewerReviewerPanel";
-         this.patientViewerReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.AggregatorConfiguration;
+         this.patientViewerReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportPatientCD;
          this.patientViewerReviewerPanel.Rotation = 0F;
          this.patientViewerReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.patientViewerReviewerPanel.TabIndex = 22;
@@ -496,7 +496,7 @@ namespace Reviewer.ConfigurationContentPages
          this.myBabyCdViewersReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.myBabyCdViewersReviewerPanel.Location = new System.Drawing.Point(10, 52);
          this.myBabyCdViewersReviewerPanel.Name = "myBabyCdViewersReviewerPanel";
-         this.myBabyCdViewersReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.MyBabyCD;
+         this.myBabyCdViewersReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportMyBabyCD;
          this.myBabyCdViewersReviewerPanel.Rotation = 0F;
          this.myBabyCdViewersReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.myBabyCdViewersReviewerPanel.TabIndex = 23;
@@ -542,7 +542,7 @@ namespace Reviewer.ConfigurationContentPages
          this.dicomViewersReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.dicomViewersReviewerPanel.Location = new System.Drawing.Point(10, 23);
          this.dicomViewersReviewerPanel.Name = "dicomViewersReviewerPanel";
-         this.dicomViewersReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.DICOMForms;
+         this.dicomViewersReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportDisc;
          this.dicomViewersReviewerPanel.Rotation = 0F;
          this.dicomViewersReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.dicomViewersReviewerPanel.TabIndex = 22;
@@ -587,7 +587,7 @@ namespace Reviewer.ConfigurationContentPages
          this.everestLabelFilesReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.everestLabelFilesReviewerPanel.Location = new System.Drawing.Point(0, 182);
          this.everestLabelFilesReviewerPanel.Name = "everestLabelFilesReviewerPanel";
-         this.everestLabelFilesReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.EverestDrawings;
+         this.everestLabelFilesReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportRimage;
          this.everestLabelFilesReviewerPanel.Rotation = 0F;
          this.everestLabelFilesReviewerPanel.Size = new System.Drawing.Size(580, 91);
          this.everestLabelFilesReviewerPanel.TabIndex = 22;
@@ -617,7 +617,7 @@ namespace Reviewer.ConfigurationContentPages
          this.myBabyCDEverestLabelsReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.myBabyCDEverestLabelsReviewerPanel.Location = new System.Drawing.Point(10, 52);
          this.myBabyCDEverestLabelsReviewerPanel.Name = "myBabyCDEverestLabelsReviewerPanel";
-         this.myBabyCDEverestLabelsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.MyBabyCD;
+         this.myBabyCDEverestLabelsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportMyBabyCD;
          this.myBabyCDEverestLabelsReviewerPanel.Rotation = 0F;
          this.myBabyCDEverestLabelsReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.myBabyCDEverestLabelsReviewerPanel.TabIndex = 23;
@@ -736,7 +736,7 @@ namespace Reviewer.ConfigurationContentPages
          this.myBabyCdSureThingLabelsReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.myBabyCdSureThingLabelsReviewerPanel.Location = new System.Drawing.Point(10, 52);
          this.myBabyCdSureThingLabelsReviewerPanel.Name = "myBabyCdSureThingLabelsReviewerPanel";
-         this.myBabyCdSureThingLabelsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.MyBabyCD;
+         this.myBabyCdSureThingLabelsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportMyBabyCD;
          this.myBabyCdSureThingLabelsReviewerPanel.Rotation = 0F;
          this.myBabyCdSureThingLabelsReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.myBabyCdSureThingLabelsReviewerPanel.TabIndex = 22;
@@ -855,7 +855,7 @@ namespace Reviewer.ConfigurationContentPages
          this.xdsDocsReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.xdsDocsReviewerPanel.Location = new System.Drawing.Point(10, 52);
          this.xdsDocsReviewerPanel.Name = "xdsDocsReviewerPanel";
-         this.xdsDocsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.AdvancedXDS;
+         this.xdsDocsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportXDSDocuments;
          this.xdsDocsReviewerPanel.Rotation = 0F;
          this.xdsDocsReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.xdsDocsReviewerPanel.TabIndex = 24;
@@ -901,7 +901,7 @@ namespace Reviewer.ConfigurationContentPages
          this.localDatabaseReviewerPanel.GradientColor = System.Drawing.Color.Empty;
          this.localDatabaseReviewerPanel.Location = new System.Drawing.Point(10, 23);
          this.localDatabaseReviewerPanel.Name = "localDatabaseReviewerPanel";
-         this.localDatabaseReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.LocalXDS;
+         this.localDatabaseReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.LocalStudyExplorer;
          this.localDatabaseReviewerPanel.Rotation = 0F;
          this.localDatabaseReviewerPanel.Size = new System.Drawing.Size(560, 29);
          this.localDatabaseReviewerPanel.TabIndex = 21;

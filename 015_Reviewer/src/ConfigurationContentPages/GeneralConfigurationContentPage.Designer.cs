@@ -83,7 +83,7 @@ namespace Reviewer.ConfigurationContentPages
             this.mouseSettingsReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.mouseSettingsReviewerPanel.Location = new System.Drawing.Point(10, 191);
             this.mouseSettingsReviewerPanel.Name = "mouseSettingsReviewerPanel";
-            this.mouseSettingsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.kFeatureViewerPreferencesMouseSettings;
+            this.mouseSettingsReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.Configuration;
             this.mouseSettingsReviewerPanel.Rotation = 0F;
             this.mouseSettingsReviewerPanel.Size = new System.Drawing.Size(430, 218);
             this.mouseSettingsReviewerPanel.TabIndex = 5;
@@ -329,7 +329,7 @@ namespace Reviewer.ConfigurationContentPages
             this.defaultApplicationReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.defaultApplicationReviewerPanel.Location = new System.Drawing.Point(10, 125);
             this.defaultApplicationReviewerPanel.Name = "defaultApplicationReviewerPanel";
-            this.defaultApplicationReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.kFeatureViewerPreferencesMakeReviewerDefault;
+            this.defaultApplicationReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.Configuration;
             this.defaultApplicationReviewerPanel.Rotation = 0F;
             this.defaultApplicationReviewerPanel.Size = new System.Drawing.Size(430, 66);
             this.defaultApplicationReviewerPanel.TabIndex = 4;

@@ -410,25 +410,25 @@ namespace Reviewer.ConfigurationContentPages
       this.mppsProviderReviewerCheckbox.DataBindings.Add("Checked", device, "IsMppsSCP", false, DataSourceUpdateMode.OnPropertyChanged);
 
       // Hide checkboxes that are not activated.
-      if (!ActivationManager.Activation.HasFeature(Feature.DicomSCPStorage) && !ActivationManager.Activation.HasFeature(Feature.DicomSCPSStorageRetrieveShared))
+      if (!ActivationManager.Activation.HasFeature(Feature.DicomSend) && !ActivationManager.Activation.HasFeature(Feature.DicomRetrieve))
       {
         storageProviderReviewerCheckbox.Checked = false;
         storageProviderReviewerCheckbox.Visible = false;
       }
 
-      if (!ActivationManager.Activation.HasFeature(Feature.DicomSCPQuery) && !ActivationManager.Activation.HasFeature(Feature.DicomSCPSQueryRetrieveShared))
+      if (!ActivationManager.Activation.HasFeature(Feature.DicomQueryForExplorer) && !ActivationManager.Activation.HasFeature(Feature.DicomQueryForExplorer))
       {
         queryReviewerCheckbox.Checked = false;
         queryReviewerCheckbox.Visible = false;
       }
 
-      if (!ActivationManager.Activation.HasFeature(Feature.DicomSCPModalityWorklist))
+      if (!ActivationManager.Activation.HasFeature(Feature.DicomWorklist))
       {
         worklistReviewerCheckbox.Checked = false;
         worklistReviewerCheckbox.Visible = false;
       }
 
-      if (!ActivationManager.Activation.HasFeature(Feature.DicomSCPMppsAndStgCommit))
+      if (!ActivationManager.Activation.HasFeature(Feature.ExportIrwf))
       {
         storageCommitProviderReviewerCheckbox.Checked = false;
         storageCommitProviderReviewerCheckbox.Visible = false;
@@ -746,7 +746,7 @@ namespace Reviewer.ConfigurationContentPages
             // 
             resources.ApplyResources(this.retrieveReviewerCheckbox, "retrieveReviewerCheckbox");
             this.retrieveReviewerCheckbox.Name = "retrieveReviewerCheckbox";
-            this.retrieveReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPRetrieve;
+            this.retrieveReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomRetrieve;
             this.retrieveReviewerCheckbox.UseVisualStyleBackColor = true;
             this.retrieveReviewerCheckbox.CheckedChanged += new System.EventHandler(this.retrieveReviewerCheckbox_CheckedChanged);
             // 
@@ -754,21 +754,21 @@ namespace Reviewer.ConfigurationContentPages
             // 
             resources.ApplyResources(this.wadoReviewerCheckbox, "wadoReviewerCheckbox");
             this.wadoReviewerCheckbox.Name = "wadoReviewerCheckbox";
-            this.wadoReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPStorageCommitment;
+            this.wadoReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ExportIrwf;
             this.wadoReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // mppsProviderReviewerCheckbox
             // 
             resources.ApplyResources(this.mppsProviderReviewerCheckbox, "mppsProviderReviewerCheckbox");
             this.mppsProviderReviewerCheckbox.Name = "mppsProviderReviewerCheckbox";
-            this.mppsProviderReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPMppsAndStgCommit;
+            this.mppsProviderReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ExportIrwf;
             this.mppsProviderReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // storageCommitProviderReviewerCheckbox
             // 
             resources.ApplyResources(this.storageCommitProviderReviewerCheckbox, "storageCommitProviderReviewerCheckbox");
             this.storageCommitProviderReviewerCheckbox.Name = "storageCommitProviderReviewerCheckbox";
-            this.storageCommitProviderReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPMppsAndStgCommit;
+            this.storageCommitProviderReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.ExportIrwf;
             this.storageCommitProviderReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // storageProviderReviewerCheckbox
@@ -781,7 +781,7 @@ namespace Reviewer.ConfigurationContentPages
             // 
             resources.ApplyResources(this.worklistReviewerCheckbox, "worklistReviewerCheckbox");
             this.worklistReviewerCheckbox.Name = "worklistReviewerCheckbox";
-            this.worklistReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPModalityWorklist;
+            this.worklistReviewerCheckbox.RequiredFeature = Reviewer.Common.Activation.Feature.DicomWorklist;
             this.worklistReviewerCheckbox.UseVisualStyleBackColor = true;
             // 
             // queryReviewerCheckbox
@@ -836,7 +836,7 @@ namespace Reviewer.ConfigurationContentPages
             resources.ApplyResources(this.deviceInfoWadoReviewerPanel, "deviceInfoWadoReviewerPanel");
             this.deviceInfoWadoReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.deviceInfoWadoReviewerPanel.Name = "deviceInfoWadoReviewerPanel";
-            this.deviceInfoWadoReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.DicomSCPStorageCommitment;
+            this.deviceInfoWadoReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportIrwf;
             this.deviceInfoWadoReviewerPanel.Rotation = 0F;
             // 
             // wadoUrlTextbox

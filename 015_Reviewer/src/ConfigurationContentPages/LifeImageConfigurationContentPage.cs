@@ -70,7 +70,7 @@ namespace Reviewer.ConfigurationContentPages
             this.eldetecReviewerPanel.GradientColor = System.Drawing.Color.Empty;
             this.eldetecReviewerPanel.Location = new System.Drawing.Point(10, 10);
             this.eldetecReviewerPanel.Name = "eldetecReviewerPanel";
-            this.eldetecReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.LifeImage;
+            this.eldetecReviewerPanel.RequiredFeature = Reviewer.Common.Activation.Feature.ExportEldetec;
             this.eldetecReviewerPanel.Rotation = 0F;
             this.eldetecReviewerPanel.Size = new System.Drawing.Size(560, 88);
             this.eldetecReviewerPanel.TabIndex = 10;

@@ -1,5 +1,4 @@
 using Reviewer.Common.IOD;
-using Reviewer.Common.IOD.Macro;
 
 namespace Reviewer.FormInterfaces
 {

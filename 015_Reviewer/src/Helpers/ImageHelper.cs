@@ -4,9 +4,7 @@ using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Exceptions;
 using LorbeRio.Common.Lib.IOD.Module;
-using LorbeRio.Display.Data;
 using LorbeRio.Display.Images;
-using LorbeRio.Display.Renderers;
 
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
@@ -49,7 +47,7 @@ namespace Reviewer.Helpers
                 // throwing.
                 if (instance == null)
                     return null;
-                Sequence instanceSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.ReadCompleteAttribute);
+                Sequence instanceSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.Normal);
                 DicomImage image = dis.AppendImage(instanceSequence);
                 if (image == null)
                     return null;

@@ -9,7 +9,6 @@ using Reviewer.Common.Utility;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib;
 using Reviewer.Common.Diagnostics;
-using Reviewer.Common.IOD.Builders;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Media;
 using System.IO;

@@ -10,7 +10,6 @@ using LorbeRio.Common.Lib.DataElement;
 using Reviewer.Common.Diagnostics;
 using Reviewer.Localization;
 using Reviewer.Common.IOD;
-using Reviewer.Common.IOD.Builders;
 using LorbeRio.Common.Lib.Sockets;
 
 namespace Reviewer.Queue

@@ -5,7 +5,6 @@ using System.IO;
 using Reviewer.Localization;
 using Reviewer.Common.Diagnostics;
 using Reviewer.Common.IOD;
-using Reviewer.Common.IOD.Module;
 using Reviewer.Formatting;
 
 namespace Reviewer.Queue

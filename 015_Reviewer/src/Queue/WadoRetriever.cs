@@ -7,7 +7,7 @@ using System.Threading;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.Sequence;
+using static LorbeRio.Common.Lib.DataElement.Sequence;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.SCU;
@@ -18,6 +18,7 @@ using Reviewer.Common.Diagnostics;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Storage;
 using Reviewer.Configuration;
+using ConfigurationManager = Reviewer.Configuration.ConfigurationManager;
 using Reviewer.Localization;
 
 namespace Reviewer.Queue {
@@ -431,15 +432,15 @@ namespace Reviewer.Queue {
             QueryRequest request = finder.Requests.AddStudyRootImageLevel(study.GetFirst_StudyInstanceUID(), series.GetFirst_SeriesInstanceUID());
             finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
 
-            request.Add(new DA((uint)DicomTags.InstanceCreationDate));
-            request.Add(new TM((uint)DicomTags.InstanceCreationTime));
-            request.Add(new UI((uint)DicomTags.InstanceCreatorUID));
-            request.Add(new IS((uint)DicomTags.InstanceNumber));
-            request.Add(new UI((uint)DicomTags.SOPClassUID));
-            request.Add(new CS((uint)DicomTags.SOPInstanceStatus));
-            request.Add(new UI((uint)DicomTags.SOPInstanceUID));
-            request.Add(new CS((uint)DicomTags.SpecificCharacterSet));
-            request.Add(new SH((uint)DicomTags.TimezoneOffsetFromUTC));
+            request.Add(new DA((uint)Tags.InstanceCreationDate));
+            request.Add(new TM((uint)Tags.InstanceCreationTime));
+            request.Add(new UI((uint)Tags.InstanceCreatorUID));
+            request.Add(new IS((uint)Tags.InstanceNumber));
+            request.Add(new UI((uint)Tags.SOPClassUID));
+            request.Add(new CS((uint)Tags.SOPInstanceStatus));
+            request.Add(new UI((uint)Tags.SOPInstanceUID));
+            request.Add(new CS((uint)Tags.SpecificCharacterSet));
+            request.Add(new SH((uint)Tags.TimezoneOffsetFromUTC));
 
 
             finder.Query();
@@ -475,29 +476,29 @@ namespace Reviewer.Queue {
             QueryRequest request = finder.Requests.AddStudyRootSeriesLevel(study.GetFirst_StudyInstanceUID());
             finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
 
-            request.Msg.Add(new CS((uint)DicomTags.Modality), DupFlag.DupOK);
-            request.Msg.Add(new UI((uint)DicomTags.SeriesInstanceUID), DupFlag.DupOK);
-            request.Msg.Add(new IS((uint)DicomTags.SeriesNumber), DupFlag.DupOK);
-            request.Msg.Add(new CS((uint)DicomTags.Laterality), DupFlag.DupOK);
-            request.Msg.Add(new DA((uint)DicomTags.SeriesDate), DupFlag.DupOK);
-            request.Msg.Add(new TM((uint)DicomTags.SeriesTime), DupFlag.DupOK);
-            request.Msg.Add(new PN((uint)DicomTags.PerformingPhysiciansName), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.PerformingPhysicianIdentificationSequence), DupFlag.DupOK);
-            request.Msg.Add(new LO((uint)DicomTags.ProtocolName), DupFlag.DupOK);
-            request.Msg.Add(new LO((uint)DicomTags.SeriesDescription), DupFlag.DupOK);
-            request.Msg.Add(new PN((uint)DicomTags.OperatorsName), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.OperatorIdentificationSequence), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.ReferencedPerformedProcedureStepSequence), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.RelatedSeriesSequence), DupFlag.DupOK);
-            request.Msg.Add(new CS((uint)DicomTags.BodyPartExamined), DupFlag.DupOK);
-            request.Msg.Add(new CS((uint)DicomTags.PatientPosition), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.RequestAttributesSequence), DupFlag.DupOK);
-            request.Msg.Add(new SH((uint)DicomTags.PerformedProcedureStepID), DupFlag.DupOK);
-            request.Msg.Add(new DA((uint)DicomTags.PerformedProcedureStepStartDate), DupFlag.DupOK);
-            request.Msg.Add(new TM((uint)DicomTags.PerformedProcedureStepStartTime), DupFlag.DupOK);
-            request.Msg.Add(new LO((uint)DicomTags.PerformedProcedureStepDescription), DupFlag.DupOK);
-            request.Msg.Add(new SQ((uint)DicomTags.PerformedProtocolCodeSequence), DupFlag.DupOK);
-            request.Msg.Add(new ST((uint)DicomTags.CommentsOnThePerformedProcedureStep), DupFlag.DupOK);
+            request.Msg.Add(new CS((uint)Tags.Modality), DupFlag.Replace);
+            request.Msg.Add(new UI((uint)Tags.SeriesInstanceUID), DupFlag.Replace);
+            request.Msg.Add(new IS((uint)Tags.SeriesNumber), DupFlag.Replace);
+            request.Msg.Add(new CS((uint)Tags.Laterality), DupFlag.Replace);
+            request.Msg.Add(new DA((uint)Tags.SeriesDate), DupFlag.Replace);
+            request.Msg.Add(new TM((uint)Tags.SeriesTime), DupFlag.Replace);
+            request.Msg.Add(new PN((uint)Tags.PerformingPhysiciansName), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.PerformingPhysicianIdentificationSequence), DupFlag.Replace);
+            request.Msg.Add(new LO((uint)Tags.ProtocolName), DupFlag.Replace);
+            request.Msg.Add(new LO((uint)Tags.SeriesDescription), DupFlag.Replace);
+            request.Msg.Add(new PN((uint)Tags.OperatorsName), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.OperatorIdentificationSequence), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.ReferencedPerformedProcedureStepSequence), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.RelatedSeriesSequence), DupFlag.Replace);
+            request.Msg.Add(new CS((uint)Tags.BodyPartExamined), DupFlag.Replace);
+            request.Msg.Add(new CS((uint)Tags.PatientPosition), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.RequestAttributesSequence), DupFlag.Replace);
+            request.Msg.Add(new SH((uint)Tags.PerformedProcedureStepID), DupFlag.Replace);
+            request.Msg.Add(new DA((uint)Tags.PerformedProcedureStepStartDate), DupFlag.Replace);
+            request.Msg.Add(new TM((uint)Tags.PerformedProcedureStepStartTime), DupFlag.Replace);
+            request.Msg.Add(new LO((uint)Tags.PerformedProcedureStepDescription), DupFlag.Replace);
+            request.Msg.Add(new SQ((uint)Tags.PerformedProtocolCodeSequence), DupFlag.Replace);
+            request.Msg.Add(new ST((uint)Tags.CommentsOnThePerformedProcedureStep), DupFlag.Replace);
 
 
             finder.Query();
@@ -535,38 +536,38 @@ namespace Reviewer.Queue {
             QueryRequest request = finder.Requests.AddStudyRootStudyLevel();
             finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
 
-            request.Add(new DA((uint)DicomTags.StudyDate));
-            request.Add(new TM((uint)DicomTags.StudyTime));
-            request.Add(new SH((uint)DicomTags.StudyID));
-            request.Add(new PN((uint)DicomTags.PatientsName));
+            request.Add(new DA((uint)Tags.StudyDate));
+            request.Add(new TM((uint)Tags.StudyTime));
+            request.Add(new SH((uint)Tags.StudyID));
+            request.Add(new PN((uint)Tags.PatientsName));
 
             // Several appended values make a multi-valued key, matching any of them. With no
             // values the element is sent empty, which the query treats as a return key rather than
             // a filter.
-            SH accessionNums = new SH((uint)DicomTags.AccessionNumber);
+            SH accessionNums = new SH((uint)Tags.AccessionNumber);
             foreach (string a in _accessionNums) {
                 accessionNums.Append(a);
             }
             request.Add(accessionNums);
 
-            LO patientIds = new LO((uint)DicomTags.PatientID);
+            LO patientIds = new LO((uint)Tags.PatientID);
             foreach (string p in _patientIds) {
                 patientIds.Append(p);
             }
             request.Add(patientIds);
 
-            UI studyInstanceUids = new UI((uint)DicomTags.StudyInstanceUID);
+            UI studyInstanceUids = new UI((uint)Tags.StudyInstanceUID);
             foreach (string s in _studyUids) {
                 studyInstanceUids.Append(s);
             }
             request.Add(studyInstanceUids);
 
-            request.Add(new PN((uint)DicomTags.ReferringPhysiciansName));
-            request.Add(new LO((uint)DicomTags.StudyDescription));
-            request.Add(new PN((uint)DicomTags.NameOfPhysiciansReadingStudy));
-            request.Add(new DA((uint)DicomTags.PatientsBirthDate));
-            request.Add(new CS((uint)DicomTags.PatientsSex));
-            request.Add(new CS((uint)DicomTags.ModalitiesInStudy));
+            request.Add(new PN((uint)Tags.ReferringPhysiciansName));
+            request.Add(new LO((uint)Tags.StudyDescription));
+            request.Add(new PN((uint)Tags.NameOfPhysiciansReadingStudy));
+            request.Add(new DA((uint)Tags.PatientsBirthDate));
+            request.Add(new CS((uint)Tags.PatientsSex));
+            request.Add(new CS((uint)Tags.ModalitiesInStudy));
 
 
             finder.Query();
