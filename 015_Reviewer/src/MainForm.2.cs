@@ -34,6 +34,7 @@ namespace Reviewer
     using Reviewer.Controls.StudyView;
     using Reviewer.Controls.StudyView.SeriesView;
     using Reviewer.DataStructure;
+    using Reviewer.Devices.ElesysDevices;
     using Reviewer.Localization;
 
     #endregion

@@ -152,8 +152,8 @@ namespace Reviewer
                     traceLevel = TraceLevel.Info;
                     break;
                 case ReviewerTraceLevel.High:
-                case ReviewerTraceLevel.Embattled:
-                case ReviewerTraceLevel.Paranoid:
+                case ReviewerTraceLevel.Extreme:
+                case ReviewerTraceLevel.Custom:
                     traceLevel = TraceLevel.Verbose;
                     break;
                 default:

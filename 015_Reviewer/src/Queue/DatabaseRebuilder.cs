@@ -214,7 +214,7 @@ namespace Reviewer.Queue
                         // An unknown read error calls Cancel, which sets PendingCancel while the
                         // job is Running, so the loop stops at the next file with Cancelled
                         // status. Any other failed read just skips that file.
-                        if(dicomUtility.Completion == ReadFileCompletions.UnknownError)
+                        if(dicomUtility.Completion == ReadFileCompletions.Failure)
                         {
                             this.Cancel();
                             continue;
