@@ -9,6 +9,7 @@ using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using static LorbeRio.Common.Lib.DataElement.Sequence;
 using LorbeRio.Common.Lib.IOD.Module;
+using LorbeRio.Common.Lib.SOP;
 using LorbeRio.Common.Lib.Sockets;
 using LorbeRio.Common.SCU;
 using LorbeRio.Common.SCU.Common;
@@ -419,7 +420,7 @@ namespace Reviewer.Queue {
         }
 
         private SCUFind CreateFinder() {
-            return new SCUFind(_remoteDicomHost, (ushort)_remoteDicomPort, new TlsConfiguration(), _localAeTitle, _remoteAeTitle, UIDs.StudyRootQueryRetrieveInformationModelFIND);
+            return new SCUFind(_remoteDicomHost, (ushort)_remoteDicomPort, new TlsConfiguration(), _localAeTitle, _remoteAeTitle, SOPClassUID.SOPQRStudyRootFind);
         }
 
         private void doFindInstances(ReviewerStudy study, ReviewerSeries series) {
@@ -430,7 +431,7 @@ namespace Reviewer.Queue {
             SCUFind finder = CreateFinder();
 
             QueryRequest request = finder.Requests.AddStudyRootImageLevel(study.GetFirst_StudyInstanceUID(), series.GetFirst_SeriesInstanceUID());
-            finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
+            finder.SOPClass = SOPClassUID.SOPQRStudyRootFind;
 
             request.Add(new DA((uint)Tags.InstanceCreationDate));
             request.Add(new TM((uint)Tags.InstanceCreationTime));
@@ -474,7 +475,7 @@ namespace Reviewer.Queue {
             SCUFind finder = CreateFinder();
 
             QueryRequest request = finder.Requests.AddStudyRootSeriesLevel(study.GetFirst_StudyInstanceUID());
-            finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
+            finder.SOPClass = SOPClassUID.SOPQRStudyRootFind;
 
             request.Msg.Add(new CS((uint)Tags.Modality), DupFlag.Replace);
             request.Msg.Add(new UI((uint)Tags.SeriesInstanceUID), DupFlag.Replace);
@@ -482,7 +483,7 @@ namespace Reviewer.Queue {
             request.Msg.Add(new CS((uint)Tags.Laterality), DupFlag.Replace);
             request.Msg.Add(new DA((uint)Tags.SeriesDate), DupFlag.Replace);
             request.Msg.Add(new TM((uint)Tags.SeriesTime), DupFlag.Replace);
-            request.Msg.Add(new PN((uint)Tags.PerformingPhysiciansName), DupFlag.Replace);
+            request.Msg.Add(new PN((uint)Tags.PerformingPhysicianName), DupFlag.Replace);
             request.Msg.Add(new SQ((uint)Tags.PerformingPhysicianIdentificationSequence), DupFlag.Replace);
             request.Msg.Add(new LO((uint)Tags.ProtocolName), DupFlag.Replace);
             request.Msg.Add(new LO((uint)Tags.SeriesDescription), DupFlag.Replace);
@@ -534,12 +535,12 @@ namespace Reviewer.Queue {
             SCUFind finder = CreateFinder();
 
             QueryRequest request = finder.Requests.AddStudyRootStudyLevel();
-            finder.SOPClass = UIDs.StudyRootQueryRetrieveInformationModelFIND;
+            finder.SOPClass = SOPClassUID.SOPQRStudyRootFind;
 
             request.Add(new DA((uint)Tags.StudyDate));
             request.Add(new TM((uint)Tags.StudyTime));
             request.Add(new SH((uint)Tags.StudyID));
-            request.Add(new PN((uint)Tags.PatientsName));
+            request.Add(new PN((uint)Tags.PatientName));
 
             // Several appended values make a multi-valued key, matching any of them. With no
             // values the element is sent empty, which the query treats as a return key rather than
@@ -562,11 +563,11 @@ namespace Reviewer.Queue {
             }
             request.Add(studyInstanceUids);
 
-            request.Add(new PN((uint)Tags.ReferringPhysiciansName));
+            request.Add(new PN((uint)Tags.ReferringPhysicianName));
             request.Add(new LO((uint)Tags.StudyDescription));
             request.Add(new PN((uint)Tags.NameOfPhysiciansReadingStudy));
-            request.Add(new DA((uint)Tags.PatientsBirthDate));
-            request.Add(new CS((uint)Tags.PatientsSex));
+            request.Add(new DA((uint)Tags.PatientBirthDate));
+            request.Add(new CS((uint)Tags.PatientSex));
             request.Add(new CS((uint)Tags.ModalitiesInStudy));
 
 
