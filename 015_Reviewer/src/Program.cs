@@ -14,6 +14,7 @@ using Reviewer.Common.Utility;
 using Microsoft.VisualBasic.ApplicationServices;
 using LorbeRio.Common.Lib;
 using Reviewer.Configuration;
+using Reviewer.Configuration.Application;
 using Reviewer.Queue;
 
 using System.Deployment.Application;
