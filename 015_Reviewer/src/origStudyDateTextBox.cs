@@ -337,7 +337,7 @@ namespace Reviewer
 				tpAcuo.Controls.Add(host);
 				tabControl.TabPages.Add(tpAcuo);
 			}
-			if (ActivationManager.Activation.HasFeature(Feature.DicomQueryForExplorer) & deviceQuery)
+			if (ActivationManager.Activation.HasFeature(Feature.DicomQueryForReconciliation) & deviceQuery)
                 {
                     tpPacs = new TabPage();
                     tpPacs.Text = LocalizationHelper.GetString("PACS");
