@@ -366,10 +366,10 @@ namespace Reviewer.Queue
 
                 if(mover.Responses.Count < 1)
                 {
-                    ApplicationTracer.WriteFormatted(TraceLevel.Error, string.Format("Error {0}", ((uint)LErrorCode.MoveRspMissing)));
+                    ApplicationTracer.WriteFormatted(TraceLevel.Error, string.Format("Error {0}", ((uint)LErrorCodes.NoCMoveRsp)));
                     ApplicationTracer.WriteFormatted(TraceLevel.Error, "No C-MOVE repsonses were received {0}", Environment.NewLine);
                     status = QueueItemStatus.Failed;
-                    description = LocalizationHelper.GetString(LErrorCode.MoveRspMissing);
+                    description = LocalizationHelper.GetString(LErrorCodes.NoCMoveRsp);
                     OnStatusChanged(this);
                 }
                 else
@@ -385,16 +385,16 @@ namespace Reviewer.Queue
                         // shared handler. There, an ErrorComment from the peer replaces that text
                         // if one is present, and the job is marked Failed.
                         case 0xa801:
-                            description = LocalizationHelper.GetString(LErrorCode.MoveRspUnableToMatch);
+                            description = LocalizationHelper.GetString(LErrorCodes.MoveOutOfResources);
                             goto case 0xb000;
                         case 0xc000: // Unable to process
-                            description = LocalizationHelper.GetString(LErrorCode.MoveRspUnableToProcess);
+                            description = LocalizationHelper.GetString(LErrorCodes.MoveUnableToProcess);
                             goto case 0xb000;
                         case 0xa900: // SOP class mistmatch
                             description = LocalizationHelper.GetString("SOPClassMismatch");
                             goto case 0xb000;
                         case 0xa701:
-                            description = LocalizationHelper.GetString(LErrorCode.MoveRspAEUnknown);
+                            description = LocalizationHelper.GetString(LErrorCodes.MoveDestiniationUnknown);
                             goto case 0xb000;
 
                         case 0xb000:
@@ -435,7 +435,7 @@ namespace Reviewer.Queue
                                         description = string.Format("{0} (0x{1:X})", errorComment[0], mover.Responses[0].Rsp.GetFirst_Status());
                                     else
                                     {
-                                        description = LocalizationHelper.GetString(LErrorCode.MoveRspUnableToProcess);
+                                        description = LocalizationHelper.GetString(LErrorCodes.MoveUnableToProcess);
                                         description += string.Format(" (0x{0:X})", mover.Responses[0].Rsp.GetFirst_Status());
                                     }
                                     OnStatusChanged(this);
