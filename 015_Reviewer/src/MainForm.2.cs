@@ -371,7 +371,7 @@ namespace Reviewer
             {
                 ProcessWadoFiles();
             }
-            else if (AppDomain.CurrentDomain.ActivationContext != null && ApplicationDeployment.IsNetworkDeployed)
+            else if (AppDomain.CurrentDomain.ActivationContext != null && Program.IsNetworkDeployed())
             {
                 studyExporerForm.UpdateClickOnceArgs();
             }
@@ -391,7 +391,7 @@ namespace Reviewer
 
             currentArgs = (string[])args.Clone();
 
-            if (AppDomain.CurrentDomain.ActivationContext != null && ApplicationDeployment.IsNetworkDeployed
+            if (AppDomain.CurrentDomain.ActivationContext != null && Program.IsNetworkDeployed()
                 && ActivationManager.Activation.HasFeature(Feature.VertexLaunched))
             {
                 AppInfo.SetClickOnceArgs(args);

@@ -40,7 +40,7 @@ namespace Reviewer
 
                 if (AppDomain.CurrentDomain.ActivationContext != null)
                 {
-                    if (ApplicationDeployment.IsNetworkDeployed)
+                    if (Program.IsNetworkDeployed())
                     {
                         // A ClickOnce activation URL carries arguments after '?' as '&'-separated
                         // pairs. Only when exactly one '?' is present is the query split into
@@ -73,6 +73,16 @@ namespace Reviewer
                 Queue.QueueManager.Instance.Dispose();
                 MainForm.Shutdown = true;
             }
+        }
+
+        /// <summary>
+        /// ClickOnce deployment check. Mono's System.Deployment holds no ApplicationDeployment, and
+        /// a method that names it fails to compile at run time, so the check stays in a method of
+        /// its own, called only under a ClickOnce activation context.
+        /// </summary>
+        internal static bool IsNetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         private static void InitializeLorbeRio()
