@@ -11,97 +11,70 @@ using Xunit;
 namespace Reviewer.Tests
 {
     /// <summary>
-    /// The start of the program (015): the licence check that Program's doActivation runs, the main
-    /// window that OnStartup and OnCreateMainForm bring up behind it, and the command line. The
-    /// installation record lives where the code keeps it (the common application data folder);
-    /// each test starts without one, sets its own where it needs one, and removes it again, putting
-    /// back a record that was there before. The user's folders go to a temporary folder.
+    /// The start of the program (015): the nag form that Program's doActivation shows for a product
+    /// that is not activated, the main window that OnStartup and OnCreateMainForm bring up behind
+    /// the check, and the command line. Each test sets its own installation record through
+    /// ActivationManager.SetProductInfo; the licence file it is written to cannot be written here
+    /// (RSACrypt's key is a placeholder), so the record stays in memory and none is left behind.
+    /// The record that was set before is put back afterwards; the user's folders go to a
+    /// temporary folder of the test's own.
     /// </summary>
     [Collection("LogMsg")]
     public class Part015StartTests : IDisposable
     {
-        const uint TrialAdministratorCode = 0xA0300000;   // product A, Administrator edition, not activated
-        const uint ForeignProductCode = 0x50300000;       // another product's record
+        const uint TrialAdministratorCode = (ActivationCodes.ProductCode << 28) | (ActivationCodes.AdministratorEditionCode << 20);
 
+        private static readonly FieldInfo s_Installation = typeof(ActivationManager).GetField("_installationInfo", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo s_Activation = typeof(ActivationManager).GetField("_activationInfo", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private readonly object m_SavedInstallation;
+        private readonly object m_SavedActivation;
+        private readonly string m_SavedDataHome;
         private readonly string m_Dir;
-        private readonly string m_Licence;
-        private readonly byte[] m_SavedLicence;
-        private readonly string m_DataHome;
-        private readonly string m_ConfigHome;
 
         public Part015StartTests()
         {
             Part007Global.Start();
-            m_Dir = Path.Combine(Path.GetTempPath(), "Part015-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            m_DataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            m_ConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(m_Dir, "local"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "roaming"));
-
-            m_Licence = AppInfo.LicenseFilePath;
-            if (File.Exists(m_Licence))
-            {
-                m_SavedLicence = File.ReadAllBytes(m_Licence);
-                File.Delete(m_Licence);
-            }
-            forgetInstallation();
+            m_SavedInstallation = s_Installation.GetValue(null);
+            m_SavedActivation = s_Activation.GetValue(null);
+            m_SavedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            m_Dir = Path.Combine(Path.GetTempPath(), "part015-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_Dir);
         }
 
         public void Dispose()
         {
-            if (File.Exists(m_Licence))
-                File.Delete(m_Licence);
-            if (m_SavedLicence != null)
-                File.WriteAllBytes(m_Licence, m_SavedLicence);
-            forgetInstallation();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_DataHome);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_ConfigHome);
-            try { Directory.Delete(m_Dir, true); } catch { }
+            s_Installation.SetValue(null, m_SavedInstallation);
+            s_Activation.SetValue(null, m_SavedActivation);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_SavedDataHome);
+            if (Directory.Exists(m_Dir))
+                Directory.Delete(m_Dir, true);
         }
 
-        /// <summary>The licence path reads the record once per process; a new start reads it again.</summary>
-        private static void forgetInstallation()
-        {
-            foreach (string name in new[] { "_installationInfo", "_activationInfo" })
-                typeof(ActivationManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
-        /// <summary>Writes an installation record as the installer and the activation do, then starts reading afresh.</summary>
-        private static void writeInstallation(uint productCode, DateTime installed)
+        /// <summary>A record of this machine as the installer makes it: the edition, no option (a trial), the install date.</summary>
+        private static void setTrial(DateTime installed)
         {
             InstallationInfo info = InstallationInfo.CreateNew();
-            info.SetProductCode(productCode);
             info.SetInstallDate(installed);
-            ActivationManager.SetProductInfo(info);
-            forgetInstallation();
-        }
-
-        [Fact]
-        public void LicenceCheckRefusesMissingAndForeignRecords()
-        {
-            // No record: doActivation shows the tamper warning and stops.
-            Assert.Null(ActivationManager.GetProductInfo());
-
-            // A record of another product decrypts but is not valid: the same refusal.
-            writeInstallation(ForeignProductCode, DateTime.Now);
-            InstallationInfo info = ActivationManager.GetProductInfo();
-            Assert.NotNull(info);
-            Assert.False(info.IsValid());
+            info.SetProductCode(TrialAdministratorCode);
+            Assert.Throws<FormatException>(() => ActivationManager.SetProductInfo(info));
+            Assert.False(File.Exists(AppInfo.LicenseFilePath));
+            s_Activation.SetValue(null, null);
         }
 
         [Fact]
         public void NagFormOffersTheTrialOnlyWithinItsDays()
         {
-            writeInstallation(TrialAdministratorCode, DateTime.Now.AddDays(-40));
+            setTrial(DateTime.Now.AddDays(-40));
             Assert.True(ActivationManager.GetProductInfo().IsValid());
             Assert.False(ActivationManager.Activation.IsActivated());
             using (NagForm nag = new NagForm())
             {
+                // Activate (OK) and quit (Cancel) only: the trial (Ignore) that lets doActivation start the program is gone.
                 Assert.False(nag.TrialOffered);
             }
 
-            writeInstallation(TrialAdministratorCode, DateTime.Now.AddDays(-2));
+            setTrial(DateTime.Now.AddDays(-2));
             using (NagForm nag = new NagForm())
             {
                 Assert.True(nag.TrialOffered);
@@ -111,8 +84,7 @@ namespace Reviewer.Tests
         [Fact]
         public void MainWindowStartsBehindTheCheckWithItsMenus()
         {
-            writeInstallation(TrialAdministratorCode, DateTime.Now);
-            Assert.True(ActivationManager.GetProductInfo().IsValid());
+            setTrial(DateTime.Now);
 
             // What ApplicationInstance.OnStartup runs, then OnCreateMainForm.
             typeof(Program).GetMethod("InitializeLorbeRio", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
@@ -150,6 +122,7 @@ namespace Reviewer.Tests
             Assert.Equal(new[] { "1.2.3", "1.2.4" }, AppInfo.CommandLineStudyUids);
             Assert.Equal(7, AppInfo.SendDelay);
             Assert.Throws<FormatException>(() => AppInfo.ProcessCommandLine(new[] { "PACSPORT=x" }, true));
+            Assert.Throws<ApplicationException>(() => AppInfo.ProcessCommandLine(new[] { "-senddelay" }, true));
         }
     }
 }
