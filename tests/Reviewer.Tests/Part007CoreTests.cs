@@ -7,6 +7,7 @@ using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.Exceptions;
+using LorbeRio.Common.Lib.Misc;
 using LorbeRio.Logger;
 using Xunit;
 
@@ -100,6 +101,38 @@ namespace Reviewer.Tests
             Assert.Equal("1.2.3.4.5", ((UI)sq[0].FindElement(DicomTag.ReferencedSOPInstanceUID))[0]);
         }
 
+        private static byte[] Bytes(OData data)
+        {
+            byte[] bytes = new byte[data.DataStreamLength];
+            using (IDicomStreamReader reader = data.DataReader())
+                reader.GetByteArray(bytes, 0, (uint)bytes.Length);
+            return bytes;
+        }
+
+        [Fact]
+        public void OtherByteAndWordDataAreReadBackFromXml()
+        {
+            Sequence ds = new Sequence();
+            OB ob = new OB(new DicomTag(0x00091010));
+            OW ow = new OW(DicomTag.PixelData);
+            using (StreamDataMemory data = new StreamDataMemory(new byte[] { 9, 8, 7, 6 }))
+                ob.SetData(data, ExplicitLE, false);
+            using (StreamDataMemory data = new StreamDataMemory(new byte[] { 1, 2, 3, 4, 5, 6 }))
+                ow.SetData(data, ExplicitLE, false);
+            ds.Add(ob);
+            ds.Add(ow);
+
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("dataset");
+            doc.AppendChild(root);
+            ds.WriteXml(doc, root);
+            Sequence back = new Sequence();
+            back.ReadDataXml(root);
+
+            Assert.Equal(new byte[] { 9, 8, 7, 6 }, Bytes((OB)back.FindElement(new DicomTag(0x00091010))));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, Bytes((OW)back.FindElement(DicomTag.PixelData)));
+        }
+
         [Fact]
         public void StringVRsTrimAndCutValuesAndKeepQueryWildcards()
         {
@@ -120,6 +153,7 @@ namespace Reviewer.Tests
         }
 
         private const string ImplicitLE = "1.2.840.10008.1.2";
+        private const string ExplicitLE = "1.2.840.10008.1.2.1";
 
         private static byte[] WriteImplicit(Sequence s)
         {
@@ -168,6 +202,20 @@ namespace Reviewer.Tests
             LT text = (LT)back.FindElement(DicomTag.AdditionalPatientHistory);
             Assert.Equal(1, text.Count);
             Assert.Equal("a\\b", text[0]);
+        }
+
+        [Fact]
+        public void OddLengthDataIsPaddedWithoutWritingIntoTheCallersArray()
+        {
+            // As 006's JPEG 2000 import hands on the pixels of an 8-bit image with an odd size.
+            byte[] pixels = { 1, 2, 3 };
+            OB pixelData = new OB(DicomTag.PixelData);
+            using (StreamDataMemory data = new StreamDataMemory(pixels))
+                pixelData.SetData(data, ImplicitLE, false);
+            Sequence s = new Sequence((CTransferSyntax)ImplicitLE);
+            s.Add(pixelData);
+
+            Assert.Equal(new byte[] { 0xE0, 0x7F, 0x10, 0x00, 4, 0, 0, 0, 1, 2, 3, 0 }, WriteImplicit(s));
         }
 
         [Fact]
