@@ -17,6 +17,7 @@ namespace Reviewer
         private Button activateButton;
         private Button trialButton;
         private Button exitButton;
+        private bool trialOffered = true;
 
         public NagForm()
         {
@@ -27,6 +28,7 @@ namespace Reviewer
             {
                 this.messageLabel.Text = LocalizationHelper.GetString(LStrings.NagFormProductExpired);
                 this.trialButton.Visible = false;
+                this.trialOffered = false;
             }
             else
             {
@@ -40,7 +42,7 @@ namespace Reviewer
         /// </summary>
         public bool TrialOffered
         {
-            get { return this.trialButton.Visible; }
+            get { return this.trialOffered; }
         }
 
         private void InitializeComponent()
