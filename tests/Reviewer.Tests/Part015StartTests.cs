@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LorbeRio.Common.Lib;
+using LorbeRio.Common.Lib.DataElement;
 using Reviewer.Common;
 using Reviewer.Common.Activation;
 using Reviewer.Common.Utility;
@@ -31,6 +33,9 @@ namespace Reviewer.Tests
         private readonly object m_SavedActivation;
         private readonly string m_SavedDataHome;
         private readonly string m_Dir;
+        private readonly ParseErrorDelegate m_SavedParseError;
+        private readonly string m_SavedClassUid;
+        private readonly string m_SavedVersionName;
 
         public Part015StartTests()
         {
@@ -38,6 +43,10 @@ namespace Reviewer.Tests
             m_SavedInstallation = s_Installation.GetValue(null);
             m_SavedActivation = s_Activation.GetValue(null);
             m_SavedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            // What the start sets process-wide in 007 is put back too.
+            m_SavedParseError = Global.ParseError.ParseErrorDelegate;
+            m_SavedClassUid = Global.ImplementationClassUID;
+            m_SavedVersionName = Global.ImplementationVersionName;
             m_Dir = Path.Combine(Path.GetTempPath(), "part015-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_Dir);
         }
@@ -47,6 +56,9 @@ namespace Reviewer.Tests
             s_Installation.SetValue(null, m_SavedInstallation);
             s_Activation.SetValue(null, m_SavedActivation);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_SavedDataHome);
+            Global.ParseError.ParseErrorDelegate = m_SavedParseError;
+            Global.ImplementationClassUID = m_SavedClassUid;
+            Global.ImplementationVersionName = m_SavedVersionName;
             if (Directory.Exists(m_Dir))
                 Directory.Delete(m_Dir, true);
         }
