@@ -14,7 +14,7 @@ namespace Reviewer
         /// <summary>
         /// Null unless one of the device features is licensed.
         /// </summary>
-        protected ElementHost DeviceConfigurationForm { get; set; }
+        protected Control DeviceConfigurationForm { get; set; }
         #endregion
 
         #region Constructors
@@ -39,11 +39,13 @@ namespace Reviewer
                     ActivationManager.Activation.HasFeature(Feature.AquireTwain) ||
                     ActivationManager.Activation.HasFeature(Feature.ConvertMixedDocumentFile))
                 {
-                    // The device page is a WPF view, so it is wrapped in an ElementHost to sit
-                    // inside the Windows Forms content panel.
-                    this.DeviceConfigurationForm = new ElementHost();
+                    // WPF does not run under Mono: there the WinForms view of the DICOM devices
+                    // stands in for the WPF device page.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        this.DeviceConfigurationForm = new Reviewer.ConfigurationContentPages.LegacyDicomDeviceConfigurationView(applicationConfiguration);
+                    else
+                        this.DeviceConfigurationForm = createDeviceConfigurationHost();
                     this.DeviceConfigurationForm.Dock = DockStyle.Fill;
-                    this.DeviceConfigurationForm.Child = new Reviewer.ConfigurationContentPages.DeviceConfigurationView();
                 }
                 else
                 {
@@ -109,6 +111,19 @@ namespace Reviewer
         #endregion
 
         #region local function
+        /// <summary>
+        /// The device page is a WPF view, so it is wrapped in an ElementHost to sit inside the
+        /// Windows Forms content panel. Kept in a method of its own: a method naming ElementHost
+        /// does not compile at run time where WPF is absent (Mono).
+        /// </summary>
+        private static Control createDeviceConfigurationHost()
+        {
+            ElementHost host = new ElementHost();
+            host.Child = new Reviewer.ConfigurationContentPages.DeviceConfigurationView();
+            return host;
+        }
+
+
         /// <summary>
         /// Keeps OK disabled while restricted access is ticked but no password is set, so the
         /// dialog cannot be accepted in that state; any other combination re-enables it.
