@@ -219,6 +219,21 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ElementAddedAgainAfterItsGroupWasDeletedIsKept()
+        {
+            // As 016's AddOrReplaceSequenceElement replaces the pixel data of a data set read
+            // from a stream: the pixel data, alone in its group, was the last element added.
+            Sequence s = new Sequence((CTransferSyntax)ImplicitLE);
+            s.Add(new US(DicomTag.Rows, 2));
+            s.Add(new OW(DicomTag.PixelData));
+            Sequence read = ReadImplicit(WriteImplicit(s));
+            read.DeleteElement(DicomTag.PixelData);
+            read.Add(new OW(DicomTag.PixelData));
+
+            Assert.NotNull(read.FindElement(DicomTag.PixelData));
+        }
+
+        [Fact]
         public void BadValuesOnTheStreamGoToTheParseErrorCallback()
         {
             // Implicit VR little endian: StudyDate (0008,0020), 8 bytes that are no date.
@@ -259,6 +274,18 @@ namespace Reviewer.Tests
             DA range = new DA(DicomTag.StudyDate, new DicomDateTime(new DateTime(2024, 1, 1), new DateTime(2024, 2, 29)));
             Assert.Equal(18, range.DataLength(null));
             Assert.Equal(8, new DA(DicomTag.StudyDate, new DateTime(2024, 2, 29)).DataLength(null));
+        }
+
+        [Fact]
+        public void DateTimeWithAnOffsetIsReadBackInUtc()
+        {
+            // Implicit VR little endian: AcquisitionDateTime (0008,002A), 10:11:12 at UTC+01:00.
+            byte[] data = new byte[8 + 20];
+            new byte[] { 0x08, 0x00, 0x2A, 0x00, 20, 0, 0, 0 }.CopyTo(data, 0);
+            System.Text.Encoding.ASCII.GetBytes("20240131101112+0100 ").CopyTo(data, 8);
+
+            DT dt = (DT)ReadImplicit(data).FindElement(new DicomTag(0x0008002A));
+            Assert.Equal(new DateTime(2024, 1, 31, 9, 11, 12), dt[0].Start.ToDateTime());
         }
 
         [Fact]
