@@ -17,7 +17,6 @@ using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.IOD;
 using LorbeRio.Common.Lib.IOD.Module;
 using LorbeRio.Common.Lib.DataElement;
-using LorbeRio.Common.Lib.DataElement.VR;
 using LorbeRio.Display;
 using LorbeRio.Display.Images;
 using LorbeRio.Display.LUT;
@@ -2747,7 +2746,7 @@ namespace Reviewer.Controls
         private bool doDragEnter(object sender, DragEventArgs e)
         {
             DicomUtility dicomUtility = new DicomUtility();
-            if(!ActivationManager.Activation.HasFeature(Feature.OpenImages))
+            if(!ActivationManager.Activation.HasFeature(Feature.DicomView))
                 return false;
             if ( ! e.Data.GetDataPresent(DataFormats.FileDrop) )
                 return false;
@@ -2759,7 +2758,7 @@ namespace Reviewer.Controls
 
             ReviewerStudy  reviewerStudy = new ReviewerStudy();
 
-            sequenceStream = dicomUtility.GetSequenceFromPart10File(fileOrDirectories[0], DicomReadMode.ReadMetaAndDataset);
+            sequenceStream = dicomUtility.GetSequenceFromPart10File(fileOrDirectories[0], DicomReadMode.Normal);
             if (sequenceStream == null)
                 return false;
 
@@ -3463,7 +3462,7 @@ namespace Reviewer.Controls
         private CineLoopModes      _cineLoopMode = CineLoopModes.ForwardAndBackward;
         private CineLoopModes _defaultCineLoopMode = CineLoopModes.ForwardAndBackward;
 
-        private PixelUnits                      _imagePixelUnits = PixelUnits.RealWorldValue;
+        private PixelUnits                      _imagePixelUnits = PixelUnits.Unspecified;
 
         private ScaleTypes _defaultImageScaleType = ScaleTypes.Fit;
         private ScaleTypes _imageScaleType = ScaleTypes.Fit;
