@@ -14,7 +14,7 @@ namespace Reviewer
         /// <summary>
         /// Null unless one of the device features is licensed.
         /// </summary>
-        protected ElementHost DeviceConfigurationForm { get; set; }
+        protected Control DeviceConfigurationForm { get; set; }
         #endregion
 
         #region Constructors
@@ -34,16 +34,18 @@ namespace Reviewer
                                                                                                         userConfiguration);
 
                 //Device
-                if (ActivationManager.Activation.HasFeature(Reviewer.Common.Activation.Feature.LiveScanControl) ||
-                    ActivationManager.Activation.HasFeature(Feature.ImageCapture) ||
-                    ActivationManager.Activation.HasFeature(Feature.Scanner) ||
-                    ActivationManager.Activation.HasFeature(Feature.DicomizePdf))
+                if (ActivationManager.Activation.HasFeature(Reviewer.Common.Activation.Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.AquireTwain) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedDocumentFile))
                 {
-                    // The device page is a WPF view, so it is wrapped in an ElementHost to sit
-                    // inside the Windows Forms content panel.
-                    this.DeviceConfigurationForm = new ElementHost();
+                    // WPF does not run under Mono: there the WinForms view of the DICOM devices
+                    // stands in for the WPF device page.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        this.DeviceConfigurationForm = new Reviewer.ConfigurationContentPages.LegacyDicomDeviceConfigurationView(applicationConfiguration);
+                    else
+                        this.DeviceConfigurationForm = createDeviceConfigurationHost();
                     this.DeviceConfigurationForm.Dock = DockStyle.Fill;
-                    this.DeviceConfigurationForm.Child = new Reviewer.ConfigurationContentPages.DeviceConfigurationView();
                 }
                 else
                 {
@@ -59,9 +61,9 @@ namespace Reviewer
                 modalityContent = new Reviewer.ConfigurationContentPages.ModalityConfigurationContentPage(applicationConfiguration, userConfiguration);
 
                 //Dicomize
-                if (ActivationManager.Activation.HasFeature(Feature.DicomFormatConversion) ||
-                    ActivationManager.Activation.HasFeature(Feature.Dicomization) ||
-                    ActivationManager.Activation.HasFeature(Feature.VideoDicomization))
+                if (ActivationManager.Activation.HasFeature(Feature.ConvertMixedDocumentFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.ConvertMixedImageFile) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable))
                 {
                     dicomizeContent = new Reviewer.ConfigurationContentPages.DicomizeConfigurationContentPage(applicationConfiguration);
                 }
@@ -73,14 +75,14 @@ namespace Reviewer
                 }
 
                 //Folders
-                if (ActivationManager.Activation.HasFeature(Feature.Viren) ||
-                    ActivationManager.Activation.HasFeature(Feature.Jtranscribe) ||
-                    ActivationManager.Activation.HasFeature(Feature.Complog) ||
-                    ActivationManager.Activation.HasFeature(Feature.FileExport) ||
-                    ActivationManager.Activation.HasFeature(Feature.DicomExport) ||
-                    ActivationManager.Activation.HasFeature(Feature.AutomaticViewing) ||
-                    ActivationManager.Activation.HasFeature(Feature.ShrinkExistingFiles) ||
-                    ActivationManager.Activation.HasFeature(Feature.AlwaysScan))
+                if (ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.ExportJpegFileSystem) ||
+                    ActivationManager.Activation.HasFeature(Feature.ExportDicomFileSystem) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable) ||
+                    ActivationManager.Activation.HasFeature(Feature.Unavailable))
                 {
                     folderContent = new Reviewer.ConfigurationContentPages.FolderConfigurationContentPage(applicationConfiguration);
                 }
@@ -109,6 +111,19 @@ namespace Reviewer
         #endregion
 
         #region local function
+        /// <summary>
+        /// The device page is a WPF view, so it is wrapped in an ElementHost to sit inside the
+        /// Windows Forms content panel. Kept in a method of its own: a method naming ElementHost
+        /// does not compile at run time where WPF is absent (Mono).
+        /// </summary>
+        private static Control createDeviceConfigurationHost()
+        {
+            ElementHost host = new ElementHost();
+            host.Child = new Reviewer.ConfigurationContentPages.DeviceConfigurationView();
+            return host;
+        }
+
+
         /// <summary>
         /// Keeps OK disabled while restricted access is ticked but no password is set, so the
         /// dialog cannot be accepted in that state; any other combination re-enables it.
@@ -458,7 +473,7 @@ namespace Reviewer
             resources.ApplyResources(this.modalitiesReviewerToolStripButton, "modalitiesReviewerToolStripButton");
             this.modalitiesReviewerToolStripButton.Name = "modalitiesReviewerToolStripButton";
             this.modalitiesReviewerToolStripButton.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
-            this.modalitiesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.RequirePatientAccessionOrRequestedProc;
+            this.modalitiesReviewerToolStripButton.RequiredFeature = Reviewer.Common.Activation.Feature.Configuration;
             this.modalitiesReviewerToolStripButton.Click += new System.EventHandler(this.modalitiesReviewerToolStripButton_Click);
             // 
             // dicomizeReviewerToolStripButton

@@ -14,7 +14,7 @@ using Reviewer.Common.Utility;
 using Microsoft.VisualBasic.ApplicationServices;
 using LorbeRio.Common.Lib;
 using Reviewer.Configuration;
-using Reviewer.Containers;
+using Reviewer.Configuration.Application;
 using Reviewer.Queue;
 
 using System.Deployment.Application;
@@ -40,7 +40,7 @@ namespace Reviewer
 
                 if (AppDomain.CurrentDomain.ActivationContext != null)
                 {
-                    if (ApplicationDeployment.IsNetworkDeployed)
+                    if (Program.IsNetworkDeployed())
                     {
                         // A ClickOnce activation URL carries arguments after '?' as '&'-separated
                         // pairs. Only when exactly one '?' is present is the query split into
@@ -73,6 +73,16 @@ namespace Reviewer
                 Queue.QueueManager.Instance.Dispose();
                 MainForm.Shutdown = true;
             }
+        }
+
+        /// <summary>
+        /// ClickOnce deployment check. Mono's System.Deployment holds no ApplicationDeployment, and
+        /// a method that names it fails to compile at run time, so the check stays in a method of
+        /// its own, called only under a ClickOnce activation context.
+        /// </summary>
+        internal static bool IsNetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         private static void InitializeLorbeRio()
@@ -153,8 +163,8 @@ namespace Reviewer
                     traceLevel = TraceLevel.Info;
                     break;
                 case ReviewerTraceLevel.High:
-                case ReviewerTraceLevel.Embattled:
-                case ReviewerTraceLevel.Paranoid:
+                case ReviewerTraceLevel.Extreme:
+                case ReviewerTraceLevel.Custom:
                     traceLevel = TraceLevel.Verbose;
                     break;
                 default:
