@@ -166,6 +166,38 @@ namespace Reviewer.Tests
             });
         }
     
+        /// <summary>A press, drag and release of the left button on the image, as the mouse gives them.</summary>
+        private static void drag(Control view, System.Drawing.Point from, System.Drawing.Point to)
+        {
+            foreach (var step in new[] { Tuple.Create("OnMouseDown", from), Tuple.Create("OnMouseMove", to), Tuple.Create("OnMouseUp", to) })
+                typeof(Control).GetMethod(step.Item1, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2.X, step.Item2.Y, 0) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void MeasuresALineInMillimetresFromThePixelSpacingAndClearsIt()
+        {
+            withMainForm(new[] { makeCT("ct") }, (form, container) =>
+            {
+                waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
+                LorbeRio.Display.DicomViewGDI view = container.ActiveImageViewer.DicomView;
+                click(form, "functionsAnnotationsLineReviewerToolStripMenuItem_Click");   // the line tool draws measured lines
+                System.Drawing.Point center = new System.Drawing.Point(view.ClientSize.Width / 2, view.ClientSize.Height / 2);
+                drag(view, new System.Drawing.Point(center.X - 20, center.Y), new System.Drawing.Point(center.X + 20, center.Y));
+
+                Func<LorbeRio.Display.Annotations.MeasuredLineAnnotation> lineNearCenter = () => Enumerable.Range(-10, 21)
+                    .Select(dy => view.FindSelectableObject(new LorbeRio.Display.GraphicTypes.ScreenPointF(new System.Drawing.Point(center.X, center.Y + dy))))
+                    .OfType<LorbeRio.Display.Annotations.MeasuredLineAnnotation>().FirstOrDefault();
+                var line = lineNearCenter();
+                Assert.NotNull(line);
+                Assert.Equal(Localization.LocalizationHelper.GetString("MM"), line.Units);
+                Assert.Equal(0.5f, line.UnitsX);
+
+                click(form, "functionsAnnotationsClearAllReviewerToolStripMenuItem_Click");
+                Assert.Null(lineNearCenter());
+            });
+        }
+
         /// <summary>An RGB ultrasound cine of three 16x16 frames, each a grey level of its own.</summary>
         private string makeUS(string name)
         {
