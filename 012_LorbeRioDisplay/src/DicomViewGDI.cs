@@ -346,7 +346,12 @@ namespace LorbeRio.Display
             using (Matrix matrix = DisplayMatrix)
             {
                 if (!toScreen)
+                {
+                    // Before an image is laid out the matrix has no scale and cannot be inverted.
+                    if (!matrix.IsInvertible)
+                        return points;
                     matrix.Invert();
+                }
                 matrix.TransformPoints(points);
             }
             return points;

@@ -143,12 +143,12 @@ namespace Reviewer.AttributeContentPages
         public class QueryResult
         {
             public Sequence ResultSequence { get; set; }
-            public string Name { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientsName)); } }
-            public string DateOfBirth { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientsBirthDate)); } }
-            public string Sex { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientsSex)); } }
+            public string Name { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientName)); } }
+            public string DateOfBirth { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientBirthDate)); } }
+            public string Sex { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientSex)); } }
             public string PatientId { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.PatientID)); } }
-            public string ScheduledProceedureStepDate { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.RequestedProcedureStartDateAndTime)); } }
-            public string ReferringPhysician { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.ReferringPhysiciansName)); } }
+            public string ScheduledProceedureStepDate { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.ScheduledProcedureStepStartDate)); } }
+            public string ReferringPhysician { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.ReferringPhysicianName)); } }
             public string AccessionNumber { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.AccessionNumber)); } }
             public string RequestedProceedureDescription { get { return DicomUtility.DataElementToStringRepresentation(ResultSequence.FindElement(DicomTag.RequestedProcedureDescription)); } }
         }
@@ -341,7 +341,7 @@ namespace Reviewer.AttributeContentPages
                 // The typed name is parsed as a DICOM person name, so caret-separated parts map to
                 // family and given names.
                 name.ReadData(QueryPatientName);
-                requestAttributes.Add(new PN(DicomTag.PatientsName, name));
+                requestAttributes.Add(new PN(DicomTag.PatientName, name));
             }
             if (!string.IsNullOrWhiteSpace(QueryAccession))
                 requestAttributes.Add(new SH(DicomTag.AccessionNumber, QueryAccession));
@@ -359,7 +359,7 @@ namespace Reviewer.AttributeContentPages
                 DicomDateTime date = QueryStartDateTo.HasValue ?
                     new DicomDateTime(QueryStartDateFrom.Value, QueryStartDateTo.Value) :
                     new DicomDateTime(QueryStartDateFrom.Value);
-                requestAttributes.Add(new DA(DicomTag.RequestedProcedureStartDateAndTime, date));
+                requestAttributes.Add(new DA(DicomTag.ScheduledProcedureStepStartDate, date));
             }
 
             // Throws on transport failure; QueryExecuted catches it and shows the message.
