@@ -250,13 +250,14 @@ namespace Reviewer.Tests
                 Sequence back = ReadImplicit(data);
                 Assert.Equal(new[] { "0008,0020 DA 2024AB01" }, calls);
                 Assert.IsType<Raw>(back.FindElement(DicomTag.StudyDate));
+                // Without a callback the reader's caller gets the DicomException.
+                Global.ParseError.ParseErrorDelegate = null;
+                Assert.Throws<DicomException>(() => ReadImplicit(data));
             }
             finally
             {
                 Global.ParseError.ParseErrorDelegate = saved;
             }
-            // Without a callback the reader's caller gets the DicomException.
-            Assert.Throws<DicomException>(() => ReadImplicit(data));
         }
 
         [Fact]
