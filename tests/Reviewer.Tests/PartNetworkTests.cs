@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using LorbeRio.Common.DCommon;
 using LorbeRio.Common.Lib;
@@ -335,6 +336,11 @@ namespace Reviewer.Tests
         {
             var silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
+            // SocketCommon reads the receive timeout once, at the first socket of the process: a
+            // test that made one before the fixture set 3 s would leave this read unbounded.
+            FieldInfo timeout = typeof(SocketCommon).GetField("m_ReceiveTimeout", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = timeout.GetValue(null);
+            timeout.SetValue(null, 3000);
             try
             {
                 var find = new SCUFind("127.0.0.1", (ushort)((IPEndPoint)silent.LocalEndpoint).Port, new TlsConfiguration(), "REVIEWER", "QRSCP", SOPClassUID.SOPQRStudyRootFind);
@@ -345,6 +351,7 @@ namespace Reviewer.Tests
             }
             finally
             {
+                timeout.SetValue(null, saved);
                 silent.Stop();
             }
         }
