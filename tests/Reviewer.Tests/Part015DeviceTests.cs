@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Reviewer.Configuration;
+using Reviewer.Configuration.Application;
+using Reviewer.Controls;
+using Reviewer.StudyExplorerContentPages;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 015, remote DICOM devices: a device in the program's configuration, queried from its
+    /// tab of the study explorer, against dcmtk's dcmqrscp on 127.0.0.1 (NetworkFixture's peer).
+    /// The main window starts behind the licence check as Part015ViewTests starts it.
+    /// </summary>
+    [Collection("LogMsg")]
+    public class Part015DeviceTests : IClassFixture<NetworkFixture>, IDisposable
+    {
+        private readonly NetworkFixture m_Net;
+        private readonly Part015ViewTests m_View = new Part015ViewTests();
+
+        public Part015DeviceTests(NetworkFixture net)
+        {
+            m_Net = net;
+        }
+
+        public void Dispose()
+        {
+            m_View.Dispose();
+        }
+
+        private static object call(object o, string name, params object[] args)
+        {
+            Type type = o as Type ?? o.GetType();
+            return type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(o is Type ? null : o, args);
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void waitFor(Func<bool> condition)
+        {
+            call(typeof(Part015ViewTests), "waitFor", condition);
+        }
+
+        /// <summary>The device is configured, then the study explorer opened from the main window gives it its tab.</summary>
+        private void withDevice(DicomDeviceConfiguration device, Action<MainForm, DeviceExplorerContentPage> job)
+        {
+            call(m_View, "withMainForm", new string[0], (Action<MainForm, StudyContainer>)((form, container) =>
+            {
+                ConfigurationManager.AppConfig.GeneralConfig.AeTitle = "REVIEWER";
+                ConfigurationManager.AppConfig.Devices.Add(device);
+                try
+                {
+                    // As the configuration form's OK saves it: the explorer rebuilds its tabs.
+                    ConfigurationManager.SetConfig(ConfigurationManager.AppConfig, null);
+                    call(form, "showStudyExplorer");
+                    StudyExplorerForm explorer = field<StudyExplorerForm>(form, "studyExporerForm");
+                    job(form, field<DeviceExplorerContentPage>(explorer, "tmpDeviceExplorerContent"));
+                }
+                finally
+                {
+                    ConfigurationManager.AppConfig.Devices.Remove(device);
+                }
+            }));
+        }
+
+        private static DicomDeviceConfiguration qrscp(int port)
+        {
+            return new DicomDeviceConfiguration() { Name = "qrscp", Host = "127.0.0.1", Port = port, AeTitle = "QRSCP", IsQuerySCP = true, IsRetrieveSCP = true };
+        }
+
+        /// <summary>Sets the patient ID field (any study date: the panel starts at today), searches as the toolbar button does and waits until the search button comes back.</summary>
+        private static DicomStudyListView search(DeviceExplorerContentPage page, string patientId)
+        {
+            DicomSearchPanel panel = field<DicomSearchPanel>(page, "mainDicomSearchPanel");
+            field<ComboBox>(panel, "studyDateRangeComboBox").SelectedItem = Localization.LocalizationHelper.GetString("DateRangeAllDates");
+            field<TextBox>(panel, "patientIdTextBox").Text = patientId;
+            call(page, "searchReviewerToolStripButton_Click", page, EventArgs.Empty);
+            ToolStripItem button = field<ToolStripItem>(page, "searchReviewerToolStripButton");
+            waitFor(() => button.Enabled);
+            Application.DoEvents();
+            return field<DicomStudyListView>(page, "dicomStudyListView");
+        }
+
+        [Fact]
+        public void QueriesADeviceByPatientAndListsItsStudy()
+        {
+            int port;
+            using (m_Net.QueryRetrievePeer(out port, NetworkFixture.FreePort()))
+            {
+                withDevice(qrscp(port), (form, page) =>
+                {
+                    DicomStudyListView list = search(page, "PID001");
+                    Assert.Single(list.Items.Cast<ListViewItem>());
+                    Assert.Contains(list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>(), s => s.Text.Contains("Test"));
+
+                    Assert.Empty(search(page, "NOBODY").Items);
+                    Assert.Equal(Localization.LocalizationHelper.GetString("QueryCompleteNoResults"), list.EmptyMsg);
+                });
+            }
+        }
+
+        [Fact]
+        public void QueryOfADeviceThatDoesNotListenSaysSo()
+        {
+            withDevice(qrscp(NetworkFixture.FreePort()), (form, page) =>
+            {
+                DicomStudyListView list = search(page, "PID001");
+                Assert.Empty(list.Items);
+                Assert.StartsWith(Localization.LocalizationHelper.GetString("Error0", "").Trim().Split(' ')[0], list.EmptyMsg);
+            });
+        }
+    }
+}
