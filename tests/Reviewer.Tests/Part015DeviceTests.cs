@@ -87,6 +87,56 @@ namespace Reviewer.Tests
             return field<DicomStudyListView>(page, "dicomStudyListView");
         }
 
+        /// <summary>Runs a handler that ends in a message box; returns the box's caption and text, closing it.</summary>
+        private static string messageOf(Action handler)
+        {
+            string shown = null;
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box == null)
+                        return;
+                    shown = box.Text + ": " + string.Join(" ", ControlsOf(box).Select(c => c.Text));
+                    box.Close();
+                };
+                timer.Start();
+                handler();
+            }
+            return shown;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> ControlsOf(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(ControlsOf(c)));
+        }
+
+        [Fact]
+        public void ConfiguresADeviceAndVerifiesIt()
+        {
+            call(m_View, "withMainForm", new string[0], (Action<MainForm, StudyContainer>)((form, container) =>
+            {
+                // As the configuration menu opens it: the devices page under Mono is the WinForms view.
+                using (ConfigurationForm config = new ConfigurationForm(ConfigurationManager.AppConfig, ConfigurationManager.UserConfig))
+                {
+                    Control page = (Control)typeof(ConfigurationForm).GetProperty("DeviceConfigurationForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(config);
+                    int count = ConfigurationManager.AppConfig.Devices.Count;
+                    call(page, "newButton_Click", page, EventArgs.Empty);
+                    Assert.Equal(count + 1, ConfigurationManager.AppConfig.Devices.Count);
+                    int port = NetworkFixture.FreePort();
+                    field<TextBox>(page, "hostTextBox").Text = "127.0.0.1";
+                    field<TextBox>(page, "portTextBox").Text = port.ToString();
+                    field<TextBox>(page, "aeTextbox").Text = "STORESCP";
+                    using (NetworkFixture.Peer("storescp", "-aet STORESCP " + port, port))
+                        Assert.StartsWith("Success", messageOf(() => call(page, "verifyButton_Click", page, EventArgs.Empty)));
+                    // Nothing listens there now.
+                    Assert.StartsWith("Failure", messageOf(() => call(page, "verifyButton_Click", page, EventArgs.Empty)));
+                    ConfigurationManager.AppConfig.Devices.RemoveAt(count);
+                }
+            }));
+        }
+
         [Fact]
         public void QueriesADeviceByPatientAndListsItsStudy()
         {
