@@ -156,6 +156,32 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void RetrievesTheSelectedStudyToTheConfiguredAe()
+        {
+            // The program has no storage receiver of its own: dcmqrscp moves to the AE of the
+            // configuration's general page (REVIEWER), here storescp in a folder of the test's own.
+            int port, destPort = NetworkFixture.FreePort();
+            string dest = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Net.Root, "moved" + destPort)).FullName;
+            using (m_Net.QueryRetrievePeer(out port, destPort))
+            using (NetworkFixture.Peer("storescp", "-aet REVIEWER -od \"" + dest + "\" " + destPort, destPort))
+            {
+                withDevice(qrscp(port), (form, page) =>
+                {
+                    DicomStudyListView list = search(page, "PID001");
+                    // The list is on screen in the program: with a handle, its selection holds.
+                    Assert.NotEqual(IntPtr.Zero, list.Handle);
+                    list.Items[0].Selected = true;
+                    // The queue item form that follows is closed as soon as it shows.
+                    messageOf(() => call(page, "retreiveReviewerToolStripButton_Click", page, EventArgs.Empty));
+                    waitFor(() => System.IO.Directory.GetFiles(dest).Length == 2);
+                    Reviewer.Queue.DicomRetriever retriever = Reviewer.Queue.QueueManager.Instance.Items.OfType<Reviewer.Queue.DicomRetriever>().Single();
+                    waitFor(() => retriever.GetStatus() == Reviewer.Queue.QueueItemStatus.Complete);
+                    Reviewer.Queue.QueueManager.Instance.Items.Remove(retriever);
+                });
+            }
+        }
+
+        [Fact]
         public void QueryOfADeviceThatDoesNotListenSaysSo()
         {
             withDevice(qrscp(NetworkFixture.FreePort()), (form, page) =>
