@@ -182,6 +182,51 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void QueriesAWorklistFromTheDicomizeWorklistPage()
+        {
+            // wlmscpfs serves the worklist files in the folder named after its AE title.
+            string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Net.Root, "wl", "WLMSCP")).FullName;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "lockfile"), "");
+            string dump = System.IO.Path.Combine(dir, "1.txt");
+            System.IO.File.WriteAllText(dump, "(0008,0050) SH [ACC015]\n(0010,0010) PN [Work^List]\n(0010,0020) LO [WL001]\n(0010,0030) DA [19700101]\n" +
+                "(0010,0040) CS [F]\n(0020,000d) UI [1.2.826.0.1.3680043.9.7.9]\n(0032,1032) PN [Ref]\n(0032,1060) LO [Exam]\n(0040,1001) SH [RP1]\n" +
+                "(0040,1003) SH [LOW]\n(0040,0100) SQ\n(fffe,e000) -\n(0008,0060) CS [OT]\n(0040,0001) AE [STATION]\n" +
+                "(0040,0002) DA [" + DateTime.Today.ToString("yyyyMMdd") + "]\n(0040,0003) TM [1200]\n(0040,0006) PN [Phys]\n(0040,0007) LO [Step]\n" +
+                "(0040,0009) SH [SPS1]\n(0040,0010) SH [STN]\n(0040,0011) SH [LOC]\n(0040,0012) LO\n(0040,0400) LT\n(fffe,e00d) -\n(fffe,e0dd) -\n");
+            Assert.Equal(0, NetworkFixture.Run("dump2dcm", "\"" + dump + "\" \"" + System.IO.Path.Combine(dir, "1.wl") + "\""));
+            int port = NetworkFixture.FreePort();
+            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "wlmscp", Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true };
+            using (NetworkFixture.Peer("wlmscpfs", "-dfp \"" + System.IO.Path.GetDirectoryName(dir) + "\" " + port, port))
+            {
+                withDevice(device, (form, explorer) =>
+                {
+                    // The dicomize wizard builds its worklist page (FileWorklistSelectDicomizeContentPage) around the query page.
+                    using (DicomizeForm dicomize = new DicomizeForm(new System.Collections.Generic.List<Common.IOD.ReviewerStudy>(), device))
+                    using (DicomizeContentPages.FileContainerDicomizeContentPage wizard = new DicomizeContentPages.FileContainerDicomizeContentPage(dicomize, new System.Collections.Generic.List<Common.IOD.ReviewerStudy>(), device))
+                    {
+                        Control select = field<Control>(wizard, "fileWorklistSelectContent");
+                        dicomize.Controls.Add(select);
+                        dicomize.Show();
+                        Application.DoEvents();
+                        Control page = field<Control>(select, "worklistQueryContentPage");
+                        ((ComboBox)field<Control>(page, "worklistComboBox")).SelectedItem = device;
+                        field<TextBox>(page, "patientIdTextBox").Text = "WL001";
+                        call(page, "searchButton_Click", page, EventArgs.Empty);
+                        DicomWorklistListView list = field<DicomWorklistListView>(page, "searchResultsDicomWorklistListView");
+                        waitFor(() => list.Items.Count == 1);
+                        Assert.Contains(list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>(), i => i.Text.Contains("Work"));
+
+                        field<TextBox>(page, "patientIdTextBox").Text = "NOBODY";
+                        call(page, "searchButton_Click", page, EventArgs.Empty);
+                        waitFor(() => list.EmptyMsg == Localization.LocalizationHelper.GetString("QueryCompleteNoResults"));
+                        Assert.Empty(list.Items);
+                        dicomize.Close();
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void QueryOfADeviceThatDoesNotListenSaysSo()
         {
             withDevice(qrscp(NetworkFixture.FreePort()), (form, page) =>
