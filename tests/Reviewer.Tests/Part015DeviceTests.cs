@@ -11,8 +11,9 @@ using Xunit;
 namespace Reviewer.Tests
 {
     /// <summary>
-    /// Part 015, remote DICOM devices: a device in the program's configuration, queried from its
-    /// tab of the study explorer, against dcmtk's dcmqrscp on 127.0.0.1 (NetworkFixture's peer).
+    /// Part 015, remote DICOM devices against dcmtk on 127.0.0.1: a device configured and verified
+    /// (storescp), queried from its study explorer tab and retrieved (dcmqrscp, NetworkFixture's
+    /// peer; storescp as the move destination), and a worklist queried (wlmscpfs).
     /// The main window starts behind the licence check as Part015ViewTests starts it.
     /// </summary>
     [Collection("LogMsg")]
