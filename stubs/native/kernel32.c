@@ -325,3 +325,31 @@ int64_t WritePrivateProfileString(const char *section, const char *key, const ch
     free(text);
     return 1;
 }
+
+/* 015 DicomFrameCache.CheckMemoryUsed drops cached frames once the memory load passes its
+   threshold: the load and sizes come from Linux's sysinfo. */
+typedef struct
+{
+    uint32_t length;
+    uint32_t memoryLoad;
+    uint64_t totalPhys, availPhys, totalPageFile, availPageFile, totalVirtual, availVirtual, availExtendedVirtual;
+} MemoryStatusEx;
+
+#include <sys/sysinfo.h>
+
+int GlobalMemoryStatusEx(MemoryStatusEx *status)
+{
+    struct sysinfo info;
+    if (sysinfo(&info) != 0)
+        return 0;
+    uint64_t unit = info.mem_unit;
+    status->totalPhys = info.totalram * unit;
+    status->availPhys = (info.freeram + info.bufferram) * unit;
+    status->totalPageFile = (info.totalram + info.totalswap) * unit;
+    status->availPageFile = (info.freeram + info.bufferram + info.freeswap) * unit;
+    status->totalVirtual = UINT64_MAX;
+    status->availVirtual = UINT64_MAX;
+    status->availExtendedVirtual = 0;
+    status->memoryLoad = status->totalPhys == 0 ? 0 : (uint32_t)(100 - status->availPhys * 100 / status->totalPhys);
+    return 1;
+}
