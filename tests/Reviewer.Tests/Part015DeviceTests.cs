@@ -72,7 +72,7 @@ namespace Reviewer.Tests
 
         private static DicomDeviceConfiguration qrscp(int port)
         {
-            return new DicomDeviceConfiguration() { Name = "qrscp", Host = "127.0.0.1", Port = port, AeTitle = "QRSCP", IsQuerySCP = true, IsRetrieveSCP = true };
+            return new DicomDeviceConfiguration() { Name = "qrscp " + port, Host = "127.0.0.1", Port = port, AeTitle = "QRSCP", IsQuerySCP = true, IsRetrieveSCP = true };
         }
 
         /// <summary>Sets the patient ID field (any study date: the panel starts at today), searches as the toolbar button does and waits until the search button comes back.</summary>
@@ -196,7 +196,7 @@ namespace Reviewer.Tests
                 "(0040,0009) SH [SPS1]\n(0040,0010) SH [STN]\n(0040,0011) SH [LOC]\n(0040,0012) LO\n(0040,0400) LT\n(fffe,e00d) -\n(fffe,e0dd) -\n");
             Assert.Equal(0, NetworkFixture.Run("dump2dcm", "\"" + dump + "\" \"" + System.IO.Path.Combine(dir, "1.wl") + "\""));
             int port = NetworkFixture.FreePort();
-            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "wlmscp", Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true };
+            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "wlmscp " + port, Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true };
             using (NetworkFixture.Peer("wlmscpfs", "-dfp \"" + System.IO.Path.GetDirectoryName(dir) + "\" " + port, port))
             {
                 withDevice(device, (form, explorer) =>

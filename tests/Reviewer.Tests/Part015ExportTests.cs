@@ -116,7 +116,7 @@ namespace Reviewer.Tests
 
         private static DicomDeviceConfiguration peer(int port)
         {
-            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "storescp", Host = "127.0.0.1", Port = port, AeTitle = "STORESCP", IsStorageSCP = true };
+            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "storescp " + port, Host = "127.0.0.1", Port = port, AeTitle = "STORESCP", IsStorageSCP = true };
             ConfigurationManager.AppConfig.Devices.Add(device);
             return device;
         }
