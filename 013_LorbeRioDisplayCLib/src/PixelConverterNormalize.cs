@@ -112,15 +112,11 @@ namespace LorbeRio.Display.CLib
         }
 
         /// <summary>
-        /// Replaces the pixel data that DoConvert writes back into the message, padded to an even
-        /// length as DICOM values are.
+        /// Replaces the pixel data that DoConvert writes back into the message (OData.SetData pads
+        /// an odd length).
         /// </summary>
         protected void SetPixelData(byte[] pixels)
         {
-            if (pixels.Length % 2 != 0)
-            {
-                Array.Resize(ref pixels, pixels.Length + 1);
-            }
             this.m_ImagePixels.PixelData.SetData(new StreamDataMemory(pixels), this.m_ImagePixels.PixelData.TransferSyntax, false);
         }
     }
