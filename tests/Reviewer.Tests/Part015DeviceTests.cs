@@ -45,13 +45,13 @@ namespace Reviewer.Tests
 
         private static void waitFor(Func<bool> condition)
         {
-            call(typeof(Part015ViewTests), "waitFor", condition);
+            Part015ViewTests.waitFor(condition);
         }
 
         /// <summary>The device is configured, then the study explorer opened from the main window gives it its tab.</summary>
         private void withDevice(DicomDeviceConfiguration device, Action<MainForm, DeviceExplorerContentPage> job)
         {
-            call(m_View, "withMainForm", new string[0], (Action<MainForm, StudyContainer>)((form, container) =>
+            m_View.withMainForm(new string[0], (form, container) =>
             {
                 ConfigurationManager.AppConfig.GeneralConfig.AeTitle = "REVIEWER";
                 ConfigurationManager.AppConfig.Devices.Add(device);
@@ -67,7 +67,7 @@ namespace Reviewer.Tests
                 {
                     ConfigurationManager.AppConfig.Devices.Remove(device);
                 }
-            }));
+            });
         }
 
         private static DicomDeviceConfiguration qrscp(int port)
@@ -116,7 +116,7 @@ namespace Reviewer.Tests
         [Fact]
         public void ConfiguresADeviceAndVerifiesIt()
         {
-            call(m_View, "withMainForm", new string[0], (Action<MainForm, StudyContainer>)((form, container) =>
+            m_View.withMainForm(new string[0], (form, container) =>
             {
                 // As the configuration menu opens it: the devices page under Mono is the WinForms view.
                 using (ConfigurationForm config = new ConfigurationForm(ConfigurationManager.AppConfig, ConfigurationManager.UserConfig))
@@ -135,7 +135,7 @@ namespace Reviewer.Tests
                     Assert.StartsWith("Failure", messageOf(() => call(page, "verifyButton_Click", page, EventArgs.Empty)));
                     ConfigurationManager.AppConfig.Devices.RemoveAt(count);
                 }
-            }));
+            });
         }
 
         [Fact]

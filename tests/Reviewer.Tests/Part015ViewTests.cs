@@ -83,7 +83,7 @@ namespace Reviewer.Tests
         }
 
         /// <summary>What ApplicationInstance.OnStartup and OnCreateMainForm run, then the files as a launch's arguments.</summary>
-        private void withMainForm(string[] args, Action<MainForm, StudyContainer> job)
+        internal void withMainForm(string[] args, Action<MainForm, StudyContainer> job)
         {
             typeof(Program).GetMethod("InitializeLorbeRio", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             ReviewerGlobal.Start();
@@ -116,7 +116,7 @@ namespace Reviewer.Tests
         }
 
         /// <summary>Pumps messages until the condition holds (images load on a thread of their own).</summary>
-        private static void waitFor(Func<bool> condition)
+        internal static void waitFor(Func<bool> condition)
         {
             for (int i = 0; i < 100 && !condition(); i++)
             {
