@@ -380,7 +380,12 @@ namespace Reviewer.ConfigurationContentPages
     {
       // A control allows only one binding per property, and adding a second "Text" or "Checked"
       // binding throws ArgumentException. The old bindings must be cleared before rebinding to
-      // another device.
+      // another device. Mono's Clear leaves a cleared binding writing the control's values to its
+      // old device, so the old bindings are first told to write no more.
+      foreach (Control control in new Control[] { nameTextBox, hostTextBox, portTextBox, aeTextbox, wadoUrlTextbox, storageProviderReviewerCheckbox, queryReviewerCheckbox,
+        retrieveReviewerCheckbox, wadoReviewerCheckbox, worklistReviewerCheckbox, storageCommitProviderReviewerCheckbox, mppsProviderReviewerCheckbox })
+        foreach (Binding binding in control.DataBindings)
+          binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
       this.nameTextBox.DataBindings.Clear();
       this.hostTextBox.DataBindings.Clear();
       this.portTextBox.DataBindings.Clear();
