@@ -352,7 +352,7 @@ namespace Reviewer
                 return;
             }
 
-            WadoRetriever retriever = new WadoRetriever(false, ConfigurationManager.AppConfig.GeneralConfig.AeTitle, AppInfo.PacsAeTitle, AppInfo.PacsHost, AppInfo.PacsPort, AppInfo.WadoUrl);
+            WadoRetriever retriever = new WadoRetriever(false, AppInfo.ScuAeTitle, AppInfo.PacsAeTitle, AppInfo.PacsHost, AppInfo.PacsPort, AppInfo.WadoUrl);
 
             if (!Empty(AppInfo.CommandLineStudyUids))
             {

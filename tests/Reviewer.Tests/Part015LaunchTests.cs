@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
 using Reviewer.Configuration;
 using Reviewer.Configuration.Application;
@@ -63,37 +64,88 @@ namespace Reviewer.Tests
             return NetworkFixture.Peer("python3", "\"" + script + "\" " + port + " \"" + dir + "\"", port);
         }
 
-        /// <summary>The program started with these arguments; the launch settings are cleared afterwards (AppInfo keeps them in statics).</summary>
-        private void launch(string[] args, Action<MainForm, StudyContainer> job)
+        /// <summary>
+        /// dcmqrscp as QRSCP holding both sample files, open only to the calling AE LAUNCHER (the
+        /// launch's SCUAETITLE), and the program started with the PACS and WADO arguments and these
+        /// search keys. AppInfo keeps the launch settings in statics: they are cleared afterwards.
+        /// </summary>
+        private void launch(int wadoPort, string[] keys, Action<StudyContainer, WadoRetriever> job)
         {
-            try
+            int port = NetworkFixture.FreePort();
+            string db = Directory.CreateDirectory(Path.Combine(m_Net.Root, "db" + port)).FullName;
+            string cfg = Path.Combine(m_Net.Root, "qr" + port + ".cfg");
+            File.WriteAllText(cfg, "NetworkTCPPort = " + port + "\nMaxPDUSize = 16384\nMaxAssociations = 16\nHostTable BEGIN\nlauncher = (LAUNCHER, 127.0.0.1, 0)\n" +
+                "HostTable END\nVendorTable BEGIN\nVendorTable END\nAETable BEGIN\nQRSCP " + db + " RW (200, 1024mb) launcher\nAETable END\n");
+            using (NetworkFixture.Peer("dcmqrscp", "-dhl -c \"" + cfg + "\"", port))
             {
-                m_View.withMainForm(args, job);
+                Assert.Equal(0, NetworkFixture.Run("storescu", "-aet LAUNCHER -aec QRSCP 127.0.0.1 " + port + " \"" + Path.Combine(m_Net.Root, "1.dcm") + "\" \"" + Path.Combine(m_Net.Root, "2.dcm") + "\""));
+                try
+                {
+                    m_View.withMainForm(new[] { "WADOURL=http://127.0.0.1:" + wadoPort + "/wado", "PACSHOST=127.0.0.1", "PACSPORT=" + port, "SCUAETITLE=LAUNCHER", "PACSAETITLE=QRSCP" }.Concat(keys).ToArray(), (form, container) =>
+                    {
+                        WadoRetriever retriever = QueueManager.Instance.Items.OfType<WadoRetriever>().Single();
+                        Part015ViewTests.waitFor(() => retriever.GetStatus() == QueueItemStatus.Complete || retriever.GetStatus() == QueueItemStatus.Failed);
+                        job(container, retriever);
+                    });
+                }
+                finally
+                {
+                    AppInfo.WadoUrl = AppInfo.PacsHost = AppInfo.ScuAeTitle = AppInfo.PacsAeTitle = string.Empty;
+                    AppInfo.PacsPort = -1;
+                    foreach (WadoRetriever item in QueueManager.Instance.Items.OfType<WadoRetriever>().ToList())
+                        QueueManager.Instance.Items.Remove(item);
+                }
             }
-            finally
+        }
+
+        private static ReviewerInstance[] instancesOf(StudyContainer container)
+        {
+            return container.Studies.Single().Series.Cast<ReviewerSeries>().SelectMany(s => s.Instances).ToArray();
+        }
+
+        [Fact]
+        public void LaunchWithPacsArgumentsFindsThePatientsStudyAndOpensIt()
+        {
+            int wadoPort;
+            using (wadoServer(out wadoPort, "1", "2"))
             {
-                AppInfo.WadoUrl = AppInfo.PacsHost = AppInfo.ScuAeTitle = AppInfo.PacsAeTitle = string.Empty;
-                AppInfo.PacsPort = -1;
-                foreach (WadoRetriever item in QueueManager.Instance.Items.OfType<WadoRetriever>().ToList())
-                    QueueManager.Instance.Items.Remove(item);
+                launch(wadoPort, new[] { "PATIENTID=PID001" }, (container, retriever) =>
+                {
+                    Assert.Equal(QueueItemStatus.Complete, retriever.GetStatus());
+                    Assert.Equal(m_Net.Study, container.Studies.Single().GetFirst_StudyInstanceUID());
+                    Assert.Equal("Patient Test", container.Studies[0].Patient.PatientsName.ToString());
+                    Assert.Equal(new[] { m_Net.Study + ".1.1", m_Net.Study + ".1.2" }, instancesOf(container).Select(i => i.GetFirst_SOPInstanceUID()).OrderBy(u => u));
+                });
             }
         }
 
         [Fact]
-        public void LaunchWithPacsAndWadoArgumentsOpensTheStudy()
+        public void LaunchWithWadoUrlFetchesEachObjectOverHttpAndShowsIt()
         {
-            int port, wadoPort;
-            using (m_Net.QueryRetrievePeer(out port, NetworkFixture.FreePort()))
+            int wadoPort;
             using (wadoServer(out wadoPort, "1", "2"))
             {
-                launch(new[] { "WADOURL=http://127.0.0.1:" + wadoPort + "/wado", "PACSHOST=127.0.0.1", "PACSPORT=" + port,
-                    "SCUAETITLE=REVIEWER", "PACSAETITLE=QRSCP", "STUDYUID=" + m_Net.Study }, (form, container) =>
+                launch(wadoPort, new[] { "STUDYUID=" + m_Net.Study }, (container, retriever) =>
                 {
-                    Part015ViewTests.waitFor(() => container.Studies.Length == 1);
-                    WadoRetriever retriever = QueueManager.Instance.Items.OfType<WadoRetriever>().Single();
-                    Part015ViewTests.waitFor(() => retriever.GetStatus() == QueueItemStatus.Complete);
-                    Assert.Equal("Patient Test", container.Studies[0].Patient.PatientsName.ToString());
+                    Assert.Equal(QueueItemStatus.Complete, retriever.GetStatus());
+                    foreach (ReviewerInstance instance in instancesOf(container))
+                        Assert.Equal(File.ReadAllBytes(Path.Combine(m_Net.Root, instance.GetFirst_SOPInstanceUID().Substring(m_Net.Study.Length + 3) + ".dcm")), File.ReadAllBytes(instance.DataPath));
                     Part015ViewTests.waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
+                });
+            }
+        }
+
+        [Fact]
+        public void WadoObjectTheServerDoesNotHaveFailsTheRetrieve()
+        {
+            int wadoPort;
+            using (wadoServer(out wadoPort, "1"))
+            {
+                launch(wadoPort, new[] { "STUDYUID=" + m_Net.Study }, (container, retriever) =>
+                {
+                    Assert.Equal(QueueItemStatus.Failed, retriever.GetStatus());
+                    Assert.Contains(m_Net.Study + ".1.2", retriever.GetStatusDescription());
+                    Assert.Contains("404", instancesOf(container).Single(i => i.DataPath == null).ErrorReason);
                 });
             }
         }
