@@ -15,8 +15,8 @@ namespace Reviewer.Tests
 {
     /// <summary>
     /// Part 015, the program launched with PACS and WADO arguments (dcmqrscp for the C-FIND, a
-    /// small python WADO-URI server for the objects, both on 127.0.0.1), and the remote devices'
-    /// configuration and worklist pages.
+    /// small python WADO-URI server for the objects, both on 127.0.0.1), and the DICOM devices
+    /// edited and removed on the configuration form.
     /// </summary>
     [Collection("LogMsg")]
     public class Part015LaunchTests : IClassFixture<NetworkFixture>, IDisposable
