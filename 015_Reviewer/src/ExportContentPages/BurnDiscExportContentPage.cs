@@ -42,7 +42,7 @@ namespace Reviewer.ExportContentPages
                 }
             }
             if (driveComboBox.Items.Count > 0)
-                driveComboBox.SelectedIndex = Math.Max(0, driveComboBox.Items.IndexOf(config.RecordingDriveLetter));
+                driveComboBox.SelectedIndex = Math.Max(0, driveComboBox.Items.IndexOf(config.RecordingDriveLetter ?? string.Empty));
 
             ejectCheckBox.Checked = config.EjectOnCompletion;
             displayApplicationTextBox.Text = config.DisplayApplicationName;

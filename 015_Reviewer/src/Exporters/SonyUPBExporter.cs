@@ -45,7 +45,7 @@ namespace Reviewer.Exporters
         /// Job files go to a share on this machine named by the current machine name, so the
         /// publisher has to be reachable through that share from here.
         /// </summary>
-        private string SonyJobsDir = @"\\" + Environment.MachineName + @"\UPB_ShareFolder\Jobs";
+        private string SonyJobsDir = Path.Combine(LocalShare.GetPath("UPB_ShareFolder"), "Jobs");
 
         /// <summary>
         /// Filled once by CreateJobRequest and written out by SubmitJobRequest; running export a

@@ -866,8 +866,7 @@ namespace Reviewer.Common.Devices
             {
                 // Commands go to the job share on this machine, addressed through its UNC path,
                 // never to a remote host.
-                filePath = Path.Combine( @"\\" + Environment.MachineName, PTBurnShareName);
-                filePath += @"\" + fileName;
+                filePath = Path.Combine( LocalShare.GetPath( PTBurnShareName), fileName);
                 // Overwrites any existing file of the same name; ASCII is used for the command
                 // text.
                 writer = new StreamWriter( filePath, false, Encoding.ASCII);
@@ -901,7 +900,7 @@ namespace Reviewer.Common.Devices
                 try
                 {
                     // system status file - constant
-                    this.systemStatusFilePath = Path.Combine( @"\\" + Environment.MachineName, PTBurnShareName);
+                    this.systemStatusFilePath = LocalShare.GetPath( PTBurnShareName);
                     this.systemStatusFilePath = Path.Combine( systemStatusFilePath, PTBurnStatusSubDir);
                     this.systemStatusFilePath = Path.Combine( systemStatusFilePath, PTBurnSystemStatusFile);
 
@@ -910,7 +909,7 @@ namespace Reviewer.Common.Devices
 
                     // SE status file -  this file is supposed to exist, but we should handle it gracefully
                     //	if it does not
-                    this.seStatusFilePath = Path.Combine( @"\\" + Environment.MachineName, PTBurnShareName);
+                    this.seStatusFilePath = LocalShare.GetPath( PTBurnShareName);
                     this.seStatusFilePath = Path.Combine( seStatusFilePath, PTBurnStatusSubDir);
                     // The robot's status file is named by the Robot0 key of the RobotList section,
                     // and .txt is added below; only the first robot is used.
@@ -1065,10 +1064,9 @@ namespace Reviewer.Common.Devices
             StreamWriter writer = null;
             try
             {
-                jobRequestPath = Path.Combine( @"\\" + Environment.MachineName, PTBurnShareName);
                 // The request file is named after the job ID, so a request with an existing ID
                 // replaces the earlier file.
-                jobRequestPath += @"\" + uniqueID + '.' + OrderFileRequestExt;
+                jobRequestPath = Path.Combine( LocalShare.GetPath( PTBurnShareName), uniqueID + '.' + OrderFileRequestExt);
 
                 // required fields: JobId, ClientID, DiscType, Data<>
 

@@ -30,7 +30,7 @@ namespace Reviewer.Common.Devices
         public class SonyUPBStatus
         {
             public static string ActiveJobId = string.Empty;
-            public static string PathToIniFile = Path.Combine(Path.Combine(@"\\" + Environment.MachineName, "UPB_ShareFolder"), "Status.ini");
+            public static string PathToIniFile = Path.Combine(LocalShare.GetPath("UPB_ShareFolder"), "Status.ini");
 
             public string UnitName = string.Empty;
             public JobStatusEnums CurrentJobStatus = JobStatusEnums.Invalid;
