@@ -9,6 +9,7 @@ using Reviewer.Common.Activation;
 using Reviewer.Common.Devices;
 using Reviewer.Common.IOD;
 using Reviewer.Configuration;
+using Reviewer.Configuration.Application;
 using Reviewer.DataStructure;
 using Reviewer.ExportContentPages;
 using Reviewer.Exporters;
@@ -233,6 +234,61 @@ namespace Reviewer.Tests
             string upload = Directory.GetDirectories(inbox).Single();
             Assert.True(File.Exists(Path.Combine(upload, "manifest.txt")));
             holdsTheStudy(upload);
+        }
+        [Fact]
+        public void ScheduledImportTakesTheWorklistItemAndFailsWhenTheStepIsRefused()
+        {
+            // wlmscpfs serves one item scheduled today, in the folder named after its AE title.
+            string worklist = Directory.CreateDirectory(Path.Combine(m_Dir, "wl", "WLMSCP")).FullName;
+            File.WriteAllText(Path.Combine(worklist, "lockfile"), "");
+            string dump = Path.Combine(worklist, "item.txt");
+            File.WriteAllText(dump, "(0008,0050) SH [ACC016]\n(0010,0010) PN [Sched^Uled]\n(0010,0020) LO [WL016]\n(0010,0030) DA [19800101]\n(0010,0040) CS [M]\n" +
+                "(0020,000d) UI [1.2.826.0.1.3680043.9.7.16]\n(0008,1110) SQ\n(fffe,e000) -\n(0008,1150) UI [1.2.840.10008.3.1.2.3.1]\n(0008,1155) UI [1.2.826.0.1.3680043.9.7.16.1]\n(fffe,e00d) -\n(fffe,e0dd) -\n(0032,1032) PN [Ref]\n(0032,1060) LO [Import]\n(0040,1001) SH [RP16]\n(0040,1003) SH [LOW]\n" +
+                "(0040,0100) SQ\n(fffe,e000) -\n(0008,0060) CS [OT]\n(0040,0001) AE [STATION]\n(0040,0002) DA [" + DateTime.Today.ToString("yyyyMMdd") +
+                "]\n(0040,0003) TM [0900]\n(0040,0006) PN [Phys]\n(0040,0007) LO [Step]\n(0040,0009) SH [SPS16]\n(0040,0010) SH [STN]\n(0040,0011) SH [LOC]\n" +
+                "(0040,0012) LO\n(0040,0400) LT\n(fffe,e00d) -\n(fffe,e0dd) -\n");
+            Assert.Equal(0, NetworkFixture.Run("dump2dcm", "\"" + dump + "\" \"" + Path.Combine(worklist, "item.wl") + "\""));
+            int wlPort = NetworkFixture.FreePort(), storePort = NetworkFixture.FreePort();
+            string received = Directory.CreateDirectory(Path.Combine(m_Dir, "received")).FullName;
+            // storescp stores, and is named the procedure step peer too: it refuses the N-CREATE.
+            ConfigurationManager.AppConfig.Devices.Add(new DicomDeviceConfiguration() { Name = "wlmscp " + wlPort, Host = "127.0.0.1", Port = wlPort, AeTitle = "WLMSCP", IsModalityWorklist = true });
+            ConfigurationManager.AppConfig.Devices.Add(new DicomDeviceConfiguration() { Name = "storescp " + storePort, Host = "127.0.0.1", Port = storePort, AeTitle = "STORESCP", IsStorageSCP = true, IsMppsSCP = true });
+            IQueueItem import = null;
+            using (NetworkFixture.Peer("wlmscpfs", "-dfp \"" + Path.GetDirectoryName(worklist) + "\" " + wlPort, wlPort))
+            using (NetworkFixture.Peer("storescp", "-aet STORESCP -od \"" + received + "\" " + storePort, storePort))
+            {
+                ReviewerGlobal.Start();
+                try
+                {
+                    withExportForm(form =>
+                    {
+                        page<Control>(form, "DICOM");
+                        field<ListView>(form, "typeListView").Items.Cast<ListViewItem>().Single(item => item.Text == "Scheduled Import").Selected = true;
+                        ScheduledContainerExportContentPage page = (ScheduledContainerExportContentPage)field<Panel>(form, "contentReviewerPanel").Controls[0];
+                        ScheduledWorklistSelectionExportContent worklistPage = field<ScheduledWorklistSelectionExportContent>(page, "scheduledWorklistSelectionContent");
+                        Controls.DicomWorklistListView items = field<Controls.DicomWorklistListView>(worklistPage, "dicomWorklistListView");
+                        call(worklistPage, "searchButton_Click", worklistPage, EventArgs.Empty);
+                        waitFor(() => items.Items.Count == 1);
+                        items.Items[0].Selected = true;
+                        call(page, "exportButton_Click", page, EventArgs.Empty);
+                        ScheduledPeerSelectionExportContent peers = field<ScheduledPeerSelectionExportContent>(page, "scheduledPeerSelectionContent");
+                        field<ComboBox>(peers, "deviceDestinationComboBox").SelectedItem = "storescp " + storePort;
+                        field<ComboBox>(peers, "mppsPeerComboBox").SelectedItem = "storescp " + storePort;
+                        import = queue(form, page);
+                    });
+                    waitFor(() => import.GetStatus() == QueueItemStatus.Failed);
+                    // The item has ended: the queue is free for the next one.
+                    waitFor(() => field<int>(QueueManager.Instance, "activeItems") == 0);
+                    QueueManager.Instance.Items.Remove(import);
+                }
+                finally
+                {
+                    ReviewerGlobal.Stop();
+                }
+            }
+            // The procedure step is put in progress before anything is sent: refused, nothing is stored.
+            Assert.Contains("No Abstract Syntaxes Accepted", import.GetStatusDescription());
+            Assert.Empty(Directory.GetFiles(received));
         }
     }
 }

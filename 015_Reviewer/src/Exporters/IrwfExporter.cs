@@ -536,7 +536,10 @@ namespace Reviewer.Exporters
 					this.OnStatusChanged(this);
 					if (_importProcedureStep != null)
 					{
-						_importProcedureStep.SendDiscontinued(true, _cancelReason); //Have to send a reason
+						// A step peer that refuses this report too leaves the job failed as
+						// reported above, and the queue goes on.
+						try { _importProcedureStep.SendDiscontinued(true, _cancelReason); } //Have to send a reason
+						catch (Exception) { }
 					}
 				}
 			}

@@ -89,13 +89,13 @@ namespace Reviewer.Common.IHE
 				infoModule.PerformedLocation.Mandatory = Mandatories.DontSend;
 				infoModule.PerformedProcedureStepStartDate.Mandatory = Mandatories.DontSend;
 				infoModule.PerformedProcedureStepStartTime.Mandatory = Mandatories.DontSend;
-				infoModule.PerformedProcedureStepStatus.Mandatory = Mandatories.Req;
+				infoModule.PerformedProcedureStepStatus.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepDescription.Mandatory = Mandatories.ReqEmpty;
-				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.Req;
-				infoModule.ProcedureCodeSequence.Mandatory = Mandatories.Req;
-				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.Req;
-				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.Req;
-				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Req;
+				infoModule.PerformedProcedureTypeDescription.Mandatory = Mandatories.ReqEmpty;
+				infoModule.ProcedureCodeSequence.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.ReqEmpty;
+				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.ReqEmpty;
+				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepDiscontinuationReasonCodeSequence.Mandatory = Mandatories.Optional;
 				// Only the flags of the reason item are set here. Its code values are filled by
 				// SendDiscontinued before this routine runs, and for a completed step it stays
@@ -108,8 +108,8 @@ namespace Reviewer.Common.IHE
 				CImageAcquisitionResultsModule imageModule = ImageAcquisitionResultsModule;
 				imageModule.Modality.Mandatory = Mandatories.DontSend;
 				imageModule.StudyID.Mandatory = Mandatories.DontSend;
-				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.Req;
-				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.Req;
+				imageModule.PerformedProtocolCodeSequence.Mandatory = Mandatories.ReqEmpty;
+				imageModule.PerformedSeriesSequence.Mandatory = Mandatories.ReqEmpty;
 				GetMessageId();
 				// A null UID means SendInProgress was never called on this instance, so a fresh
 				// UID is made and the update will not refer to any record created earlier.
@@ -155,7 +155,7 @@ namespace Reviewer.Common.IHE
 		/// </summary>
 		public uint SendInProgress(bool validate)
 		{
-			using (SCUNCreate scu = new SCUNCreate(m_Host, m_Port, null, m_CallingAeTitle, m_CalledAeTitle))
+			using (SCUNCreate scu = new SCUNCreate(m_Host, m_Port, new TlsConfiguration(), m_CallingAeTitle, m_CalledAeTitle))
 			{
 				// Takes the time once so the start date and start time describe the same instant.
 				DateTime dt = DateTime.Now;
@@ -171,10 +171,10 @@ namespace Reviewer.Common.IHE
 				studyItem.ReferencedSOPClassUID.Mandatory = Mandatories.Optional;
 				studyItem.ReferencedSOPInstanceUID.Mandatory = Mandatories.Optional;
 				attributesItem.AccessionNumber.Mandatory = Mandatories.ReqEmpty;
-				attributesItem.PlacerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Req;
-				attributesItem.FillerOrderNumberImagingServiceRequest.Mandatory = Mandatories.Req;
+				attributesItem.PlacerOrderNumberImagingServiceRequest.Mandatory = Mandatories.ReqEmpty;
+				attributesItem.FillerOrderNumberImagingServiceRequest.Mandatory = Mandatories.ReqEmpty;
 				attributesItem.RequestedProcedureID.Mandatory = Mandatories.ReqEmpty;
-				attributesItem.RequestedProcedureCodeSequence.Mandatory = Mandatories.Req;
+				attributesItem.RequestedProcedureCodeSequence.Mandatory = Mandatories.ReqEmpty;
 				attributesItem.RequestedProcedureDescription.Mandatory = Mandatories.ReqEmpty;
 				attributesItem.ScheduledProcedureStepID.Mandatory = Mandatories.ReqEmpty;
 				attributesItem.ScheduledProcedureStepDescription.Mandatory = Mandatories.ReqEmpty;
@@ -186,7 +186,7 @@ namespace Reviewer.Common.IHE
 				codeItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.PatientsName.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.PatientID.Mandatory = Mandatories.ReqEmpty;
-				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.Req;
+				relationshipModule.IssuerOfPatientID.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.PatientsBirthDate.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.PatientsSex.Mandatory = Mandatories.ReqEmpty;
 				relationshipModule.ReferencedPatientSequence.Mandatory = Mandatories.Optional;
@@ -211,7 +211,7 @@ namespace Reviewer.Common.IHE
 				procedureItem.CodeMeaning.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepEndDate.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepEndTime.Mandatory = Mandatories.ReqEmpty;
-				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.Req;
+				infoModule.CommentsOnThePerformedProcedureStep.Mandatory = Mandatories.ReqEmpty;
 				infoModule.PerformedProcedureStepDiscontinuationReasonCodeSequence.Mandatory = Mandatories.Optional;
 				PerformedProcedureStepInformation.PerformedProcedureStepDiscontinuationReasonCodeSequence.Item discontinuationItem = infoModule.GetAppend_PerformedProcedureStepDiscontinuationReasonCodeSequence();
 				discontinuationItem.CodeValue.Mandatory = Mandatories.ReqEmpty;
