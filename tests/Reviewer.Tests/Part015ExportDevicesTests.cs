@@ -82,6 +82,7 @@ namespace Reviewer.Tests
         private static T page<T>(ExportForm form, string destination)
         {
             field<ListView>(form, "destinationListView").Items.Cast<ListViewItem>().Single(item => item.Text == destination).Selected = true;
+            Application.DoEvents();
             return (T)(object)field<Panel>(form, "contentReviewerPanel").Controls[0];
         }
 
@@ -267,6 +268,10 @@ namespace Reviewer.Tests
                         ScheduledContainerExportContentPage page = (ScheduledContainerExportContentPage)field<Panel>(form, "contentReviewerPanel").Controls[0];
                         ScheduledWorklistSelectionExportContent worklistPage = field<ScheduledWorklistSelectionExportContent>(page, "scheduledWorklistSelectionContent");
                         Controls.DicomWorklistListView items = field<Controls.DicomWorklistListView>(worklistPage, "dicomWorklistListView");
+                        // The page lists the worklist devices when it loads.
+                        ComboBox devices = field<ComboBox>(worklistPage, "worklistComboBox");
+                        waitFor(() => devices.Items.Count > 0);
+                        devices.SelectedItem = devices.Items.Cast<DicomDeviceConfiguration>().Single(device => device.Port == wlPort);
                         call(worklistPage, "searchButton_Click", worklistPage, EventArgs.Empty);
                         waitFor(() => items.Items.Count == 1);
                         items.Items[0].Selected = true;

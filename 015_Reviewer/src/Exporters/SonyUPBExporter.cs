@@ -42,8 +42,8 @@ namespace Reviewer.Exporters
         private const string MergeTextFile = "Merge.dat";
 
         /// <summary>
-        /// Job files go to a share on this machine named by the current machine name, so the
-        /// publisher has to be reachable through that share from here.
+        /// Job files go to the publisher's share on this machine (LocalShare), where its service
+        /// picks them up.
         /// </summary>
         private string SonyJobsDir = Path.Combine(LocalShare.GetPath("UPB_ShareFolder"), "Jobs");
 

@@ -864,8 +864,8 @@ namespace Reviewer.Common.Devices
             StreamWriter writer = null;
             try
             {
-                // Commands go to the job share on this machine, addressed through its UNC path,
-                // never to a remote host.
+                // Commands go to the job share on this machine (LocalShare), never to a remote
+                // host.
                 filePath = Path.Combine( LocalShare.GetPath( PTBurnShareName), fileName);
                 // Overwrites any existing file of the same name; ASCII is used for the command
                 // text.

@@ -10,11 +10,10 @@ namespace Reviewer.Common.Devices
 {
     /// <summary>
     /// Polling driver of the Sony UPB disc publisher. Once a second it reads the status file that
-    /// the publisher's driver service keeps in its share: [Unit] Name, and under the section of
-    /// the active job its Status (a JobStatusEnums name) and recording Progress; every change is
-    /// told through SonyStatusChangedEvent. The publisher and its service are devices that do not
-    /// exist here: without them there is no status file, nothing is connected and no service is
-    /// installed.
+    /// the publisher's driver service keeps in its share on this machine (LocalShare): [Unit] Name,
+    /// and under the section of the active job its Status (a JobStatusEnums name) and recording
+    /// Progress; every change is told through SonyStatusChangedEvent. Without the publisher's
+    /// service there is no status file and nothing is connected; no service is installed here.
     /// </summary>
     public class SonyUPB
     {
