@@ -42,10 +42,10 @@ namespace Reviewer.Exporters
         private const string MergeTextFile = "Merge.dat";
 
         /// <summary>
-        /// Job files go to a share on this machine named by the current machine name, so the
-        /// publisher has to be reachable through that share from here.
+        /// Job files go to the publisher's share on this machine (LocalShare), where its service
+        /// picks them up.
         /// </summary>
-        private string SonyJobsDir = @"\\" + Environment.MachineName + @"\UPB_ShareFolder\Jobs";
+        private string SonyJobsDir = Path.Combine(LocalShare.GetPath("UPB_ShareFolder"), "Jobs");
 
         /// <summary>
         /// Filled once by CreateJobRequest and written out by SubmitJobRequest; running export a
