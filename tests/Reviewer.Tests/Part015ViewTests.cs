@@ -235,7 +235,7 @@ namespace Reviewer.Tests
         }
 
         /// <summary>The local studies page's search, as its search button runs it, over all dates, with a patient name (empty: all).</summary>
-        private static System.Collections.Generic.List<Common.IOD.ReviewerStudy> searchLocal(StudyExplorerContentPages.LocalExplorerContentPage page, string patientName)
+        internal static System.Collections.Generic.List<Common.IOD.ReviewerStudy> searchLocal(StudyExplorerContentPages.LocalExplorerContentPage page, string patientName)
         {
             DicomSearchPanel search = field<DicomSearchPanel>(page, "mainDicomSearchPanel");
             field<TextBox>(search, "patientNameTextBox").Text = patientName;

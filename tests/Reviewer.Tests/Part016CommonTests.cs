@@ -482,7 +482,7 @@ namespace Reviewer.Tests
         /// <summary>
         /// A one-page PDF (100 by 200 points) with a line of text.
         /// </summary>
-        private const string Pdf = "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n" +
+        internal const string Pdf = "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n" +
             "2 0 obj<</Type/Pages/Kids[3 0 R]/Count 1>>endobj\n" +
             "3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 100 200]/Contents 4 0 R/Resources<</Font<</F1 5 0 R>>>>>>endobj\n" +
             "4 0 obj<</Length 44>>stream\nBT /F1 18 Tf 20 40 Td (Report text) Tj ET\nendstream endobj\n" +
