@@ -60,7 +60,7 @@ namespace Reviewer.Tests
 
         /// <summary>
         /// The page's import button opens the dicomize dialog; once it shows, the wizard is worked
-        /// through by steps (ending in Finish, which closes it), and the queued importer run to its end.
+        /// through by steps and finished, which closes it, and the queued importer run to its end.
         /// </summary>
         private static void dicomize(LocalExplorerContentPage local, Action<FileContainerDicomizeContentPage> steps)
         {
@@ -75,7 +75,7 @@ namespace Reviewer.Tests
                     if (wizard == null || !wizard.Visible)
                         return;
                     timer.Stop();
-                    try { steps(wizard); }
+                    try { steps(wizard); field<Button>(wizard, "nextButton").PerformClick(); }
                     catch (Exception ex) { failure = ex; form.DialogResult = DialogResult.Cancel; }
                 };
                 timer.Start();
@@ -88,7 +88,7 @@ namespace Reviewer.Tests
             Assert.Equal(Localization.LocalizationHelper.GetString("Imported0Study", 1), importer.GetStatusDescription());
         }
 
-        /// <summary>The new study page's patient, then the new series page with the files.</summary>
+        /// <summary>The new study page's patient, then the files on the new series page.</summary>
         private static void newStudy(FileContainerDicomizeContentPage wizard, string patientId, params string[] files)
         {
             Button next = field<Button>(wizard, "nextButton");
@@ -98,7 +98,6 @@ namespace Reviewer.Tests
             field<TextBox>(study, "patientIdTextBox").Text = patientId;
             next.PerformClick();
             field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent").AddFiles(files);
-            next.PerformClick();
         }
 
         /// <summary>dcmdump of every file the local store holds.</summary>
@@ -153,6 +152,33 @@ namespace Reviewer.Tests
                 Part015ViewTests.waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
                 Assert.Equal("DZ2", container.Studies.Single().Patient.GetPatientID());
             });
+        }
+    
+        [Fact]
+        public void PreviewShowsTheAddedImage()
+        {
+            withLocal((container, local) => dicomize(local, wizard =>
+            {
+                newStudy(wizard, "DZ4", source("a.jpg"));
+                FileNewSeriesDicomizeContentPage series = field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent");
+                field<ListView>(series, "fileListView").Items[0].Selected = true;
+                System.Drawing.Image shown = null;
+                int ticks = 0;
+                using (Timer timer = new Timer() { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        DicomizeHelpers.ImagePreviewForm preview = Application.OpenForms.OfType<DicomizeHelpers.ImagePreviewForm>().FirstOrDefault();
+                        if (preview != null && ((shown = field<PictureBox>(preview, "previewPictureBox").Image) != null || ++ticks > 50))
+                            preview.Close();
+                    };
+                    timer.Start();
+                    call(series, "previewButton_Click", series, EventArgs.Empty);
+                }
+                // The blue picture, drawn to the preview's size.
+                System.Drawing.Color middle = ((System.Drawing.Bitmap)shown).GetPixel(shown.Width / 2, shown.Height / 2);
+                Assert.True(middle.B > 200 && middle.R < 50, middle.ToString());
+            }));
         }
     }
 }

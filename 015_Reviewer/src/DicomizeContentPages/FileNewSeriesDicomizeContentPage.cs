@@ -147,6 +147,8 @@ namespace Reviewer.DicomizeContentPages
                     }
                 }
                 instance.SourcePath = path;
+                // What the preview shows the image with (the full pixel range, as a thumbnail has it), and the Dicomizer applies.
+                instance.ImageModificationHistory = new LorbeRio.Display.Utilities.ImageModificationHistory(0, 65535);
                 files.Add(instance);
                 series.Instances.Add(instance);
                 fileListView.Items.Add(new ListViewItem(Path.GetFileName(path)) { Tag = instance });
@@ -215,20 +217,23 @@ namespace Reviewer.DicomizeContentPages
             Directory.CreateDirectory(directory);
             DirectoriesToDelete.Add(directory);
 
-            using (ImagePreviewForm preview = new ImagePreviewForm(instance))
+            // The preview draws the file as soon as it is registered with an instance whose path is set.
+            try
             {
-                try
-                {
-                    string path = Path.Combine(directory, "preview.dcm");
-                    DicomUtility.WriteSequenceToPart10File(path, instance.Sequence);
-                    instance.SetDataPath(path);
-                }
-                catch (Exception ex)
-                {
-                    instance.SetErrorReason(ex.Message);
-                }
-                preview.ShowDialog(this);
+                string path = Path.Combine(directory, "preview.dcm");
+                // A Part 10 file needs the SOP class and instance, which the Dicomizer gives only on Finish.
+                instance.Sequence.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.7"), Sequence.DupFlag.Ignore);
+                instance.Sequence.Add(new UI(DicomTag.SOPInstanceUID, Unique.CreateUniqueUID()), Sequence.DupFlag.Ignore);
+                DicomUtility.WriteSequenceToPart10File(path, instance.Sequence);
+                instance.SetDataPath(path);
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
+            using (ImagePreviewForm preview = new ImagePreviewForm(instance))
+                preview.ShowDialog(this);
         }
 
         private DicomizeForm parentForm;
