@@ -180,5 +180,81 @@ namespace Reviewer.Tests
                 Assert.True(middle.B > 200 && middle.R < 50, middle.ToString());
             }));
         }
+    
+        [Fact]
+        public void NewSeriesIsAddedToAnExistingLocalStudy()
+        {
+            withLocal((container, local) =>
+            {
+                dicomize(local, wizard => newStudy(wizard, "DZ3", source("a.png")));
+                DicomSearchResultPanel results = field<DicomSearchResultPanel>(local, "mainDicomSearchResultPanel");
+                Part015ViewTests.waitFor(() => results.GetStudies().Count == 1);
+                field<ReviewerStudyListView>(results, "studyListView").Items[0].Selected = true;
+                // With a study selected the options page offers a new series for it.
+                dicomize(local, wizard =>
+                {
+                    field<Button>(wizard, "nextButton").PerformClick();
+                    field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent").AddFiles(new[] { source("b.bmp") });
+                });
+                string[] dumps = storedDumps();
+                Assert.Equal(2, dumps.Length);
+                Func<string, string, string> value = (dump, tag) => dump.Split('\n').Single(line => line.StartsWith(tag));
+                Assert.Equal(value(dumps[0], "(0020,000d)"), value(dumps[1], "(0020,000d)"));
+                Assert.NotEqual(value(dumps[0], "(0020,000e)"), value(dumps[1], "(0020,000e)"));
+                Assert.All(dumps, d => Assert.Contains("[DZ3]", d));
+            });
+        }
+
+        [Fact]
+        public void NewStudyTakesAWorklistEntry()
+        {
+            // wlmscpfs serves the worklist files in the folder named after its AE title.
+            string dir = Directory.CreateDirectory(Path.Combine(m_Net.Root, "dzwl", "WLMSCP")).FullName;
+            File.WriteAllText(Path.Combine(dir, "lockfile"), "");
+            string dump = Path.Combine(dir, "1.txt");
+            // wlmscpfs serves only entries that hold the attributes a worklist needs.
+            File.WriteAllText(dump, "(0008,0050) SH [ACC017]\n(0010,0010) PN [Work^List]\n(0010,0020) LO [WL017]\n(0020,000d) UI [1.2.826.0.1.3680043.9.7.17]\n" +
+                "(0032,1032) PN\n(0032,1060) LO [Photo]\n(0040,1001) SH [RP17]\n(0040,1003) SH\n(0040,0100) SQ\n(fffe,e000) -\n(0008,0060) CS [XC]\n(0040,0001) AE [STATION]\n" +
+                "(0040,0002) DA [" + DateTime.Today.ToString("yyyyMMdd") + "]\n(0040,0003) TM [0900]\n(0040,0006) PN\n(0040,0007) LO [Photo]\n(0040,0009) SH [SPS17]\n" +
+                "(0040,0010) SH\n(0040,0011) SH\n(0040,0012) LO\n(0040,0400) LT\n(fffe,e00d) -\n(fffe,e0dd) -\n");
+            Assert.Equal(0, NetworkFixture.Run("dump2dcm", "\"" + dump + "\" \"" + Path.Combine(dir, "1.wl") + "\""));
+            int port = NetworkFixture.FreePort();
+            using (NetworkFixture.Peer("wlmscpfs", "-dfp \"" + Path.GetDirectoryName(dir) + "\" " + port, port))
+            withLocal((container, local) =>
+            {
+                Configuration.Application.DicomDeviceConfiguration device = new Configuration.Application.DicomDeviceConfiguration() { Name = "wlmscp " + port, Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true };
+                ConfigurationManager.AppConfig.Devices.Add(device);
+                try
+                {
+                    dicomize(local, wizard =>
+                    {
+                        Button next = field<Button>(wizard, "nextButton");
+                        next.PerformClick();
+                        field<Button>(field<FileNewStudyDicomizeContentPage>(wizard, "fileNewStudyContent"), "worklistButton").PerformClick();
+                        // No entry picked: Next stays off.
+                        Assert.False(next.Enabled);
+                        Control page = field<Control>(field<FileWorklistSelectDicomizeContentPage>(wizard, "fileWorklistSelectContent"), "worklistQueryContentPage");
+                        ((ComboBox)field<Control>(page, "worklistComboBox")).SelectedItem = device;
+                        field<TextBox>(page, "patientIdTextBox").Text = "WL017";
+                        call(page, "searchButton_Click", page, EventArgs.Empty);
+                        DicomWorklistListView list = field<DicomWorklistListView>(page, "searchResultsDicomWorklistListView");
+                        Part015ViewTests.waitFor(() => list.Items.Count == 1);
+                        list.Items[0].Selected = true;
+                        Assert.True(next.Enabled);
+                        next.PerformClick();
+                        field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent").AddFiles(new[] { source("a.png") });
+                    });
+                }
+                finally
+                {
+                    ConfigurationManager.AppConfig.Devices.Remove(device);
+                }
+                string stored = storedDumps().Single();
+                Assert.Contains("[WL017]", stored);
+                Assert.Contains("[Work^List]", stored);
+                Assert.Contains("[ACC017]", stored);
+                Assert.Contains("[1.2.826.0.1.3680043.9.7.17]", stored);
+            });
+        }
     }
 }

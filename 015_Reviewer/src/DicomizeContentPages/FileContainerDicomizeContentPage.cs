@@ -58,6 +58,16 @@ namespace Reviewer.DicomizeContentPages
         }
 
 
+        /// <summary>
+        /// Shows the worklist page in place of the new study page: the new study is the picked
+        /// worklist entry's, with its patient.
+        /// </summary>
+        public void ShowWorklistSelect()
+        {
+            contentPanel.Controls.Clear();
+            contentPanel.Controls.Add(fileWorklistSelectContent);
+        }
+
         public void SetNextButtonEnabled(bool value)
         {
             nextButton.Enabled = value;

@@ -1,10 +1,13 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Misc;
+using Reviewer.Common.Activation;
 using Reviewer.Common.IOD;
 using Reviewer.Configuration;
+using Reviewer.Configuration.Application;
 
 namespace Reviewer.DicomizeContentPages
 {
@@ -66,13 +69,17 @@ namespace Reviewer.DicomizeContentPages
             studyDescriptionComboBox = new ComboBox() { Left = 140, Top = 190, Width = 160 };
             addLabel("Study description", 190);
             referringPhysicianTextBox = addField("Referring physician", 216);
-            Controls.AddRange(new Control[] { birthDatePicker, sexComboBox, studyDescriptionComboBox });
+            // The patient and study may instead come from a worklist entry, where a worklist is configured.
+            worklistButton = new Button() { Name = "worklistButton", Text = "Worklist...", Left = 140, Top = 242, Width = 90 };
+            worklistButton.Visible = ActivationManager.Activation.HasFeature(Feature.DicomWorklist) && ConfigurationManager.AppConfig.Devices.OfType<DicomDeviceConfiguration>().Any(device => device.IsModalityWorklist);
+            worklistButton.Click += (sender, e) => container.ShowWorklistSelect();
+            Controls.AddRange(new Control[] { birthDatePicker, sexComboBox, studyDescriptionComboBox, worklistButton });
 
             lastNameTextBox.TextChanged += new EventHandler(requiredField_Changed);
             patientIdTextBox.TextChanged += new EventHandler(requiredField_Changed);
             ParentChanged += new EventHandler(requiredField_Changed);
             Name = "FileNewStudyDicomizeContentPage";
-            Size = new System.Drawing.Size(320, 250);
+            Size = new System.Drawing.Size(320, 270);
         }
 
         private TextBox addField(string text, int top)
@@ -115,5 +122,6 @@ namespace Reviewer.DicomizeContentPages
         private TextBox studyIdTextBox;
         private ComboBox studyDescriptionComboBox;
         private TextBox referringPhysicianTextBox;
+        private Button worklistButton;
     }
 }
