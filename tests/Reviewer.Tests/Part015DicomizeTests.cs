@@ -114,6 +114,7 @@ namespace Reviewer.Tests
             switch (Path.GetExtension(name))
             {
                 case ".txt": File.WriteAllText(path, "Findings: none.\n"); break;
+                case ".rtf": case ".xyz": File.WriteAllText(path, "{\\rtf1 Letter}"); break;
                 case ".pdf": File.WriteAllText(path, Part016CommonTests.Pdf); break;
                 default: Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue \"" + path + "\"")); break;
             }
@@ -130,9 +131,9 @@ namespace Reviewer.Tests
                 Assert.Equal(4, dumps.Length);
                 Assert.All(dumps, d => Assert.Contains("[DZ1]", d));
                 Assert.All(dumps, d => Assert.Contains("SecondaryCapture", d));
-                // The PDF's page (100 by 200 points) as an image; the text drawn as one.
+                // The PDF's page (100 by 200 points) as an image; the BMP and TIFF as they are; the text drawn as an image.
                 Assert.Single(dumps, d => d.Contains("(0028,0010) US 200") && d.Contains("(0028,0011) US 100"));
-                Assert.Single(dumps, d => d.Contains("(0028,0010) US 13"));
+                Assert.Equal(2, dumps.Count(d => d.Contains("(0028,0010) US 30") && d.Contains("(0028,0011) US 40")));
             });
         }
 
@@ -255,6 +256,37 @@ namespace Reviewer.Tests
                 Assert.Contains("[ACC017]", stored);
                 Assert.Contains("[1.2.826.0.1.3680043.9.7.17]", stored);
             });
+        }
+    
+        [Fact]
+        public void FilesNoConverterTakesAreRefusedWithTheirMessage()
+        {
+            withLocal((container, local) => dicomize(local, wizard =>
+            {
+                newStudy(wizard, "DZ5");
+                FileNewSeriesDicomizeContentPage series = field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent");
+                List<string> shown = new List<string>();
+                using (Timer timer = new Timer() { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !(f is DicomizeForm));
+                        if (box == null)
+                            return;
+                        // Mono's message box draws its text itself, from a field of its own.
+                        shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
+                    };
+                    timer.Start();
+                    // No word-processing layout here (the Aspose.Words stand-in refuses it); no converter at all for .xyz.
+                    series.AddFiles(new[] { source("letter.rtf"), source("data.xyz") });
+                }
+                Assert.False(field<Button>(wizard, "nextButton").Enabled);
+                Assert.Contains("Cannot convert file", shown[0]);
+                Assert.Contains("unsupported type", shown[1]);
+                // The wizard finishes with a file that converts.
+                series.AddFiles(new[] { source("a.png") });
+            }));
         }
     }
 }
