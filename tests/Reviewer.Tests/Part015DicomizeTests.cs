@@ -162,7 +162,9 @@ namespace Reviewer.Tests
             {
                 newStudy(wizard, "DZ4", source("a.jpg"));
                 FileNewSeriesDicomizeContentPage series = field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent");
-                field<ListView>(series, "fileListView").Items[0].Selected = true;
+                ListView files = field<ListView>(series, "fileListView");
+                Assert.Single(files.LargeImageList.Images);   // the file's thumbnail
+                files.Items[0].Selected = true;
                 System.Drawing.Image shown = null;
                 int ticks = 0;
                 using (Timer timer = new Timer() { Interval = 100 })

@@ -15,7 +15,7 @@ namespace Reviewer.DicomizeContentPages
 {
     /// <summary>
     /// Last page of the dicomize wizard: the image and document files (JPEG, BMP, PNG, TIFF, text,
-    /// PDF, ...) to add to Study as one new series, with the series' modality and description.
+    /// PDF, ...) to add to Study as one new series, each with its thumbnail, and the series' modality and description.
     /// Each file's first page is converted as it is added (which refuses what no converter takes);
     /// the importer or exporter converts the whole file (Dicomizer). A preview writes that first
     /// page into a temporary folder that is deleted with the wizard.
@@ -147,11 +147,13 @@ namespace Reviewer.DicomizeContentPages
                     }
                 }
                 instance.SourcePath = path;
-                // What the preview shows the image with (the full pixel range, as a thumbnail has it), and the Dicomizer applies.
-                instance.ImageModificationHistory = new LorbeRio.Display.Utilities.ImageModificationHistory(0, 65535);
+                // The file's thumbnail; its modification history is what the preview shows the image with and the Dicomizer applies.
+                LocalThumbnailItem thumbnail = LocalThumbnailItem.Create(instance, instance.Sequence, thumbnailImageList.ImageSize.Width, thumbnailImageList.ImageSize.Height);
+                instance.ImageModificationHistory = thumbnail.ImageModificationHistory;
+                thumbnailImageList.Images.Add(thumbnail.Image);
                 files.Add(instance);
                 series.Instances.Add(instance);
-                fileListView.Items.Add(new ListViewItem(Path.GetFileName(path)) { Tag = instance });
+                fileListView.Items.Add(new ListViewItem(Path.GetFileName(path), thumbnailImageList.Images.Count - 1) { Tag = instance });
             }
             SetNextButtonEnabled();
         }
@@ -161,7 +163,8 @@ namespace Reviewer.DicomizeContentPages
             modalityComboBox = new ComboBox() { Name = "modalityComboBox", Left = 140, Top = 8, Width = 80 };
             modalityComboBox.Items.AddRange(new object[] { "OT", "SC", "DOC", "XC", "ES", "US", "CR", "DX" });
             seriesDescriptionComboBox = new ComboBox() { Name = "seriesDescriptionComboBox", Left = 140, Top = 34, Width = 200 };
-            fileListView = new ListView() { Name = "fileListView", Left = 8, Top = 62, Width = 332, Height = 150, View = View.List, MultiSelect = true };
+            thumbnailImageList = new ImageList() { ImageSize = new System.Drawing.Size(64, 64), ColorDepth = ColorDepth.Depth24Bit };
+            fileListView = new ListView() { Name = "fileListView", Left = 8, Top = 62, Width = 332, Height = 150, View = View.LargeIcon, LargeImageList = thumbnailImageList, MultiSelect = true };
             addButton = new Button() { Name = "addButton", Text = "Add files...", Left = 8, Top = 218, Width = 90 };
             removeButton = new Button() { Name = "removeButton", Text = "Remove", Left = 104, Top = 218, Width = 75 };
             previewButton = new Button() { Name = "previewButton", Text = "Preview", Left = 185, Top = 218, Width = 75 };
@@ -244,6 +247,7 @@ namespace Reviewer.DicomizeContentPages
         private ComboBox modalityComboBox;
         private ComboBox seriesDescriptionComboBox;
         private ListView fileListView;
+        private ImageList thumbnailImageList;
         private Button addButton;
         private Button removeButton;
         private Button previewButton;
