@@ -27,13 +27,22 @@ namespace Reviewer.Tests
         private readonly Part015ViewTests m_View = new Part015ViewTests();
         private readonly string m_Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Part015Dicomize-" + Guid.NewGuid().ToString("N"))).FullName;
 
+        // Finishing the wizard saves the application configuration in the common settings folder: what was there is put back.
+        private readonly string m_Settings = ConfigurationManager.GetApplicationSettingsPath();
+        private readonly Dictionary<string, byte[]> m_Saved;
+
         public Part015DicomizeTests(NetworkFixture net)
         {
             m_Net = net;
+            m_Saved = (Directory.Exists(m_Settings) ? Directory.GetFiles(m_Settings) : new string[0]).ToDictionary(f => f, File.ReadAllBytes);
         }
 
         public void Dispose()
         {
+            foreach (string added in (Directory.Exists(m_Settings) ? Directory.GetFiles(m_Settings) : new string[0]).Except(m_Saved.Keys))
+                File.Delete(added);
+            foreach (KeyValuePair<string, byte[]> saved in m_Saved)
+                File.WriteAllBytes(saved.Key, saved.Value);
             m_View.Dispose();
             try { Directory.Delete(m_Dir, true); } catch { }
         }
@@ -227,6 +236,7 @@ namespace Reviewer.Tests
             {
                 Configuration.Application.DicomDeviceConfiguration device = new Configuration.Application.DicomDeviceConfiguration() { Name = "wlmscp " + port, Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true };
                 ConfigurationManager.AppConfig.Devices.Add(device);
+                ConfigurationManager.AppConfig.DicomizeConfig.UseWorklistModality = true;
                 try
                 {
                     dicomize(local, wizard =>
@@ -251,12 +261,14 @@ namespace Reviewer.Tests
                 finally
                 {
                     ConfigurationManager.AppConfig.Devices.Remove(device);
+                    ConfigurationManager.AppConfig.DicomizeConfig.UseWorklistModality = false;
                 }
                 string stored = storedDumps().Single();
                 Assert.Contains("[WL017]", stored);
                 Assert.Contains("[Work^List]", stored);
                 Assert.Contains("[ACC017]", stored);
                 Assert.Contains("[1.2.826.0.1.3680043.9.7.17]", stored);
+                Assert.Contains("(0008,0060) CS [XC]", stored);   // the entry's modality, as configured
             });
         }
     

@@ -263,6 +263,7 @@ namespace Reviewer.DicomizeContentPages
                 fileNewSeriesContent.Study = fileWorklistSelectContent.Study;
                 contentPanel.Controls.Clear();
                 contentPanel.Controls.Add(fileNewSeriesContent);
+                fileNewSeriesContent.SetDefaultModalitySelection();
                 fileNewSeriesContent.SetNextButtonEnabled();
 
                 backButton.Visible = true;

@@ -14,7 +14,8 @@ namespace Reviewer.DicomizeContentPages
     /// <summary>
     /// Dicomize wizard page for a new study: the patient and study details that the new study is
     /// made of. The patient's name and ID are required; while one is empty the page marks it and
-    /// the wizard's Next button stays disabled.
+    /// the wizard's Next button stays disabled. Where a worklist is configured, its Worklist button
+    /// shows the wizard's worklist page instead, whose picked entry gives the patient and study.
     /// </summary>
     public class FileNewStudyDicomizeContentPage : UserControl
     {
