@@ -97,6 +97,24 @@ namespace Reviewer.Tests
             Assert.Equal(Localization.LocalizationHelper.GetString("Imported0Study", 1), importer.GetStatusDescription());
         }
 
+        /// <summary>Runs what opens modal forms over the wizard; each of type T is looked at, then closed.</summary>
+        private static void whileShown<T>(Action open, Action<T> look) where T : Form
+        {
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T shown = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && !(f is DicomizeForm));
+                    if (shown == null)
+                        return;
+                    look(shown);
+                    shown.Close();
+                };
+                timer.Start();
+                open();
+            }
+        }
+
         /// <summary>The new study page's patient, then the files on the new series page.</summary>
         private static void newStudy(FileContainerDicomizeContentPage wizard, string patientId, params string[] files)
         {
@@ -163,7 +181,7 @@ namespace Reviewer.Tests
                 Assert.Equal("DZ2", container.Studies.Single().Patient.GetPatientID());
             });
         }
-    
+
         [Fact]
         public void PreviewShowsTheAddedImage()
         {
@@ -175,24 +193,13 @@ namespace Reviewer.Tests
                 Assert.Single(files.LargeImageList.Images);   // the file's thumbnail
                 files.Items[0].Selected = true;
                 System.Drawing.Image shown = null;
-                int ticks = 0;
-                using (Timer timer = new Timer() { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        DicomizeHelpers.ImagePreviewForm preview = Application.OpenForms.OfType<DicomizeHelpers.ImagePreviewForm>().FirstOrDefault();
-                        if (preview != null && ((shown = field<PictureBox>(preview, "previewPictureBox").Image) != null || ++ticks > 50))
-                            preview.Close();
-                    };
-                    timer.Start();
-                    call(series, "previewButton_Click", series, EventArgs.Empty);
-                }
+                whileShown<DicomizeHelpers.ImagePreviewForm>(() => call(series, "previewButton_Click", series, EventArgs.Empty), preview => shown = field<PictureBox>(preview, "previewPictureBox").Image);
                 // The blue picture, drawn to the preview's size.
                 System.Drawing.Color middle = ((System.Drawing.Bitmap)shown).GetPixel(shown.Width / 2, shown.Height / 2);
                 Assert.True(middle.B > 200 && middle.R < 50, middle.ToString());
             }));
         }
-    
+
         [Fact]
         public void NewSeriesIsAddedToAnExistingLocalStudy()
         {
@@ -271,7 +278,7 @@ namespace Reviewer.Tests
                 Assert.Contains("(0008,0060) CS [XC]", stored);   // the entry's modality, as configured
             });
         }
-    
+
         [Fact]
         public void FilesNoConverterTakesAreRefusedWithTheirMessage()
         {
@@ -280,21 +287,10 @@ namespace Reviewer.Tests
                 newStudy(wizard, "DZ5");
                 FileNewSeriesDicomizeContentPage series = field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent");
                 List<string> shown = new List<string>();
-                using (Timer timer = new Timer() { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !(f is DicomizeForm));
-                        if (box == null)
-                            return;
-                        // Mono's message box draws its text itself, from a field of its own.
-                        shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.Close();
-                    };
-                    timer.Start();
-                    // No word-processing layout here (the Aspose.Words stand-in refuses it); no converter at all for .xyz.
-                    series.AddFiles(new[] { source("letter.rtf"), source("data.xyz") });
-                }
+                // No word-processing layout here (the Aspose.Words stand-in refuses it); no converter at all for .xyz.
+                // Mono's message box draws its text itself, from a field of its own.
+                whileShown<Form>(() => series.AddFiles(new[] { source("letter.rtf"), source("data.xyz") }),
+                    box => shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)));
                 Assert.False(field<Button>(wizard, "nextButton").Enabled);
                 Assert.Contains("Cannot convert file", shown[0]);
                 Assert.Contains("unsupported type", shown[1]);
