@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Reviewer.Common.IOD;
+using Reviewer.Controls;
+using Reviewer.Queue;
+using Reviewer.StudyExplorerContentPages;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 015, the study explorer as the main window opens it: a DICOMDIR (dcmmkdir) browsed,
+    /// viewed and imported; the local studies searched, viewed, a series deleted and the index
+    /// rebuilt; the progress queue. The main window starts behind the licence check as
+    /// Part015ViewTests starts it.
+    /// </summary>
+    [Collection("LogMsg")]
+    public class Part015ExplorerTests : IDisposable
+    {
+        private readonly Part015ViewTests m_View = new Part015ViewTests();
+        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "Part015Explorer-" + Guid.NewGuid().ToString("N"));
+
+        public Part015ExplorerTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+        }
+
+        public void Dispose()
+        {
+            m_View.Dispose();
+            try { Directory.Delete(m_Dir, true); } catch { }
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+            Application.DoEvents();
+        }
+
+        /// <summary>An 8x8 image of the patient, study, series and instance numbers given (UIDs made from them), written by dump2dcm in explicit little endian.</summary>
+        private string image(string path, string patient, string date, string modality, int study, int series, int instance)
+        {
+            string raw = Path.Combine(m_Dir, "px.raw");
+            File.WriteAllBytes(raw, new byte[8 * 8 * 2]);
+            string uid = "1.2.826.0.1.3680043.2.1143.77." + study;
+            string dump = Path.Combine(m_Dir, "dump.txt");
+            File.WriteAllText(dump, "(0008,0016) UI =SecondaryCaptureImageStorage\n(0008,0018) UI [" + uid + "." + series + "." + instance + "]\n" +
+                "(0008,0020) DA [" + date + "]\n(0008,0030) TM [101010]\n(0008,0050) SH [ACC" + study + "]\n(0008,0060) CS [" + modality + "]\n" +
+                "(0008,1030) LO [Study" + study + "]\n(0010,0010) PN [" + patient + "^Pat]\n(0010,0020) LO [PID" + study + "]\n" +
+                "(0020,000d) UI [" + uid + "]\n(0020,000e) UI [" + uid + "." + series + "]\n(0020,0010) SH [" + study + "]\n(0020,0011) IS [" + series + "]\n" +
+                "(0020,0013) IS [" + instance + "]\n(0028,0002) US 1\n(0028,0004) CS [MONOCHROME2]\n(0028,0010) US 8\n(0028,0011) US 8\n" +
+                "(0028,0100) US 16\n(0028,0101) US 16\n(0028,0102) US 15\n(0028,0103) US 0\n(7fe0,0010) OW =" + raw + "\n");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Assert.Equal(0, NetworkFixture.Run("dump2dcm", "+te \"" + dump + "\" \"" + path + "\""));
+            return path;
+        }
+
+        /// <summary>Two patients' studies in a folder: study 1 (CT, 2024-03-01) of two series, study 2 (MR, 2023-05-10) of one.</summary>
+        private string disc()
+        {
+            string folder = Path.Combine(m_Dir, "disc");
+            image(Path.Combine(folder, "IMAGES", "IM1"), "Doe", "20240301", "CT", 1, 1, 1);
+            image(Path.Combine(folder, "IMAGES", "IM2"), "Doe", "20240301", "CT", 1, 2, 1);
+            image(Path.Combine(folder, "IMAGES", "IM3"), "Roe", "20230510", "MR", 2, 1, 1);
+            return folder;
+        }
+
+        private static StudyExplorerForm explorer(MainForm form)
+        {
+            return field<StudyExplorerForm>(form, "studyExporerForm");
+        }
+
+        private static DicomSearchResultPanel results(Control page)
+        {
+            return field<DicomSearchResultPanel>(page, "mainDicomSearchResultPanel");
+        }
+
+        /// <summary>The study list's rows (selecting the first), as on screen.</summary>
+        private static ListView studyList(Control page)
+        {
+            return field<ListView>(results(page), "studyListView");
+        }
+
+        /// <summary>Shows the explorer's tab of the page, as a click on the tab does (its lists keep a selection on screen only).</summary>
+        private static T tab<T>(MainForm form, string name) where T : Control
+        {
+            T page = field<T>(explorer(form), name);
+            field<Crownwood.DotNetMagic.Controls.TabControl>(explorer(form), "tabControl").SelectedTab = (Crownwood.DotNetMagic.Controls.TabPage)page.Parent;
+            Application.DoEvents();
+            return page;
+        }
+
+        /// <summary>Browses the folder on the explorer's browse tab, waits for its studies.</summary>
+        private static DirectoryExplorerContentPage browse(MainForm form, string folder, int studies)
+        {
+            DirectoryExplorerContentPage page = tab<DirectoryExplorerContentPage>(form, "browseTabContent");
+            page.SetDisplayTextPath(folder);
+            page.UpdatePage();
+            Part015ViewTests.waitFor(() => results(page).GetStudies().Count == studies && !field<bool>(page, "searching"));
+            Application.DoEvents();
+            return page;
+        }
+
+        /// <summary>The local page's search as its button runs it; the fields named are set on the search panel first.</summary>
+        private static List<ReviewerStudy> searchLocal(MainForm form, params string[] fieldsAndValues)
+        {
+            LocalExplorerContentPage page = tab<LocalExplorerContentPage>(form, "localTabContent");
+            DicomSearchPanel search = field<DicomSearchPanel>(page, "mainDicomSearchPanel");
+            call(search, "btnClearSettings_Click", search, EventArgs.Empty);
+            field<ComboBox>(search, "studyDateRangeComboBox").SelectedItem = Localization.LocalizationHelper.GetString("DateRangeAllDates");
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                Control control = field<Control>(search, fieldsAndValues[i]);
+                if (control is DateTimePicker)
+                    ((DateTimePicker)control).Value = DateTime.ParseExact(fieldsAndValues[i + 1], "yyyyMMdd", null);
+                else if (control is ComboBox)
+                    ((ComboBox)control).SelectedItem = Localization.LocalizationHelper.GetString(fieldsAndValues[i + 1]);
+                else
+                    control.Text = fieldsAndValues[i + 1];
+            }
+            results(page).StudyEmptyMessage = "searching";
+            call(page, "searchReviewerToolStripButton_Click", page, EventArgs.Empty);
+            Part015ViewTests.waitFor(() => !field<bool>(page, "querying"));
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }   // handed over by BeginInvoke
+            return results(page).GetStudies();
+        }
+
+        /// <summary>Runs a handler that opens a modal form; closes the form once the condition holds.</summary>
+        private static void closingModal(Action handler, Func<bool> done)
+        {
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null && done())
+                        box.Close();
+                };
+                timer.Start();
+                handler();
+            }
+        }
+
+        [Fact]
+        public void BrowsesADicomDirListsItsPatientsStudiesAndSeriesViewsAndImportsThem()
+        {
+            string folder = disc();
+            Assert.Equal(0, NetworkFixture.Run("dcmmkdir", "+r +id \"" + folder + "\" +D \"" + Path.Combine(folder, "DICOMDIR") + "\" IMAGES"));
+            // A file the DICOMDIR does not list is not shown from a disc that has one.
+            image(Path.Combine(folder, "OTHER", "IM9"), "Extra", "20240301", "CT", 9, 1, 1);
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                DirectoryExplorerContentPage page = field<DirectoryExplorerContentPage>(explorer(form), "browseTabContent");
+                page.Browser.DcmDirReadMode = Common.IO.DicomDirReadMode.UseIfAvailable;   // as the explorer's disc and drive tabs read
+                browse(form, folder, 2);
+                List<ReviewerStudy> studies = results(page).GetStudies().OrderBy(s => s.GetFirst_StudyDescription(string.Empty)).ToList();
+                Assert.Equal(new[] { "Pat Doe", "Pat Roe" }, studies.Select(s => s.Patient.PatientsName.ToString()));
+                Assert.Equal(new[] { 2, 1 }, studies.Select(s => s.Series.Count));
+
+                // Viewed in the main window, as the study's double-click opens it.
+                studyList(page).Items.Cast<ListViewItem>().First(i => (ReviewerStudy)i.Tag == studies[0]).Selected = true;
+                call(page, "doView", true);
+                Part015ViewTests.waitFor(() => container.Studies.Length == 1);
+                Assert.Equal("Study1", container.Studies[0].GetFirst_StudyDescription(string.Empty));
+
+                // Imported into the local studies.
+                Configuration.ConfigurationManager.UserConfig.DisplayConfig.ShowImportConfirmation = false;
+                call(page, "importReviewerToolStripButton_Click", page, EventArgs.Empty);
+                Part015ViewTests.waitFor(() => searchLocal(form).Count == 1);
+                Assert.Equal(2, searchLocal(form, "patientIdTextBox", "PID1")[0].Series.Count);
+            });
+        }
+    }
+}
