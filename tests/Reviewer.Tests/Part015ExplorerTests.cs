@@ -179,5 +179,143 @@ namespace Reviewer.Tests
                 Assert.Equal(2, searchLocal(form, "patientIdTextBox", "PID1")[0].Series.Count);
             });
         }
+
+        /// <summary>The disc's studies browsed and imported into the local studies, as the browse tab's import button does with all of them selected.</summary>
+        private void importDisc(MainForm form)
+        {
+            DirectoryExplorerContentPage page = browse(form, disc(), 2);
+            foreach (ListViewItem item in studyList(page).Items)
+                item.Selected = true;
+            Configuration.ConfigurationManager.UserConfig.DisplayConfig.ShowImportConfirmation = false;
+            call(page, "importReviewerToolStripButton_Click", page, EventArgs.Empty);
+            Part015ViewTests.waitFor(() => searchLocal(form).Count == 2);
+        }
+
+        /// <summary>Selects the study's row, then the series' row (the series list showing the selected study's series).</summary>
+        private static void select(Control page, int study, int series)
+        {
+            ListView studies = studyList(page);
+            studies.SelectedItems.Clear();
+            studies.Items.Cast<ListViewItem>().First(i => ((ReviewerStudy)i.Tag).GetFirst_StudyDescription(string.Empty) == "Study" + study).Selected = true;
+            Application.DoEvents();
+            if (series == 0)
+                return;
+            ListView list = field<ListView>(results(page), "seriesListView");
+            list.Items.Cast<ListViewItem>().First(i => ((ReviewerSeries)i.Tag).GetFirst_SeriesNumber(string.Empty) == series.ToString()).Selected = true;
+            results(page).ActiveControl = list;   // a click on the series list gives it the focus
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void SearchesLocalStudiesByIdDatesModalityAndAccessionViewsASeriesAndDeletesIt()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                importDisc(form);
+                Func<List<ReviewerStudy>, string> descriptions = list => string.Join(",", list.Select(s => s.GetFirst_StudyDescription(string.Empty)).OrderBy(d => d));
+                Assert.Equal("Study2", descriptions(searchLocal(form, "patientIdTextBox", "PID2")));
+                Assert.Equal("Study1", descriptions(searchLocal(form, "accessionTextBox", "ACC1")));
+                Assert.Equal("Study2", descriptions(searchLocal(form, "modalityTextBox", "MR")));
+                Assert.Equal("Study2", descriptions(searchLocal(form, "studyDateRangeComboBox", "DateRangeCustom", "studyFromDateTimePicker", "20230101", "studyToDateTimePicker", "20231231")));
+                Assert.Empty(searchLocal(form, "studyDateRangeComboBox", "DateRangeCustom", "studyFromDateTimePicker", "20220101", "studyToDateTimePicker", "20221231"));
+
+                // The second series of study 1 viewed alone, as the view button opens the selected series.
+                LocalExplorerContentPage page = tab<LocalExplorerContentPage>(form, "localTabContent");
+                Assert.Equal("Study1,Study2", descriptions(searchLocal(form)));
+                select(page, 1, 2);
+                call(page, "viewReviewerToolStripButton_Click", page, EventArgs.Empty);
+                Part015ViewTests.waitFor(() => container.Studies.Length == 1);
+                Assert.Equal("2", container.Studies[0].Series.Single().GetFirst_SeriesNumber(string.Empty));
+
+                // The first series deleted (not its study): its file goes, the study keeps the other series.
+                Configuration.ConfigurationManager.UserConfig.DisplayConfig.ShowDeleteConfirmation = false;
+                select(page, 1, 1);
+                string file = results(page).GetSelectedSeries().Single().Instances[0].DataPath;
+                call(page, "deleteReviewerToolStripButton_Click", page, EventArgs.Empty);
+                Part015ViewTests.waitFor(() => !File.Exists(file));
+                ReviewerStudy study = searchLocal(form, "patientIdTextBox", "PID1").Single();
+                Assert.Equal("2", study.Series.Single().GetFirst_SeriesNumber(string.Empty));
+            });
+        }
+
+        [Fact]
+        public void RebuildsTheLocalDatabaseFromItsFolder()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                importDisc(form);
+                // A file put into the database folder by hand is not in the index until it is rebuilt.
+                string db = Configuration.ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath;
+                image(Path.Combine(db, "extra", "IM9"), "Extra", "20240301", "CT", 9, 1, 1);
+                Assert.Equal(2, searchLocal(form).Count);
+
+                LocalExplorerContentPage page = tab<LocalExplorerContentPage>(form, "localTabContent");
+                DatabaseRebuilder rebuilder = null;
+                closingModal(() => call(page, "rebuildReviewerToolStripButton_Click", page, EventArgs.Empty),
+                    () => (rebuilder = QueueManager.Instance.Items.OfType<DatabaseRebuilder>().Last()).GetStatus() == QueueItemStatus.Complete);
+                QueueManager.Instance.Items.Remove(rebuilder);
+                Assert.Equal(new[] { "Study1", "Study2", "Study9" }, searchLocal(form).Select(s => s.GetFirst_StudyDescription(string.Empty)).OrderBy(d => d));
+            });
+        }
+
+        private static IEnumerable<string> texts(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(texts(c)));
+        }
+
+        [Fact]
+        public void ProgressQueueShowsAFailureRetriesItAndCancelsAQueuedItem()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                call(form, "progressQueueReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
+                ProgressForm queue = field<ProgressForm>(form, "progressForm");
+                ProgressItemContainer items = field<ProgressItemContainer>(queue, "progressItemContainer");
+                Func<IQueueItem, string> shown = item => string.Join(" ", texts(items.Controls.OfType<ProgressItem>().Single(p => p.Item == item)));
+                Action<IQueueItem, string> click = (item, button) =>
+                {
+                    items.SelectedItem = item;
+                    call(queue, button, queue, EventArgs.Empty);
+                };
+
+                // A rebuild whose index file cannot be written (a folder stands in its place) fails, and says why.
+                string folder = Path.Combine(m_Dir, "store");
+                Directory.CreateDirectory(Path.Combine(folder, "reviewer.db"));
+                Common.Storage.HashedDataStore store = new Common.Storage.HashedDataStore(folder);
+                DatabaseRebuilder failing = new DatabaseRebuilder(store, folder);
+                QueueManager.Instance.Items.Add(failing);
+                Part015ViewTests.waitFor(() => failing.GetStatus() == QueueItemStatus.Failed && shown(failing).Contains("Failed"));
+                Assert.Contains(Localization.LocalizationHelper.GetString("Error0", "").Trim(), shown(failing));
+                Assert.Contains("reviewer.db", shown(failing));
+
+                // Retried once the way is clear, it completes.
+                Directory.Delete(Path.Combine(folder, "reviewer.db"));
+                click(failing, "retryToolStripButton_Click");
+                Part015ViewTests.waitFor(() => failing.GetStatus() == QueueItemStatus.Complete);
+
+                // While one item runs (held at the store's lock), the next waits in the queue; cancelled there, it never runs.
+                object storeLock = field<object>(store, "_syncRoot");
+                DatabaseRebuilder running = new DatabaseRebuilder(store, folder), waiting = new DatabaseRebuilder(store, folder);
+                System.Threading.Monitor.Enter(storeLock);
+                try
+                {
+                    QueueManager.Instance.Items.Add(running);
+                    QueueManager.Instance.Items.Add(waiting);
+                    Part015ViewTests.waitFor(() => running.GetStatus() == QueueItemStatus.Running);
+                    Assert.Equal(QueueItemStatus.Queued, waiting.GetStatus());
+                    click(waiting, "cancelToolStripButton_Click");
+                    Assert.Equal(QueueItemStatus.Cancelled, waiting.GetStatus());
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(storeLock);
+                }
+                Part015ViewTests.waitFor(() => running.GetStatus() == QueueItemStatus.Complete);
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal(QueueItemStatus.Cancelled, waiting.GetStatus());
+                foreach (IQueueItem item in new[] { failing, running, waiting })
+                    QueueManager.Instance.Items.Remove(item);
+            });
+        }
     }
 }
