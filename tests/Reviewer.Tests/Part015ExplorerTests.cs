@@ -159,6 +159,9 @@ namespace Reviewer.Tests
             image(Path.Combine(folder, "OTHER", "IM9"), "Extra", "20240301", "CT", 9, 1, 1);
             m_View.withMainForm(new string[0], (form, container) =>
             {
+                // With no study open, the toolbar's explorer button shows the explorer as the one tab of the study area.
+                call(form, "standardStudyExplorerReviewerToolStripButton_Click", form, EventArgs.Empty);
+                Assert.Same(explorer(form), container.ActiveLeaf.TabPages.Cast<Crownwood.DotNetMagic.Controls.TabPage>().Single().Control);
                 DirectoryExplorerContentPage page = field<DirectoryExplorerContentPage>(explorer(form), "browseTabContent");
                 page.Browser.DcmDirReadMode = Common.IO.DicomDirReadMode.UseIfAvailable;   // as the explorer's disc and drive tabs read
                 browse(form, folder, 2);
@@ -248,11 +251,14 @@ namespace Reviewer.Tests
                 string db = Configuration.ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath;
                 image(Path.Combine(db, "extra", "IM9"), "Extra", "20240301", "CT", 9, 1, 1);
                 Assert.Equal(2, searchLocal(form).Count);
+                // A file that is no DICOM file there is passed over.
+                File.WriteAllText(Path.Combine(db, "extra", "notes.txt"), "not a DICOM file");
 
                 LocalExplorerContentPage page = tab<LocalExplorerContentPage>(form, "localTabContent");
                 DatabaseRebuilder rebuilder = null;
                 closingModal(() => call(page, "rebuildReviewerToolStripButton_Click", page, EventArgs.Empty),
-                    () => (rebuilder = QueueManager.Instance.Items.OfType<DatabaseRebuilder>().Last()).GetStatus() == QueueItemStatus.Complete);
+                    () => (rebuilder = QueueManager.Instance.Items.OfType<DatabaseRebuilder>().Last()).GetStatus() == QueueItemStatus.Complete || rebuilder.GetStatus() == QueueItemStatus.Cancelled);
+                Assert.Equal(QueueItemStatus.Complete, rebuilder.GetStatus());
                 QueueManager.Instance.Items.Remove(rebuilder);
                 Assert.Equal(new[] { "Study1", "Study2", "Study9" }, searchLocal(form).Select(s => s.GetFirst_StudyDescription(string.Empty)).OrderBy(d => d));
             });

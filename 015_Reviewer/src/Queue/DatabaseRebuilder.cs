@@ -211,10 +211,11 @@ namespace Reviewer.Queue
                     if(Path.GetFileName(files[i]) != "reviewer.db")
                     {
                         dicomUtility.GetSequenceFromPart10File(files[i], out dataset, out meta);
-                        // An unknown read error calls Cancel, which sets PendingCancel while the
-                        // job is Running, so the loop stops at the next file with Cancelled
-                        // status. Any other failed read just skips that file.
-                        if(dicomUtility.Completion == ReadFileCompletions.Failure)
+                        // A read that aborts further reads (the password prompt's Abort) calls
+                        // Cancel, which sets PendingCancel while the job is Running, so the loop
+                        // stops at the next file with Cancelled status. Any other failed read,
+                        // such as a file that is no DICOM file, just skips that file.
+                        if(dicomUtility.Completion == ReadFileCompletions.AbortFurtherReads)
                         {
                             this.Cancel();
                             continue;
