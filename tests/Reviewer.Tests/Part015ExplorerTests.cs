@@ -84,7 +84,7 @@ namespace Reviewer.Tests
             return field<DicomSearchResultPanel>(page, "mainDicomSearchResultPanel");
         }
 
-        /// <summary>The study list's rows (selecting the first), as on screen.</summary>
+        /// <summary>The page's study list, whose rows the user selects.</summary>
         private static ListView studyList(Control page)
         {
             return field<ListView>(results(page), "studyListView");
@@ -127,7 +127,6 @@ namespace Reviewer.Tests
                 else
                     control.Text = fieldsAndValues[i + 1];
             }
-            results(page).StudyEmptyMessage = "searching";
             call(page, "searchReviewerToolStripButton_Click", page, EventArgs.Empty);
             Part015ViewTests.waitFor(() => !field<bool>(page, "querying"));
             for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }   // handed over by BeginInvoke
