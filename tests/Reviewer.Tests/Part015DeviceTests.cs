@@ -66,6 +66,7 @@ namespace Reviewer.Tests
                 finally
                 {
                     ConfigurationManager.AppConfig.Devices.Remove(device);
+                    ConfigurationManager.SetConfig(ConfigurationManager.AppConfig, null);
                 }
             });
         }
