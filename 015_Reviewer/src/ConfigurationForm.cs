@@ -95,6 +95,7 @@ namespace Reviewer
 
                 //Advanced
                 advancedContent = new Reviewer.ConfigurationContentPages.AdvancedConfigurationContentPage(applicationConfiguration);
+                Reviewer.ConfigurationContentPages.AdvancedConfigurationContentPage.PasswordChangeEvent += this.On_PasswordChangeEvent;
                 
                 // Must run after generalContent is created, since it adds that page to the panel;
                 // if the constructor throws earlier, the panel stays empty and no toolbar button
@@ -374,6 +375,7 @@ namespace Reviewer
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            Reviewer.ConfigurationContentPages.AdvancedConfigurationContentPage.PasswordChangeEvent -= this.On_PasswordChangeEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -1,0 +1,240 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Reviewer.Common.Activation;
+using Reviewer.Common.Utility;
+using Reviewer.Configuration;
+using Reviewer.Configuration.Application;
+using Reviewer.Configuration.User;
+using Xunit;
+
+namespace Reviewer.Tests
+{
+    /// <summary>
+    /// Part 015, the main window's own settings, log-in, help and window menus: the configuration
+    /// form's pages saved by OK and read back at the next start, the administrator log-in, the
+    /// activation request (refused by the activation client stand-in; the product stays a trial),
+    /// About and the user's guide, the docked windows and toolbars with the layout saved at close,
+    /// and the sounds. The main window starts behind the licence check as Part015ViewTests starts
+    /// it. The application settings (/usr/share/Pririren/Reviewer) outlive a run: each test puts
+    /// back the file it found.
+    /// </summary>
+    [Collection("LogMsg")]
+    public class Part015ConfigTests : IDisposable
+    {
+        private readonly Part015ViewTests m_View = new Part015ViewTests();
+        private readonly string m_AppConfigPath = ApplicationConfiguration.ConfigPath();
+        private readonly byte[] m_AppConfig;
+
+        public Part015ConfigTests()
+        {
+            m_AppConfig = File.Exists(m_AppConfigPath) ? File.ReadAllBytes(m_AppConfigPath) : null;
+            // The user's folder, as the start's InitializeTracing makes it.
+            Directory.CreateDirectory(UserConfiguration.UserConfigurationDirectory);
+        }
+
+        public void Dispose()
+        {
+            if (m_AppConfig != null)
+                File.WriteAllBytes(m_AppConfigPath, m_AppConfig);
+            else if (File.Exists(m_AppConfigPath))
+                File.Delete(m_AppConfigPath);
+            restart();
+            m_View.Dispose();
+        }
+
+        /// <summary>What the next start reads: the configuration loaded afresh from its files.</summary>
+        private static void restart()
+        {
+            ConfigurationManager.AppConfig = null;
+            ConfigurationManager.UserConfig = null;
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static object call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Runs a handler of the main window as its menu or toolbar item does.</summary>
+        private static void click(object o, string handler)
+        {
+            call(o, handler, o, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs a handler that opens modal forms; each form of type T that shows is handed to
+        /// answer (which ends it), any other modal form (a message box) is closed. Returns the
+        /// texts of the message boxes.
+        /// </summary>
+        private static System.Collections.Generic.List<string> withModal<T>(Action handler, Action<T> answer) where T : Form
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            bool busy = false;
+            Exception failure = null;
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (modal == null || modal is T && busy)
+                        return;
+                    if (!(modal is T))
+                    {
+                        shown.Add(modal.Text + ": " + string.Join(" ", controlsOf(modal).Select(c => c.Text)));
+                        modal.Close();
+                        return;
+                    }
+                    // Answered from the message queue: the timer ticks again meanwhile, for the boxes the answer opens.
+                    busy = true;
+                    modal.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            answer((T)modal);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                            modal.Close();
+                        }
+                        finally
+                        {
+                            busy = false;
+                        }
+                    }));
+                };
+                timer.Start();
+                handler();
+            }
+            if (failure != null)
+                throw new Exception("While " + typeof(T).Name + " was shown", failure);
+            return shown;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> controlsOf(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(controlsOf(c)));
+        }
+
+        /// <summary>The control as the user works it: it takes the focus first (the bindings write back when it loses it).</summary>
+        private static T focused<T>(T control) where T : Control
+        {
+            control.Focus();
+            Application.DoEvents();
+            return control;
+        }
+
+        [Fact]
+        public void ConfigurationPagesAreSavedByOkAndReadAtTheNextStart()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                bool toolbarText = ConfigurationManager.UserConfig.DisplayConfig.DisplayToolbarText;
+                string database = Path.Combine(ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath, "moved");
+                withModal<ConfigurationForm>(() => click(form, "configurationReviewerToolStripMenuItem_Click"), config =>
+                {
+                    focused(field<TextBox>(field<Control>(config, "generalContent"), "aeTitleTextBox")).Text = "CFGTEST";
+                    click(config, "displayReviewerToolStripButton_Click");
+                    CheckBox text = focused(field<CheckBox>(field<Control>(config, "displayContent"), "displayToolbarTextReviewerCheckbox"));
+                    text.Checked = !text.Checked;
+                    click(config, "modalitiesReviewerToolStripButton_Click");
+                    PropertyGrid grid = field<PropertyGrid>(field<Control>(config, "modalityContent"), "modalityPropertyGrid");
+                    ((ModalityConfiguration)grid.SelectedObject).LayoutPreset.Rows = 3;
+                    click(config, "dicomizeReviewerToolStripButton_Click");
+                    focused(field<TextBox>(field<Control>(config, "dicomizeContent"), "stationNameTextBox")).Text = "CFGSTATION";
+                    click(config, "foldersReviewerToolStripButton_Click");
+                    focused(field<TextBox>(field<Control>(config, "folderContent"), "localDbDirectoryTextBox")).Text = database;
+                    click(config, "advancedReviewerToolStripButton_Click");
+                    focused(field<CheckBox>(field<Control>(config, "advancedContent"), "failJobOnErrorCheckbox")).Checked = true;
+                    // The lifeIMAGE page sits in the WPF devices page (DeviceConfigurationView), which Mono
+                    // cannot show: it is put in the form's page panel the way that view hosts it.
+                    Control lifeImage = new ConfigurationContentPages.LifeImageConfigurationContentPage(ConfigurationManager.AppConfig);
+                    field<Panel>(config, "contentPanel").Controls.Add(lifeImage);
+                    Application.DoEvents();
+                    field<TextBox>(lifeImage, "BaseUriTextBox").Text = "http://127.0.0.1:9/cfg";
+                    click(config, "generalReviewerToolStripButton_Click");
+                    click(config, "okButton_Click");
+                });
+
+                // The next start reads what OK saved (read at once: other runs share the settings folder).
+                restart();
+                Assert.Equal("CFGTEST", ConfigurationManager.AppConfig.GeneralConfig.AeTitle);
+                Assert.Equal("CFGSTATION", ConfigurationManager.AppConfig.DicomizeConfig.StationName);
+                Assert.Equal(database, ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath);
+                Assert.True(ConfigurationManager.AppConfig.AdvancedConfig.FailExportOnError);
+                Assert.Equal("http://127.0.0.1:9/cfg", ConfigurationManager.AppConfig.EldetecConfig.BaseUrl);
+                Assert.Equal(3, ConfigurationManager.UserConfig.FindModalityConfig(ConfigurationManager.UserConfig.Modalities[0]).LayoutPreset.Rows);
+                Assert.Equal(!toolbarText, ConfigurationManager.UserConfig.DisplayConfig.DisplayToolbarText);
+            });
+
+        }
+    
+        [Fact]
+        public void AdministratorLogsInWithThePasswordSetInTheConfiguration()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                ToolStripItem configure = field<ToolStripItem>(form, "standardConfigurationReviewerToolStripButton");
+                ToolStripItem login = field<ToolStripItem>(form, "standardLoginReviewerToolStripButton");
+                try
+                {
+                    // Restricted access on, with a password, on the configuration's Advanced page.
+                    withModal<ConfigurationForm>(() => click(form, "standardConfigurationReviewerToolStripButton_Click"), config =>
+                    {
+                        click(config, "advancedReviewerToolStripButton_Click");
+                        Control page = field<Control>(config, "advancedContent");
+                        focused(field<CheckBox>(page, "enableRestrictedAccessCheckBox")).Checked = true;
+                        // OK waits for a password.
+                        Assert.False(field<Button>(config, "okButton").Enabled);
+                        focused(field<TextBox>(page, "restrictedAccessPasswordTextBox1")).Text = "s3cret";
+                        call(page, "restrictedAccessPasswordTextBox1_KeyUp", page, new KeyEventArgs(Keys.T));
+                        focused(field<TextBox>(page, "restrictedAccessPasswordTextBox2")).Text = "s3cret";
+                        click(page, "setPasswordButton_Click");
+                        Assert.True(field<Button>(config, "okButton").Enabled);
+                        click(config, "okButton_Click");
+                    });
+                    Assert.Equal("s3cret", ApplicationConfiguration.Load().AdvancedConfig.RestrictedAccessPassword.Value);
+                    Assert.DoesNotContain("s3cret", File.ReadAllText(m_AppConfigPath));
+                    Assert.False(configure.Enabled);
+                    Assert.True(login.Available);
+
+                    // Wrong passwords: six tries, then the form gives up.
+                    int tries = 0;
+                    withModal<LogonPasswordForm>(() => click(form, "standardLoginReviewerToolStripButton_Click"), logon =>
+                    {
+                        tries++;
+                        field<TextBox>(logon, "passwordTextBox").Text = "wrong";
+                        logon.DialogResult = DialogResult.OK;
+                    });
+                    Assert.Equal(6, tries);
+                    Assert.False(AppInfo.AdminAuthenticated);
+                    Assert.False(configure.Enabled);
+
+                    withModal<LogonPasswordForm>(() => click(form, "standardLoginReviewerToolStripButton_Click"), logon =>
+                    {
+                        field<TextBox>(logon, "passwordTextBox").Text = "s3cret";
+                        logon.DialogResult = DialogResult.OK;
+                    });
+                    Assert.True(AppInfo.AdminAuthenticated);
+                    Assert.True(configure.Enabled);
+
+                    // The same button logs out.
+                    click(form, "standardLoginReviewerToolStripButton_Click");
+                    Assert.False(configure.Enabled);
+                }
+                finally
+                {
+                    AppInfo.AdminAuthenticated = false;
+                }
+            });
+        }
+    }
+}
