@@ -71,8 +71,8 @@ namespace Reviewer.Tests
 
         /// <summary>
         /// Runs a handler that opens modal forms; each form of type T that shows is handed to
-        /// answer (which ends it), any other modal form (a message box) is closed. Returns the
-        /// texts of the message boxes.
+        /// answer (which ends it), a message box is closed, and the program's other forms are
+        /// left to an inner withModal. Returns the texts of the message boxes.
         /// </summary>
         private static System.Collections.Generic.List<string> withModal<T>(Action handler, Action<T> answer) where T : Form
         {
@@ -84,11 +84,11 @@ namespace Reviewer.Tests
                 timer.Tick += (s, e) =>
                 {
                     Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (modal == null || modal is T && busy)
+                    if (modal == null || modal is T && busy || !(modal is T) && modal.GetType().Namespace != typeof(Form).Namespace)
                         return;
-                    if (!(modal is T))
+                    if (!(modal is T) && modal.GetType().Namespace == typeof(Form).Namespace)
                     {
-                        shown.Add(modal.Text + ": " + string.Join(" ", controlsOf(modal).Select(c => c.Text)));
+                        shown.Add(textOf(modal));
                         modal.Close();
                         return;
                     }
@@ -116,6 +116,21 @@ namespace Reviewer.Tests
             }
             if (failure != null)
                 throw new Exception("While " + typeof(T).Name + " was shown", failure);
+            return shown;
+        }
+
+        private static string textOf(Form box)
+        {
+            // Mono's message box draws its text itself.
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return box.Text + ": " + (text != null ? text.GetValue(box) : string.Join(" ", controlsOf(box).Select(c => c.Text)));
+        }
+
+        /// <summary>The texts of the message boxes that a handler shows, each closed.</summary>
+        private static System.Collections.Generic.List<string> messagesOf(Action handler)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            withModal<Form>(handler, box => { shown.Add(textOf(box)); box.Close(); });
             return shown;
         }
 
@@ -234,6 +249,63 @@ namespace Reviewer.Tests
                 {
                     AppInfo.AdminAuthenticated = false;
                 }
+            });
+        }
+    
+        private static Button button(Control parent, string text)
+        {
+            return controlsOf(parent).OfType<Button>().Single(b => b.Text == text);
+        }
+
+        [Fact]
+        public void ActivationRequestIsRefusedAndTheProductStaysATrial()
+        {
+            Assert.Equal("127.0.0.1", ConfigurationManager.AppConfig.AdvancedConfig.ActivationServerHost);
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                string status = null;
+                withModal<ActivationForm>(() => click(form, "activationReviewerToolStripMenuItem_Click"), activation =>
+                {
+                    withModal<ActivationWizard>(() => click(activation, "activateButton_Click"), wizard =>
+                    {
+                        // Online, a product key of the right form, then the request to the activation client.
+                        Assert.True(field<RadioButton>(wizard, "netRadioButton").Checked);
+                        button(wizard, "Next >").PerformClick();
+                        field<MaskedTextBox>(wizard, "productKeyTextBox").Text = "ABCDE12345FGHIJ67890KLMNP";
+                        button(wizard, "Next >").PerformClick();
+                        Control failPage = field<Control>(wizard, "failPage");
+                        Part015ViewTests.waitFor(() => failPage.Parent != null);
+                        Assert.Equal(Localization.LocalizationHelper.GetString("ConnectionError"), field<Label>(wizard, "failedStatusLabel").Text);
+                        button(wizard, "Close").PerformClick();
+                    });
+                    status = field<Label>(activation, "statusLabel").Text;
+                    Assert.True(field<Button>(activation, "activateButton").Enabled);
+                    activation.Close();
+                });
+                Assert.StartsWith(ActivationManager.GetEditionName() + Environment.NewLine + "Trial", status);
+                Assert.False(ActivationManager.Activation.IsActivated());
+                Assert.False(File.Exists(AppInfo.LicenseFilePath));
+            });
+        }
+
+        [Fact]
+        public void HelpShowsAboutWithTheEditionAndReportsAMissingGuide()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                string version = null;
+                withModal<AboutForm>(() => click(form, "aboutReviewerToolStripMenuItem_Click"), about =>
+                {
+                    version = field<Label>(about, "versionLabel").Text;
+                    about.Close();
+                });
+                Assert.Contains("Reviewer Administrator Edition", version);
+
+                // No guide ships in the content folder: the code says so.
+                Assert.Empty(Directory.GetFiles(ConfigurationManager.GetContentRootPath(), "*.pdf"));
+                Assert.Equal(new[] { "Error: Could not find user's guide" }, messagesOf(() => click(form, "usersGuideReviewerToolStripMenuItem_Click")));
+                // Contents has no handler: its item is hidden at load.
+                Assert.False(field<ToolStripItem>(form, "contentsReviewerToolStripMenuItem").Available);
             });
         }
     }
