@@ -308,5 +308,79 @@ namespace Reviewer.Tests
                 Assert.False(field<ToolStripItem>(form, "contentsReviewerToolStripMenuItem").Available);
             });
         }
+    
+        [Fact]
+        public void DockedWindowsAndToolbarsShowHideAndTheirLayoutOutlivesTheWindow()
+        {
+            string[] strips = { "standardReviewerToolStrip", "cineReviewerToolStrip", "seriesFunctionsReviewerToolStrip", "seriesScaleReviewerToolStrip",
+                "seriesDisplayReviewerToolStrip", "studyReviewerToolStrip", "navigationReviewerToolStrip" };
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                Crownwood.DotNetMagic.Docking.Content output = field<Crownwood.DotNetMagic.Docking.Content>(form, "outputFormContent");
+                Crownwood.DotNetMagic.Docking.Content progress = field<Crownwood.DotNetMagic.Docking.Content>(form, "progressFormContent");
+                Assert.True(output.Visible && progress.Visible);
+                click(form, "propertiesWindowReviewerToolStripMenuItem_Click");
+                Crownwood.DotNetMagic.Docking.Content properties = field<Crownwood.DotNetMagic.Docking.Content>(form, "propertiesFormContent");
+                Assert.True(properties.Visible && properties.Control.Visible);
+
+                click(form, "hideAllWindowsReviewerToolStripMenuItem_Click");
+                Assert.False(output.Visible || progress.Visible || properties.Visible || output.Control.Visible);
+                click(form, "progressQueueReviewerToolStripMenuItem_Click");
+                Assert.True(progress.Visible && progress.Control.Visible);
+                Assert.False(output.Visible);
+
+                // Toolbars, one by one, then all.
+                ToolStrip cine = field<ToolStrip>(form, "cineReviewerToolStrip");
+                ToolStripMenuItem cineItem = field<ToolStripMenuItem>(form, "toolbarsSeriesCineReviewerToolStripMenuItem");
+                Assert.True(cine.Visible && cineItem.Checked);
+                click(form, "toolbarsSeriesCineReviewerToolStripMenuItem_Click");
+                Assert.False(cine.Visible || cineItem.Checked);
+                click(form, "toolbarsHideAllReviewerToolStripMenuItem_Click");
+                Assert.DoesNotContain(strips, s => field<ToolStrip>(form, s).Visible);
+                click(form, "toolbarsShowAllReviewerToolStripMenuItem_Click");
+                Assert.All(strips, s => Assert.True(field<ToolStrip>(form, s).Visible));
+                Assert.True(cineItem.Checked);
+                click(form, "toolbarsSeriesCineReviewerToolStripMenuItem_Click");
+            });
+            // Saved at close: the docked windows in Dock.config, the toolbars with the user's settings.
+            Assert.True(File.Exists(Path.Combine(UserConfiguration.UserConfigurationDirectory, "Dock.config")));
+            restart();
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                Assert.True(field<Crownwood.DotNetMagic.Docking.Content>(form, "progressFormContent").Visible);
+                Assert.False(field<Crownwood.DotNetMagic.Docking.Content>(form, "outputFormContent").Visible);
+                Assert.False(field<ToolStrip>(form, "cineReviewerToolStrip").Visible);
+                Assert.True(field<ToolStrip>(form, "navigationReviewerToolStrip").Visible);
+                Assert.False(field<ToolStripMenuItem>(form, "toolbarsSeriesCineReviewerToolStripMenuItem").Checked);
+            });
+        }
+
+        [Fact]
+        public void SoundsChosenOnTheGeneralPageArePlayedOrSkipped()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                withModal<ConfigurationForm>(() => click(form, "configurationReviewerToolStripMenuItem_Click"), config =>
+                {
+                    Control page = field<Control>(config, "generalContent");
+                    click(page, "defaultSoundsButton_Click");
+                    SoundConfiguration sounds = ConfigurationManager.AppConfig.SoundConfig;
+                    Assert.Equal(new[] { ReviewerSounds.Exclamation, ReviewerSounds.Hand, ReviewerSounds.Beep }, new[] { sounds.SuccessSound, sounds.FailureSound, sounds.WarningSound });
+                    Assert.True(field<Button>(page, "testSuccessSoundButton").Enabled);
+                    // Played where there is no sound device: nothing reaches the page.
+                    click(page, "testSuccessSoundButton_Click");
+                    click(page, "testFailureSoundButton_Click");
+                    click(page, "testWarningSoundButton_Click");
+                    click(page, "clearSoundsButton_Click");
+                    Assert.Equal(ReviewerSounds.None, sounds.SuccessSound);
+                    Assert.False(field<Button>(page, "testSuccessSoundButton").Enabled);
+                    field<ComboBox>(page, "failureSoundComboBox").SelectedIndex = (int)ReviewerSounds.Beep;
+                    click(config, "okButton_Click");
+                });
+                restart();
+                Assert.Equal(ReviewerSounds.Beep, ConfigurationManager.AppConfig.SoundConfig.FailureSound);
+                Assert.Equal(ReviewerSounds.None, ConfigurationManager.AppConfig.SoundConfig.SuccessSound);
+            });
+        }
     }
 }
