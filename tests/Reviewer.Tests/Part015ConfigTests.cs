@@ -221,8 +221,12 @@ namespace Reviewer.Tests
                     Assert.False(configure.Enabled);
                     Assert.True(login.Available);
 
-                    // Wrong passwords: six tries, then the form gives up.
+                    // Cancelled: no admin. Wrong passwords: six tries, then the form gives up.
                     int tries = 0;
+                    withModal<LogonPasswordForm>(() => click(form, "standardLoginReviewerToolStripButton_Click"), logon => { tries++; logon.DialogResult = DialogResult.Cancel; });
+                    Assert.Equal(1, tries);
+                    Assert.False(configure.Enabled);
+                    tries = 0;
                     withModal<LogonPasswordForm>(() => click(form, "standardLoginReviewerToolStripButton_Click"), logon =>
                     {
                         tries++;
@@ -271,11 +275,28 @@ namespace Reviewer.Tests
                         // Online, a product key of the right form, then the request to the activation client.
                         Assert.True(field<RadioButton>(wizard, "netRadioButton").Checked);
                         button(wizard, "Next >").PerformClick();
-                        field<MaskedTextBox>(wizard, "productKeyTextBox").Text = "ABCDE12345FGHIJ67890KLMNP";
+                        MaskedTextBox key = field<MaskedTextBox>(wizard, "productKeyTextBox");
+                        key.Text = "ABCDE";
+                        button(wizard, "Next >").PerformClick();
+                        Assert.True(field<Label>(wizard, "badProductKeyFormatLabel").Visible);
+                        key.Text = "ABCDE12345FGHIJ67890KLMNP";
                         button(wizard, "Next >").PerformClick();
                         Control failPage = field<Control>(wizard, "failPage");
+                        Label failed = field<Label>(wizard, "failedStatusLabel");
                         Part015ViewTests.waitFor(() => failPage.Parent != null);
-                        Assert.Equal(Localization.LocalizationHelper.GetString("ConnectionError"), field<Label>(wizard, "failedStatusLabel").Text);
+                        Assert.Equal(Localization.LocalizationHelper.GetString("ConnectionError"), failed.Text);
+
+                        // By phone: back to the key, back to the choice; an activation code of the right form is refused too.
+                        button(wizard, "< Back").PerformClick();
+                        Assert.NotNull(field<Control>(wizard, "productKeyPage").Parent);
+                        button(wizard, "< Back").PerformClick();
+                        field<RadioButton>(wizard, "phoneRadioButton").Checked = true;
+                        button(wizard, "Next >").PerformClick();
+                        button(wizard, "Next >").PerformClick();
+                        field<MaskedTextBox>(wizard, "activationCodeTextBox").Text = "0123456789ABCDEF0123456789ABCDEF";
+                        button(wizard, "Next >").PerformClick();
+                        Part015ViewTests.waitFor(() => failPage.Parent != null);
+                        Assert.Equal("The activation code entered was not valid.", failed.Text);
                         button(wizard, "Close").PerformClick();
                     });
                     status = field<Label>(activation, "statusLabel").Text;
