@@ -195,12 +195,12 @@ namespace Reviewer.Tests
         [Fact]
         public void AdministratorLogsInWithThePasswordSetInTheConfiguration()
         {
-            m_View.withMainForm(new string[0], (form, container) =>
+            try
             {
-                ToolStripItem configure = field<ToolStripItem>(form, "standardConfigurationReviewerToolStripButton");
-                ToolStripItem login = field<ToolStripItem>(form, "standardLoginReviewerToolStripButton");
-                try
+                m_View.withMainForm(new string[0], (form, container) =>
                 {
+                    ToolStripItem configure = field<ToolStripItem>(form, "standardConfigurationReviewerToolStripButton");
+                    ToolStripItem login = field<ToolStripItem>(form, "standardLoginReviewerToolStripButton");
                     // Restricted access on, with a password, on the configuration's Advanced page.
                     withModal<ConfigurationForm>(() => click(form, "standardConfigurationReviewerToolStripButton_Click"), config =>
                     {
@@ -220,6 +220,19 @@ namespace Reviewer.Tests
                     Assert.DoesNotContain("s3cret", File.ReadAllText(m_AppConfigPath));
                     Assert.False(configure.Enabled);
                     Assert.True(login.Available);
+                });
+
+                // The next start: the configuration locked, the login button on the standard toolbar
+                // (kept hidden as it was at close: View > Toolbars shows it).
+                restart();
+                m_View.withMainForm(new string[0], (form, container) =>
+                {
+                    ToolStripItem configure = field<ToolStripItem>(form, "standardConfigurationReviewerToolStripButton");
+                    ToolStripItem login = field<ToolStripItem>(form, "standardLoginReviewerToolStripButton");
+                    click(form, "toolbarsStandardReviewerToolStripMenuItem_Click");
+                    Assert.True(login.Visible);
+                    Assert.Equal(Localization.LocalizationHelper.GetString("Login"), login.Text);
+                    Assert.False(configure.Enabled);
 
                     // Cancelled: no admin. Wrong passwords: six tries, then the form gives up.
                     int tries = 0;
@@ -244,16 +257,17 @@ namespace Reviewer.Tests
                     });
                     Assert.True(AppInfo.AdminAuthenticated);
                     Assert.True(configure.Enabled);
+                    Assert.Equal(Localization.LocalizationHelper.GetString("Logout"), login.Text);
 
                     // The same button logs out.
                     click(form, "standardLoginReviewerToolStripButton_Click");
                     Assert.False(configure.Enabled);
-                }
-                finally
-                {
-                    AppInfo.AdminAuthenticated = false;
-                }
-            });
+                });
+            }
+            finally
+            {
+                AppInfo.AdminAuthenticated = false;
+            }
         }
     
         private static Button button(Control parent, string text)
