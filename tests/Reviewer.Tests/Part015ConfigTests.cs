@@ -70,13 +70,12 @@ namespace Reviewer.Tests
         }
 
         /// <summary>
-        /// Runs a handler that opens modal forms; each form of type T that shows is handed to
+        /// Runs a handler that opens modal forms: each form of type T that shows is handed to
         /// answer (which ends it), a message box is closed, and the program's other forms are
-        /// left to an inner withModal. Returns the texts of the message boxes.
+        /// left to an inner withModal.
         /// </summary>
-        private static System.Collections.Generic.List<string> withModal<T>(Action handler, Action<T> answer) where T : Form
+        private static void withModal<T>(Action handler, Action<T> answer) where T : Form
         {
-            var shown = new System.Collections.Generic.List<string>();
             bool busy = false;
             Exception failure = null;
             using (Timer timer = new Timer() { Interval = 100 })
@@ -84,14 +83,10 @@ namespace Reviewer.Tests
                 timer.Tick += (s, e) =>
                 {
                     Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (modal == null || modal is T && busy || !(modal is T) && modal.GetType().Namespace != typeof(Form).Namespace)
-                        return;
-                    if (!(modal is T) && modal.GetType().Namespace == typeof(Form).Namespace)
-                    {
-                        shown.Add(textOf(modal));
+                    if (modal != null && !(modal is T) && modal.GetType().Namespace == typeof(Form).Namespace)
                         modal.Close();
+                    if (!(modal is T) || busy)
                         return;
-                    }
                     // Answered from the message queue: the timer ticks again meanwhile, for the boxes the answer opens.
                     busy = true;
                     modal.BeginInvoke((Action)(() =>
@@ -116,7 +111,6 @@ namespace Reviewer.Tests
             }
             if (failure != null)
                 throw new Exception("While " + typeof(T).Name + " was shown", failure);
-            return shown;
         }
 
         private static string textOf(Form box)
