@@ -73,8 +73,7 @@ namespace LorbeRio.Display.Images
             uint blackArgbAsUint = (uint)(Color.Black.ToArgb());
 
             int* originalBasePtr = pixelBasePtr;
-            // Rebasing lets lutPtr[pixel] be indexed by raw pixel value, but the loop below only
-            // clamps samples and never reads the table.
+            // Rebasing lets lutPtr[pixel] be indexed by raw pixel value.
             lutPtr -=  minLut;
             for ( int rowIndex = 0 ; rowIndex < height ; ++rowIndex )
             {
@@ -97,7 +96,7 @@ namespace LorbeRio.Display.Images
                             // maxLut 4095 turn 5000 into 4095.
                             if ( output < minLut ) output = minLut;
                             else if ( output > maxLut ) output = maxLut;
-                            value += output;
+                            value += lutPtr[output];
                         }
                         // Multi-sample pixels are reduced to the mean of their samples, e.g.
                         // samples 10, 20 and 30 give 20.
@@ -213,7 +212,7 @@ namespace LorbeRio.Display.Images
 					
 					// The pixel values and the mask must describe the same rectangle, boundsRect,
 					// for ComputeRaw to pair them.
-					imagePixelValues = m_Image.GetPixelValues( out samplesPerPixel, boundsRect );
+					imagePixelValues = m_Image.GetRawPixelValues( out samplesPerPixel, boundsRect );
 					if (imagePixelValues == null) return;
 
 					pixelMaskBitmapData = pixelMaskBitmap.LockBits(
