@@ -115,7 +115,10 @@ namespace LorbeRio.Display.Overlays
 					float a = (float)(along + cm * 10 * pixelsPerMm);
 					g.DrawLine(pen, at(a, across - TickLength), at(a, across + (cm % 5 == 0 ? TickLength : 0)));
 				}
-				g.DrawString(string.Format("{0} cm", lengthCm), font, brush, at(along + length + 2, across - TickLength * 2));
+				// The label follows the bar's end, inside the strip.
+				string label = string.Format("{0} cm", lengthCm);
+				SizeF size = g.MeasureString(label, font);
+				g.DrawString(label, font, brush, at(along + length + 2, Math.Min(across - TickLength * 2, bottom ? m_DrawnArea.Bottom - size.Height : m_DrawnArea.Right - size.Width)));
 
 				if (m_ShowMouseMarker && m_MouseLocation.X >= 0)
 				{
