@@ -241,9 +241,24 @@ namespace LorbeRio.Display
         }
 
         /// <summary>
-        /// Image to screen: rotation and flip, scale, then the place of the image.
+        /// The image's rotation, flip and scale about the origin, without its place on screen:
+        /// OrientationOverlay turns a direction through it and reads the result from the view's
+        /// centre.
         /// </summary>
         public Matrix DisplayMatrix
+        {
+            get
+            {
+                Matrix matrix = ImageToScreen;
+                matrix.Translate(-matrix.OffsetX, -matrix.OffsetY, MatrixOrder.Append);
+                return matrix;
+            }
+        }
+
+        /// <summary>
+        /// Image to screen: rotation and flip, scale, then the place of the image.
+        /// </summary>
+        private Matrix ImageToScreen
         {
             get
             {
@@ -343,7 +358,7 @@ namespace LorbeRio.Display
 
         private PointF[] Transform(bool toScreen, params PointF[] points)
         {
-            using (Matrix matrix = DisplayMatrix)
+            using (Matrix matrix = ImageToScreen)
             {
                 if (!toScreen)
                 {
@@ -402,7 +417,7 @@ namespace LorbeRio.Display
         public ScreenGraphicsPath ConvertToScreenCoordinates(ImageGraphicsPath imagePath)
         {
             GraphicsPath path = (GraphicsPath)imagePath.Path.Clone();
-            using (Matrix matrix = DisplayMatrix)
+            using (Matrix matrix = ImageToScreen)
                 path.Transform(matrix);
             return new ScreenGraphicsPath(path);
         }

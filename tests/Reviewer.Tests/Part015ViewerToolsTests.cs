@@ -346,6 +346,10 @@ namespace Reviewer.Tests
                 };
                 Rectangle topLeft = new Rectangle(0, 0, 60, 20), rightStrip = new Rectangle(view.ClientSize.Width - 40, 0, 40, view.ClientSize.Height);
                 Assert.True(lit(topLeft) > 20 && lit(rightStrip) > 50);
+                // The orientation letter of the axial image's top (anterior) stands over the view's middle.
+                var anterior = field<LorbeRio.Display.Overlays.Overlay>(container.ActiveImageViewer, "_topLateralityOverlay");
+                RectangleF letter = field<ScreenRectangleF>(anterior, "m_DrawnArea").RectangleF;
+                Assert.InRange(letter.Left + letter.Width / 2 - view.ClientSize.Width / 2f, -2, 2);
                 click(form, "displayOverlaysReviewerToolStripButton_Click");
                 click(form, "displayRulersReviewerToolStripButton_Click");
                 Assert.Equal(OverlayDisplayModes.Off, container.ActiveImageViewer.OverlayDisplayMode);
@@ -353,6 +357,10 @@ namespace Reviewer.Tests
                 click(form, "displayOverlaysReviewerToolStripButton_Click");
                 click(form, "displayRulersReviewerToolStripButton_Click");
                 Assert.True(lit(topLeft) > 20 && lit(rightStrip) > 50);
+
+                // The next series joins the view beside the active one.
+                click(form, "navigationNextSeriesReviewerToolStripButton_Click");
+                Assert.Equal(2, container.ActiveStudyViewer.GetAllChildSeriesViewers().Length);
             });
         }
     }
