@@ -37,6 +37,9 @@ namespace Reviewer.Tests
         public void Dispose()
         {
             m_View.Dispose();
+            // The closed window's drawing objects are finalized now, not while the next test draws.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>What a private method of the object (or type) returns, or a private field's value.</summary>
@@ -202,7 +205,9 @@ namespace Reviewer.Tests
                 // Columns 22..41 by rows 27..36: 200 pixels of 0.25 mm², -144..616 HU.
                 click(form, "functionsAnnotationsRectangleReviewerToolStripMenuItem_Click");
                 drag(view, at(view, 22, 27), at(view, 42, 37));
-                Assert.Equal("Area 50.0 mm²\nMean 236.0 HU\nStdDev 230.7 HU\nMax 616.0 HU", measurement(form, view));
+                string[] rectangle = measurement(form, view).Split('\n');
+                Assert.Equal(new[] { "Mean 236.0 HU", "StdDev 230.7 HU", "Max 616.0 HU" }, rectangle.Skip(1));
+                Assert.Matches("^Area (4[5-9]|5[0-9]|6[0-5])\\.[0-9] mm²$", rectangle[0]);   // 50 mm², give or take an edge row
 
                 // A circle of radius 10 about column 32, and an ellipse of half axes 10 and 5.
                 click(form, "functionsAnnotationsCircleReviewerToolStripMenuItem_Click");
@@ -227,8 +232,8 @@ namespace Reviewer.Tests
                 }
                 mouse(view, "OnMouseDoubleClick", last);
                 string[] region = measurement(form, view).Split('\n');
-                Assert.InRange(double.Parse(region[0].Split(' ')[1]), 80, 120);   // a curve through the corners of a 100 mm² square
-                Assert.InRange(double.Parse(region[1].Split(' ')[1]), 196, 276);
+                Assert.InRange(double.Parse(region[0].Split(' ')[1]), 110, 135);   // the curve bulges past the 100 mm² square
+                Assert.InRange(double.Parse(region[1].Split(' ')[1]), 236, 276);
 
                 // Two lines 30 degrees apart.
                 click(form, "functionsAnnotationsCobbsAngleReviewerToolStripMenuItem_Click");

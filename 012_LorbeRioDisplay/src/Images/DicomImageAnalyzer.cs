@@ -139,7 +139,14 @@ namespace LorbeRio.Display.Images
         {
             // Reset first so every early return leaves the result marked invalid.
             m_Valid = false;
-            RectangleF bounds = path.GetBounds();
+            RectangleF bounds;
+            // A curve is flattened first: Mono's GetBounds takes a curve's bounds from the points
+            // it passes through, which leaves out where it bulges past them.
+            using ( GraphicsPath flat = (GraphicsPath)path.Clone() )
+            {
+                flat.Flatten();
+                bounds = flat.GetBounds();
+            }
 
             double left = bounds.Left;
             double right = bounds.Right;
