@@ -232,5 +232,37 @@ namespace Reviewer.Tests
                 Assert.Equal(File.ReadAllBytes(report), File.ReadAllBytes(saved));
             });
         }
+
+        [Fact]
+        public void ShowsTheStructuredReportOfTheStudyOnView()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(m_Dir, "study")).FullName;
+            File.Move(image("reported", 1), Path.Combine(folder, "image.dcm"));
+            string code = "(fffe,e000) -\n(0008,0100) SH [{0}]\n(0008,0102) SH [LN]\n(0008,0104) LO [{1}]\n(fffe,e00d) -\n(fffe,e0dd) -\n";
+            File.Move(dicom("report", 1, "(0008,0016) UI =BasicTextSRStorage\n(0008,0060) CS [SR]\n(0008,0023) DA [20240302]\n(0040,a040) CS [CONTAINER]\n" +
+                "(0040,a043) SQ\n" + string.Format(code, "11528-7", "Radiology Report") + "(0040,a050) CS [SEPARATE]\n(0040,a491) CS [COMPLETE]\n(0040,a493) CS [UNVERIFIED]\n" +
+                "(0040,a730) SQ\n(fffe,e000) -\n(0040,a010) CS [CONTAINS]\n(0040,a040) CS [TEXT]\n(0040,a043) SQ\n" + string.Format(code, "121071", "Finding") +
+                "(0040,a160) UT [No fracture.]\n(fffe,e00d) -\n(fffe,e0dd) -\n"), Path.Combine(folder, "report.dcm"));
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                // The folder's study, as the study explorer's browse page lists it, selects it and views it.
+                Func<object, string, object> field = (o, name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                var browse = (StudyExplorerContentPages.DirectoryExplorerContentPage)field(field(form, "studyExporerForm"), "browseTabContent");
+                ((Crownwood.DotNetMagic.Controls.TabPage)browse.Parent).Selected = true;
+                browse.SetDisplayTextPath(folder);
+                browse.UpdatePage();
+                var found = (DicomSearchResultPanel)field(browse, "mainDicomSearchResultPanel");
+                Part015ViewTests.waitFor(() => found.GetStudies().Count == 1 && found.GetStudies()[0].Series.Count == 2);
+                ((ReviewerStudyListView)field(found, "studyListView")).Items[0].Selected = true;
+                call(browse, "viewReviewerToolStripButton_Click", browse, EventArgs.Empty);
+                waitForImage(container);
+
+                call(form, "studyReportsReviewerToolStripButton_Click", form, EventArgs.Empty);
+                SRForm report = form.OwnedForms.OfType<SRForm>().Single();
+                // The report is made into HTML for the web browser control, which has no engine under Mono here: the window tells which report it shows.
+                Assert.Equal(Localization.LocalizationHelper.GetString("Report0Of1", 1, 1), ((ToolStripLabel)field(report, "reportNumberToolStripLabel")).Text);
+                report.Close();
+            });
+        }
     }
 }
