@@ -114,19 +114,29 @@ namespace Reviewer.Tests
             });
         }
 
-        /// <summary>Answers the next modal window once it shows, as its user would.</summary>
-        private static void onDialog(Action<Form> answer)
+        /// <summary>Answers the modal windows of that kind that show (the next one only, or all until disposed), as their user would.</summary>
+        private static Timer onDialog(Func<Form, bool> kind, Action<Form> answer, bool once = true)
         {
+            var answered = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !answered.Contains(f) && kind(f));
                 if (dialog == null)
                     return;
-                timer.Dispose();
+                answered.Add(dialog);
+                if (once)
+                    timer.Dispose();
                 answer(dialog);
             };
             timer.Start();
+            return timer;
+        }
+
+        /// <summary>A window with a button of that text.</summary>
+        private static Func<Form, bool> with(string button)
+        {
+            return form => find<ButtonBase>(form, b => b.Text.Replace("&", "") == button) != null;
         }
 
         private static T find<T>(Control parent, Func<T, bool> match) where T : Control
@@ -134,34 +144,84 @@ namespace Reviewer.Tests
             return parent.Controls.OfType<T>().FirstOrDefault(match) ?? parent.Controls.Cast<Control>().Select(c => find(c, match)).FirstOrDefault(c => c != null);
         }
 
-        [Fact]
-        public void PrintsToAFilePrinterPrintsWithAnnotationsAndPreviewsTheImage()
-        {
-            m_View.withMainForm(new[] { image("printed", 1) }, (form, container) =>
-            {
-                waitForImage(container);
-                var document = (System.Drawing.Printing.PrintDocument)form.GetType().GetField("imagePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                int pages = 0;
-                document.PrintPage += (sender, e) => pages++;
-                foreach (string handler in new[] { "printReviewerToolStripMenuItem_Click", "printWithAnnotationsReviewerToolStripMenuItem_Click" })
-                {
-                    string file = Path.Combine(m_Dir, handler + ".ps");
-                    document.PrinterSettings.PrintFileName = file;
-                    // No printer here: the print dialog's "print to file" is ticked and its OK pressed.
-                    onDialog(dialog =>
-                    {
-                        find<CheckBox>(dialog, c => c.Text.Contains("file")).Checked = true;
-                        find<Button>(dialog, b => b.Text == "OK").PerformClick();
-                    });
-                    call(form, handler, form, EventArgs.Empty);
-                    Assert.True(new FileInfo(file).Length > 0);
-                }
-                Assert.Equal(2, pages);
+        /// <summary>Points this thread's CUPS client at a server (null: the default); it keeps the one it first found.</summary>
+        [System.Runtime.InteropServices.DllImport("libcups.so.2")]
+        private static extern void cupsSetServer(string server);
 
-                onDialog(dialog => dialog.Close());
-                call(form, "printPreviewReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
-                Assert.Equal(3, pages);
-            });
+        /// <summary>
+        /// A CUPS scheduler of the test's own on 127.0.0.1 with one printer: Mono prints, to a file too, only where CUPS lists a printer.
+        /// </summary>
+        private IDisposable printer()
+        {
+            string root = Directory.CreateDirectory(Path.Combine(m_Dir, "cups")).FullName;
+            int port = NetworkFixture.FreePort();
+            File.WriteAllText(Path.Combine(root, "cupsd.conf"), "Listen 127.0.0.1:" + port + "\nWebInterface No\nBrowsing No\n" +
+                "<Location />\nOrder allow,deny\nAllow all\n</Location>\n<Policy default>\n<Limit All>\nOrder deny,allow\n</Limit>\n</Policy>\n");
+            File.WriteAllText(Path.Combine(root, "cups-files.conf"), "ServerRoot " + root + "\nErrorLog stderr\n" + string.Concat(new[] { "RequestRoot", "TempDir", "CacheDir", "StateDir" }
+                .Select(key => key + " " + Directory.CreateDirectory(Path.Combine(root, key)).FullName + "\n")));
+            IDisposable cupsd = NetworkFixture.Peer("cupsd", "-f -c " + root + "/cupsd.conf -s " + root + "/cups-files.conf", port);
+            try
+            {
+                Assert.Equal(0, NetworkFixture.Run("lpadmin", "-h 127.0.0.1:" + port + " -p Reviewer -E -v file:///dev/null"));
+            }
+            catch
+            {
+                cupsd.Dispose();
+                throw;
+            }
+            cupsSetServer("127.0.0.1:" + port);
+            return cupsd;
+        }
+
+        [Fact]
+        public void PrintsToAFilePrintsWithAnnotationsAndPreviewsTheImage()
+        {
+            using (printer())
+            {
+                try
+                {
+                    m_View.withMainForm(new[] { image("printed", 1) }, (form, container) =>
+                    {
+                        waitForImage(container);
+                        var document = (System.Drawing.Printing.PrintDocument)form.GetType().GetField("imagePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        int pages = 0;
+                        document.PrintPage += (sender, e) => pages++;
+                        foreach (string handler in new[] { "printReviewerToolStripMenuItem_Click", "printWithAnnotationsReviewerToolStripMenuItem_Click" })
+                        {
+                            string file = Path.Combine(m_Dir, handler + ".ps");
+                            // The print dialog's "print to file" is ticked and its OK pressed; Mono then asks for the file's name.
+                            onDialog(with("OK"), print =>
+                            {
+                                find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
+                                find<Button>(print, b => b.Text == "OK").PerformClick();
+                            });
+                            onDialog(with("Save"), save =>
+                            {
+                                find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                                find<Button>(save, b => b.Text.Replace("&", "") == "Save").PerformClick();
+                            });
+                            call(form, handler, form, EventArgs.Empty);
+                            Assert.StartsWith("%!PS", File.ReadAllText(file));
+                            // Mono's print dialog wraps the document's print controller in one that asks for the file at each OK: undone.
+                            document.PrintController = new System.Drawing.Printing.StandardPrintController();
+                        }
+                        Assert.Equal(2, pages);
+
+                        document.PrinterSettings.PrintToFile = false;
+                        onDialog(dialog => dialog is PrintPreviewDialog, dialog => dialog.Close());
+                        call(form, "printPreviewReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
+                        Assert.Equal(3, pages);
+                    });
+                }
+                finally
+                {
+                    // Later tests find no printer again: this thread's CUPS client and Mono's list of printers (kept for the process) forget it.
+                    cupsSetServer(null);
+                    Type unix = typeof(System.Drawing.Printing.PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix");
+                    ((System.Collections.Hashtable)unix.GetField("installed_printers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+                    unix.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+                }
+            }
         }
 
         [Fact]
@@ -216,14 +276,14 @@ namespace Reviewer.Tests
                     .GetFirst_SOPInstanceUID("").StartsWith("1.2.826.0.1.3680043.2.1143.17.2."));
                 // No program opens PDFs here: the original is written, and starting its viewer fails as the code handles it.
                 string shown = null;
-                onDialog(dialog => { shown = dialog.Text; dialog.Close(); });
+                onDialog(with("OK"), dialog => { shown = dialog.Text; dialog.Close(); });
                 call(form, "viewOriginalFileReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.Equal("Error", shown);
                 var kept = (System.Collections.Generic.List<string>)form.GetType().GetField("filesToDeleteOnExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 Assert.Equal(File.ReadAllBytes(report), File.ReadAllBytes(kept.Last()));
 
                 string saved = Path.Combine(m_Dir, "saved.pdf");
-                onDialog(dialog =>
+                onDialog(with("Save"), dialog =>
                 {
                     find<ComboBox>(dialog, c => c.Text == "report.pdf").Text = saved;
                     find<Button>(dialog, b => b.Text.Replace("&", "") == "Save").PerformClick();
