@@ -888,11 +888,11 @@ namespace Reviewer
                 }
             }
 
-            Process process = Process.Start("notepad.exe", tempFilePath);
             // The temp file is recorded for deletion at exit whether or not Notepad started.
+            filesToDeleteOnExit.Add(tempFilePath);
+            Process process = Process.Start("notepad.exe", tempFilePath);
             // Process.Start may return null when no new process is created, so the exit handler is
             // attached only when a process object is returned.
-            filesToDeleteOnExit.Add(tempFilePath);
             // This code assumes the process you are starting will terminate itself.
             if (process != null)
             {

@@ -104,14 +104,16 @@ namespace Reviewer.Tests
             m_View.withMainForm(new[] { image("dumped", 1) }, (form, container) =>
             {
                 waitForImage(container);
-                DateTime start = DateTime.Now.AddSeconds(-1);
                 call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.D | Keys.Shift | Keys.Control));
-                // Notepad is not on this machine: starting it fails as the code handles it, after the dump is written.
-                FileInfo dump = new DirectoryInfo(Path.GetTempPath()).GetFiles("tmp*.tmp").Where(f => f.LastWriteTime >= start)
-                    .FirstOrDefault(f => File.ReadAllText(f.FullName).Contains("Tag PATIENTID (0x0010:0020) VR LO VM 1\r\n      \"PIDdumped\""));
-                Assert.NotNull(dump);
-                dump.Delete();
+                // Notepad is not on this machine: starting it fails as the code handles it, the dump written and kept for deletion at exit.
+                string dump = filesToDeleteOnExit(form).Single();
+                Assert.Contains("Tag PATIENTID (0x0010:0020) VR LO VM 1\r\n      \"PIDdumped\"", File.ReadAllText(dump));
             });
+        }
+
+        private static System.Collections.Generic.List<string> filesToDeleteOnExit(MainForm form)
+        {
+            return (System.Collections.Generic.List<string>)typeof(MainForm).GetField("filesToDeleteOnExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         /// <summary>Answers the modal windows of that kind that show (the next one only, or all until disposed), as their user would.</summary>
@@ -212,6 +214,7 @@ namespace Reviewer.Tests
                         call(form, "printPreviewReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                         Assert.Equal(3, pages);
                     });
+
                 }
                 finally
                 {
@@ -234,6 +237,7 @@ namespace Reviewer.Tests
                 Clipboard.SetText("before");
                 call(form, "copyReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.True(Clipboard.ContainsImage());
+                Clipboard.Clear();   // an image left in Mono's X11 clipboard can bring the test process down later
             });
         }
 
@@ -279,8 +283,7 @@ namespace Reviewer.Tests
                 onDialog(with("OK"), dialog => { shown = dialog.Text; dialog.Close(); });
                 call(form, "viewOriginalFileReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.Equal("Error", shown);
-                var kept = (System.Collections.Generic.List<string>)form.GetType().GetField("filesToDeleteOnExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal(File.ReadAllBytes(report), File.ReadAllBytes(kept.Last()));
+                Assert.Equal(File.ReadAllBytes(report), File.ReadAllBytes(filesToDeleteOnExit(form).Last()));
 
                 string saved = Path.Combine(m_Dir, "saved.pdf");
                 onDialog(with("Save"), dialog =>
