@@ -226,8 +226,23 @@ namespace Reviewer.Tests
 
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Running, container.CinePlayMode);
+                // Playing goes on through the frames.
+                int playing = container.ActiveImageViewer.ImageFrameNumber;
+                waitFor(() => container.ActiveImageViewer.ImageFrameNumber != playing);
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Paused, container.CinePlayMode);
+
+                // The rate steps up by a quarter and its button puts the default (16) back; the loop toggles to one way.
+                click(form, "cineFpsReviewerToolStripButton_Click");
+                click(form, "cineIncreaseSpeedReviewerToolStripButton_Click");
+                Assert.Equal(20.0, container.CineFramesPerSec);
+                click(form, "cineFpsReviewerToolStripButton_Click");
+                Assert.Equal(16.0, container.CineFramesPerSec);
+                CineLoopModes loop = container.ActiveSeriesViewer.CineLoopMode;
+                click(form, "cineLoopBackAndForthReviewerToolStripButton_Click");
+                Assert.NotEqual(loop, container.ActiveSeriesViewer.CineLoopMode);
+                click(form, "cineStopReviewerToolStripButton_Click");
+                Assert.Equal(CinePlayModes.Stopped, container.CinePlayMode);
 
                 click(form, "displayLayout2x2ReviewerToolStripMenuItem_Click");
                 Assert.Equal(4, container.ActiveSeriesViewer.GetAllChildImageViewers().Length);
