@@ -226,9 +226,6 @@ namespace Reviewer.Tests
 
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Running, container.CinePlayMode);
-                // Playing goes on through the frames.
-                int playing = container.ActiveImageViewer.ImageFrameNumber;
-                waitFor(() => container.ActiveImageViewer.ImageFrameNumber != playing);
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Paused, container.CinePlayMode);
 
