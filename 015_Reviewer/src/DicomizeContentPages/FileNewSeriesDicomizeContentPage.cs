@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Misc;
+using LorbeRio.Common.Lib.SOP;
 using Reviewer.Common.Conversion;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Utility;
@@ -225,7 +226,7 @@ namespace Reviewer.DicomizeContentPages
             {
                 string path = Path.Combine(directory, "preview.dcm");
                 // A Part 10 file needs the SOP class and instance, which the Dicomizer gives only on Finish.
-                instance.Sequence.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.7"), Sequence.DupFlag.Ignore);
+                instance.Sequence.Add(new UI(DicomTag.SOPClassUID, SOPClassUID.SOPSecondaryCaptureImageStorage), Sequence.DupFlag.Ignore);
                 instance.Sequence.Add(new UI(DicomTag.SOPInstanceUID, Unique.CreateUniqueUID()), Sequence.DupFlag.Ignore);
                 DicomUtility.WriteSequenceToPart10File(path, instance.Sequence);
                 instance.SetDataPath(path);
