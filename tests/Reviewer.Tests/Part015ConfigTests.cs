@@ -9,6 +9,7 @@ using Reviewer.Configuration;
 using Reviewer.Configuration.Application;
 using Reviewer.Configuration.User;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -50,11 +51,6 @@ namespace Reviewer.Tests
         {
             ConfigurationManager.AppConfig = null;
             ConfigurationManager.UserConfig = null;
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static object call(object o, string name, params object[] args)

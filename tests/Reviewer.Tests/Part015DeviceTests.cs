@@ -7,6 +7,7 @@ using Reviewer.Configuration.Application;
 using Reviewer.Controls;
 using Reviewer.StudyExplorerContentPages;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -36,11 +37,6 @@ namespace Reviewer.Tests
         {
             Type type = o as Type ?? o.GetType();
             return type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(o is Type ? null : o, args);
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void waitFor(Func<bool> condition)

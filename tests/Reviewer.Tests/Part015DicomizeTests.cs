@@ -10,6 +10,7 @@ using Reviewer.Controls.StudyView;
 using Reviewer.DicomizeContentPages;
 using Reviewer.StudyExplorerContentPages;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -45,11 +46,6 @@ namespace Reviewer.Tests
                 File.WriteAllBytes(saved.Key, saved.Value);
             m_View.Dispose();
             try { Directory.Delete(m_Dir, true); } catch { }
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void call(object o, string name, params object[] args)

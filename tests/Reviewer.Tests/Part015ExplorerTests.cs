@@ -9,6 +9,7 @@ using Reviewer.Controls;
 using Reviewer.Queue;
 using Reviewer.StudyExplorerContentPages;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -33,11 +34,6 @@ namespace Reviewer.Tests
         {
             m_View.Dispose();
             try { Directory.Delete(m_Dir, true); } catch { }
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void call(object o, string name, params object[] args)

@@ -16,6 +16,7 @@ using Reviewer.Exporters;
 using Reviewer.Nmsdvd;
 using Reviewer.Queue;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -44,11 +45,6 @@ namespace Reviewer.Tests
             Environment.SetEnvironmentVariable(ImapiDiscRecorder.FolderVariable, null);
             Environment.SetEnvironmentVariable("REVIEWER_SHARES", null);
             m_Export.Dispose();
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void call(object o, string name, params object[] args)

@@ -20,6 +20,7 @@ using Reviewer.Exporters;
 using Reviewer.Nmsdvd;
 using Reviewer.Queue;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -131,11 +132,6 @@ namespace Reviewer.Tests
                 Assert.Equal(0, p.ExitCode);
                 return output;
             }
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void call(object o, string name, params object[] args)

@@ -10,6 +10,7 @@ using Reviewer.Configuration.Application;
 using Reviewer.Controls;
 using Reviewer.Queue;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -153,11 +154,6 @@ namespace Reviewer.Tests
         private static object call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        private static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]

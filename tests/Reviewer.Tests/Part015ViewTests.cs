@@ -77,7 +77,7 @@ namespace Reviewer.Tests
             return path;
         }
 
-        private static T field<T>(object o, string name)
+        internal static T field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
@@ -109,7 +109,7 @@ namespace Reviewer.Tests
         }
 
         /// <summary>Runs a handler of the main window as its menu or toolbar item does.</summary>
-        private static void click(MainForm form, string handler)
+        internal static void click(MainForm form, string handler)
         {
             typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
             Application.DoEvents();

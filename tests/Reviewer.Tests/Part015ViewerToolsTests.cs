@@ -14,6 +14,7 @@ using Reviewer.Controls.StudyView;
 using Reviewer.Controls.StudyView.SeriesView;
 using Reviewer.Controls.StudyView.SeriesView.ImageView;
 using Xunit;
+using static Reviewer.Tests.Part015ViewTests;
 
 namespace Reviewer.Tests
 {
@@ -52,11 +53,6 @@ namespace Reviewer.Tests
         }
 
         private static T field<T>(object o, string name) => (T)call(o, name);
-
-        private static void click(MainForm form, string handler)
-        {
-            call(typeof(Part015ViewTests), "click", form, handler);
-        }
 
         /// <summary>The main window with the files open and the first image shown.</summary>
         private void withImage(string[] files, Action<MainForm, StudyContainer, ImageViewer> job)
