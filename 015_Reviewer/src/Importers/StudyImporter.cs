@@ -237,7 +237,7 @@ namespace Reviewer.Importers
             {
                 // Any failure, including one bad instance, ends the whole job as Failed; files
                 // stored before it stay stored.
-                description = Localization.LocalizationHelper.GetString("Failed Importing Files: " + e.Message);
+                description = Localization.LocalizationHelper.GetString("Failed Importing Files:") + " " + e.Message;
                 status = QueueItemStatus.Failed;
                 OnStatusChanged(this);
                 return;

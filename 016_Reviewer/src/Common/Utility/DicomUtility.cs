@@ -243,14 +243,13 @@ namespace Reviewer.Common.Utility
         public bool GetSequenceFromPart10File(IOD.ReviewerInstance instance, out Sequence message, out Sequence header, DicomReadMode readMode)
         {
             bool ret = false;
-            // The file is read only when a cached part is missing and there is a path. Empty
-            // sequences are cached after a failed read, so a later call reports success with empty
-            // data and does not read again.
+            // The file is read only when a cached part is missing and there is a path. Nothing is
+            // cached after a failed read, so a later call reads the file again.
             if ((instance.Sequence == null || instance.Header == null) && !string.IsNullOrWhiteSpace(instance.DataPath))
             {
                 ret = GetSequenceFromPart10File(instance.DataPath, out message, out header, readMode);
-                instance.Sequence = message ?? new Sequence();
-                instance.Header = header ?? new Sequence();
+                instance.Sequence = ret ? message : null;
+                instance.Header = ret ? header : null;
             }
             else
             {
