@@ -264,20 +264,37 @@ namespace Reviewer.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(texts(c)));
         }
 
+        /// <summary>The progress queue, shown as its menu item shows it.</summary>
+        private static ProgressForm progressQueue(MainForm form)
+        {
+            call(form, "progressQueueReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
+            return field<ProgressForm>(form, "progressForm");
+        }
+
+        private static ProgressItemContainer queueItems(ProgressForm queue)
+        {
+            return field<ProgressItemContainer>(queue, "progressItemContainer");
+        }
+
+        /// <summary>The texts the queue shows for the item.</summary>
+        private static string shown(ProgressForm queue, IQueueItem item)
+        {
+            return string.Join(" ", texts(queueItems(queue).Controls.OfType<ProgressItem>().Single(p => p.Item == item)));
+        }
+
+        /// <summary>Selects the item in the queue, then presses the toolbar button.</summary>
+        private static void click(ProgressForm queue, IQueueItem item, string button)
+        {
+            queueItems(queue).SelectedItem = item;
+            call(queue, button, queue, EventArgs.Empty);
+        }
+
         [Fact]
         public void ProgressQueueShowsAFailureRetriesItAndCancelsAQueuedItem()
         {
             m_View.withMainForm(new string[0], (form, container) =>
             {
-                call(form, "progressQueueReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
-                ProgressForm queue = field<ProgressForm>(form, "progressForm");
-                ProgressItemContainer items = field<ProgressItemContainer>(queue, "progressItemContainer");
-                Func<IQueueItem, string> shown = item => string.Join(" ", texts(items.Controls.OfType<ProgressItem>().Single(p => p.Item == item)));
-                Action<IQueueItem, string> click = (item, button) =>
-                {
-                    items.SelectedItem = item;
-                    call(queue, button, queue, EventArgs.Empty);
-                };
+                ProgressForm queue = progressQueue(form);
 
                 // A rebuild whose index file cannot be written (a folder stands in its place) fails, and says why.
                 string folder = Path.Combine(m_Dir, "store");
@@ -285,13 +302,13 @@ namespace Reviewer.Tests
                 Common.Storage.HashedDataStore store = new Common.Storage.HashedDataStore(folder);
                 DatabaseRebuilder failing = new DatabaseRebuilder(store, folder);
                 QueueManager.Instance.Items.Add(failing);
-                Part015ViewTests.waitFor(() => failing.GetStatus() == QueueItemStatus.Failed && shown(failing).Contains("Failed"));
-                Assert.Contains(Localization.LocalizationHelper.GetString("Error0", "").Trim(), shown(failing));
-                Assert.Contains("reviewer.db", shown(failing));
+                Part015ViewTests.waitFor(() => failing.GetStatus() == QueueItemStatus.Failed && shown(queue, failing).Contains("Failed"));
+                Assert.Contains(Localization.LocalizationHelper.GetString("Error0", "").Trim(), shown(queue, failing));
+                Assert.Contains("reviewer.db", shown(queue, failing));
 
                 // Retried once the way is clear, it completes.
                 Directory.Delete(Path.Combine(folder, "reviewer.db"));
-                click(failing, "retryToolStripButton_Click");
+                click(queue, failing, "retryToolStripButton_Click");
                 Part015ViewTests.waitFor(() => failing.GetStatus() == QueueItemStatus.Complete);
 
                 // While one item runs (held at the store's lock), the next waits in the queue; cancelled there, it never runs.
@@ -304,7 +321,7 @@ namespace Reviewer.Tests
                     QueueManager.Instance.Items.Add(waiting);
                     Part015ViewTests.waitFor(() => running.GetStatus() == QueueItemStatus.Running);
                     Assert.Equal(QueueItemStatus.Queued, waiting.GetStatus());
-                    click(waiting, "cancelToolStripButton_Click");
+                    click(queue, waiting, "cancelToolStripButton_Click");
                     Assert.Equal(QueueItemStatus.Cancelled, waiting.GetStatus());
                 }
                 finally
@@ -316,6 +333,36 @@ namespace Reviewer.Tests
                 Assert.Equal(QueueItemStatus.Cancelled, waiting.GetStatus());
                 foreach (IQueueItem item in new[] { failing, running, waiting })
                     QueueManager.Instance.Items.Remove(item);
+            });
+        }
+
+        [Fact]
+        public void AFailedImportSaysWhyInTheQueueAndItsRetryStoresBothStudies()
+        {
+            string folder = Path.Combine(m_Dir, "two");
+            image(Path.Combine(folder, "IM1"), "Doe", "20240301", "CT", 1, 1, 1);
+            string second = image(Path.Combine(folder, "IM2"), "Roe", "20230510", "MR", 2, 1, 1);
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                ProgressForm queue = progressQueue(form);
+                DirectoryExplorerContentPage page = browse(form, folder, 2);
+                // A file gone after the folder was listed: the import fails and the queue says why.
+                File.Move(second, second + ".aside");
+                foreach (ListViewItem item in studyList(page).Items)
+                    item.Selected = true;
+                Configuration.ConfigurationManager.UserConfig.DisplayConfig.ShowImportConfirmation = false;
+                call(page, "importReviewerToolStripButton_Click", page, EventArgs.Empty);
+                Importers.StudyImporter importer = null;
+                Part015ViewTests.waitFor(() => (importer = QueueManager.Instance.Items.OfType<Importers.StudyImporter>().LastOrDefault()) != null && importer.GetStatus() == QueueItemStatus.Failed);
+                Application.DoEvents();
+                Assert.Contains(Localization.LocalizationHelper.GetString("Failed Importing Files:") + " Error importing instance '1.2.826.0.1.3680043.2.1143.77.2.1.1'", shown(queue, importer));
+
+                // The file back, Retry reads it again and stores both studies.
+                File.Move(second + ".aside", second);
+                click(queue, importer, "retryToolStripButton_Click");
+                Part015ViewTests.waitFor(() => importer.GetStatus() == QueueItemStatus.Complete);
+                Assert.Equal(new[] { "Study1", "Study2" }, searchLocal(form).Select(s => s.GetFirst_StudyDescription(string.Empty)).OrderBy(d => d));
+                QueueManager.Instance.Items.Remove(importer);
             });
         }
     }
