@@ -292,7 +292,7 @@ namespace Reviewer.Controls
             // descriptionLabel
             // 
             this.descriptionLabel.AutoEllipsis = true;
-            this.descriptionLabel.AutoSize = true;
+            this.descriptionLabel.AutoSize = false;
             this.descriptionLabel.BackColor = System.Drawing.Color.Transparent;
             this.descriptionLabel.Dock = System.Windows.Forms.DockStyle.Top;
             this.descriptionLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
