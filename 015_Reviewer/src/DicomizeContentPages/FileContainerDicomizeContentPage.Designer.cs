@@ -81,7 +81,6 @@ namespace Reviewer.DicomizeContentPages
             // 
             // buttonsPanel
             // 
-            this.buttonsPanel.AutoSize = true;
             this.buttonsPanel.Controls.Add(this.backButton);
             this.buttonsPanel.Controls.Add(this.cancelButton);
             this.buttonsPanel.Controls.Add(this.nextButton);
