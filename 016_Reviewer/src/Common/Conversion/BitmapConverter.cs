@@ -53,10 +53,7 @@ namespace Reviewer.Common.Conversion
             FrameDimension dimension = new FrameDimension(m_Bitmap.FrameDimensionsList[0]);
             // Selecting a frame changes the shared bitmap's state, so pages must not be converted
             // in parallel on one converter.
-            if (m_Bitmap.SelectActiveFrame(dimension, pageNumber) != 0)
-            {
-                throw new ApplicationException("Bitmap.SelectActiveFrame failed");
-            }
+            m_Bitmap.SelectActiveFrame(dimension, pageNumber);
             
             Rectangle cloneRect = new Rectangle(0, 0 , m_Bitmap.Width, m_Bitmap.Height);
             // A clone is returned so the caller owns and disposes it independently of the
