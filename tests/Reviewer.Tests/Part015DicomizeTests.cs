@@ -139,6 +139,7 @@ namespace Reviewer.Tests
                 case ".txt": File.WriteAllText(path, "Findings: none.\n"); break;
                 case ".rtf": case ".xyz": File.WriteAllText(path, "{\\rtf1 Letter}"); break;
                 case ".pdf": File.WriteAllText(path, Part016CommonTests.Pdf); break;
+                case ".tif": Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue xc:red xc:green \"" + path + "\"")); break;   // three pages
                 default: Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue \"" + path + "\"")); break;
             }
             return path;
@@ -157,7 +158,22 @@ namespace Reviewer.Tests
                 // The PDF's page (100 by 200 points) as an image; the BMP and TIFF as they are; the text drawn as an image.
                 Assert.Single(dumps, d => d.Contains("(0028,0010) US 200") && d.Contains("(0028,0011) US 100"));
                 Assert.Equal(2, dumps.Count(d => d.Contains("(0028,0010) US 30") && d.Contains("(0028,0011) US 40")));
+                // Each page of the three-page TIFF is a frame.
+                Assert.Single(dumps, d => d.Contains("(0028,0008) IS [3]"));
             });
+        }
+
+        [Fact]
+        public void WizardButtonsLieWithinTheForm()
+        {
+            withLocal((container, local) => dicomize(local, wizard =>
+            {
+                newStudy(wizard, "DZ6", source("a.png"));
+                // On the last page Back, Finish and Cancel show, each inside every control that holds it, up to the form.
+                foreach (string name in new[] { "backButton", "nextButton", "cancelButton" })
+                    for (Control c = field<Button>(wizard, name); !(c is Form); c = c.Parent)
+                        Assert.True(c.Visible && c.Parent.ClientRectangle.Contains(c.Bounds), name + ": " + c.Name + " " + c.Bounds + " outside " + c.Parent.ClientRectangle);
+            }));
         }
 
         [Fact]
