@@ -32,6 +32,7 @@ namespace Reviewer.Common.Storage
         private readonly string _path;
         private readonly object _syncRoot = new object();
         private DataSet _index;
+        private DateTime _indexTime;
 
         public HashedDataStore(string localDatabasePath)
         {
@@ -44,13 +45,14 @@ namespace Reviewer.Common.Storage
         }
 
         /// <summary>
-        /// The index, read from its file on first use; a missing file gives empty tables.
+        /// The index, read from its file on first use and again when the file changed on disk (as
+        /// when a receiver stored into the folder); a missing file gives empty tables.
         /// </summary>
         private DataSet Index
         {
             get
             {
-                if (_index == null)
+                if (_index == null || File.GetLastWriteTimeUtc(IndexPath) != _indexTime)
                 {
                     _index = new DataSet("ReviewerDatabase");
                     if (File.Exists(IndexPath))
@@ -273,6 +275,7 @@ namespace Reviewer.Common.Storage
             Directory.CreateDirectory(_path);
             _index.AcceptChanges();
             _index.WriteXml(IndexPath, XmlWriteMode.WriteSchema);
+            _indexTime = File.GetLastWriteTimeUtc(IndexPath);
         }
 
         /// <summary>
