@@ -180,6 +180,40 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ViewRetrievesIntoTheReceiverAndOpensTheStudyFromTheLocalStore()
+        {
+            // dcmqrscp moves to the General page's AE (REVIEWER): the DicomReceiver stand-in,
+            // started once the settings naming the test's local database folder are saved.
+            int port, destPort = NetworkFixture.FreePort();
+            using (m_Net.QueryRetrievePeer(out port, destPort))
+            {
+                withDevice(qrscp(port), (form, page) =>
+                {
+                    using (m_Net.Receiver(destPort))
+                    {
+                        StudyExplorerForm explorer = field<StudyExplorerForm>(form, "studyExporerForm");
+                        LocalExplorerContentPage local = field<LocalExplorerContentPage>(explorer, "localTabContent");
+                        Assert.Empty(searchLocal(local, ""));
+                        DicomStudyListView list = search(page, "PID001");
+                        Assert.NotEqual(IntPtr.Zero, list.Handle);
+                        list.Items[0].Selected = true;
+                        call(page, "viewReviewerToolStripButton_Click", page, EventArgs.Empty);
+                        Reviewer.Queue.DicomRetriever retriever = Reviewer.Queue.QueueManager.Instance.Items.OfType<Reviewer.Queue.DicomRetriever>().Single();
+                        StudyContainer container = field<StudyContainer>(form, "studyContainer");
+                        waitFor(() => container.Studies.Length == 1);
+                        Reviewer.Queue.QueueManager.Instance.Items.Remove(retriever);
+
+                        Common.IOD.ReviewerStudy study = container.Studies[0];
+                        Assert.Equal(m_Net.Study, study.GetFirst_StudyInstanceUID());
+                        Assert.Equal(2, study.Series[0].Instances.Count);
+                        Assert.StartsWith(ConfigurationManager.AppConfig.DirectoryConfig.LocalDatabasePath, study.Series[0].Instances[0].DataPath);
+                        Assert.Equal(m_Net.Study, searchLocal(local, "").Single().GetFirst_StudyInstanceUID());
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void QueriesAWorklistFromTheDicomizeWorklistPage()
         {
             // wlmscpfs serves the worklist files in the folder named after its AE title.

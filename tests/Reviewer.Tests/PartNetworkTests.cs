@@ -6,9 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
-using LorbeRio.Common.DCommon;
 using LorbeRio.Common.Lib;
-using LorbeRio.Common.Lib.Configuration;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.DicomStreams;
 using LorbeRio.Common.Lib.DIMSE;
@@ -21,33 +19,21 @@ using Xunit;
 namespace Reviewer.Tests
 {
     /// <summary>
-    /// Hosts 009's Verification SCP through 003's Local on 127.0.0.1 and writes two sample files
-    /// with dcmtk.
+    /// Writes two sample files with dcmtk and starts the peers: dcmtk's tools and the DicomReceiver
+    /// stand-in (009's Verification SCP and its storage SCP, hosted through 003's Local).
     /// </summary>
     public class NetworkFixture : IDisposable
     {
         public readonly string Root = Path.Combine(Path.GetTempPath(), "reviewer-net-" + Guid.NewGuid().ToString("N"));
-        public readonly int ScpPort = FreePort();
         public readonly string Study = "1.2.826.0.1.3680043.9.7.1";
-        public readonly Local Local = new Local();
 
         public NetworkFixture()
         {
-            // Global starts once per process (Part007Global); this adds what an SCP host's
-            // configuration holds: a receive timeout, the Verification SOP assembly and a port.
+            // Global starts once per process (Part007Global); the tests' socket reads time out
+            // after 3 s.
             Part007Global.Start();
-            string config = Global.ConfigDir;
             Directory.CreateDirectory(Root);
             Global.ConfigurationManager.SocketSettings.ReceiveTimeout = 3000;
-            Directory.CreateDirectory(Path.Combine(config, "Assemblies"));
-            File.WriteAllText(Path.Combine(config, "Assemblies", "Verification.xml"),
-                "<root><assembly name=\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LorbeRio.Common.SCPVerification.dll") +
-                "\"><config/><sopclasses><sopclass name=\"" + SOPClassUID.SOPVerification + "\"/></sopclasses></assembly></root>");
-            PortItem port = Global.ConfigurationManager.Ports.AddNew();
-            port.PortNumber = ScpPort;
-            port.IPAddress = "127.0.0.1";
-            Assert.True(Local.Open("ReviewerTests", config, false));
-            WaitForPort(ScpPort);
 
             string pixels = string.Join("\\", Enumerable.Range(0, 256).Select(p => (p % 16 * 16).ToString("x2")));
             for (int i = 1; i <= 2; i++)
@@ -119,9 +105,24 @@ namespace Reviewer.Tests
             return peer;
         }
 
+        /// <summary>
+        /// The DicomReceiver stand-in on its own configuration (ReceiverConfig beside it), copied
+        /// with the given port in place of its own.
+        /// </summary>
+        public IDisposable Receiver(int port)
+        {
+            string config = Path.Combine(Root, "receiver" + port);
+            Directory.CreateDirectory(Path.Combine(config, "Assemblies"));
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReceiverConfig");
+            foreach (string file in Directory.GetFiles(shipped, "*.xml", SearchOption.AllDirectories))
+                File.Copy(file, config + file.Substring(shipped.Length));
+            string xml = Path.Combine(config, "LorbeRio.Config.xml");
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("<portnumber>11112<", "<portnumber>" + port + "<"));
+            return Peer("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DicomReceiver.exe") + "\" \"" + config + "\"", port);
+        }
+
         public void Dispose()
         {
-            Local.Close();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }
@@ -166,7 +167,9 @@ namespace Reviewer.Tests
         [Fact]
         public void VerificationScpAnswersEchoscu()
         {
-            Assert.Equal(0, NetworkFixture.Run("echoscu", "-aet ECHOSCU -aec ANYSCP 127.0.0.1 " + m_Net.ScpPort));
+            int port = NetworkFixture.FreePort();
+            using (m_Net.Receiver(port))
+                Assert.Equal(0, NetworkFixture.Run("echoscu", "-aet ECHOSCU -aec REVIEWER 127.0.0.1 " + port));
         }
 
         [Fact]
