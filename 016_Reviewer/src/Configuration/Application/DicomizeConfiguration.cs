@@ -81,6 +81,11 @@ namespace Reviewer.Configuration.Application
         }
 
         /// <summary>
+        /// The starting series number the Dicomize page sets.
+        /// </summary>
+        public int SeriesNumber { get; set; } = 1;
+
+        /// <summary>
         /// Whether the user picks the destination peer each time.
         /// </summary>
         public bool SelectDicomDest

@@ -4,8 +4,8 @@ using System.IO;
 namespace Reviewer.Configuration.Application
 {
     /// <summary>
-    /// Folder settings: the local DICOM database, the XDS documents put on discs and the folder
-    /// JPEG exports to removable disks go to. Equality is by value.
+    /// Folder settings: the local DICOM database, the XDS documents put on discs, the folder
+    /// JPEG exports to removable disks go to, and the label, viewer and editor paths. Equality is by value.
     /// </summary>
     [Serializable]
     public class DirectoryConfiguration
@@ -31,6 +31,17 @@ namespace Reviewer.Configuration.Application
             get { return _removableJpegExportFolder; }
             set { _removableJpegExportFolder = value; }
         }
+
+        // The label files, viewers and Sony editor that the Folders page sets.
+        public string StandardSureThingLabelFilePath { get; set; }
+        public string MyBabyCdSureThingLabelFilePath { get; set; }
+        public string StandardEverestLabelFilePath { get; set; }
+        public string MyBabyCdEverestLabelFilePath { get; set; }
+        public string DicomViewerPath { get; set; }
+        public string PatientViewerPath { get; set; }
+        public string MyBabyCDViewerPath { get; set; }
+        public string SonyLabelFilePath { get; set; }
+        public string SonyEditorFilePath { get; set; }
 
         /// <summary>
         /// Defaults: the database in the application data folder, XDS documents in its "Xds"
@@ -83,7 +94,14 @@ namespace Reviewer.Configuration.Application
         {
             return a._localDatabasePath == b._localDatabasePath &&
                 a._xdsDocumentPath == b._xdsDocumentPath &&
-                a._removableJpegExportFolder == b._removableJpegExportFolder;
+                a._removableJpegExportFolder == b._removableJpegExportFolder &&
+                a.StandardSureThingLabelFilePath == b.StandardSureThingLabelFilePath &&
+                a.MyBabyCdSureThingLabelFilePath == b.MyBabyCdSureThingLabelFilePath &&
+                a.StandardEverestLabelFilePath == b.StandardEverestLabelFilePath &&
+                a.MyBabyCdEverestLabelFilePath == b.MyBabyCdEverestLabelFilePath &&
+                a.DicomViewerPath == b.DicomViewerPath && a.PatientViewerPath == b.PatientViewerPath &&
+                a.MyBabyCDViewerPath == b.MyBabyCDViewerPath &&
+                a.SonyLabelFilePath == b.SonyLabelFilePath && a.SonyEditorFilePath == b.SonyEditorFilePath;
         }
     }
 }
