@@ -182,6 +182,42 @@ namespace Reviewer.Tests
 
         }
     
+        /// <summary>The controls a user works on a page (not looking into the parts a control is made of).</summary>
+        private static System.Collections.Generic.IEnumerable<Control> inputsOf(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => c is TextBoxBase || c is ButtonBase || c is ListControl || c is UpDownBase ||
+                c is ListView || c is TreeView || c is PropertyGrid ? new[] { c } : inputsOf(c));
+        }
+
+        [Fact]
+        public void ConfigurationPagesShowEveryInputApartAndWithinThePage()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                var faults = new System.Collections.Generic.List<string>();
+                withModal<ConfigurationForm>(() => click(form, "configurationReviewerToolStripMenuItem_Click"), config =>
+                {
+                    Panel panel = field<Panel>(config, "contentPanel");
+                    foreach (ToolStripItem page in field<ToolStrip>(config, "configurationReviewerToolStrip").Items.OfType<ToolStripButton>().Where(b => b.Available))
+                    {
+                        page.PerformClick();
+                        Application.DoEvents();
+                        var shown = inputsOf(panel).Where(c => c.Visible).Select(c => new { c.Name, Bounds = c.Parent.RectangleToScreen(c.Bounds), c.Parent }).ToList();
+                        foreach (var c in shown)
+                        {
+                            // Within each of its containers up to the page panel: nothing cut off.
+                            for (Control p = c.Parent; p != panel.Parent; p = p.Parent)
+                                if (!p.RectangleToScreen(p.ClientRectangle).Contains(c.Bounds))
+                                    faults.Add(page.Text + ": " + c.Name + " outside " + p.Name);
+                            faults.AddRange(shown.Where(o => string.CompareOrdinal(o.Name, c.Name) > 0 && o.Bounds.IntersectsWith(c.Bounds)).Select(o => page.Text + ": " + c.Name + " overlaps " + o.Name));
+                        }
+                    }
+                    config.Close();
+                });
+                Assert.True(faults.Count == 0, string.Join("; ", faults));
+            });
+        }
+
         [Fact]
         public void AdministratorLogsInWithThePasswordSetInTheConfiguration()
         {
