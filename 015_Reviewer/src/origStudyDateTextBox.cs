@@ -322,19 +322,7 @@ namespace Reviewer
 				tpAcuo = new TabPage();
 				tpAcuo.Text = "Acuo";
 
-				// The archive query view is WPF, so it is hosted inside the WinForms tab through
-				// an ElementHost.
-				ElementHost host = new ElementHost();
-				AcuoQueryViewModel acuoQueryViewModel = new AcuoQueryViewModel
-                    {
-                        AcuoDevices = ConfigurationManager.AppConfig.Devices.OfType<WcfServiceConfiguration>().ToList(),
-                        AttributeForm = this
-                    };
-
-				host.Child = new AcuoQueryView(acuoQueryViewModel);
-				host.Dock = DockStyle.Fill;
-
-				tpAcuo.Controls.Add(host);
+				tpAcuo.Controls.Add(acuoQueryHost());
 				tabControl.TabPages.Add(tpAcuo);
 			}
 			if (ActivationManager.Activation.HasFeature(Feature.DicomQueryForReconciliation) & deviceQuery)
@@ -355,6 +343,25 @@ namespace Reviewer
                 tpWorklist.Controls.Add(worklistQueryContentPage);
                 tabControl.TabPages.Add(tpWorklist);
             }
+        }
+
+        /// <summary>
+        /// The archive query view is WPF, so it is hosted inside the WinForms tab through an
+        /// ElementHost. Mono has no WPF, and a method that names ElementHost fails to compile at
+        /// run time, so the host is made in a method of its own, called only for the Acuo page.
+        /// </summary>
+        private Control acuoQueryHost()
+        {
+            ElementHost host = new ElementHost();
+            AcuoQueryViewModel acuoQueryViewModel = new AcuoQueryViewModel
+                {
+                    AcuoDevices = ConfigurationManager.AppConfig.Devices.OfType<WcfServiceConfiguration>().ToList(),
+                    AttributeForm = this
+                };
+
+            host.Child = new AcuoQueryView(acuoQueryViewModel);
+            host.Dock = DockStyle.Fill;
+            return host;
         }
 
         /// <summary>
