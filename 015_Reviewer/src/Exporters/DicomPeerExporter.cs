@@ -420,12 +420,14 @@ namespace Reviewer.Exporters
 
                             //while this is a blocking operation it is being performed on a background thread with a wait cursor
                             //so we don't want to call application.doevents
-                            var currentSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.Normal);
+                            var currentSequence = du.GetSequenceFromPart10File(instance, DicomReadMode.Normal).Copy();
 
                             var newRequest = _storer.Requests.Add(currentSequence);
 
                             // Patient, study and series data are written into each request's
-                            // message after the file is loaded.
+                            // message after the file is loaded. The message is a copy: the
+                            // instance's data set is shared with the program's own study (copies
+                            // share it, see ReviewerInstance.CopyTo) and keeps its values.
                             if (studies[studyIndex].Patient != null)
                             {
                                 studies[studyIndex].Patient.Write(newRequest.Message);
