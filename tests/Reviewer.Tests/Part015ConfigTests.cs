@@ -70,7 +70,7 @@ namespace Reviewer.Tests
         /// answer (which ends it), a message box is closed, and the program's other forms are
         /// left to an inner withModal.
         /// </summary>
-        private static void withModal<T>(Action handler, Action<T> answer) where T : Form
+        internal static void withModal<T>(Action handler, Action<T> answer) where T : Form
         {
             bool busy = false;
             Exception failure = null;

@@ -182,6 +182,64 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void PeerExportSendsThePatientSetOnTheAttributesForm()
+        {
+            int port = NetworkFixture.FreePort();
+            string received = Directory.CreateDirectory(Path.Combine(m_Dir, "received")).FullName;
+            DicomDeviceConfiguration device = peer(port);
+            ExporterBase exporter = null;
+            Part015ConfigTests.withModal<origStudyDateTextBox>(() => exporter = peerExport(device, "manualAnonRadioButton"), form =>
+            {
+                field<CheckBox>(form, "patientNameCheckBox").Checked = true;
+                field<CheckBox>(form, "patientIDCheckBox").Checked = true;
+                field<TextBox>(form, "newPatientNameTextBox").Text = "Typed^Name";
+                field<TextBox>(form, "newPatientIDTextBox").Text = "TYPED1";
+                field<ToolStripButton>(form, "exportToolStripButton").PerformClick();
+            });
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + received + "\" " + port, port))
+            {
+                exporter.Run();
+                Assert.Equal(QueueItemStatus.Complete, exporter.GetStatus());
+            }
+            string sent = dump(Directory.GetFiles(received).Single());
+            Assert.Contains("[TYPED1]", sent);
+            Assert.Contains("[Typed^Name]", sent);
+        }
+
+        [Fact]
+        public void FolderExportAfterAutoAnonymisedSendKeepsThePatient()
+        {
+            int port = NetworkFixture.FreePort();
+            DicomDeviceConfiguration device = peer(port);
+            // A folder export first: the explorer's instance then holds its data set, as a viewed study's does.
+            Assert.Equal(QueueItemStatus.Complete, folderExport(Path.Combine(m_Dir, "before")));
+            using (NetworkFixture.Peer("storescp", "+xa -aet STORESCP -od \"" + m_Dir + "\" " + port, port))
+            {
+                ExporterBase exporter = peerExport(device, "autoAnonRadioButton");
+                exporter.Run();
+                Assert.Equal(QueueItemStatus.Complete, exporter.GetStatus());
+            }
+            string folder = Path.Combine(m_Dir, "after");
+            Assert.Equal(QueueItemStatus.Complete, folderExport(folder));
+            string after = dump(Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Single());
+            Assert.Contains("[ORIG1]", after);
+            Assert.Contains("[Orig^Name]", after);
+        }
+
+        /// <summary>The studies exported as DICOM files to the folder; the queue item's end status.</summary>
+        private QueueItemStatus folderExport(string folder)
+        {
+            using (ExportForm form = exportForm())
+            using (DicomFileSystemExportContentPage page = new DicomFileSystemExportContentPage(form, m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>()))
+            {
+                field<TextBox>(page, "folderTextBox").Text = folder;
+                call(page, "export");
+                form.Exporter.Run();
+                return form.Exporter.GetStatus();
+            }
+        }
+
+        [Fact]
         public void FolderExportWritesDicomFilesWithDicomdirAndUnwritableFolderFails()
         {
             string folder = Path.Combine(m_Dir, "export");
@@ -206,14 +264,7 @@ namespace Reviewer.Tests
             // A file where the folder should be: the queue item ends in its error.
             string blocked = Path.Combine(m_Dir, "blocked");
             File.WriteAllText(blocked, "not a folder");
-            using (ExportForm form = exportForm())
-            using (DicomFileSystemExportContentPage page = new DicomFileSystemExportContentPage(form, m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>()))
-            {
-                field<TextBox>(page, "folderTextBox").Text = blocked;
-                call(page, "export");
-                form.Exporter.Run();
-                Assert.Equal(QueueItemStatus.Failed, form.Exporter.GetStatus());
-            }
+            Assert.Equal(QueueItemStatus.Failed, folderExport(blocked));
         }
 
         [Fact]
