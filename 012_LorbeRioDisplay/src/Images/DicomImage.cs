@@ -675,7 +675,7 @@ namespace LorbeRio.Display.Images
             lock (m_Annotations)
             {
                 var sel = m_Annotations.Where(a =>  a.SelectedFlag>0);
-                for (var i = 0; i < sel.Count(); i++)
+                while (sel.Count() > 0)
                 {
                     var a = sel.ElementAt(0);
                     RemoveAnnotation(a);
