@@ -659,7 +659,8 @@ namespace LorbeRio.Display
         }
 
         /// <summary>
-        /// Draws the view into an offscreen buffer of its size, for RenderBuffer.
+        /// Draws the view into an offscreen buffer of its size, for RenderBuffer. The buffer has 32 bits
+        /// a pixel: libgdiplus draws a 24-bit bitmap onto a window as black.
         /// </summary>
         public void DrawToBuffer()
         {
@@ -668,7 +669,7 @@ namespace LorbeRio.Display
             if (m_Buffer == null || m_Buffer.Size != ClientSize)
             {
                 DisposeBitmap(ref m_Buffer);
-                m_Buffer = new Bitmap(ClientSize.Width, ClientSize.Height, PixelFormat.Format24bppRgb);
+                m_Buffer = new Bitmap(ClientSize.Width, ClientSize.Height, PixelFormat.Format32bppRgb);
             }
             using (Graphics g = Graphics.FromImage(m_Buffer))
                 DrawTo(g);
