@@ -1792,12 +1792,12 @@ namespace Reviewer.Controls.StudyView
                 float rowSize = (float)(100.0 / seriesRows);
                 float columnSize = (float)(100.0 / seriesCols);
 
-                // The column styles are added once per row, so ColumnStyles ends up with rows*cols
-                // entries. TableLayoutPanel uses only the first ColumnCount entries.
+                // The column styles are added with the first row only: Mono's TableLayoutPanel shares
+                // the width among all ColumnStyles, so a style per cell narrowed the first columns.
                 for (int row = 0; row < seriesRows; row++)
                 {
                     seriesPanel.RowStyles.Add(new RowStyle(SizeType.Percent, rowSize));
-                    for (int col = 0; col < seriesCols; col++)
+                    for (int col = 0; col < seriesCols && row == 0; col++)
                     {
                         seriesPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, columnSize));
                     }

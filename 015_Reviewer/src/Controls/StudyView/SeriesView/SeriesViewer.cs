@@ -425,9 +425,10 @@ namespace Reviewer.Controls.StudyView.SeriesView
 			for( int row = 0; row < _seriesLayoutRows; row++ ) {
 				imageViewerPanel.RowStyles.Add(new RowStyle(SizeType.Percent, rowpct));
 				for( int col = 0; col < _seriesLayoutCols; col++ ) {
-					// A column style is added once for each cell rather than once for each column.
-					// The panel uses only the first ColumnCount styles.
-					imageViewerPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, colpct));
+					// A column style is added with the first row only: Mono's TableLayoutPanel
+					// shares the width among all ColumnStyles.
+					if( row == 0 )
+						imageViewerPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, colpct));
 
 					ImageViewer imageViewer;
 					// Viewers that already exist are reused in order. New viewers are created only
