@@ -216,6 +216,8 @@ namespace Reviewer.Tests
         [Fact]
         public void CineStepsPlaysAndLaysOutTheFramesOfAMultiFrameImage()
         {
+            // The flag is static and an earlier test's window set it on closing; while it is set, cine does not run.
+            MainForm.Shutdown = false;
             withMainForm(new[] { makeUS("us") }, (form, container) =>
             {
                 waitFor(() => container.ActiveImageViewer != null && container.ActiveImageViewer.DicomView.Image != null);
@@ -226,6 +228,20 @@ namespace Reviewer.Tests
 
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Running, container.CinePlayMode);
+                // The screen under the playing view shows the frames in turn: the first black, the others white.
+                LorbeRio.Display.DicomViewGDI cine = container.ActiveSeriesViewer.GetAllChildImageViewers()[0].DicomView;
+                System.Drawing.Point centre = cine.PointToScreen(new System.Drawing.Point(cine.Width / 2, cine.Height / 2));
+                var seen = new System.Collections.Generic.HashSet<int>();
+                using (var screen = new System.Drawing.Bitmap(1, 1))
+                using (var g = System.Drawing.Graphics.FromImage(screen))
+                    for (int i = 0; i < 60 && seen.Count < 2; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(25);
+                        g.CopyFromScreen(centre, System.Drawing.Point.Empty, screen.Size);
+                        seen.Add(screen.GetPixel(0, 0).R / 128);
+                    }
+                Assert.Equal(2, seen.Count);
                 click(form, "cinePlayPauseReviewerToolStripButton_Click");
                 Assert.Equal(CinePlayModes.Paused, container.CinePlayMode);
 

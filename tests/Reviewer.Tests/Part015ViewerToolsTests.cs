@@ -243,6 +243,37 @@ namespace Reviewer.Tests
             });
         }
 
+        [Fact]
+        public void DeleteRemovesEverySelectedAnnotation()
+        {
+            withImage(new[] { (string)call(m_View, "makeCT", "ct") }, (form, container, viewer) =>
+            {
+                DicomViewGDI view = viewer.DicomView;
+                click(form, "functionsAnnotationsLineReviewerToolStripMenuItem_Click");
+                drag(view, at(view, 10, 20), at(view, 50, 20));
+                click(form, "functionsSelectorReviewerToolStripButton_Click");
+                mouse(view, "OnMouseDown", at(view, 30, 20));
+                mouse(view, "OnMouseUp", at(view, 30, 20));
+                // The line and its label are selected together; one Delete key removes both.
+                Assert.Equal(2, annotations(view).Count(a => a.SelectedFlag > 0));
+                call(form, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Empty(annotations(view).Where(a => a is MeasuredLineAnnotation || a is TextAnnotation));
+            });
+        }
+
+        [Fact]
+        public void OverlaysShowTheImagesOwnValuesByTheShippedConfiguration()
+        {
+            withImage(new[] { (string)call(m_View, "makeCT", "ct") }, (form, container, viewer) =>
+            {
+                Func<string, string[]> lines = corner => field<string>(call(viewer, corner), "_fullyExpandedText").Split('\n');
+                Assert.Equal(new[] { "John Doe", "PID015" }, lines("_topLeftOverlay"));
+                Assert.Equal(new[] { "20240301", "Head" }, lines("_topRightOverlay"));
+                Assert.Equal("Im: 1", lines("_bottomLeftOverlay")[1]);
+                Assert.Equal(new[] { "W: 400 L: 40" }, lines("_bottomRightOverlay"));
+            });
+        }
+
         /// <summary>A 64x64 CT slice of one study and frame of reference, with its place in it.</summary>
         private void slice(string folder, int series, int number, string orientation, string position)
         {
