@@ -1032,11 +1032,22 @@ namespace Reviewer
         }
 
         /// <summary>
-        /// Brings the View > Toolbars check marks in line with the toolbars shown. Before the
-        /// window is shown no toolbar counts as visible, so the marks are set once it is.
+        /// Brings the top toolbar panel and the View > Toolbars check marks in line with the
+        /// toolbars shown. Before the window is shown no toolbar counts as visible, so the marks
+        /// are set once it is.
         /// </summary>
         private void updateToolBarMenuCheckboxes()
         {
+            // Mono's ToolStripPanel rows the strips in the order they are added, not by Location,
+            // and keeps a row for a hidden strip: it holds the shown strips, added in the order of
+            // their locations (a strip out of the panel counts as shown by its own flag).
+            ToolStrip[] strips = new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip, seriesScaleReviewerToolStrip,
+                seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip }.OrderBy(s => s.Top).ThenBy(s => s.Left).ToArray();
+            foreach (ToolStrip strip in strips)
+                toolStripContainer.TopToolStripPanel.Controls.Remove(strip);
+            foreach (ToolStrip strip in strips.Where(s => s.Visible))
+                toolStripContainer.TopToolStripPanel.Controls.Add(strip);
+            toolStripContainer.TopToolStripPanel.PerformLayout();
             if (!this.Visible)
             {
                 this.Shown -= new EventHandler(this.updateToolBarMenuCheckboxesOnShown);

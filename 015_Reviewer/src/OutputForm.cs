@@ -14,6 +14,7 @@ namespace Reviewer
         {
             this.traceTextBox = new TraceTextBox();
             this.traceTextBox.Dock = DockStyle.Fill;
+            this.traceTextBox.Multiline = true;
             this.traceTextBox.Name = "traceTextBox";
             this.Controls.Add(this.traceTextBox);
             this.Name = "OutputForm";

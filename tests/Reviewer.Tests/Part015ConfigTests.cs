@@ -381,6 +381,24 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ToolbarsMarkedVisibleAreLaidOutWithinTheWindowAtItsStartSize()
+        {
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                // The shipped settings mark every strip visible; Standard is skipped while restricted access is off.
+                ToolStripPanel top = field<ToolStripContainer>(form, "toolStripContainer").TopToolStripPanel;
+                ToolStrip[] shown = new[] { "cineReviewerToolStrip", "seriesFunctionsReviewerToolStrip", "seriesScaleReviewerToolStrip",
+                    "seriesDisplayReviewerToolStrip", "studyReviewerToolStrip", "navigationReviewerToolStrip" }.Select(s => field<ToolStrip>(form, s)).ToArray();
+                Assert.Equal(new System.Drawing.Size(1024, 740), form.ClientSize);
+                Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(top.RectangleToScreen(top.ClientRectangle))));
+                foreach (ToolStrip strip in shown)
+                    Assert.True(strip.Visible && top.ClientRectangle.Contains(strip.Bounds) && !shown.Any(s => s != strip && s.Bounds.IntersectsWith(strip.Bounds)), strip.Name + strip.Bounds);
+                // No row is left to the hidden Standard strip.
+                Assert.Equal(shown.Max(s => s.Bottom), top.Height);
+            });
+        }
+
+        [Fact]
         public void SoundsChosenOnTheGeneralPageArePlayedOrSkipped()
         {
             m_View.withMainForm(new string[0], (form, container) =>
