@@ -1039,15 +1039,17 @@ namespace Reviewer
         private void updateToolBarMenuCheckboxes()
         {
             // Mono's ToolStripPanel rows the strips in the order they are added, not by Location,
-            // and keeps a row for a hidden strip: it holds the shown strips, added in the order of
-            // their locations (a strip out of the panel counts as shown by its own flag).
+            // and keeps a row for a hidden strip: it holds the shown strips, added afresh in
+            // TabIndex order, the saved order (a strip out of the panel counts as shown by its own
+            // flag). Its layout waits until all are in, or Mono misplaces a strip whose width changes.
             ToolStrip[] strips = new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip, seriesScaleReviewerToolStrip,
-                seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip }.OrderBy(s => s.Top).ThenBy(s => s.Left).ToArray();
+                seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip }.OrderBy(s => s.TabIndex).ToArray();
+            toolStripContainer.TopToolStripPanel.SuspendLayout();
             foreach (ToolStrip strip in strips)
                 toolStripContainer.TopToolStripPanel.Controls.Remove(strip);
             foreach (ToolStrip strip in strips.Where(s => s.Visible))
                 toolStripContainer.TopToolStripPanel.Controls.Add(strip);
-            toolStripContainer.TopToolStripPanel.PerformLayout();
+            toolStripContainer.TopToolStripPanel.ResumeLayout();
             if (!this.Visible)
             {
                 this.Shown -= new EventHandler(this.updateToolBarMenuCheckboxesOnShown);

@@ -832,6 +832,14 @@ namespace Reviewer
                         break;
                 }
             }
+
+            // The strips' TabIndex follows their saved locations: the order in which
+            // updateToolBarMenuCheckboxes adds them to the panel.
+            Control[] strips = new Control[toolStripContainer.TopToolStripPanel.Controls.Count];
+            toolStripContainer.TopToolStripPanel.Controls.CopyTo(strips, 0);
+            Array.Sort(strips, (a, b) => a.Top != b.Top ? a.Top - b.Top : a.Left - b.Left);
+            for (int i = 0; i < strips.Length; i++)
+                strips[i].TabIndex = i;
         }
 
 		#endregion Dynamically Save & Load Layout
