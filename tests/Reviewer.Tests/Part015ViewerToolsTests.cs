@@ -212,7 +212,7 @@ namespace Reviewer.Tests
                 Assert.InRange(double.Parse(circle[0].Split(' ')[1]), 75, 90);   // 78.5 mm²
                 Assert.InRange(double.Parse(circle[1].Split(' ')[1]), 236, 276);
                 click(form, "functionsAnnotationElipseReviewerToolStripMenuItem_Click");
-                drag(view, at(view, 22, 27), at(view, 42, 37));
+                drag(view, at(view, 22.25f, 27.25f), at(view, 41.75f, 36.75f));   // within the corner pixels: its bounds take whole pixels
                 Assert.InRange(double.Parse(measurement(form, view).Split('\n')[0].Split(' ')[1]), 37, 45);   // 39.3 mm²
 
                 // A free-form region through the corners of columns and rows 22..42, closed by a double click.
