@@ -271,6 +271,10 @@ namespace Reviewer.Tests
                 Assert.Equal(new[] { "20240301", "Head" }, lines("_topRightOverlay"));
                 Assert.Equal("Im: 1", lines("_bottomLeftOverlay")[1]);
                 Assert.Equal(new[] { "W: 400 L: 40" }, lines("_bottomRightOverlay"));
+                // The right-hand text keeps clear of the viewer's right border, which lies over the view's edge.
+                Splitter border = field<Splitter>(viewer, "splitterRight");
+                Assert.False(field<LorbeRio.Display.Overlays.Overlay>(viewer, "_topRightOverlay").IntersectsWith(
+                    new ScreenRectangleF(border.Left - viewer.DicomView.Left, 0, border.Width, viewer.DicomView.Height)));
             });
         }
 

@@ -21,6 +21,8 @@ namespace LorbeRio.Display.Overlays
 
 		private const int Thickness = 40;
 		private const int TickLength = 6;
+		// The viewer's border lies over the view's right edge; the vertical ruler's label keeps clear of it.
+		private const int RightMargin = 4;
 		private static readonly int[] s_LengthsCm = { 50, 20, 10, 5, 2, 1 };
 
 		private Alignments m_Alignment;
@@ -118,7 +120,7 @@ namespace LorbeRio.Display.Overlays
 				// The label follows the bar's end, inside the strip.
 				string label = string.Format("{0} cm", lengthCm);
 				SizeF size = g.MeasureString(label, font);
-				g.DrawString(label, font, brush, at(along + length + 2, Math.Min(across - TickLength * 2, bottom ? m_DrawnArea.Bottom - size.Height : m_DrawnArea.Right - size.Width)));
+				g.DrawString(label, font, brush, at(along + length + 2, Math.Min(across - TickLength * 2, bottom ? m_DrawnArea.Bottom - size.Height : m_DrawnArea.Right - size.Width - RightMargin)));
 
 				if (m_ShowMouseMarker && m_MouseLocation.X >= 0)
 				{

@@ -6,6 +6,9 @@ namespace LorbeRio.Display.Overlays {
     public abstract class TextOverlay : BaseTextOverlay {
         #region Private Members
         const int leftHandMargin = 3;
+        // The viewer's side border (4 pixels) lies over the view's right edge, and glyphs end right at their
+        // measured width, so the right-hand margin clears the whole border.
+        const int rightHandMargin = 4;
         const int topMargin = 3;
         const int bottomMargin = 3;
         #endregion
@@ -62,7 +65,7 @@ namespace LorbeRio.Display.Overlays {
 
         private void AlignHorizontalRight(float height, float width) {
             for (int ii = 0; ii < m_TextLocations.Length; ii++) {
-                m_TextLocations[ii].Offset(m_ScreenBounds.Width - width, 0);
+                m_TextLocations[ii].Offset(m_ScreenBounds.Width - width - rightHandMargin, 0);
             }
         }
 
