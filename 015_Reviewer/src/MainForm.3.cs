@@ -1042,8 +1042,7 @@ namespace Reviewer
             // and keeps a row for a hidden strip: it holds the shown strips, added afresh in
             // TabIndex order, the saved order (a strip out of the panel counts as shown by its own
             // flag). Its layout waits until all are in, or Mono misplaces a strip whose width changes.
-            ToolStrip[] strips = new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip, seriesScaleReviewerToolStrip,
-                seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip }.OrderBy(s => s.TabIndex).ToArray();
+            ToolStrip[] strips = toolStrips.OrderBy(s => s.TabIndex).ToArray();
             toolStripContainer.TopToolStripPanel.SuspendLayout();
             foreach (ToolStrip strip in strips)
                 toolStripContainer.TopToolStripPanel.Controls.Remove(strip);
@@ -1072,12 +1071,22 @@ namespace Reviewer
         }
 
         /// <summary>
+        /// The main window's toolbars.
+        /// </summary>
+        private ToolStrip[] toolStrips
+        {
+            get
+            {
+                return new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip,
+                    seriesScaleReviewerToolStrip, seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip };
+            }
+        }
+
+        /// <summary>
         /// Shows or hides the captions of the toolbar buttons that have a picture.
         /// </summary>
         private void setToolbarTextVisible(bool visible)
         {
-            ToolStrip[] toolStrips = new ToolStrip[] { standardReviewerToolStrip, cineReviewerToolStrip, seriesFunctionsReviewerToolStrip,
-                seriesScaleReviewerToolStrip, seriesDisplayReviewerToolStrip, studyReviewerToolStrip, navigationReviewerToolStrip };
             foreach (ToolStrip toolStrip in toolStrips)
             {
                 foreach (ToolStripItem item in toolStrip.Items)

@@ -1792,15 +1792,15 @@ namespace Reviewer.Controls.StudyView
                 float rowSize = (float)(100.0 / seriesRows);
                 float columnSize = (float)(100.0 / seriesCols);
 
-                // The column styles are added with the first row only: Mono's TableLayoutPanel shares
-                // the width among all ColumnStyles, so a style per cell narrowed the first columns.
+                // One column style a column: Mono's TableLayoutPanel shares the width among all
+                // ColumnStyles, so a style per cell narrowed the first columns.
                 for (int row = 0; row < seriesRows; row++)
                 {
                     seriesPanel.RowStyles.Add(new RowStyle(SizeType.Percent, rowSize));
-                    for (int col = 0; col < seriesCols && row == 0; col++)
-                    {
-                        seriesPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, columnSize));
-                    }
+                }
+                for (int col = 0; col < seriesCols; col++)
+                {
+                    seriesPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, columnSize));
                 }
             }
 
