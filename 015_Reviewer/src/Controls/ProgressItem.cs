@@ -277,7 +277,7 @@ namespace Reviewer.Controls
             // subjectsLabel
             // 
             this.subjectsLabel.AutoEllipsis = true;
-            this.subjectsLabel.AutoSize = true;
+            this.subjectsLabel.AutoSize = false;
             this.subjectsLabel.BackColor = System.Drawing.Color.Transparent;
             this.subjectsLabel.Dock = System.Windows.Forms.DockStyle.Top;
             this.subjectsLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
