@@ -718,7 +718,11 @@ namespace Reviewer
                     return;
                 }
 
+                // Mono's preview puts its own controller on the shared document only where a print left none, and leaves it there: the print's is set aside meanwhile
+                System.Drawing.Printing.PrintController printController = this.imagePrintDocument.PrintController;
+                this.imagePrintDocument.PrintController = null;
                 this.imagePrintPreviewDialog.ShowDialog(this);
+                this.imagePrintDocument.PrintController = printController;
             }
             catch (Exception ex)
             {

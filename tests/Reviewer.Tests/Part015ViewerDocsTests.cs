@@ -188,6 +188,9 @@ namespace Reviewer.Tests
                         var document = (System.Drawing.Printing.PrintDocument)form.GetType().GetField("imagePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                         int pages = 0;
                         document.PrintPage += (sender, e) => pages++;
+                        // A preview first: the prints after it still reach the printer (its file here), not the preview.
+                        onDialog(dialog => dialog is PrintPreviewDialog, dialog => dialog.Close());
+                        call(form, "printPreviewReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                         foreach (string handler in new[] { "printReviewerToolStripMenuItem_Click", "printWithAnnotationsReviewerToolStripMenuItem_Click" })
                         {
                             string file = Path.Combine(m_Dir, handler + ".ps");
@@ -197,21 +200,16 @@ namespace Reviewer.Tests
                                 find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
                                 find<Button>(print, b => b.Text == "OK").PerformClick();
                             });
-                            onDialog(with("Save"), save =>
+                            using (onDialog(with("Save"), save =>
                             {
                                 find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                                 find<Button>(save, b => b.Text.Replace("&", "") == "Save").PerformClick();
-                            });
-                            call(form, handler, form, EventArgs.Empty);
+                            }, false))
+                                call(form, handler, form, EventArgs.Empty);
                             Assert.StartsWith("%!PS", File.ReadAllText(file));
                             // Mono's print dialog wraps the document's print controller in one that asks for the file at each OK: undone.
                             document.PrintController = new System.Drawing.Printing.StandardPrintController();
                         }
-                        Assert.Equal(2, pages);
-
-                        document.PrinterSettings.PrintToFile = false;
-                        onDialog(dialog => dialog is PrintPreviewDialog, dialog => dialog.Close());
-                        call(form, "printPreviewReviewerToolStripMenuItem_Click", form, EventArgs.Empty);
                         Assert.Equal(3, pages);
                     });
 
