@@ -140,6 +140,7 @@ namespace Reviewer.Tests
                 case ".rtf": case ".xyz": File.WriteAllText(path, "{\\rtf1 Letter}"); break;
                 case ".pdf": File.WriteAllText(path, Part016CommonTests.Pdf); break;
                 case ".tif": Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue xc:red xc:green \"" + path + "\"")); break;   // three pages
+                case ".jp2": Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue -depth 8 \"" + path + "\"")); break;
                 default: Assert.Equal(0, NetworkFixture.Run("convert", "-size 40x30 xc:blue \"" + path + "\"")); break;
             }
             return path;
@@ -208,6 +209,19 @@ namespace Reviewer.Tests
                 whileShown<DicomizeHelpers.ImagePreviewForm>(() => call(series, "previewButton_Click", series, EventArgs.Empty), preview => shown = field<PictureBox>(preview, "previewPictureBox").Image);
                 // The blue picture, drawn to the preview's size.
                 System.Drawing.Color middle = ((System.Drawing.Bitmap)shown).GetPixel(shown.Width / 2, shown.Height / 2);
+                Assert.True(middle.B > 200 && middle.R < 50, middle.ToString());
+            }));
+        }
+
+        [Fact]
+        public void JpegTwoThousandThumbnailShowsThePicture()
+        {
+            withLocal((container, local) => dicomize(local, wizard =>
+            {
+                newStudy(wizard, "DZ7", source("a.jp2"));
+                ImageList thumbnails = field<ListView>(field<FileNewSeriesDicomizeContentPage>(wizard, "fileNewSeriesContent"), "fileListView").LargeImageList;
+                // The blue picture, 8 bits a sample, windowed by the range its decoding found.
+                System.Drawing.Color middle = ((System.Drawing.Bitmap)thumbnails.Images[0]).GetPixel(32, 32);
                 Assert.True(middle.B > 200 && middle.R < 50, middle.ToString());
             }));
         }

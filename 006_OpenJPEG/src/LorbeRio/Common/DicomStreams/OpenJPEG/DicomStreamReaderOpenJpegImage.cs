@@ -70,6 +70,25 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 					CopyDataTo16BitBuffer(image->comps, (ushort *)data, uncompressedData.Length / 2, 1, &minPixelValue, &maxPixelValue);
 				}
 			}
+			SetPixelRange(dicomSequence, image, minPixelValue, maxPixelValue);
+		}
+
+		/// <summary>
+		/// Records the range the copy found as Smallest and Largest Image Pixel Value, which the
+		/// thumbnails and the preview window the pixels with.
+		/// </summary>
+		private static unsafe void SetPixelRange(Sequence dicomSequence, opj_image *image, int smallest, int largest)
+		{
+			if (image->comps->sgnd != 0)
+			{
+				dicomSequence.Add(new SS(DicomTag.SmallestImagePixelValue, (short)smallest));
+				dicomSequence.Add(new SS(DicomTag.LargestImagePixelValue, (short)largest));
+			}
+			else
+			{
+				dicomSequence.Add(new US(DicomTag.SmallestImagePixelValue, (ushort)smallest));
+				dicomSequence.Add(new US(DicomTag.LargestImagePixelValue, (ushort)largest));
+			}
 		}
 
 		/// <summary>
@@ -80,6 +99,8 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 		{
 			int minPixelValue;
 			int maxPixelValue;
+			int smallest = int.MaxValue;
+			int largest = int.MinValue;
 			fixed (byte *data = uncompressedData)
 			{
 				for (int sample = 0; sample < 3; sample++)
@@ -100,8 +121,11 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 					{
 						CopyDataTo16BitBuffer(component, (ushort *)data + sample, uncompressedData.Length / 2 - sample, 3, &minPixelValue, &maxPixelValue);
 					}
+					smallest = Math.Min(smallest, minPixelValue);
+					largest = Math.Max(largest, maxPixelValue);
 				}
 			}
+			SetPixelRange(dicomSequence, image, smallest, largest);
 		}
 
 		/// <summary>
