@@ -1079,6 +1079,8 @@ namespace Reviewer
         {
             bool backAndForth = cineLoopMode == CineLoopModes.ForwardAndBackward || cineLoopMode == CineLoopModes.BackwardAndForward;
             this.cineLoopBackAndForthReviewerToolStripButton.Image = backAndForth ? this.cineBackAndForthImage : this.cineLoopImage;
+            // The button's picture widens it: the strips are laid out again.
+            this.updateToolBarMenuCheckboxes();
         }
 
         private void StudyContainer_CineFramesPerSecondChanged(StudyContainer caller, double framesPerSec)
@@ -1107,6 +1109,9 @@ namespace Reviewer
             {
                 this.cineFpsReviewerToolStripButton.Text = String.Format("{0:0.#} fps", this._cineFramesPerSecRequested);
             }
+            // A rate text or picture of another width lays the strips out again.
+            if (this.cineReviewerToolStrip.Visible && this.cineReviewerToolStrip.Width != this.cineReviewerToolStrip.PreferredSize.Width)
+                this.updateToolBarMenuCheckboxes();
         }
 
         #endregion

@@ -1042,10 +1042,19 @@ namespace Reviewer
             // and keeps a row for a hidden strip: it holds the shown strips, added afresh in
             // TabIndex order, the saved order (a strip out of the panel counts as shown by its own
             // flag). Its layout waits until all are in, or Mono misplaces a strip whose width changes.
+            // It rows a strip, and sizes it to its buttons, only as the strip is added: this runs
+            // again when the window's size or a strip's buttons change.
             ToolStrip[] strips = toolStrips.OrderBy(s => s.TabIndex).ToArray();
             toolStripContainer.TopToolStripPanel.SuspendLayout();
             foreach (ToolStrip strip in strips)
+            {
                 toolStripContainer.TopToolStripPanel.Controls.Remove(strip);
+                // Laid out at the full width first, a button Mono put in the overflow (where a
+                // picture is drawn smaller) is back on the strip, and the strip takes the width of
+                // all its buttons, which the panel rows it by.
+                strip.Width = toolStripContainer.Width;
+                strip.Width = strip.PreferredSize.Width;
+            }
             foreach (ToolStrip strip in strips.Where(s => s.Visible))
                 toolStripContainer.TopToolStripPanel.Controls.Add(strip);
             toolStripContainer.TopToolStripPanel.ResumeLayout();

@@ -287,6 +287,8 @@ namespace Reviewer
                     standardLoginReviewerToolStripButton.Text = LocalizationHelper.GetString("Login");
                 }
             }
+            // The Standard strip is laid out again for its changed buttons.
+            updateToolBarMenuCheckboxes();
         }
 
         #region Private Methods

@@ -266,6 +266,9 @@ namespace Reviewer
             dockingManager.LoadCustomConfig += new DockingManager.LoadCustomConfigHandler(dockingManager_LoadCustomConfig);
             #endregion
 
+            // A window of another size rows the toolbars anew in their panel.
+            this.SizeChanged += (sender, e) => updateToolBarMenuCheckboxes();
+
             
             
            

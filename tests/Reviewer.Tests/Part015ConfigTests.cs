@@ -425,12 +425,36 @@ namespace Reviewer.Tests
                 ToolStripPanel top = field<ToolStripContainer>(form, "toolStripContainer").TopToolStripPanel;
                 ToolStrip[] shown = new[] { "cineReviewerToolStrip", "seriesFunctionsReviewerToolStrip", "seriesScaleReviewerToolStrip",
                     "seriesDisplayReviewerToolStrip", "studyReviewerToolStrip", "navigationReviewerToolStrip" }.Select(s => field<ToolStrip>(form, s)).ToArray();
+                Action laidOut = () =>
+                {
+                    Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(top.RectangleToScreen(top.ClientRectangle))));
+                    foreach (ToolStrip strip in shown)
+                        Assert.True(strip.Visible && top.ClientRectangle.Contains(strip.Bounds) && !strip.OverflowButton.Visible && !shown.Any(s => s != strip && s.Bounds.IntersectsWith(strip.Bounds)), strip.Name + strip.Bounds);
+                    // No row is left to a hidden strip.
+                    Assert.Equal(shown.Max(s => s.Bottom), top.Height);
+                };
                 Assert.Equal(new System.Drawing.Size(1024, 740), form.ClientSize);
-                Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(top.RectangleToScreen(top.ClientRectangle))));
-                foreach (ToolStrip strip in shown)
-                    Assert.True(strip.Visible && top.ClientRectangle.Contains(strip.Bounds) && !shown.Any(s => s != strip && s.Bounds.IntersectsWith(strip.Bounds)), strip.Name + strip.Bounds);
-                // No row is left to the hidden Standard strip.
-                Assert.Equal(shown.Max(s => s.Bottom), top.Height);
+                laidOut();
+                form.ClientSize = new System.Drawing.Size(1280, 1000);
+                Application.DoEvents();
+                laidOut();
+                // The Standard strip's buttons change with restricted access and the log-in.
+                try
+                {
+                    click(form, "toolbarsStandardReviewerToolStripMenuItem_Click");
+                    shown = shown.Concat(new[] { field<ToolStrip>(form, "standardReviewerToolStrip") }).ToArray();
+                    ConfigurationManager.AppConfig.AdvancedConfig.EnableRestrictedAccess = true;
+                    AppInfo.AdminAuthenticated = true;
+                    call(form, "updateButtonsBasedOnAuthentication");
+                    laidOut();
+                    click(form, "standardLoginReviewerToolStripButton_Click");
+                    Assert.Equal(Localization.LocalizationHelper.GetString("Login"), field<ToolStripItem>(form, "standardLoginReviewerToolStripButton").Text);
+                    laidOut();
+                }
+                finally
+                {
+                    AppInfo.AdminAuthenticated = false;
+                }
             });
         }
 
