@@ -27,6 +27,11 @@ namespace Reviewer.Controls
 			accessionNumberColumn.Text = "Accession Number";
 			requestedProcedureIdColumn.Text = "Requested Procedure ID";
 			requestedProcedureDescriptionColumn.Text = "Requested Procedure";
+			patientIdColumn.Width = 90;
+			patientNameColumn.Width = 150;
+			accessionNumberColumn.Width = 120;
+			requestedProcedureIdColumn.Width = 150;
+			requestedProcedureDescriptionColumn.Width = 150;
 			foreach (ColumnHeader ch in new ColumnHeader[] { emptyColumn, patientIdColumn, patientNameColumn, accessionNumberColumn, requestedProcedureIdColumn, requestedProcedureDescriptionColumn })
 			{
 				masterColumnList.Add(ch);
