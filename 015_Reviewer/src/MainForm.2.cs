@@ -697,8 +697,10 @@ namespace Reviewer
                     return;
                 }
 
-                this.imagePrintDialog.ShowDialog(this);
-                this.imagePrintDocument.Print();
+                if (this.imagePrintDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.imagePrintDocument.Print();
+                }
 
             }
             catch (Exception ex)
