@@ -262,7 +262,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 			if( titleBar.InvokeRequired ) {
 				SetTitlebarTextDelegate stbt = new SetTitlebarTextDelegate(SetTitlebarText);
 				object[] args = new object[] { (object)text };
-				base.Invoke(stbt, args);
+				titleBar.Invoke(stbt, args);
 			} else {
 				if( _titleBarTextError != null )
 					text = _titleBarTextError;
