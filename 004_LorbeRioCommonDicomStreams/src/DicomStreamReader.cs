@@ -519,10 +519,21 @@ namespace LorbeRio.Common.DicomStreams
         {
             if (len > 0)
             {
-                int iRead = this.m_Stream.Read(data, (int)offset, (int)len);
-                if (iRead == 0)
-                    throw new OutOfDataException("Attempted to read off end of buffer list");
-                this.m_Position += iRead;
+                uint total = 0;
+                while (total < len)
+                {
+                    int iRead = this.m_Stream.Read(data, (int)(offset + total), (int)(len - total));
+                    if (iRead == 0)
+                    {
+                        // Data that ends after a part was read is taken as it is: an encoder reads
+                        // a 1-bit frame into a buffer of one byte per pixel.
+                        if (total > 0)
+                            break;
+                        throw new OutOfDataException("Attempted to read off end of buffer list");
+                    }
+                    this.m_Position += iRead;
+                    total += (uint)iRead;
+                }
             }
         }
 
