@@ -127,17 +127,17 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			*maxPixelValue = maxValue;
 		}
 		/// <summary>
-		/// The 8-bit path always uses a step of 1 and ignores inc.
+		/// The 8-bit path passes inc on as the step between written samples.
 		/// </summary>
 		protected static unsafe void CopyDataTo8BitBuffer(opj_image_comp *component, byte *uncompressedData, int uncompressedDataLength, ushort inc, int *minPixelValue, int *maxPixelValue)
 		{
 			if (component->sgnd == 1)
 			{
-				CopySignedDataTo8BitBuffer(component, uncompressedData, uncompressedDataLength, 1, minPixelValue, maxPixelValue);
+				CopySignedDataTo8BitBuffer(component, uncompressedData, uncompressedDataLength, inc, minPixelValue, maxPixelValue);
 			}
 			else
 			{
-				CopyUnsignedDataTo8BitBuffer(component, uncompressedData, uncompressedDataLength, 1, minPixelValue, maxPixelValue);
+				CopyUnsignedDataTo8BitBuffer(component, uncompressedData, uncompressedDataLength, inc, minPixelValue, maxPixelValue);
 			}
 		}
 		protected static unsafe void CopyUnsignedDataTo16BitBuffer(opj_image_comp *component, ushort *uncompressedData, int uncompressedDataLength, ushort inc, int *minPixelValue, int *maxPixelValue)
