@@ -357,10 +357,10 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 				if (0 < samplesPerPixel) {
 					opj_image_comp *component = image->comps;
 					do {
-						CopyData(component, uncompressedData, bytesToCopyPerSample, 1);
+						CopyData(component, uncompressedData, bytesToCopyPerSample, this.m_BytesPerSample);
 
 						// Planes follow one another, so the next component starts a whole plane
-						// later and is read with a stride of 1.
+						// later and is read with a stride of one sample.
 						uncompressedData += bytesToCopyPerSample;
 						++currentSample;
 						component += 1;
