@@ -100,9 +100,8 @@ namespace LorbeRio.Common.Lib.Configuration
 
 		public void RemoveAt(int i)
 		{
-			// Removes the i-th XML child, which matches the i-th item only while the node holds
-			// nothing but aptitle elements in load order.
-			Node.RemoveChild(Node.ChildNodes[i]);
+			// Removes the XML node belonging to the i-th item, then the item itself.
+			Node.RemoveChild(((APTitlesItem)m_Items[i]).Node);
 
 			m_Items.RemoveAt(i);
 		}
