@@ -111,11 +111,14 @@ namespace LorbeRio.Common.Lib.Configuration
 
 		public void Store(Stream stream)
 		{		
-			XmlTextWriter writer = null;
+			XmlWriter writer = null;
 
-			// Written as ASCII, so characters outside that range are not kept as they were.
-			writer = new XmlTextWriter(stream, System.Text.Encoding.ASCII);
-			writer.Formatting = System.Xml.Formatting.Indented;
+			// Written as ASCII, as the file declares; characters outside that range are written
+			// as character references, so they are kept as they were.
+			XmlWriterSettings settings = new XmlWriterSettings();
+			settings.Encoding = System.Text.Encoding.ASCII;
+			settings.Indent = true;
+			writer = XmlWriter.Create(stream, settings);
 
 			Doc.WriteContentTo(writer);
 			writer.Flush();
