@@ -66,12 +66,12 @@ namespace LorbeRio.Common.Lib.Configuration
 		}
 
 		/// <summary>
-		/// Uses the raw child index, which also counts "info" and unknown children, so it matches
-		/// m_Items only when there are none.
+		/// Uses the item index in m_Items and removes that item's own element, so "info" and
+		/// unknown children are not counted.
 		/// </summary>
 		public void RemoveAt(int i)
 		{
-			Node.RemoveChild(Node.ChildNodes[i]);
+			Node.RemoveChild(this[i].Node);
 			m_Items.RemoveAt(i);
 		}
 
