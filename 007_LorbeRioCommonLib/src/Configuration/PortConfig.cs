@@ -67,12 +67,11 @@ namespace LorbeRio.Common.Lib.Configuration
 		}
 
 		/// <summary>
-		/// Index into all child nodes; it matches m_Items only when no "info" or other elements
-		/// come before the ports.
+		/// Index into the port items; the matching "port" element is removed.
 		/// </summary>
 		public void RemoveAt(int i)
 		{
-			Node.RemoveChild(Node.ChildNodes[i]);
+			Node.RemoveChild(this[i].Node);
 			m_Items.RemoveAt(i);
 		}
 
