@@ -102,10 +102,9 @@ namespace LorbeRio.Common.Lib.Configuration
 
 			public void RemoveAt(int i)
 			{
-				// Node.ChildNodes[i] counts every child, including "info" and unknown ones, so it
-				// can point at a different element than m_Items[i] whenever such children come
-				// before the factories.
-				Node.RemoveChild(Node.ChildNodes[i]);
+				// The node is taken from the item itself, since Node.ChildNodes also holds "info"
+				// and unknown children.
+				Node.RemoveChild(this[i].Node);
 				m_Items.RemoveAt(i);
 			}
 
@@ -226,8 +225,7 @@ namespace LorbeRio.Common.Lib.Configuration
 			}
 			/// <summary>
 			/// Replaces the whole list; each row becomes a new factory whose transfer syntaxes
-			/// start empty. A DBNull cell makes the string cast in CopyFromDataRow throw partway
-			/// through, after RemoveAll has already emptied the list.
+			/// start empty.
 			/// </summary>
 			public void SetDSData(DSData data)
 			{
@@ -335,7 +333,7 @@ namespace LorbeRio.Common.Lib.Configuration
 			}
 			public void CopyFromDataRow(DataRow dr)
 			{
-				Assembly = (string)dr[0];
+				Assembly = Convert.ToString(dr[0]);
 			}
 			[Serializable]
 			public class TransferSyntaxesCollection : ConfigXml
@@ -398,12 +396,11 @@ namespace LorbeRio.Common.Lib.Configuration
 				}
 
 				/// <summary>
-				/// Picks from all child nodes, not only "transfersyntax" ones, so an earlier "info"
-				/// child shifts the index.
+				/// Removes the item's own node, so an earlier "info" child does not shift the index.
 				/// </summary>
 				public void RemoveAt(int i)
 				{
-					Node.RemoveChild(Node.ChildNodes[i]);
+					Node.RemoveChild(this[i].Node);
 					m_Items.RemoveAt(i);
 				}
 
@@ -505,7 +502,7 @@ namespace LorbeRio.Common.Lib.Configuration
 				}
 				/// <summary>
 				/// Every row is turned back into a new "transfersyntax" element; a null Precedence
-				/// cell throws when it is cast to int.
+				/// cell leaves the precedence unset, so it reads as the default 5.
 				/// </summary>
 				public void SetDSData(DSData data)
 				{
@@ -633,13 +630,15 @@ namespace LorbeRio.Common.Lib.Configuration
 					dr[2] = Precedence;
 				}
 				/// <summary>
-				/// The casts assume non-null cells of the column types that DSData.Init declares.
+				/// Cells hold the column types that DSData.Init declares; a DBNull cell gives an
+				/// empty string or leaves the precedence unset.
 				/// </summary>
 				public void CopyFromDataRow(DataRow dr)
 				{
-					Name = (string)dr[0];
-					UID = (string)dr[1];
-					Precedence = (int)dr[2];
+					Name = Convert.ToString(dr[0]);
+					UID = Convert.ToString(dr[1]);
+					if (dr[2] != DBNull.Value)
+						Precedence = (int)dr[2];
 				}
 			}
 		} // Eof: public class FactoriesItem
