@@ -114,7 +114,7 @@ namespace LorbeRio.Common.Lib.DIMSE
         /// <summary>Parse a DIMSE command from the given input message.</summary>
         /// <param name="dCmd">Input sequence.</param>
         public void Read(Sequence dCmd)
-        { Read(dCmd, true); }
+        { Read(dCmd, false); }
 
         /// <summary>Parse a DIMSE command from the given input message.</summary>
         /// <param name="dCmd">Input sequence.</param>
@@ -154,7 +154,7 @@ namespace LorbeRio.Common.Lib.DIMSE
                 // 0x1212 and any unexpected one, is taken to mean a data set follows.
                 expectData = (dataSetType[0] == (ushort)0x0101) ? false : true;
             }
-            if( !checkDataSetting && m_ExpectData != expectData)
+            if( checkDataSetting && m_ExpectData != expectData)
             {
                 string whyFail = null;
                 if( m_ExpectData)
