@@ -174,9 +174,18 @@ namespace LorbeRio.Common.Lib.DIMSE
                     throw DicomException.FailInvalidAttributeValue(DicomTag.MessageIDBeingRespondedTo, "MessageIDBeingRespondedTo unknown");
 
                   AsyncResponseInfo asyncResponseInfo = m_AsyncResponses[msgID];
-                  // The entry is removed before the callback, so each ID is answered at most once.
+                  // The entry is removed before the callback once a final (non-pending) response
+                  // arrives, so each ID gets at most one final answer.
                   // The callback runs while the lock is held.
-                  m_AsyncResponses.Remove(msgID);
+                  bool pending = false;
+                  DataElementBase deStatus = dMsg.FindElement(DicomTag.Status);
+                  if (deStatus != null && deStatus.Count > 0)
+                  {
+                    ushort status = ((US)deStatus)[0];
+                    pending = (status == 0xFF00 || status == 0xFF01);
+                  }
+                  if (!pending)
+                    m_AsyncResponses.Remove(msgID);
 
                   // Invoke Response callback
                   asyncResponseInfo.CallBack(this, commandField, dMsg, asyncResponseInfo.UserData);
