@@ -112,7 +112,12 @@ namespace LorbeRio.Common.Lib.DataElement
 
 		public void SetDoubleValue(int index, double value)
 		{
-			this[index] = value.ToString(CultureInfo.InvariantCulture);
+			string s = value.ToString(CultureInfo.InvariantCulture);
+			for (int p = 15; s.Length > MaxDSStringLength && p > 0; p--)
+			{
+				s = value.ToString("G" + p, CultureInfo.InvariantCulture);
+			}
+			this[index] = s;
 		}
 	}
 }
