@@ -379,7 +379,7 @@ namespace LorbeRio.Common.Lib.DataElement
         public override void WriteData(IDicomStreamWriter dicomWriter)
         {
             int count = Count;
-            for (ushort nIndex = 0; nIndex < count; nIndex++)
+            for (int nIndex = 0; nIndex < count; nIndex++)
             {
                 dicomWriter.PutFloat(m_Items[nIndex]);
             }
@@ -413,7 +413,7 @@ namespace LorbeRio.Common.Lib.DataElement
 
             XmlElement writer = WriteXmlHeader(doc, parent);
 
-            for (ushort nIndex = 0; nIndex < count; nIndex++)
+            for (int nIndex = 0; nIndex < count; nIndex++)
             {
                 XmlElement sub = doc.CreateElement("item");
                 XmlAttribute ni = doc.CreateAttribute("value");
