@@ -73,9 +73,9 @@ namespace LorbeRio.Common.Lib.DataElement
 			// Should not be any leading or imbeeded spaces 
 			foreach (char c in sval)
 			{
-				// Any character other than a digit, including a sign, makes the result 0 and logs
-				// a warning instead of throwing.
-				if (c < '0' || c > '9')
+				// Any character other than a digit, apart from a single leading sign, makes the result 0
+				// and logs a warning instead of throwing.
+				if ((c < '0' || c > '9') && !((c == '+' || c == '-') && sval.Length > 1 && sval.LastIndexOf(c) == 0))
 				{
 					if (LogInfo.Subsystem.CheckLevel(Logger.LogLevel.Warn))
 					{
@@ -85,7 +85,7 @@ namespace LorbeRio.Common.Lib.DataElement
 				}
 			}
 
-			// Only digits reach this point, but more than ten digits can still overflow
+			// Only digits and an optional leading sign reach this point, but more than ten digits can still overflow
 			// Convert.ToInt32.
 			ival = Convert.ToInt32(sval, CultureInfo.InvariantCulture);
 			return ival;
