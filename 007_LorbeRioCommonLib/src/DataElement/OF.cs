@@ -353,9 +353,8 @@ namespace LorbeRio.Common.Lib.DataElement
         public override void WriteData(IDicomStreamWriter dicomWriter)
         {
             int nLen = this.Count;
-            // The loop index is a ushort, so with 65536 or more values it wraps around and the
-            // loop does not end.
-            for (ushort i = 0; i < nLen; i++)
+            // The loop index is an int, so it covers every value.
+            for (int i = 0; i < nLen; i++)
             {
                 // Write the data
                 dicomWriter.PutFloat((float)itemValues[i]);
@@ -404,9 +403,8 @@ namespace LorbeRio.Common.Lib.DataElement
             // First write the header.
             XmlElement e = WriteXmlHeader(doc, parent);
 
-            // Here too the index is a ushort, so it wraps around when there are 65536 or more
-            // values.
-            for (ushort j = 0; j < nLen; j++)
+            // Here too the index is an int, so it covers every value.
+            for (int j = 0; j < nLen; j++)
             {
                 XmlElement eValue = doc.CreateElement("item");
                 XmlAttribute vAttr = doc.CreateAttribute("value");
