@@ -254,7 +254,7 @@ namespace LorbeRio.Common.Lib.DataElement
 		{
 			dicomWriter.Checkpoint();
 			int numItems = this.Count;
-			for (UInt16 i = 0; i < numItems; i++) 
+			for (int i = 0; i < numItems; i++) 
 			{
 				dicomWriter.PutInt32(this.m_Items[i]);
 			}
