@@ -618,6 +618,7 @@ namespace LorbeRio.Common.Lib.DataElement
         public void ReadUntilTag(IDicomStreamReader dicomReader, DicomTag endTag)
         {
             m_Items.Clear();
+            m_LastVRG = null;
 
             // Offset to the begining of the Item Tag (FFFE, E000) (uint)
             m_Offset = dicomReader.Checkpoint() - 8;
@@ -685,6 +686,7 @@ namespace LorbeRio.Common.Lib.DataElement
         public void ReadLength(IDicomStreamReader dicomReader, uint length)
         {
             m_Items.Clear();
+            m_LastVRG = null;
 
             // Offset to the begining of the Item Tag (FFFE, E000) (uint)
             m_Offset = dicomReader.Checkpoint() - 8;
@@ -726,6 +728,7 @@ namespace LorbeRio.Common.Lib.DataElement
         public void ReadDataXml(XmlNode e)
         {
             m_Items.Clear();
+            m_LastVRG = null;
 
             AppendDataXml(e);
         }
