@@ -174,9 +174,9 @@ namespace LorbeRio.Common.Lib.DataElement
 
 			long checkpoint = dicomReader.Checkpoint();
 
-			ushort count = (ushort)(m_ValueLength/2);
+			int count = (int)(m_ValueLength/2);
 			this.Count = count;			// Create Data Items
-			for (ushort i = 0; i < count; i++)
+			for (int i = 0; i < count; i++)
 			{
 				m_Items[i] = dicomReader.GetUInt16();
                 if ( LogInfo.Subsystem.CheckLevel( LogLevel.Dump ) )
@@ -196,7 +196,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			dicomWriter.Checkpoint();
 
 			int count = this.Count;
-			for (ushort i = 0; i < count; i++)
+			for (int i = 0; i < count; i++)
 				dicomWriter.PutUInt16(m_Items[i]);
 		}
 
