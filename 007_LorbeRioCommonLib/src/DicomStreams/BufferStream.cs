@@ -171,7 +171,7 @@ namespace LorbeRio.Common.Lib.DicomStreams
 					return this.SeekCurrent(offset);
 
 				case SeekOrigin.End:
-					return this.SeekEnd(offset);
+					return this.SeekEnd(-offset);
 
 				default:
 					throw new ApplicationException("Invalid origin value");
@@ -183,8 +183,8 @@ namespace LorbeRio.Common.Lib.DicomStreams
 		#region Stream Write methods
 
 		/// <summary>
-		/// Small writes go into the current block while it has room; otherwise the caller's array
-		/// is added as a new block itself, without copying.
+		/// Small writes go into the current block while it has room; otherwise the bytes are
+		/// copied into a new block.
 		/// </summary>
 		public override void Write(byte[] buffer, int offset, int count)
 		{
@@ -197,7 +197,10 @@ namespace LorbeRio.Common.Lib.DicomStreams
 				return;
 			}
 
-			this.Append(buffer, (UInt32)offset, (UInt32)count);
+			this.Append((UInt32)count);
+			Buffer.BlockCopy(buffer, offset, this.m_Buffer.Data, (int)this.m_Buffer.EndIndex, count);
+			this.m_Buffer.EndIndex += (UInt32)count;
+			this.m_Counter += count;
 		}
 
 		/// <summary>
