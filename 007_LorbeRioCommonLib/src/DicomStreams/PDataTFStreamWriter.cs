@@ -139,9 +139,11 @@ namespace LorbeRio.Common.Lib.DicomStreams
             int c = m_Buffer.Length - m_BufferIndex;
             if (c > len)
                 c = (int)len;
-            s.Read(m_Buffer, m_BufferIndex, c);
-            m_BufferIndex += c;
-            len = len - c;
+            int n = s.Read(m_Buffer, m_BufferIndex, c);
+            if (n <= 0)
+                throw new EndOfStreamException();
+            m_BufferIndex += n;
+            len = len - n;
         }
 
         public void PutStream(Stream data, long len)
