@@ -149,7 +149,7 @@ namespace LorbeRio.Common.Lib.DicomStreams {
 		/// </summary>
         /// <param name="prefix">prefix for the temporary stream</param>
         /// <param name="buffered">explicit flag to request that this stream be buffered</param>
-        public TempStream(string prefix,bool buffered) : this(prefix,4096,true){}
+        public TempStream(string prefix,bool buffered) : this(prefix,4096,buffered){}
 
         /// <summary>
         /// Explicit constructor to create a TempStream with prefix and buffer size as arguments
