@@ -68,7 +68,7 @@ namespace LorbeRio.Common.Lib.Exceptions
     {
         DicomException exc = new DicomException(errorComment);
 
-        exc.Response.Add(new US((DicomTag)0x0900, 0x0117), Sequence.DupFlag.Replace);
+        exc.Response.Add(new US((DicomTag)0x0900, 0x0120), Sequence.DupFlag.Replace);
         AT at = new AT((DicomTag)0x1005);
         at.Count = 1;
         AT.AttributeTag attTag = new AT.AttributeTag((uint)missingAttribute);
