@@ -114,9 +114,9 @@ namespace LorbeRio.Common.Lib.IOD.Module.VOILUTModule.VOILUTSequence
             m_LUTExplanation.Mandatory = Mandatories.Optional;
 
             // Create based on designated type
-            if (lutDataType != null && lutDataType.GetType() == typeof(OW))
+            if (lutDataType != null && lutDataType == typeof(US))
             {
-                // Only the type of lutDataType itself is compared with OW here.
+                // A designated US gives a US element; any other type gives OW.
                 m_LUTData = new US(0x283006);
             } 
             else
