@@ -74,9 +74,10 @@ namespace LorbeRio.Common.Lib.Misc {
         }
 
         public override long Seek(long offset, System.IO.SeekOrigin origin) {
-            // The offset is shifted by the start offset; with start 100, Seek(10, Begin) lands at
+            // A Begin offset is shifted by the start offset; with start 100, Seek(10, Begin) lands at
             // 110 in the shared stream.
-            return m_CommonReferenceData.DataStream.Seek(offset + m_StartOffset, origin);
+            long target = origin == System.IO.SeekOrigin.Begin ? offset + m_StartOffset : offset;
+            return m_CommonReferenceData.DataStream.Seek(target, origin) - m_StartOffset;
         }
 
         public override void SetLength(long length) {
@@ -221,10 +222,14 @@ namespace LorbeRio.Common.Lib.Misc {
                     l = (int)length;
                 }
 
-                input.Read(buffer, 0, l);
-                output.Write(buffer, 0, l);
+                int n = input.Read(buffer, 0, l);
+                if (n <= 0) {
+                    break;
+                }
 
-                length -= l;
+                output.Write(buffer, 0, n);
+
+                length -= n;
             }
         }
 
