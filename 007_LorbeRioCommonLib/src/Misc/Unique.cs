@@ -9,6 +9,7 @@ namespace LorbeRio.Common.Lib.Misc
 	public class Unique
 	{
 		private static UInt32 s_UniqueId;
+		private static readonly object s_UniqueLock = new object();
 
 		static Unique()
 		{
@@ -17,9 +18,12 @@ namespace LorbeRio.Common.Lib.Misc
 
 		public static UInt32 Unique32()
 		{
-			// Wraps to 0 after UInt32.MaxValue; calls from several threads can return the same
-			// value since the increment is not atomic.
-			return s_UniqueId++;
+			// Wraps to 0 after UInt32.MaxValue; the increment is done under a lock so
+			// concurrent calls get distinct values.
+			lock (s_UniqueLock)
+			{
+				return s_UniqueId++;
+			}
 		}
 		
 		public static UInt16 Unique16()
