@@ -32,7 +32,7 @@ namespace LorbeRio.Common.Lib.PDU
         /// setters, so a value that is too long throws there. A null value fails on the Length
         /// call.
         /// </summary>
-        int MaxImplementationClassLength = 16;
+        int MaxImplementationClassLength = 64;
         int MaxImplementationVersionLength = 16;
         /// <summary>
         /// This is shared by all instances, so setting it affects every association, including
