@@ -388,7 +388,7 @@ namespace LorbeRio.Common.Lib.PDU
                 {
                     // Copies each block of every PDV back to back with no PDV headers, so
                     // fragments come out as one continuous run of values.
-                    outputBuffer.Write(block.Data, (int)block.StartIndex, (int)block.EndIndex);
+                    outputBuffer.Write(block.Data, (int)block.StartIndex, (int)(block.EndIndex - block.StartIndex));
                 }
             }
         }
