@@ -154,7 +154,9 @@ public class PresentationContextRq : SubItemBase  {
 	/// <param name="inputBuffer">given stream where the DataField store</param>
 	/// <returns>'True' if the DataField was successfully read</returns>
 	public override bool ReadData(IDicomStreamReader inputBuffer) {
-		base.ReadData(inputBuffer);
+		if ( !base.ReadData(inputBuffer) ) {
+			return false;
+		}
 
 		// The checkpoint is taken after the header, so Length is compared only against the data
 		// field.
