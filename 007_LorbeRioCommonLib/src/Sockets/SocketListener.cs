@@ -53,6 +53,8 @@ namespace LorbeRio.Common.Lib.Sockets
             lock (this)
             {
                 Configuration = socketConfig;
+                if (m_Connections == null)
+                    m_Connections = new List<SocketConnection>();
                 m_ImplementationClass = implementationClass;
                 m_ImplementationVersion = implementationVersion;
 
@@ -153,10 +155,22 @@ namespace LorbeRio.Common.Lib.Sockets
 
         private void StartAccept()
 		{
-			if (m_ListenSocket != null)		// If Null, then we were closed
+			Socket listenSocket;
+			lock (this)
+			{
+				listenSocket = m_ListenSocket;
+			}
+			if (listenSocket != null)		// If Null, then we were closed
 			{
 				AsyncCallback acceptCb = new AsyncCallback(SocketListener.AcceptCallback);
-				m_ListenSocket.BeginAccept(acceptCb, this);
+				try
+				{
+					listenSocket.BeginAccept(acceptCb, this);
+				}
+				catch (ObjectDisposedException)
+				{
+					// Closed after the field was read
+				}
 			}
 		}
 		#endregion Private Methods
