@@ -299,7 +299,7 @@ namespace LorbeRio.Common.Media
                 if (dirRec is CImageDirectoryRecord)
                 {
                     CImageDirectoryRecord rec = (CImageDirectoryRecord)dirRec;
-                    if (rec.InstanceNumber.CompareTo(imageInstanceUid))
+                    if (rec.DirectoryRecordSequenceItem.ReferencedSOPInstanceUIDInFile.CompareTo(imageInstanceUid))
                         return rec;
                 }
             }
@@ -717,7 +717,7 @@ namespace LorbeRio.Common.Media
 
         #region DicomDir : Write
         /// <summary>
-        /// Any exception while writing is swallowed. The half-written file is deleted, so a failed
+        /// Any exception while writing is passed on to the caller. The half-written file is deleted, so a failed
         /// write leaves no DICOMDIR behind.
         /// </summary>
         public void Write()
@@ -736,6 +736,7 @@ namespace LorbeRio.Common.Media
                     stream.Close();
                     File.Delete(DICOMDIRPath);
                 }
+                throw;
             }
             finally
             {
