@@ -399,7 +399,7 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
         private void ReadGroup0040(Group group) {
             foreach (DataElementBase de in group) {
                 switch (de.Tag.Element) {
-                    case 0x1011: {
+                    case 0x1101: {
                         // An element with this tag that is not an SQ is skipped without error. A
                         // valid one has its items appended to any already read.
                         if (de is SQ) {
@@ -407,13 +407,13 @@ namespace LorbeRio.Common.Media.DirectoryRecords.StudyDirectoryRecord.Physicians
                         }
                         break;
                     }
-                    case 0x1012: {
+                    case 0x1102: {
                         // Only ST is listed as an accepted type for this tag.
                         Type[] types = { typeof(ST) };
                         SetDataElement(ref m_PersonsAddress, de, types);
                         break;
                     }
-                    case 0x1013: {
+                    case 0x1103: {
                         // Only LO is listed as an accepted type for this tag.
                         Type[] types = { typeof(LO) };
                         SetDataElement(ref m_PersonsTelephoneNumbers, de, types);
