@@ -50,7 +50,7 @@ namespace LorbeRio.Common.SCPVerification
 				// Verification UID is bound, as SCP.
 				foreach (XmlNode node in sopClassesNode)
 				{
-                    if (node.Attributes["name"] != null)
+                    if (node.Attributes != null && node.Attributes["name"] != null)
                     {
                         switch (node.Attributes["name"].Value)
                         {
