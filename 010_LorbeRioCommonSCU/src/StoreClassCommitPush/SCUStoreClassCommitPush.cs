@@ -27,6 +27,8 @@ public class SCUStoreClassCommitPush : SCUNAction
 
     const string UID_StorageCommit = "1.2.840.10008.1.20.1";
 
+    const string UID_StorageCommitInstance = "1.2.840.10008.1.20.1.1";
+
     const ushort ActionCode_StoreCommit = 1;
 
     /// <summary>
@@ -83,16 +85,11 @@ public class SCUStoreClassCommitPush : SCUNAction
         {
             case EventCode_StoreCommitSuccessfull:
             case EventCode_StoreCommitErrors:
-                // The report must carry the same message ID as the N-ACTION sent from this object.
-                if (nEventReportRq.GetFirst_MessageID() != MessageId)
-                {
-                    throw new ApplicationException($"SCUStoreClassCommitPush.ReceiveNReport. Invalid MessageId returned - {nEventReportRq.GetFirst_MessageID()}");
-                }
                 if (nEventReportRq.GetFirst_AffectedSOPClassUID() != UID_StorageCommit)
                 {
                     throw new ApplicationException($"SCUStoreClassCommitPush.ReceiveNReport. Invalid AffectedSOPClassUID returned - {nEventReportRq.GetFirst_AffectedSOPClassUID()}");
                 }
-                if (nEventReportRq.GetFirst_AffectedSOPInstanceUID() != UID_StorageCommit)
+                if (nEventReportRq.GetFirst_AffectedSOPInstanceUID() != UID_StorageCommitInstance)
                 {
                     throw new ApplicationException($"SCUStoreClassCommitPush.ReceiveNReport. Invalid AffectedSOPInstanceUID returned - {nEventReportRq.GetFirst_AffectedSOPInstanceUID()}");
                 }
@@ -100,7 +97,7 @@ public class SCUStoreClassCommitPush : SCUNAction
                 // request.
                 NEventReportRsp nEventReportRsp = new NEventReportRsp();
                 nEventReportRsp.Set_AffectedSOPClassUID(UID_StorageCommit);
-                nEventReportRsp.Set_AffectedSOPInstanceUID(UID_StorageCommit);
+                nEventReportRsp.Set_AffectedSOPInstanceUID(UID_StorageCommitInstance);
                 nEventReportRsp.Set_MessageIDBeingRespondedTo(nEventReportRq.GetFirst_MessageID());
                 nEventReportRsp.Set_Status(0);
                 Sequence sequence = new Sequence();
@@ -127,8 +124,8 @@ public class SCUStoreClassCommitPush : SCUNAction
             Result result = Result.NActionFailed;
             try
             {
-                // The SOP class UID is also passed as the instance UID of the request.
-                ushort actionCode = SendNAction(ActionCode_StoreCommit, UID_StorageCommit, m_StorageCommitment);
+                // The well-known instance UID is passed as the instance UID of the request.
+                ushort actionCode = SendNAction(ActionCode_StoreCommit, UID_StorageCommitInstance, m_StorageCommitment);
                 if (actionCode != 0)
                 {
                     throw new ApplicationException($"SCUStoreClassCommitPush.Commit. NAction returned error code {actionCode}");
