@@ -941,14 +941,16 @@ namespace LorbeRio.Config.Lib
 					m_SqlInstance = frm.tbInstance.Text;
 				}
 
+				while (cnn == null)
+				{
 				try
 				{
 					cnn = GetOleDbConnection(m_SqlInstance, "master");
 				}
 				catch (Exception e)
 				{
-					// If the user chooses OK here, the method goes on with a null connection and
-					// the next command fails. It does not try the login again.
+					// If the user chooses OK here, the login is tried again with the same
+					// settings.
 					cnn = null;
 
 					String msg = null;
@@ -964,6 +966,7 @@ namespace LorbeRio.Config.Lib
 					{
 						return false;
 					}
+				}
 				}
 					
 				string		sql;
@@ -1205,7 +1208,7 @@ namespace LorbeRio.Config.Lib
 			{
 				string type = item.Name.ToUpper().TrimEnd();
 
-				XmlAttribute typeAtt = item.Attributes["type"];
+				XmlAttribute typeAtt = item.Attributes == null ? null : item.Attributes["type"];
 				if (typeAtt != null)
 				{
 					type = typeAtt.Value.ToUpper().Trim();
