@@ -142,7 +142,7 @@ namespace LorbeRio.Display.Annotations
         Invalidate(view);
         using (Graphics g = view.CreateGraphics())
         {          
-          using (Font font = new Font(m_TextFontFamily, m_TextFontSize))
+          using (Font font = new Font(m_TextFontFamily, m_TextFontSize, m_TextStyle))
           {
             // Height is one font line per text line, e.g. three lines of a 13-pixel font give 39.
             int height = font.Height * m_TextLines.Length;
@@ -205,7 +205,7 @@ namespace LorbeRio.Display.Annotations
         }
       }
 
-      using (Font font = new Font(m_TextFontFamily, m_TextFontSize))
+      using (Font font = new Font(m_TextFontFamily, m_TextFontSize, m_TextStyle))
       {
         using (Brush brush = new SolidBrush(m_ForeColor))
         {
