@@ -89,6 +89,11 @@ namespace LorbeRio.Display.Images.Frames
             long flooredOffset = offset - flooredOffsetValue;
             Int32 mapLength = (Int32)(length + flooredOffsetValue);
 
+            if (m_View != new IntPtr(-1))
+            {
+                UnmapViewOfFile(m_View);
+                m_View = new IntPtr(-1);
+            }
             // The 64-bit offset is passed as high and low 32-bit halves.
             this.m_View = MapViewOfFile(this.m_FileMapping, myenumFileMap.FILE_MAP_ALL_ACCESS,
                 (Int32)(flooredOffset >> 32), (Int32)(flooredOffset & 0xFFFFFFFF), (Int32)(mapLength));
