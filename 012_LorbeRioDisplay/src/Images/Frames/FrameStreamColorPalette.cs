@@ -41,13 +41,13 @@ namespace LorbeRio.Display.Images.Frames
                     {
                         byte* pOutput = m_FrameMap.Data + m_MapOffset;
                         m_ColorPalette.Convert(pInput, samplesToConvert, pOutput);
-                        m_MapOffset += inputByteCount;
+                        m_MapOffset += bytesNeeded;
                     }
                     else if (m_OutputSampleSizeInBytes == 2)
                     {						
                         ushort* pOutput = (ushort*)(m_FrameMap.Data + m_MapOffset);
                         m_ColorPalette.Convert(pInput, samplesToConvert, pOutput);
-                        m_MapOffset += inputByteCount * 2;
+                        m_MapOffset += bytesNeeded;
                     }
                     else
                     {
@@ -62,13 +62,13 @@ namespace LorbeRio.Display.Images.Frames
                     {
                         byte* pOutput = m_FrameMap.Data + m_MapOffset;
                         m_ColorPalette.Convert(pInput, samplesToConvert, pOutput);
-                        m_MapOffset += inputByteCount / 2;
+                        m_MapOffset += bytesNeeded;
                     }
                     else if (m_OutputSampleSizeInBytes == 2)
                     {						
                         ushort* pOutput = (ushort*)(m_FrameMap.Data + m_MapOffset);
                         m_ColorPalette.Convert(pInput, samplesToConvert, pOutput);
-                        m_MapOffset += inputByteCount;
+                        m_MapOffset += bytesNeeded;
                     }
                     else
                     {
