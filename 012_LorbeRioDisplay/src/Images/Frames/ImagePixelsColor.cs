@@ -90,9 +90,9 @@ namespace LorbeRio.Display.Images.Frames
 							for (int a = 0; a < values.Length; a++)
 								values[a] = 0;
 
-							// The loop bound is in bytes but one ushort is read per sample, so it
-							// relies on m_OutputFrameLengthInBytes for the sample count.
-							for (int multipliedByThree = m_OutputFrameLengthInBytes; multipliedByThree > 0;multipliedByThree -= 3)
+							// The loop bound is in bytes but one ushort is read per sample, so the
+							// byte length is halved to give the sample count.
+							for (int multipliedByThree = m_OutputFrameLengthInBytes / 2; multipliedByThree > 0;multipliedByThree -= 3)
 								for (int multipliedByThreePlusBoo = 0; multipliedByThreePlusBoo < 3; multipliedByThreePlusBoo++)
 								{
 									int index = *ptr++;
