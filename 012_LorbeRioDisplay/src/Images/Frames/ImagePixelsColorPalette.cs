@@ -33,7 +33,7 @@ namespace LorbeRio.Display.Images.Frames
 			m_InputFrameLengthInBytes = m_PixelsPerFrame * m_PalletteIndexSizeInBytes;
 			// Example: 100 pixels with 1-byte indices and 16-bit palette entries give 100 input
 			// bytes and 3*2*100 = 600 output bytes.
-			m_OutputFrameLengthInBytes = 3 * m_SampleSizeInBytes * m_InputFrameLengthInBytes;
+			m_OutputFrameLengthInBytes = 3 * m_SampleSizeInBytes * m_PixelsPerFrame;
 		}
 
 		protected override FrameStream CreateFrameStream(FrameMap fm)
