@@ -78,8 +78,8 @@ namespace LorbeRio.Display.Images.Frames
 					values[index] = 0;
 				}
 
-				short* pValues = (short*)frameMap.Data;
-				for (int loop = m_OutputFrameLengthInBytes / 2; loop > 0; loop--)
+				byte* pValues = frameMap.Data;
+				for (int loop = m_OutputFrameLengthInBytes; loop > 0; loop--)
 				{
 					int value = *pValues++;
 					// Values above 1 go into the last bin so the index stays within the
@@ -122,7 +122,7 @@ namespace LorbeRio.Display.Images.Frames
 					int dataOffset = y * m_ImageCols + rect.Left;
 					for (int x = rect.Left; x < rect.Right; x++)
 					{
-						rawValues[index++] = (pData[dataOffset++]) / 256;
+						rawValues[index++] = pData[dataOffset++];
 					}
 				}
 
@@ -143,7 +143,7 @@ namespace LorbeRio.Display.Images.Frames
 				byte* pData = frameData.Data;
 				int[] rawValues = new int[1];
 				int dataOffset = y * m_ImageCols + x;
-				rawValues[0] = pData[dataOffset] / 256;
+				rawValues[0] = pData[dataOffset];
 				return rawValues;
 			}
 		}
