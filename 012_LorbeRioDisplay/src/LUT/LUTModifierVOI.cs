@@ -201,6 +201,7 @@ namespace LorbeRio.Display.LUT
             lmVoi.m_BaseCenter = m_BaseCenter;
             lmVoi.m_BaseWidth = m_BaseWidth;
             lmVoi.m_Explanation = m_Explanation;
+            lmVoi.m_VoiType = m_VoiType;
 
             // Children are cleared first so the target never keeps components that this instance
             // lacks.
