@@ -100,8 +100,8 @@ namespace LorbeRio.Display.Overlays
 			_overlaySubType = _overlayPlane.GetFirst_OverlaySubtype( "" );
 			_overlayType	= _overlayPlane.GetFirst_OverlayType( "" );
 
-			// Convert.ToInt16 throws for text that is not an integer or is beyond the Int16 range.
-			_ROIArea			= Convert.ToInt16( _overlayPlane.GetFirst_ROIArea(				"0"));
+			// Convert.ToInt32 throws for text that is not an integer or is beyond the Int32 range.
+			_ROIArea			= Convert.ToInt32( _overlayPlane.GetFirst_ROIArea(				"0"));
 			_ROIMean			= Convert.ToSingle( _overlayPlane.GetFirst_ROIMean(				"0"));
 			_ROIStdDeviation	= Convert.ToSingle( _overlayPlane.GetFirst_ROIStandardDeviation(	"0"));
 			_overlayData		= _overlayPlane.OverlayData;
@@ -109,8 +109,8 @@ namespace LorbeRio.Display.Overlays
 			// Read the bytes...
 			_packedBytes = new byte [ _overlayPlane.OverlayData.DataStreamLength ];
 
-			// Three bytes per overlay pixel, e.g. 512 by 512 needs 786432 bytes, yet Unpack writes
-			// one byte per bit and stops at the buffer's end.
+			// Three bytes per overlay pixel, e.g. 512 by 512 gives 786432 bytes; Unpack writes one
+			// byte per bit into the first rows * cols of them, which Create24BppRgbBitMap reads.
 			_unpackedBytes = new byte [ _rows * _cols * 3 ];		// RGB
 			
 			IDicomStreamReader osr = _overlayPlane.OverlayData.DataReader();
