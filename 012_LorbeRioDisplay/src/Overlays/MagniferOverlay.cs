@@ -115,7 +115,15 @@ namespace LorbeRio.Display.Overlays
             int width = scaledRight - scaledLeft;
             int height = scaledBottom - scaledTop;
             m_View.CreateWindowsBitmap(ref croppedZoomImage, scaledDisplayImage, new Rectangle(scaledLeft, scaledTop, width, height));
-            g.DrawImageUnscaled(croppedZoomImage, new Point(screenX, screenY));
+            try
+            {
+                g.DrawImageUnscaled(croppedZoomImage, new Point(screenX, screenY));
+            }
+            finally
+            {
+                if (croppedZoomImage != null)
+                    croppedZoomImage.Dispose();
+            }
         }
 
         public override void DrawTo(DicomViewGDI view, Graphics g)
