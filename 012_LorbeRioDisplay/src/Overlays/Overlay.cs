@@ -102,6 +102,8 @@ namespace LorbeRio.Display.Overlays
 				return;
 			_alignment = value;
 			Invalidate();
+			Update();
+			Invalidate();
 		}
 		public virtual bool GetVisible()
 		{
