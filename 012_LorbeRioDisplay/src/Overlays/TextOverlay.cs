@@ -142,8 +142,10 @@ namespace LorbeRio.Display.Overlays {
                     // All lines share one horizontal offset, so the first line's left edge is the
                     // block's left edge and its top is the block's top. That lets the first
                     // rectangle plus the measured width and height describe the whole text area.
-                    m_DrawnArea = new ScreenRectangleF(m_TextLocations[0].Left, m_TextLocations[0].Top, maxLineWidth,
-                    totalHeight);
+                    if (m_TextLocations.Length > 0) {
+                        m_DrawnArea = new ScreenRectangleF(m_TextLocations[0].Left, m_TextLocations[0].Top, maxLineWidth,
+                        totalHeight);
+                    }
                     Invalidate();
                 }
             }
