@@ -27,15 +27,19 @@ namespace LorbeRio.Display.ThumbnailControl
         {
             // The index is read before the item is added, so it is the new item's position: with 3
             // items this returns 3.
-            int index = m_Items.Count;
-            lock (m_Items) m_Items.Add(item);
+            int index;
+            lock (this)
+            {
+                index = m_Items.Count;
+                m_Items.Add(item);
+            }
             OnChanged(this, new ChangeEventArgs(ChangeEventArgs.ChangeFlagEnum.ItemAdded));
             return index;
         }
 
         public void Insert(int position, ThumbnailItem item)
         {
-            lock (m_Items) m_Items.Insert(position, item);
+            lock (this) m_Items.Insert(position, item);
             OnChanged(this, new ChangeEventArgs(ChangeEventArgs.ChangeFlagEnum.ItemAdded));
         }
 
@@ -67,13 +71,13 @@ namespace LorbeRio.Display.ThumbnailControl
 
         public void RemoveAt(int position)
         {
-            lock (m_Items) m_Items.RemoveAt(position);
+            lock (this) m_Items.RemoveAt(position);
             OnChanged(this, new ChangeEventArgs(ChangeEventArgs.ChangeFlagEnum.ItemRemoved));
         }
 
         public void Remove(ThumbnailItem item)
         {
-            lock (m_Items) m_Items.Remove(item);
+            lock (this) m_Items.Remove(item);
             OnChanged(this, new ChangeEventArgs(ChangeEventArgs.ChangeFlagEnum.ItemRemoved));
         }
 
