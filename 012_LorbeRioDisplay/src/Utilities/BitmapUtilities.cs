@@ -274,6 +274,8 @@ namespace LorbeRio.Display.Utilities {
 				int minPixelValue = int.MaxValue;
 				int maxPixelValue = int.MinValue;
 				for( int page = 0; page < pageCount; page++ ) {
+					int priorMinPixelValue = minPixelValue;
+					int priorMaxPixelValue = maxPixelValue;
 					// The delegate may replace or reposition the bitmap. The format is read again
 					// after every call.
 					getNextBitmap( page, ref bitmap );
@@ -422,6 +424,8 @@ namespace LorbeRio.Display.Utilities {
 						throw new ApplicationException( "Unknown pixelformat" );
 					}
 
+					minPixelValue = Math.Min( minPixelValue, priorMinPixelValue );
+					maxPixelValue = Math.Max( maxPixelValue, priorMaxPixelValue );
 					firstTime = false;
 				}
 
@@ -515,10 +519,10 @@ namespace LorbeRio.Display.Utilities {
 			fixed( ushort* data = &( pixels[ 0 ] ) ) {
 				ushort* ptr = data;
 				if( signed ) {
-					int mask = ( int ) ( Math.Pow( bitsStored - 1, 2 ) - 1 );
+					int mask = ( int ) ( Math.Pow( 2, bitsStored - 1 ) - 1 );
 					for( int i = 0; i < length; i++ ) {
 						ushort pixel = *ptr;
-						*ptr++ = ( byte ) mask;
+						*ptr++ = ( ushort ) ( pixel & mask );
 					}
 					ptr = data;
 				}
