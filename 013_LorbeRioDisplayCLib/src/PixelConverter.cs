@@ -153,6 +153,7 @@ namespace LorbeRio.Display.CLib
             // Runs only after a successful conversion, because any exception above leaves the
             // method first.
             this.m_ImagePixels.Write(this.m_DicomMessage);
+            this.UpdateSequenceWithModifiedValues();
         }
 
         /// <summary>
