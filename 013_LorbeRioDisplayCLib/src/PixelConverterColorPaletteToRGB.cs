@@ -62,9 +62,9 @@ namespace LorbeRio.Display.CLib
 		  if ( descriptor is OData)
 		  {
 		    OData dd1 = ( OData)descriptor;
-		    // Requires more than six bytes, since the three 16-bit descriptor values alone take
+		    // Requires at least six bytes, since the three 16-bit descriptor values take
 		    // six.
-		    if ( dd1.DataStreamLength <= 6)
+		    if ( dd1.DataStreamLength < 6)
 		    {
 		      throw new DicomImageException( DicomImageExceptionType.ErrorProcessingImage,
               string.Format( "Invalid {0} Palette Color Lookup Table Data Length", tableName));
