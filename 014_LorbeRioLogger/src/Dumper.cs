@@ -55,7 +55,7 @@ namespace LorbeRio.Logger
         /// </summary>
         ~Dumper()
         {
-            Dispose();
+            Dispose(false);
         }
 
         #region IDisposable Members
@@ -68,10 +68,14 @@ namespace LorbeRio.Logger
             // this object is being cleaned up by the Garbage Collector so 
             // we no longer need the destructor looking at it.
             GC.SuppressFinalize(this);
+            Dispose(true);
+        }
 
-            // Clearing the writer makes a second Dispose, including one from the finalizer, do
-            // nothing. After Dispose the writing methods cannot be used.
-            if (m_CloseFile && m_OutputFile != null)
+        private void Dispose(bool disposing)
+        {
+            // Clearing the writer makes a second Dispose do nothing. The finalizer leaves the
+            // writer alone. After Dispose the writing methods cannot be used.
+            if (disposing && m_CloseFile && m_OutputFile != null)
             {
                 m_OutputFile.Flush();
                 m_OutputFile.Close();
