@@ -76,11 +76,14 @@ namespace LorbeRio.Logger
 		#region Private Operations
 		/// <summary>
 		/// The watcher is called before the trace write and is not guarded, so an exception from it
-		/// skips the trace output. CheckLevel is not consulted here, so every message is passed on
-		/// whatever the subsystem's level.
+		/// skips the trace output. CheckLevel is consulted first, so a message that the subsystem's
+		/// level does not allow is dropped.
 		/// </summary>
 		private static void Msg( LogLevel level, LogSubsystem subsystem, string msg )
 		{
+			if ( !subsystem.CheckLevel( level ) )
+				return;
+
 			if ( s_LogWatcher != null )
 			{
 				s_LogWatcher( level, subsystem, msg );
