@@ -142,31 +142,43 @@ namespace Reviewer.AttributeContentPages
 		}
 
 		/// <summary>
-		/// Runs on a thread-pool thread from BeginInvoke, then re-invokes itself on the UI thread.
-		/// The request is built from the form controls and scp.Query() runs there, while the pool
-		/// thread only waits.
+		/// Runs on a thread-pool thread from BeginInvoke. The device and request parameters are
+		/// read from the form controls on the UI thread, and scp.Query() then runs on the pool thread.
 		/// </summary>
 		private FindIntermediateResponses query()
 		{
 			try
 			{
+				DicomDeviceConfiguration ddc = null;
+				WorklistQueryParameters queryParameters = null;
+				MethodInvoker readInputs = delegate
+				{
+					if( this.worklistComboBox.SelectedIndex >= 0 )
+					{
+						ddc = (DicomDeviceConfiguration)this.worklistComboBox.SelectedItem;
+						queryParameters = this.GetWorklistQueryParameters();
+					}
+				};
 				if( this.InvokeRequired )
 				{
-					return (FindIntermediateResponses)this.Invoke( new queryDelegate( this.query ) );
+					this.Invoke( readInputs );
 				}
 				else
 				{
-					if( this.worklistComboBox.SelectedIndex < 0 )
+					readInputs();
+				}
+
+				{
+					if( ddc == null )
 					{
 						return null;
 					}
 
-					DicomDeviceConfiguration ddc = (DicomDeviceConfiguration)this.worklistComboBox.SelectedItem;
 					SCUFind scp = new SCUFind( ddc.Host, (ushort)ddc.Port, new TlsConfiguration(), ConfigurationManager.AppConfig.GeneralConfig.AeTitle
 											 , ddc.AeTitle, ModalityWorklistManagementSop );
 
 					// add the request
-					scp.Requests.Add( this.GetWorklistQueryParameters().GetQueryRequestSequence() );
+					scp.Requests.Add( queryParameters.GetQueryRequestSequence() );
 
 					// add the callback
 					scp.ResponseCallBack += new SCUFind.ResponseCallBackDelegate( this.responseCallbackHandler );
@@ -177,7 +189,7 @@ namespace Reviewer.AttributeContentPages
 					// Only one request is added, so at most the first response is read.
 					if( scp.Responses.Count < 1 )
 					{
-                            this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("ErrorNoResults");
+                            this.setEmptyMsg( LocalizationHelper.GetString("ErrorNoResults") );
 						return null;
 					}
 
@@ -186,7 +198,7 @@ namespace Reviewer.AttributeContentPages
 			}
 			catch( Exception e1 )
 			{
-                this.searchResultsDicomWorklistListView.EmptyMsg = LocalizationHelper.GetString("Error0", e1.Message);
+                this.setEmptyMsg( LocalizationHelper.GetString("Error0", e1.Message) );
 			}
 
 			return null;
@@ -196,6 +208,17 @@ namespace Reviewer.AttributeContentPages
 		{
 			this.querying = false;
 			this.updateDisplay();
+		}
+
+		private void setEmptyMsg( string msg )
+		{
+			if( this.InvokeRequired )
+			{
+				this.Invoke( (MethodInvoker)delegate { this.setEmptyMsg( msg ); } );
+				return;
+			}
+
+			this.searchResultsDicomWorklistListView.EmptyMsg = msg;
 		}
 
 		/// <summary>
@@ -208,6 +231,12 @@ namespace Reviewer.AttributeContentPages
 		{
 			try
 			{
+				if( this.InvokeRequired )
+				{
+					this.Invoke( new SCUFind.ResponseCallBackDelegate( this.responseCallbackHandler ), request, response, ir );
+					return;
+				}
+
 				if( ir != null )
 				{
 					switch( ir.Rsp.GetFirst_Status() )
@@ -619,7 +648,7 @@ namespace Reviewer.AttributeContentPages
             accessionTextBox.Text = "";
             fromDateTimePicker.Value = DateTime.Now;
             toDateTimePicker.Value = DateTime.Now;
-            dateRangeComboBox.SelectedIndex = dateRangeComboBox.Items.IndexOf("Today");
+            dateRangeComboBox.SelectedIndex = dateRangeComboBox.Items.IndexOf(LocalizationHelper.GetString("DateRangeToday"));
         }
     }
 }
