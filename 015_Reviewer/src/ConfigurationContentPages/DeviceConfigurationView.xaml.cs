@@ -57,6 +57,7 @@ namespace Reviewer.ConfigurationContentPages
         {
             // The switch goes by the ListViewItem x:Name in the XAML. Renaming an item there needs
             // a matching case here, or selecting it throws.
+            if ((sender as ListView).SelectedItem == null) return;
             switch(((sender as ListView).SelectedItem as ListViewItem).Name)
             {
                 case "Dicom":
