@@ -89,7 +89,7 @@ namespace Reviewer.ConfigurationContentPages
             ActiveAcuoDevice = null;
 
             AcuoDevices.Remove(AcuoDevices.First(device => device.Name == deadDevice));
-            DeviceConfigurationList.Remove(DeviceConfigurationList.First(device => device.Name == deadDevice));
+            DeviceConfigurationList.Remove(DeviceConfigurationList.OfType<WcfServiceConfiguration>().First(device => device.Name == deadDevice));
         }
 
         public PingReply PingAcuoDevice()
