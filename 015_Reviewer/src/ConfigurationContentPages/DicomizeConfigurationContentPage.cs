@@ -235,6 +235,7 @@ namespace Reviewer.ConfigurationContentPages
 			// Nodes are dropped from the end, so the most recently added descriptions go first.
 			while (studyDescriptionsTreeView.Nodes.Count > this.studyDescriptionsMaxNumericUpDown.Value )
 			{
+				this.config.DicomizeConfig.StudyDescriptions.RemoveAt( studyDescriptionsTreeView.Nodes.Count-1 );
 				studyDescriptionsTreeView.Nodes.RemoveAt( studyDescriptionsTreeView.Nodes.Count-1 );
 			}
 
@@ -245,6 +246,7 @@ namespace Reviewer.ConfigurationContentPages
 		{
 			while (seriesDescriptionsTreeView.Nodes.Count > this.seriesDescriptionsMaxNumericUpDown.Value )
 			{
+				this.config.DicomizeConfig.SeriesDescriptions.RemoveAt( seriesDescriptionsTreeView.Nodes.Count-1 );
 				seriesDescriptionsTreeView.Nodes.RemoveAt( seriesDescriptionsTreeView.Nodes.Count-1 );
 			}
 
