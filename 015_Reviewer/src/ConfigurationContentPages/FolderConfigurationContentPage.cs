@@ -99,6 +99,7 @@ namespace Reviewer.ConfigurationContentPages
          this.myBabyCdViewerDirTextBox.DataBindings.Clear();
          this.patientViewerDirTextBox.DataBindings.Clear();
          this.sonyLabelsPathTextBox.DataBindings.Clear();
+         this.sonyEditorTextBox.DataBindings.Clear();
 
          // Bindings added with no update mode push into the configuration on validation, not on
          // every keystroke.
