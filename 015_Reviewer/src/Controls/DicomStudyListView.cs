@@ -276,6 +276,7 @@ namespace Reviewer.Controls
 		void defaultToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			this.loadDefaultColumns();
+			refreshDisplay();
 			this.autoSizeToolStripMenuItem_Click(sender, e);
 		}
 
