@@ -195,10 +195,11 @@ namespace Reviewer.Controls
                                 SoundConfig.SoundFailure();
                         }
 
-                        ProgressItem.currentStatus = sender.GetStatus();
                         break;
                     }
             }
+
+            ProgressItem.currentStatus = status;
 
             // BeginInvoke needs a window handle, so updates are posted only once the control is
             // created; before that, the Load handler's updateDisplay picks up the current state.
