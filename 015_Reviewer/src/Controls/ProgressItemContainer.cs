@@ -196,8 +196,13 @@ namespace Reviewer.Controls
 
             public new void Remove(IQueueItem item)
             {
+                int index = IndexOf(item);
                 base.Remove(item);
                 container.RemoveItem(item);
+                if (index > -1 && index < container._selectedIndex)
+                {
+                    container._selectedIndex--;
+                }
             }
         }
     }
