@@ -223,6 +223,7 @@ namespace Reviewer.Controls
 			Columns.Add(this.numberColumn);
 			Columns.Add(this.uidColumn);
 			Columns.Add(this.sizeColumn);
+			refreshDisplay();
 
 			updateContextMenu();
 		}
@@ -495,6 +496,7 @@ namespace Reviewer.Controls
 			// 
 			// numberToolStripMenuItem
 			// 
+			this.numberToolStripMenuItem.CheckOnClick = true;
 			this.numberToolStripMenuItem.Name = "numberToolStripMenuItem";
 			resources.ApplyResources(this.numberToolStripMenuItem, "numberToolStripMenuItem");
 			// 
@@ -524,6 +526,7 @@ namespace Reviewer.Controls
 			// 
 			// uidToolStripMenuItem
 			// 
+			this.uidToolStripMenuItem.CheckOnClick = true;
 			this.uidToolStripMenuItem.Name = "uidToolStripMenuItem";
 			resources.ApplyResources(this.uidToolStripMenuItem, "uidToolStripMenuItem");
 			// 
