@@ -249,6 +249,7 @@ namespace Reviewer.Controls
 					start = start - graph.MeasureString(EmptyMsg, this.Font).ToSize().Width;
 					start = start / 2;
 					graph.DrawString(EmptyMsg, this.Font, SystemBrushes.ControlText, start, 30);
+					graph.Dispose();
 				}
 				else if (invalidateForEmptyMessage)
 				{
