@@ -58,6 +58,7 @@ namespace Reviewer.Controls
     public ReviewerPanel()
     {
       InitializeComponent();
+      this.ResizeRedraw = true;
     }
 
 
