@@ -288,6 +288,9 @@ namespace Reviewer.Controls
 			// add the third text column to the end
 			this.Columns.Add(modalityColumn);
 
+			// rebuild the rows for the restored columns
+			refreshDisplay();
+
 			// update the context menu
 			updateContextMenu();
 		}
@@ -403,8 +406,9 @@ namespace Reviewer.Controls
 			{
 				if (this.Columns.Contains(this.modalityColumn))
 				{
-					// Removing a column does not rebuild the rows.
+					// Removing a column also rebuilds the rows.
 					this.Columns.Remove(modalityColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -426,6 +430,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.seriesDescColumn))
 				{
 					this.Columns.Remove(this.seriesDescColumn);
+					refreshDisplay();
 				}
 			}
 
@@ -448,6 +453,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.imageColumn))
 				{	
 					this.Columns.Remove(this.imageColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -468,6 +474,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.seriesTimeColumn))
 				{
 					this.Columns.Remove(this.seriesTimeColumn);
+					refreshDisplay();
 				}
 			}
 
@@ -489,6 +496,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.seriesDateColumn))
 				{
 					this.Columns.Remove(this.seriesDateColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -509,6 +517,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.ppsStartTimeColumn))
 				{
 					this.Columns.Remove(this.ppsStartTimeColumn);
+					refreshDisplay();
 				}
 			}
 
@@ -530,6 +539,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.ppsStartDateColumn))
 				{
 					this.Columns.Remove(this.ppsStartDateColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -550,6 +560,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.ppsDescColumn))
 				{
 					this.Columns.Remove(this.ppsDescColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -570,6 +581,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.patientPositionColumn))
 				{
 					this.Columns.Remove(this.patientPositionColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -590,6 +602,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.operatorColumn))
 				{
 					this.Columns.Remove(this.operatorColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -610,6 +623,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.lateralityColumn))
 				{
 					this.Columns.Remove(this.lateralityColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -630,6 +644,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.bodyPartColumn))
 				{
 					this.Columns.Remove(this.bodyPartColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -650,6 +665,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.sizeColumn))
 				{
 					this.Columns.Remove(this.sizeColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -671,6 +687,7 @@ namespace Reviewer.Controls
 				if (this.Columns.Contains(this.seriesNumberColumn))
 				{
 					this.Columns.Remove(this.seriesNumberColumn);
+					refreshDisplay();
 				}
 			}
 		}
