@@ -87,9 +87,8 @@ namespace Reviewer.Controls {
 
                 }
 
-                // When the study has no Patient, no sub-item is added for this column, so every
-                // later sub-item in the row shifts one column to the left; the name, ID and sex
-                // columns add an empty string instead.
+                // When the study has no Patient, an empty sub-item is added for this column, as
+                // the name, ID and sex columns also do.
                 if (column == patientBirthdateColumn)
                 {
                     if (study.Patient != null)
@@ -106,6 +105,10 @@ namespace Reviewer.Controls {
                             // real date.
                             item.SubItems.Add(String.Empty).Tag = DateTime.MinValue;
                         }
+                    }
+                    else
+                    {
+                        item.SubItems.Add(String.Empty).Tag = DateTime.MinValue;
                     }
                 }
 
@@ -309,6 +312,7 @@ namespace Reviewer.Controls {
         private void defaultToolStripMenuItem_Click(object sender, EventArgs e) {
             //load up the default columns
             this.loadDefaultColumns();
+            this.refreshDisplay();
             //autosize them
             this.autoSizeToolStripMenuItem_Click(sender, e);
 
