@@ -140,8 +140,8 @@ namespace Reviewer.Controls.StudyView.Dicom
 
       while (frames.Count > 0)
       {
-        DicomImageFrame frame = frames[0];
-        frames.RemoveAt(0);
+        DicomImageFrame frame = frames[frames.Count - 1];
+        frames.RemoveAt(frames.Count - 1);
 
         // Memory is re-read only after a bitmap was actually freed. If every frame has been tried
         // and the load is still high, the method simply returns.
