@@ -1711,10 +1711,10 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView
             if (imagePixel.Columns == null || imagePixel.Columns.Count < 1)
                 return false;
 
-            // The row count is multiplied by the first spacing value and the column count by the
-            // second. For 512 rows at a spacing of 0.5 that gives 256.
-            rowLength = (imagePixel.Rows[0] * imagePlane.PixelSpacing.GetDoubleValue(0));
-            colLength = (imagePixel.Columns[0] * imagePlane.PixelSpacing.GetDoubleValue(1));
+            // The column count is multiplied by the second spacing value and the row count by the
+            // first. For 512 columns at a spacing of 0.5 that gives 256.
+            rowLength = (imagePixel.Columns[0] * imagePlane.PixelSpacing.GetDoubleValue(1));
+            colLength = (imagePixel.Rows[0] * imagePlane.PixelSpacing.GetDoubleValue(0));
 
             return true;
         }
