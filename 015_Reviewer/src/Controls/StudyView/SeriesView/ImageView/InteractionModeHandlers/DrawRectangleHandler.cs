@@ -69,6 +69,7 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
             {
                 base.MouseDown(args);
                 _point1 = new ScreenPointF(args.Location);
+                _rectangleCreated = false;
             }
             catch (Exception exception)
             {
