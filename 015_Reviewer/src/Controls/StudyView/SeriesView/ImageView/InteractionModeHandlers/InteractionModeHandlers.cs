@@ -393,6 +393,8 @@ namespace Reviewer.Controls.StudyView.SeriesView.ImageView.InteractionModeHandle
 
                 // apply new settings
                 double newWidth = width + m_MoveDelta.Width * Math.Max((int)(0.002 * width), 2);
+                // a window width below 1 is not a valid window level
+                newWidth = Math.Max(newWidth, 1);
                 // The vertical drag moves the center by the same rule. A center of 40 truncates to
                 // 0, so each pixel still moves it by 2.
                 double newCenter = center + m_MoveDelta.Height * Math.Max((int)(0.002 * center), 2);
