@@ -355,13 +355,15 @@ namespace Reviewer.Controls.StudyView.SeriesView
 		private int GetAbsolutePos(int instanceNumber)
 		{
 			int position = 0;
+			int frames = 0;
 			for (int i = 0; i < DicomImages.Count; i++)
 			{
 				if( DicomImages[i].InstanceNumber == instanceNumber)
 				{
-					position = i;
+					position = frames;
 					break;
 				}
+				frames += DicomImages[i].Frames.Count;
 			}
 			return position;
 		}
@@ -439,7 +441,7 @@ namespace Reviewer.Controls.StudyView.SeriesView
 					} else {
 						imageViewer = _childViewers[imgNo];
 						//fix the current position (this gets hosed upon changing tiles
-						if( imageViewer.Image != null )
+						if( imgNo == 0 && imageViewer.Image != null )
 							_imageFrameAbsolutePosition = GetAbsolutePos(imageViewer.Image.InstanceNumber);
 					}
 					imageViewerPanel.Controls.Add(imageViewer, col, row);
@@ -917,6 +919,8 @@ namespace Reviewer.Controls.StudyView.SeriesView
 		public void StepLastImageFrame()
 		{
 			int absMax = this.MaxFrameAbsolutePosition;
+			if( absMax < 0 )
+				absMax = 0;
 			SetImageFrameAbsolutePosition(SetFlags.UpdateImmediately, absMax);
 			OnLutPresetsChanged();
 		}
