@@ -1057,6 +1057,7 @@ namespace Reviewer.Controls.StudyView
             this.seriesPanelContextMenuLeftMouseCobbsAngleAnnotationReviewerToolStripMenuItem.Name = "seriesPanelContextMenuLeftMouseCobbsAngleAnnotationReviewerToolStripMenuItem";
             this.seriesPanelContextMenuLeftMouseCobbsAngleAnnotationReviewerToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
             this.seriesPanelContextMenuLeftMouseCobbsAngleAnnotationReviewerToolStripMenuItem.Text = "Cobbs Angle";
+            this.seriesPanelContextMenuLeftMouseCobbsAngleAnnotationReviewerToolStripMenuItem.Click += new System.EventHandler(this.cobbsAngleToolStripMenuItem_Click);
             // 
             // seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem
             // 
@@ -1064,6 +1065,7 @@ namespace Reviewer.Controls.StudyView
             this.seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem.Name = "seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem";
             this.seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem.Size = new System.Drawing.Size(189, 22);
             this.seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem.Text = "Region of Interest";
+            this.seriesPanelContextMenuLeftMouseRegionOfInterestAnnotationReviewerToolStripMenuItem.Click += new System.EventHandler(this.regionOfInterestToolStripMenuItem_Click);
             // 
             // seriesPanelContextMenuReviewerToolStripSeperator1
             // 
@@ -1291,9 +1293,9 @@ namespace Reviewer.Controls.StudyView
                             ImageViewer currentImageViewer = ActiveImageViewer;
                             foreach (DicomImage dicomImage in ActiveSeriesViewer.DicomImages)
                             {
-                                // If no image viewer is active, currentImageViewer is null and
-                                // this dereference throws.
-                                if (dicomImage != currentImageViewer.Image)
+                                // If no image viewer is active, every image is drawn in the
+                                // normal colour.
+                                if (currentImageViewer == null || dicomImage != currentImageViewer.Image)
                                     childSeries.DrawReferenceLineBasedOnImage(dicomImage, _referenceLineColor, _referenceLineWidth);
                                 else
                                 {
