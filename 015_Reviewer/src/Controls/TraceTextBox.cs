@@ -268,6 +268,10 @@ namespace Reviewer.Controls
 		{
 			if (disposing)
 			{
+				if (listener != null)
+				{
+					Trace.Listeners.Remove(listener);
+				}
 				if (components != null)
 				{
 					components.Dispose();
