@@ -100,45 +100,44 @@ namespace Reviewer.ExportContentPages
 			if(GetName(origSeq) != GetName(changedSeq))
 			{
 				Sequence tempList = new Sequence();
-				// Assumes the element is present in the original whenever its string differs; if
-				// the original lacks it, null is added to the item.
+				// If the original lacks the element, an empty one is added to record that it was absent.
 				PN pn1 = (PN)origSeq.FindElement(DicomTag.PatientName);
-				tempList.Add(pn1);
+				tempList.Add(pn1 ?? new PN(DicomTag.PatientName));
 				sq2.AddItem(tempList);
 			}
 			if(GetID(origSeq) != GetID(changedSeq))
 			{
 				Sequence tempList = new Sequence();
 				LO li1 = (LO)origSeq.FindElement(DicomTag.PatientID);
-				tempList.Add(li1);
+				tempList.Add(li1 ?? new LO(DicomTag.PatientID, string.Empty));
 				sq2.AddItem(tempList);
 			}
 			if(GetSex(origSeq) != GetSex(changedSeq))
 			{
 				Sequence tempList = new Sequence();
 				CS cs1 = (CS)origSeq.FindElement(DicomTag.PatientSex);
-				tempList.Add(cs1);
+				tempList.Add(cs1 ?? new CS(DicomTag.PatientSex, string.Empty));
 				sq2.AddItem(tempList);
 			}
 			if(GetDOB(origSeq) != GetDOB(changedSeq))
 			{
 				Sequence tempList = new Sequence();
 				DA da1 = (DA)origSeq.FindElement(DicomTag.PatientBirthDate);
-				tempList.Add(da1);
+				tempList.Add(da1 ?? new DA(DicomTag.PatientBirthDate));
 				sq2.AddItem(tempList);
 			}
 			if(GetStudyDate(origSeq) != GetStudyDate(changedSeq))
 			{
 				Sequence tempList = new Sequence();
 				DA da2 = (DA)origSeq.FindElement(DicomTag.StudyDate);
-				tempList.Add(da2);
+				tempList.Add(da2 ?? new DA(DicomTag.StudyDate));
 				sq2.AddItem(tempList);
 			}
 			if(GetAccessionNumber(origSeq) != GetAccessionNumber(changedSeq))
 			{
 				Sequence tempList = new Sequence();
 				SH sh1 = (SH)origSeq.FindElement(DicomTag.AccessionNumber);
-				tempList.Add(sh1);
+				tempList.Add(sh1 ?? new SH(DicomTag.AccessionNumber, string.Empty));
 				sq2.AddItem(tempList);
 			}
 
