@@ -156,6 +156,13 @@ namespace Reviewer.Exporters
 					//wait till it's done
 					exportAutoResetEvent.WaitOne();
 
+					if (Status == QueueItemStatus.Failed)
+					{
+						client.Logout(context);
+						clean();
+						return;
+					}
+
 					// Cancellation may have arrived while the processor was running; it must be
 					// checked before any upload starts.
 					if (Status == QueueItemStatus.PendingCancel)
@@ -263,6 +270,7 @@ namespace Reviewer.Exporters
 			if (dicomFileProcessor.GetStatus() == ProcessorStatus.Failed)
 			{
 				Status = QueueItemStatus.Failed;
+				exportAutoResetEvent.Set();
 			}
 			else if ((dicomFileProcessor.GetStatus() == ProcessorStatus.Cancelled ||
 				dicomFileProcessor.GetStatus() == ProcessorStatus.PendingCancel) &&
