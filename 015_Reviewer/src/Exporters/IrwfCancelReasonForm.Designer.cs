@@ -29,7 +29,7 @@ namespace Reviewer.Exporters
             this.cancelReasonComboBox.Location = new System.Drawing.Point(13, 13);
             this.cancelReasonComboBox.Name = "cancelReasonComboBox";
             this.cancelReasonComboBox.Size = new System.Drawing.Size(344, 21);
-            this.cancelReasonComboBox.Sorted = true;
+            this.cancelReasonComboBox.Sorted = false;
             this.cancelReasonComboBox.TabIndex = 0;
             // 
             // confirmCancelButton
