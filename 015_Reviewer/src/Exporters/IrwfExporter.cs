@@ -424,6 +424,18 @@ namespace Reviewer.Exporters
 					
 					_storer.Store();
 
+					// A cancel that arrived during the send ends the job as Cancelled, whatever the
+					// responses say.
+					if (Status == QueueItemStatus.PendingCancel || Status == QueueItemStatus.Cancelled)
+					{
+						ExporterTracer.WriteFormatted(TraceLevel.Verbose, string.Format("Canceled during send. Sending discontinued to import procedure step.  Reason {0}.", _cancelReason.CodeMeaning));
+						_importProcedureStep.SendDiscontinued(true, _cancelReason); //Have to send a reason
+						Status = QueueItemStatus.Cancelled;
+						StatusDescription = LocalizationHelper.GetString("Cancelled");
+						OnStatusChanged(this);
+						return;
+					}
+
 					// No responses means the association never produced a reply. This is treated
 					// as a connection failure unless the job was already cancelled from the
 					// response callback.
@@ -438,9 +450,20 @@ namespace Reviewer.Exporters
 					}
 					else
 					{
-						// Only the first response's status decides overall success. Failures on
-						// later images are reflected only through handleResponse.
+						// The first response's status decides overall success, unless handleResponse
+						// marked a later image as failed.
 						status = this._storer.Responses[0].Rsp.GetFirst_Status();
+						if (Status == QueueItemStatus.Failed)
+						{
+							for (int i = 0; i < this._storer.Responses.Count; i++)
+							{
+								status = this._storer.Responses[i].Rsp.GetFirst_Status();
+								if (status == 0xA700 || status == 0xB000)
+								{
+									break;
+								}
+							}
+						}
 						if (status == 0x0000)
 						{
 							if (this._storer.Responses.Count == 1)
