@@ -64,6 +64,10 @@ namespace Reviewer.Exporters
                 {
                     this.Cancel();
                 }
+                if (jpegFileProcessor.GetStatus() == ProcessorStatus.Cancelled)
+                {
+                    this.Status = QueueItemStatus.Cancelled;
+                }
             }
             else if (jpegFileProcessor.GetStatus() == ProcessorStatus.Idle)
             {
