@@ -264,6 +264,11 @@ namespace Reviewer.Exporters
 
 				ExporterTracer.WriteFormatted(System.Diagnostics.TraceLevel.Verbose, ("Sending messages done"));
 
+				if (Status == QueueItemStatus.Failed || Status == QueueItemStatus.Cancelled)
+				{
+					return;
+				}
+
 				Status = QueueItemStatus.Complete;
 				// The count shown is the number of responses received, not TotalFiles.
 				if (storer.Responses.Count == 1)
