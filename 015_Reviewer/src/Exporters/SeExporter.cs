@@ -272,6 +272,12 @@ namespace Reviewer.Exporters
                 // prepared or submitted.
                 if (Status != QueueItemStatus.Running)
                 {
+                    if (Status == QueueItemStatus.PendingCancel)
+                    {
+                        Status = QueueItemStatus.Cancelled;
+                        StatusDescription = LocalizationHelper.GetString("Cancelled");
+                        OnStatusChanged(this);
+                    }
                     return;
                 }
                 //add any XDS documents if necessary
@@ -494,8 +500,12 @@ namespace Reviewer.Exporters
                 PercentComplete = 25 + (int)(jobStatus.PercentComplete * 0.75);
                 OnStatusChanged(this);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Status = QueueItemStatus.Failed;
+                isProcessing = false;
+                StatusDescription = LocalizationHelper.GetString("Error0", e.Message);
+                OnStatusChanged(this);
             }
         }
 
