@@ -136,13 +136,15 @@ namespace Reviewer.Exporters
         #region Sony Specific Stuff
 
         /// <summary>
-        /// Raised for every device status change, but acts only while this item is Running, so
-        /// events that arrive before the job starts or after it finishes are ignored.
+        /// Raised for every device status change, but acts only while this item is Running, or
+        /// cancelling after its job was submitted, so events that arrive before the job starts or
+        /// after it finishes are ignored.
         /// </summary>
         public void SonyUPB_StatusChangedEvent()
         {
 
-            if (this.Status == QueueItemStatus.Running)
+            if (this.Status == QueueItemStatus.Running
+                || (this.Status == QueueItemStatus.PendingCancel && jobFileStrings.Count > 0))
             {
                 
                 // The device reports a single current job, so this reads the shared device status
@@ -702,6 +704,10 @@ namespace Reviewer.Exporters
                         // Called only while Running, so the PendingCancel this sets stops repeated
                         // processor events from cancelling again.
                         this.Cancel();
+                    }
+                    if (dicomFileProcessor.GetStatus() == ProcessorStatus.Cancelled)
+                    {
+                        this.Status = QueueItemStatus.Cancelled;
                     }
                 }
                 else
