@@ -63,9 +63,10 @@ namespace Reviewer.Helpers
         /// </summary>
         public bool Verify()
         {
+            bool openedHere = !openFlag;
             try
             {
-                if (!openFlag)
+                if (openedHere)
                     Open();
                 successFlag = false;
 
@@ -80,8 +81,8 @@ namespace Reviewer.Helpers
             }
             finally
             {
-                if (!openFlag)
-                    base.Disconnect();
+                if (openedHere)
+                    Close();
             }
 
 
