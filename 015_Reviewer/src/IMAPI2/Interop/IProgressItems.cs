@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
     /// <summary>
     ///The IProgressItems interface defines the collection of media format-specific progress intervals that are used to define tasks for formatting operations. Use IProgressItems.EnumProgressItems to access the objects that contain the progress items. This interface is designed to be the default collection interface for implementations designed for use with the Microsoft Visual Basic for Applications (VBA) scripting environment.
     ///</summary>
+    [ComImport]
     [Guid("2C941FD7-975B-59BE-A960-9A2A262853A5")]
     [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))]
     public interface IProgressItems {
