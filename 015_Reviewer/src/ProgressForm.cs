@@ -38,6 +38,7 @@ namespace Reviewer
             foreach (IQueueItem item in QueueManager.Instance.Items)
             {
                 this.progressItemContainer.Items.Add(item);
+                item.StatusChanged += new QueueItemStatusChangedHandler(this.currentItem_StatusChanged);
             }
 
             updateDisplay();
