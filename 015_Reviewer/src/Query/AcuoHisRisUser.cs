@@ -212,20 +212,19 @@ namespace Reviewer.Query
                 if (requestedValues.FindElement(DicomTag.RequestedProcedureID) != null)
                     result.Add(new SH(DicomTag.RequestedProcedureID, procedure.RIS_REQUESTEDPROCEDUREID));
 
-                // The start date and time below are read with .Value and no HasValue check. A
-                // record with a null start date or time throws InvalidOperationException once that
-                // attribute is requested.
+                // A missing start date or time produces an empty element rather than leaving the
+                // attribute out.
                 if (requestedValues.FindElement(DicomTag.StudyDate) != null)
-                    result.Add(new DA(DicomTag.StudyDate, procedure.RIS_SCHEDPROCSTARTDATE.Value));
+                    result.Add(procedure.RIS_SCHEDPROCSTARTDATE.HasValue ? new DA(DicomTag.StudyDate, procedure.RIS_SCHEDPROCSTARTDATE.Value) : new DA(DicomTag.StudyDate));
 
                 if (requestedValues.FindElement(DicomTag.ScheduledStudyStartDate) != null)
-                    result.Add(new DA(DicomTag.ScheduledStudyStartDate, procedure.RIS_SCHEDPROCSTARTDATE.Value));
+                    result.Add(procedure.RIS_SCHEDPROCSTARTDATE.HasValue ? new DA(DicomTag.ScheduledStudyStartDate, procedure.RIS_SCHEDPROCSTARTDATE.Value) : new DA(DicomTag.ScheduledStudyStartDate));
 
                 if (requestedValues.FindElement(DicomTag.StudyTime) != null)
-                    result.Add(new TM(DicomTag.StudyTime, procedure.RIS_SCHEDPROCSTARTTIME.Value));
+                    result.Add(procedure.RIS_SCHEDPROCSTARTTIME.HasValue ? new TM(DicomTag.StudyTime, procedure.RIS_SCHEDPROCSTARTTIME.Value) : new TM(DicomTag.StudyTime));
 
                 if (requestedValues.FindElement(DicomTag.ScheduledStudyStartTime) != null)
-                    result.Add(new TM(DicomTag.ScheduledStudyStartTime, procedure.RIS_SCHEDPROCSTARTTIME.Value));
+                    result.Add(procedure.RIS_SCHEDPROCSTARTTIME.HasValue ? new TM(DicomTag.ScheduledStudyStartTime, procedure.RIS_SCHEDPROCSTARTTIME.Value) : new TM(DicomTag.ScheduledStudyStartTime));
 
                 if (requestedValues.FindElement(DicomTag.ScheduledStationAETitle) != null)
                     result.Add(new AE(DicomTag.ScheduledStationAETitle, procedure.RIS_SCHEDSTATIONAETITLE));
