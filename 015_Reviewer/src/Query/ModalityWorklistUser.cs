@@ -46,8 +46,8 @@ namespace Reviewer.Query {
             spsItem.Add(new SH(DicomTag.ScheduledProcedureStepLocation));
             spsItem.Add(new LO(DicomTag.PreMedication));
             spsSQ.AddItem(spsItem);
-            requestValues.Add(spsItem);
-            // These requested-procedure keys come after the step item. Callers that look up
+            requestValues.Add(spsSQ);
+            // These requested-procedure keys come after the step sequence. Callers that look up
             // elements by position depend on this order.
             requestValues.Add(new SH(DicomTag.RequestedProcedureID));
             requestValues.Add(new SH(DicomTag.RequestedProcedurePriority));
