@@ -82,16 +82,22 @@ namespace Reviewer.Queue
 
 		protected void Enqueue(IQueueItem item)
 		{
-			queue.Add(item);
-			item.Queue();
-			processQueue();
+			lock (queue)
+			{
+				queue.Add(item);
+				item.Queue();
+				processQueue();
+			}
 		}
 
 		protected void Dequeue(IQueueItem item)
 		{
-			if (queue.Contains(item) == true)
+			lock (queue)
 			{
-				queue.Remove(item);
+				if (queue.Contains(item) == true)
+				{
+					queue.Remove(item);
+				}
 			}
 		}
 
@@ -99,35 +105,38 @@ namespace Reviewer.Queue
 		// The basic loop that processes the queue.
 		private void processQueue()
 		{
-			if (queue.Count < 1) { return; }
-
-			// With maxActiveItems at 1, a second item waits here until the running item's callback
-			// lowers the count.
-			if (activeItems < maxActiveItems)
+			lock (queue)
 			{
-				QueueItemRunDelegate d;
+				if (queue.Count < 1) { return; }
 
-				IQueueItem item = queue[0];
-				AsyncCallback callback;
-
-				queue.Remove(item);
-
-				// remove the cancelled items from processing
-				if (item.GetStatus() == QueueItemStatus.Cancelled)
+				// With maxActiveItems at 1, a second item waits here until the running item's callback
+				// lowers the count.
+				if (activeItems < maxActiveItems)
 				{
-					processQueue();
-					return;
+					QueueItemRunDelegate d;
+
+					IQueueItem item = queue[0];
+					AsyncCallback callback;
+
+					queue.Remove(item);
+
+					// remove the cancelled items from processing
+					if (item.GetStatus() == QueueItemStatus.Cancelled)
+					{
+						processQueue();
+						return;
+					}
+
+					// prepare the callback signal.
+					callback = new AsyncCallback(queueItemCallback);
+
+					// get running
+					d = new QueueItemRunDelegate(item.Run);
+					activeItems++;
+					// Run executes on a thread pool thread. Passing the delegate as state lets the
+					// callback end it.
+					d.BeginInvoke(callback, d);
 				}
-
-				// prepare the callback signal.
-				callback = new AsyncCallback(queueItemCallback);
-
-				// get running
-				d = new QueueItemRunDelegate(item.Run);
-				// Run executes on a thread pool thread. Passing the delegate as state lets the
-				// callback end it.
-				d.BeginInvoke(callback, d);
-				activeItems++;
 			}
 		}
 
@@ -136,9 +145,12 @@ namespace Reviewer.Queue
 		{
 			// Clean up the delegate
 			(ar.AsyncState as QueueItemRunDelegate).EndInvoke(ar);
-			activeItems--;
-			// restart processing of the queue
-			processQueue();
+			lock (queue)
+			{
+				activeItems--;
+				// restart processing of the queue
+				processQueue();
+			}
 		}
 
 
