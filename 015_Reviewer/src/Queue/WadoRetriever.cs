@@ -409,9 +409,11 @@ namespace Reviewer.Queue {
             }
 
             // After the loop, images still left in the shared list are marked with this thread's
-            // last error, if it had one. The list is read without the lock while other workers may
-            // still be removing from it, so errors here are swallowed.
-            foreach (InstanceRetrieveInfo info2 in _instanceRetrieveInfo) {
+            // last error, if it had one. The list is copied under the lock, since other workers may
+            // still be removing from it, and errors here are swallowed.
+            List<InstanceRetrieveInfo> remainingInfo;
+            lock (this) remainingInfo = new List<InstanceRetrieveInfo>(_instanceRetrieveInfo);
+            foreach (InstanceRetrieveInfo info2 in remainingInfo) {
                 try {
                     if (errorReason != null) info2.ReviewerInstance.SetErrorReason(errorReason);
                 } catch {
