@@ -65,11 +65,13 @@ namespace Reviewer
                     bitmap.MakeTransparent(transparentColor);
                 }
 
+                // The bitmap reads from its source stream for its whole lifetime, so it stays open.
+                manifestStream = null;
                 return bitmap;
             }
             finally
             {
-                // Runs on every path, including the null return and any exception from decoding.
+                // Runs on every path; closes the stream on the null return and on any exception from decoding.
                 if (manifestStream != null)
                 {
                     manifestStream.Close();
