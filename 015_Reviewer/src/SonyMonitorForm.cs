@@ -29,6 +29,8 @@ namespace Reviewer
 			InitializeComponent();
 			jobStatusListBox.Items.Clear();
 
+			// The window handle must exist before polling so status events are marshalled.
+			IntPtr handle = this.Handle;
 			sonyUPB.StartPolling();
 
 			if( sonyUPB.IsServiceInstalled() )
@@ -104,10 +106,11 @@ namespace Reviewer
 		}
 
 		/// <summary>
-		/// Polling stops when the form closes; the event handler stays attached.
+		/// Polling stops when the form closes and the event handler is detached.
 		/// </summary>
 		private void SonyMonitorForm_FormClosing( object sender, FormClosingEventArgs e )
 		{
+			sonyUPB.SonyStatusChangedEvent -= sonyUPB_StatusChangedEvent;
 			sonyUPB.StopPolling();
 		}
 
