@@ -241,9 +241,9 @@ namespace Reviewer.StudyExplorerContentPages
                 {
                     UInt16 temp;
                     temp = ir.Rsp.GetFirst_Status();
-                    // Only success and plain pending (0xFF00) intermediates are kept, so a 0xFF01
-                    // pending match is not collected.
-                    if (temp == 0x0000 || temp == 0xff00)
+                    // Success and pending (0xFF00 and 0xFF01) intermediates are kept, so a 0xFF01
+                    // pending match is collected too.
+                    if (temp == 0x0000 || temp == 0xff00 || temp == 0xff01)
                         sequences.Add(ir.Message);
                 }
 
@@ -618,7 +618,10 @@ namespace Reviewer.StudyExplorerContentPages
 
         private void mainDicomSearchPanel_EnterKeyPressed(object sender, KeyPressEventArgs e)
         {
-            // Enter in the search panel takes the same path as the search button.
+            // Enter in the search panel takes the same path as the search button, and like the
+            // disabled button it does nothing while a query runs.
+            if (querying)
+                return;
             searchReviewerToolStripButton_Click(sender, e);
         }
 
