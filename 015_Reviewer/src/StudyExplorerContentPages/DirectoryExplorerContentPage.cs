@@ -147,15 +147,17 @@ namespace Reviewer.StudyExplorerContentPages
             StudyDeleter deleteOp = ar.AsyncState as StudyDeleter;
             if(deleteOp.GetStatus() == QueueItemStatus.Complete)
             {
-               foreach(ReviewerStudy study in deleteOp.Studies)
-               {
-                  mainDicomSearchResultPanel.RemoveStudy( study );                                                           
-               }
-
                // BeginInvoke needs a window handle. The page may have been closed while the delete
                // ran.
                if( this.Created )
                {
+                  this.BeginInvoke( new MethodInvoker( () =>
+                  {
+                     foreach(ReviewerStudy study in deleteOp.Studies)
+                     {
+                        mainDicomSearchResultPanel.RemoveStudy( study );
+                     }
+                  } ) );
                   MethodInvoker updateDelegate = new MethodInvoker( this.updateDisplay );
                   this.BeginInvoke( updateDelegate );
 
@@ -690,7 +692,10 @@ namespace Reviewer.StudyExplorerContentPages
                         }
                         else
                         {
-                           System.Windows.Forms.MessageBox.Show( this, LocalizationHelper.GetString( "UnviewableSeriesMsg" ), LocalizationHelper.GetString( "UnviewableSeriesCaption" ), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information );
+                           this.Invoke( new MethodInvoker( () =>
+                           {
+                              System.Windows.Forms.MessageBox.Show( this, LocalizationHelper.GetString( "UnviewableSeriesMsg" ), LocalizationHelper.GetString( "UnviewableSeriesCaption" ), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information );
+                           } ) );
                            selectedSeries.Clear();
                            return;
                         }
