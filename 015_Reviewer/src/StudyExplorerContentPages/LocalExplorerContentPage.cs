@@ -174,8 +174,12 @@ namespace Reviewer.StudyExplorerContentPages
 				if (deleter.GetStatus() == QueueItemStatus.Complete)
 				{
 					// Rows are removed from the panel only when the deleter reports Complete.
-					foreach (ReviewerStudy study in deleter.Studies)
-						mainDicomSearchResultPanel.RemoveStudy(study);
+					if (this.Created)
+						this.BeginInvoke(new MethodInvoker(delegate
+						{
+							foreach (ReviewerStudy study in deleter.Studies)
+								mainDicomSearchResultPanel.RemoveStudy(study);
+						}));
 
 					if (this.Created)
 					{
@@ -194,8 +198,12 @@ namespace Reviewer.StudyExplorerContentPages
 
 				if (deleter.GetStatus() == QueueItemStatus.Complete)
 				{
-					foreach (ReviewerSeries series in deleter.Series)
-						mainDicomSearchResultPanel.RemoveSeries(series);
+					if (this.Created)
+						this.BeginInvoke(new MethodInvoker(delegate
+						{
+							foreach (ReviewerSeries series in deleter.Series)
+								mainDicomSearchResultPanel.RemoveSeries(series);
+						}));
 				}
 
 				// Unlike the study path, the series display is refreshed even when the deleter did
