@@ -37,16 +37,16 @@ namespace Reviewer
         private List<ReviewerStudy> originalReviewerStudies;
 
         /// <summary>
-        /// Valid only while currentStudyIndex is at least 0. With an empty study list, any access
-        /// here throws.
+        /// Valid only while currentStudyIndex is at least 0. With an empty study list, a read
+        /// returns a detached study whose edits are discarded, and a write throws.
         /// </summary>
         private NewPatientStudy CurrentNewPatientStudy
         {
-            get => newPatientStudies[currentStudyIndex];
+            get => currentStudyIndex < 0 ? new NewPatientStudy(new ReviewerStudy()) : newPatientStudies[currentStudyIndex];
             set => newPatientStudies[currentStudyIndex] = value;
         }
 
-        private OriginalPatientStudy CurrentOrigReviewerStudy => origPatientStudies[currentStudyIndex];
+        private OriginalPatientStudy CurrentOrigReviewerStudy => currentStudyIndex < 0 ? new OriginalPatientStudy(new ReviewerStudy()) : origPatientStudies[currentStudyIndex];
 
         /// <summary>
         /// Deep copies of the input studies, built with CopyTo in the constructor.
@@ -650,10 +650,14 @@ namespace Reviewer
         private void patientNameCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // Unchecking restores the original value through the text box. Its TextChanged handler
-            // then writes that value back, to every study when apply-all is checked.
+            // writes that value back, and the loop below then puts each study's own original back.
             if (patientNameCheckBox.Checked == false)
             {
                 newPatientNameTextBox.Text = DicomUtility.PersonNameToRawString(CurrentOrigReviewerStudy.PatientName);
+                for (int i = 0; i < newPatientStudies.Count; ++i)
+                {
+                    newPatientStudies[i].PatientName = origPatientStudies[i].PatientName;
+                }
             }
             // An unchecked field stays read-only, so it keeps its original value.
             newPatientNameTextBox.ReadOnly = !patientNameCheckBox.Checked;
@@ -664,6 +668,10 @@ namespace Reviewer
             if (patientIDCheckBox.Checked == false)
             {
                 newPatientIDTextBox.Text = CurrentOrigReviewerStudy.PatientId;
+                for (int i = 0; i < newPatientStudies.Count; ++i)
+                {
+                    newPatientStudies[i].PatientId = origPatientStudies[i].PatientId;
+                }
             }
             newPatientIDTextBox.ReadOnly = !patientIDCheckBox.Checked;
         }
@@ -675,6 +683,10 @@ namespace Reviewer
                 // The combo's SelectedIndexChanged handler propagates the restored value in the
                 // same way as the text fields do.
                 newPatientSexComboBox.SelectedIndex = newPatientSexComboBox.Items.IndexOf(CurrentOrigReviewerStudy.PatientSex);
+                for (int i = 0; i < newPatientStudies.Count; ++i)
+                {
+                    newPatientStudies[i].PatientSex = origPatientStudies[i].PatientSex;
+                }
             }
             newPatientSexComboBox.Enabled = patientSexCheckBox.Checked;
         }
@@ -684,6 +696,10 @@ namespace Reviewer
             if (patientDOBCheckBox.Checked == false)
             {
                 newPatientDOBDatePicker.Text = CurrentOrigReviewerStudy.PatientDOB.ToString(LocalizationHelper.dtfi);
+                for (int i = 0; i < newPatientStudies.Count; ++i)
+                {
+                    newPatientStudies[i].PatientDOB = origPatientStudies[i].PatientDOB;
+                }
             }
             newPatientDOBDatePicker.Enabled = patientDOBCheckBox.Checked;
         }
@@ -800,6 +816,10 @@ namespace Reviewer
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                QueryContentPage.PacsClearButtonClicked -= ClearButton_Clicked;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
