@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using LorbeRio.Common.Lib.DataElement;
 using LorbeRio.Common.Lib.Misc;
 using LorbeRio.Common.Lib.IOD.Module;
@@ -90,8 +91,8 @@ namespace Reviewer.Common.Conversion
             {
                 CVOILUTModule module = new CVOILUTModule();
                 module.Read(image);
-                module.Set_WindowWidth(width.ToString());
-                module.Set_WindowCenter(level.ToString());
+                module.Set_WindowWidth(width.ToString(CultureInfo.InvariantCulture));
+                module.Set_WindowCenter(level.ToString(CultureInfo.InvariantCulture));
                 module.Write(image);
             }
 
@@ -177,8 +178,8 @@ namespace Reviewer.Common.Conversion
             {
                 CVOILUTModule module = new CVOILUTModule();
                 module.Read(image);
-                module.Set_WindowWidth(width.ToString());
-                module.Set_WindowCenter(level.ToString());
+                module.Set_WindowWidth(width.ToString(CultureInfo.InvariantCulture));
+                module.Set_WindowCenter(level.ToString(CultureInfo.InvariantCulture));
                 module.Write(image);
             }
 
