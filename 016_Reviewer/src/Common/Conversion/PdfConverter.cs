@@ -108,9 +108,12 @@ namespace Reviewer.Common.Conversion
                         // smaller pages are scaled to fit it.
                         _pdfConv.GetNextImage(ms, ImageFormat.Jpeg, width, height, 100);
 
-                        // The bitmap is created from a stream that is disposed on return, which
-                        // GDI+ may later need to read.
-                        return new Bitmap(ms);
+                        // The decoded image is copied so the returned bitmap does not depend on
+                        // the stream, which is disposed on return.
+                        using (Bitmap decoded = new Bitmap(ms))
+                        {
+                            return new Bitmap(decoded);
+                        }
                     }
                     else
                     {
