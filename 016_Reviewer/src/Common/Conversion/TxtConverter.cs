@@ -59,10 +59,10 @@ namespace Reviewer.Common.Conversion
             Font font = new Font("Arial", 12, FontStyle.Regular, GraphicsUnit.Pixel);
 
             Graphics drawing = Graphics.FromImage(measure);
-            // Measured sizes are truncated to whole pixels; an empty file measures as zero, which
-            // the bitmap constructor does not accept.
-            width = (int)drawing.MeasureString(textLine, font).Width;
-            height = (int)drawing.MeasureString(textLine, font).Height;
+            // Measured sizes are truncated to whole pixels; an empty file measures as zero, so each
+            // size is kept at one pixel or more for the bitmap constructor.
+            width = Math.Max(1, (int)drawing.MeasureString(textLine, font).Width);
+            height = Math.Max(1, (int)drawing.MeasureString(textLine, font).Height);
 
             // The canvas is sized to the measured text, so the output has no margin and its size
             // follows the longest line and the number of lines.
