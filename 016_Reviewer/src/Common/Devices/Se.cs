@@ -522,11 +522,21 @@ namespace Reviewer.Common.Devices
         {
             // Stops the timer before polling so a slow read of the status file cannot overlap the
             // next tick; the period is restored only after updateStatus returns.
-            this.timer.Change( Timeout.Infinite, Timeout.Infinite);
-            this.updateStatus();
-            // Restarts both due time and period, so the next poll comes a full interval after this
-            // one finished rather than on a fixed schedule.
-            this.timer.Change( this.timerCheckInterval, this.timerCheckInterval);
+            try
+            {
+                this.timer.Change( Timeout.Infinite, Timeout.Infinite);
+                this.updateStatus();
+                // Restarts both due time and period, so the next poll comes a full interval after this
+                // one finished rather than on a fixed schedule, unless listening has stopped.
+                if( this.isConnected)
+                {
+                    this.timer.Change( this.timerCheckInterval, this.timerCheckInterval);
+                }
+            }
+            catch( ObjectDisposedException)
+            {
+                // the timer was disposed while this callback ran; nothing left to poll
+            }
         }
 
         /// <summary>
