@@ -5,6 +5,8 @@ namespace Reviewer.Common.Diagnostics
 {
 	public class ApplicationTracer : Tracer
 	{
+		private static new TraceSwitch Switch;
+
 		static ApplicationTracer() 
 		{
 			// The switch name is used both as the config key and as the tag in each line.

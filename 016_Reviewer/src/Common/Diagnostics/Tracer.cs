@@ -5,8 +5,8 @@ namespace Reviewer.Common.Diagnostics
 	public abstract class Tracer
 	{
 		/// <summary>
-		/// One static field shared by every subclass; each tracer's static constructor overwrites
-		/// it.
+		/// Each tracer hides this field with a switch of its own, so that each keeps its own level
+		/// and name.
 		/// </summary>
 		public static TraceSwitch Switch;
 	}
