@@ -29,9 +29,8 @@ namespace Reviewer.Common.IHE
 
         public void Dispose()
         {
-            // Calls Dispose(false) and never Dispose(true), so an override sees only the false
-            // branch.
-            Dispose(false);
+            // Calls Dispose(true), so an override releases its managed resources.
+            Dispose(true);
         }
 
         protected virtual void Dispose( bool disposing )
