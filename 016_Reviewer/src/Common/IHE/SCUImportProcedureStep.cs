@@ -430,12 +430,15 @@ namespace Reviewer.Common.IHE
 				PerformedProcedureStepRelationship.ScheduledStepAttributesSequence.ReferencedStudySequence.Item refItem = null;
 				if (myItem.ReferencedStudySequence.Count == 0)
 				{
-					refItem = myItem.ReferencedStudySequence.Append();
 					CRequestedProcedureModule reqMod = new CRequestedProcedureModule();
 					reqMod.Read(worklistSeq);
-					RequestedProcedure.ReferencedStudySequence.Item rsItem = reqMod.GetFirst_ReferencedStudySequence();
-					rsItem.ReferencedSOPClassUID.CopyDataTo(refItem.ReferencedSOPClassUID);
-					rsItem.ReferencedSOPInstanceUID.CopyDataTo(refItem.ReferencedSOPInstanceUID);
+					RequestedProcedure.ReferencedStudySequence.Item rsItem = reqMod.GetFirst_ReferencedStudySequence(null);
+					if (rsItem != null)
+					{
+						refItem = myItem.ReferencedStudySequence.Append();
+						rsItem.ReferencedSOPClassUID.CopyDataTo(refItem.ReferencedSOPClassUID);
+						rsItem.ReferencedSOPInstanceUID.CopyDataTo(refItem.ReferencedSOPInstanceUID);
+					}
 				}
 			}
 			else
