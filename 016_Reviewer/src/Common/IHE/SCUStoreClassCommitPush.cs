@@ -57,6 +57,9 @@ namespace Reviewer.Common.IHE
 		/// <summary>   (Immutable) the storage commitment push model SOP class UID. </summary>
 		private const string StorageCommitmentPushModelUID = "1.2.840.10008.1.20.1";
 
+		/// <summary>   (Immutable) the well-known storage commitment push model SOP instance UID. </summary>
+		private const string StorageCommitmentPushModelInstanceUID = "1.2.840.10008.1.20.1.1";
+
 		/// <summary>   (Immutable) the action code store commit. </summary>
 		private const UInt16 ActionCode_StoreCommit = (1);
 
@@ -184,14 +187,17 @@ namespace Reviewer.Common.IHE
 						// Process
 						NEventReportRq rq = new NEventReportRq();
 						rq.Read(item);
+						CStorageCommitmentResult fileResult = new CStorageCommitmentResult();
+						fileResult.Read(item);
 
 						// Check message id 
-						if (rq.GetFirst_MessageID() == m_MessageId)
+						if (rq.GetFirst_MessageID() == m_MessageId && fileResult.GetFirst_TransactionUID(String.Empty) == m_TransactionUID)
 						{
 							lock (this)
 							{
 								// Save response
 								m_Response = item;
+								m_StorageCommitmentResult = fileResult;
 
 								try
 								{
@@ -267,7 +273,7 @@ namespace Reviewer.Common.IHE
 				try
 				{
 					rsp.Set_AffectedSOPClassUID(StorageCommitmentPushModelUID);
-					rsp.Set_AffectedSOPInstanceUID(StorageCommitmentPushModelUID);
+					rsp.Set_AffectedSOPInstanceUID(StorageCommitmentPushModelInstanceUID);
 					// Set before validation, so the error reply also carries the message id it
 					// answers.
 					rsp.Set_MessageIDBeingRespondedTo(rq.GetFirst_MessageID());
@@ -290,7 +296,7 @@ namespace Reviewer.Common.IHE
 						throw DicomException.FailInvalidAttributeValue(DicomTag.SOPClassUID, "Invalid SOPClassUID");
 					}
 
-					if (rq.GetFirst_AffectedSOPInstanceUID(String.Empty) != StorageCommitmentPushModelUID)
+					if (rq.GetFirst_AffectedSOPInstanceUID(String.Empty) != StorageCommitmentPushModelInstanceUID)
 					{
 						throw DicomException.FailInvalidAttributeValue(DicomTag.SOPInstanceUID, "Invalid SOPInstanceUID");
 					}
@@ -330,6 +336,7 @@ namespace Reviewer.Common.IHE
 			// Establish report receiver service
 			m_ReviewerServiceEventThread = new Thread(new ThreadStart(ReceiveNReportFromService));
 			m_ReviewerServiceEventThread.Name = "ReviewerServiceEventThread";
+			m_ReviewerServiceEventThreadQuitFlag = false;
 			// Started before the blocking receive so a report delivered through the local service
 			// can end the wait.
 			m_ReviewerServiceEventThread.Start();
@@ -339,6 +346,16 @@ namespace Reviewer.Common.IHE
 
 			// Wait on thread
 			m_ReviewerServiceEventThread.Join(new TimeSpan(0, 15, 0));
+
+			lock (this)
+			{
+				if (m_Response == null)
+				{
+					m_ReviewerServiceEventThreadQuitFlag = true;
+					m_StorageEvent.Set();
+					throw new ApplicationException("No storage commitment report received");
+				}
+			}
 		}
 
 
