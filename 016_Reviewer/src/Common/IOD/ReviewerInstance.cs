@@ -175,7 +175,7 @@ namespace Reviewer.Common.IOD
             DataPathChanged += handler;
 
             // Invoke if needed
-            if (DataPath != String.Empty || ErrorReason != string.Empty)
+            if (!String.IsNullOrEmpty(DataPath) || !string.IsNullOrEmpty(ErrorReason))
             {
                 // Fires at once for a subscriber that registers after SetDataPath or
                 // SetErrorReason has already run, so it does not miss the one notification.
