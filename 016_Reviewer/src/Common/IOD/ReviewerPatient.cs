@@ -219,12 +219,25 @@ namespace Reviewer.Common.IOD
         #region icomparable members
 
         /// <summary>
-        /// Hashes the ID alone, so patients that compare equal by ID always share a hash; under
-        /// Name matching, equal patients with different IDs get different hashes.
+        /// Hashes the same keys that Compare uses under the configured matching sensitivity, so
+        /// patients that compare equal always share a hash.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetPatientID().GetHashCode();
+            StringComparer comparer = StringComparer.CurrentCulture;
+            switch (ConfigurationManager.AppConfig.AdvancedConfig.PatientMatchingSensitivity)
+            {
+                case PatientMatchingSensitivity.ID:
+                    long idNum;
+                    if (long.TryParse(this.GetPatientID(), out idNum))
+                        return idNum.GetHashCode();
+                    return comparer.GetHashCode(this.GetPatientID());
+                case PatientMatchingSensitivity.Name:
+                    return comparer.GetHashCode(this.GetPatientsName().ToString());
+                case PatientMatchingSensitivity.IDAndName:
+                default:
+                    return unchecked(comparer.GetHashCode(this.GetPatientID()) * 31 + comparer.GetHashCode(this.GetPatientsName().ToString()));
+            }
         }
 
         public override bool Equals(object obj)
@@ -338,11 +351,15 @@ namespace Reviewer.Common.IOD
                     aKey = a.GetPatientID();
                     bKey = b.GetPatientID();
                     long aIDNum, bIDNum;
-                    // Numeric IDs compare by value, so "9" sorts before "10"; if either ID is not
-                    // numeric both fall back to culture-aware string comparison, under which "10"
-                    // sorts before "9".
-                    if (long.TryParse(aKey, out aIDNum) && long.TryParse(bKey, out bIDNum))
+                    // Numeric IDs compare by value, so "9" sorts before "10"; numeric IDs sort
+                    // before non-numeric ones, and two non-numeric IDs use culture-aware string
+                    // comparison.
+                    bool aIsNum = long.TryParse(aKey, out aIDNum);
+                    bool bIsNum = long.TryParse(bKey, out bIDNum);
+                    if (aIsNum && bIsNum)
                         return aIDNum.CompareTo(bIDNum);
+                    else if (aIsNum != bIsNum)
+                        return aIsNum ? -1 : 1;
                     else
                         return aKey.CompareTo(bKey);
 
@@ -352,10 +369,14 @@ namespace Reviewer.Common.IOD
                     return aKey.CompareTo(bKey);
                 case PatientMatchingSensitivity.IDAndName:
                 default:
-                    // The ID and name are joined with no separator, so ID "12" with name "3A"
-                    // gives the same key as ID "123" with name "A".
-                    aKey = a.GetPatientID() + a.GetPatientsName().ToString();
-                    bKey = b.GetPatientID() + b.GetPatientsName().ToString();
+                    // The ID is compared first and the name only breaks ties between equal IDs.
+                    aKey = a.GetPatientID();
+                    bKey = b.GetPatientID();
+                    int idResult = aKey.CompareTo(bKey);
+                    if (idResult != 0)
+                        return idResult;
+                    aKey = a.GetPatientsName().ToString();
+                    bKey = b.GetPatientsName().ToString();
                     return aKey.CompareTo(bKey);
             }
         }
