@@ -60,8 +60,8 @@ namespace Reviewer.Common.IOD
 
         public ReviewerSeries()
         {
-            // The handler stays subscribed to a static event with no unsubscribe here, so the
-            // event keeps every constructed series reachable.
+            // The handler stays subscribed to a static event until Dispose removes it, so the
+            // event keeps every undisposed series reachable.
             ConfigurationManager.ModalityConfigurationChanged += new ConfigurationManager.ModalityConfigurationChangedEventHandler(ConfigurationManager_ModalityConfigurationChanged);
         }
         #endregion
@@ -82,6 +82,7 @@ namespace Reviewer.Common.IOD
         public ReviewerSeries CopyTo(ReviewerSeries to)
         {
             base.CopyTo(to);
+            to.m_GeneralEquipmentModule = (CGeneralEquipmentModule)m_GeneralEquipmentModule.Copy();
 
             // Replaces the target's list with deep copies, so disposing one series does not
             // dispose the other's instances.
@@ -194,6 +195,8 @@ namespace Reviewer.Common.IOD
 
         public new void Dispose(bool disposing)
         {
+            ConfigurationManager.ModalityConfigurationChanged -= new ConfigurationManager.ModalityConfigurationChangedEventHandler(ConfigurationManager_ModalityConfigurationChanged);
+
             foreach (ReviewerInstance instance in _instances)
             {
                 instance.Dispose();
