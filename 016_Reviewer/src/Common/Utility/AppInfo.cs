@@ -611,7 +611,8 @@ namespace Reviewer.Common.Utility
                 {
                     foreach (string key in nvc.AllKeys)
                     {
-                        parameters.Add(key, nvc[key]);
+                        if (key != null)
+                            parameters.Add(key, nvc[key]);
                     }
                 }
             }
