@@ -352,6 +352,10 @@ namespace Reviewer.Common.Utility
                 }
                 catch (Exception ex)
                 {
+                    if (m_Completion == ReadFileCompletions.Success)
+                    {
+                        m_Completion = ReadFileCompletions.Failure;
+                    }
                     Diagnostics.ApplicationTracer.WriteFormatted(System.Diagnostics.TraceLevel.Verbose, ex);
                 }
             }
