@@ -5,6 +5,9 @@ namespace Reviewer.Common.Utility
 {
     public class FileUtility
     {
+        private static readonly Random random = new Random();
+        private static readonly object randomLock = new object();
+
         /// <summary>
         /// Combines a seconds-resolution timestamp, process id, thread id and a random number. The
         /// 12-hour "hh" format without AM/PM makes morning and evening times look alike, so the
@@ -12,12 +15,16 @@ namespace Reviewer.Common.Utility
         /// </summary>
         public static string GenerateUniqueFileName()
         {
-            Random random = new Random();
+            int number;
+            lock (randomLock)
+            {
+                number = random.Next();
+            }
             return String.Format("{0}_{1}_{2}_{3}",
                 DateTime.Now.ToString("MMddyyhhmmss"),
                 System.Diagnostics.Process.GetCurrentProcess().Id,
                 System.Threading.Thread.CurrentThread.ManagedThreadId,
-                random.Next());
+                number);
         }
 
         public static string GenerateUniqueFileName(string directory)
