@@ -390,10 +390,10 @@ namespace Reviewer.Devices.ElesysDevices
                     }
                     else
                     {
-                        // Unlock and BlockAutoRun run while isConnected is still false, so their
-                        // guards skip the device calls here.
-                        Unlock();
-                        BlockAutoRun();
+                        // isConnected is still false here, so the drive is unlocked and autorun
+                        // blocked by calling the device directly.
+                        duet.LockDrive(duetDeviceNumber, 0);
+                        duet.BlockAutoRun(duetDeviceNumber, 1);
 
                         // A pending prompt and a leftover print job are aborted before connecting
                         // so the device starts idle. Status is reread after each.
