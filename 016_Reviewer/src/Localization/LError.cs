@@ -34,6 +34,8 @@ namespace Reviewer.Localization
         /// </summary>
         public static bool operator !=(LErrorCode t1, LErrorCode t2)
         {
+            if ((object)t1 == null || (object)t2 == null)
+                return !ReferenceEquals(t1, t2);
             if (t1.Code != t2.Code)
                 return true;
 
@@ -45,6 +47,8 @@ namespace Reviewer.Localization
         /// </summary>
         public static bool operator ==(LErrorCode c1, LErrorCode c2)
         {
+            if ((object)c1 == null || (object)c2 == null)
+                return ReferenceEquals(c1, c2);
             if (c1.Code == c2.Code)
                 return true;
 
