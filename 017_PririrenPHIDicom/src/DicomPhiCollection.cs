@@ -140,7 +140,11 @@ namespace Pririren.PHI.Dicom
         public static Study Study(this System.Collections.Generic.IEnumerable<Study> studies, string studyUid)
         {
             // Compares only the first UID value of each study and returns the first match.
-            return studies.Where(st => (st[DicomTag.StudyInstanceUID] as UI)[0] == studyUid).FirstOrDefault();
+            return studies.Where(st =>
+            {
+                var elem = st[DicomTag.StudyInstanceUID] as UI;
+                return elem != null && elem.Count > 0 && elem[0] == studyUid;
+            }).FirstOrDefault();
         }
 
 
