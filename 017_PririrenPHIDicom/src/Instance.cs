@@ -124,9 +124,9 @@ namespace Pririren.PHI.Dicom
 						cuid.Count > 0 && 
 						!string.IsNullOrWhiteSpace(cuid[0]))
 					{
-						// The series identifier is used as-is as a relative file name with no
-						// extension, so it resolves against the current directory.
-						dicomFilePath = cuid[0];
+						// The series identifier plus a random suffix is used as a relative file
+						// name, so it resolves against the current directory.
+						dicomFilePath = cuid[0] + "_" + Path.GetRandomFileName();
 					}
 					else
 					{
