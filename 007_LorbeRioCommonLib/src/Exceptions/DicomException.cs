@@ -97,7 +97,7 @@ namespace LorbeRio.Common.Lib.Exceptions
         // status is still set.
         DicomException exc = new DicomException(errorComment);
 
-        exc.Response.Add(new US((DicomTag)0x0900, 0x0117), Sequence.DupFlag.Replace);
+        exc.Response.Add(new US((DicomTag)0x0900, 0x0120), Sequence.DupFlag.Replace);
 
         AT at = new AT((DicomTag)0x1005);
 
