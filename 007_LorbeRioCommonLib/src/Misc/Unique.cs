@@ -29,32 +29,44 @@ namespace LorbeRio.Common.Lib.Misc
 		public static UInt16 Unique16()
 		{
 			// All generators share one counter, so each call advances the values of the others.
-			return (UInt16)(s_UniqueId++ & 0xffff);
+			lock (s_UniqueLock)
+			{
+				return (UInt16)(s_UniqueId++ & 0xffff);
+			}
 		}
 		
 		public static byte Unique8()
 		{
-			return (byte)(s_UniqueId++ & 0xff);
+			lock (s_UniqueLock)
+			{
+				return (byte)(s_UniqueId++ & 0xff);
+			}
 		}
 		
 		public static byte Unique8Odd()
 		{
-			if ((s_UniqueId & 1) == 0)
+			lock (s_UniqueLock)
 			{
-				// Rounds an even counter up to the next odd value, e.g. 4 becomes 5 and 5 is
-				// returned, leaving 6.
-				s_UniqueId |= 1;
+				if ((s_UniqueId & 1) == 0)
+				{
+					// Rounds an even counter up to the next odd value, e.g. 4 becomes 5 and 5 is
+					// returned, leaving 6.
+					s_UniqueId |= 1;
+				}
+				return (byte)(s_UniqueId++ & 0xff);
 			}
-			return (byte)(s_UniqueId++ & 0xff);
 		}
 		
 		public static UInt16 Unique16Odd()
 		{
-			if ((s_UniqueId & 1) == 0)
+			lock (s_UniqueLock)
 			{
-				s_UniqueId |= 1;
+				if ((s_UniqueId & 1) == 0)
+				{
+					s_UniqueId |= 1;
+				}
+				return (UInt16)(s_UniqueId++ & 0xffff);
 			}
-			return (UInt16)(s_UniqueId++ & 0xffff);
 		}
 
 		// Unique identifier generator
