@@ -74,11 +74,11 @@ namespace LorbeRio.Common.DicomStreams
                     if (putLen > MaxWrite)  // Limit caching of byte array
                         putLen = MaxWrite;
 
-                    // The count returned by Read is not checked, so each chunk assumes data
-                    // supplies the full putLen bytes.
-                    data.Read(bytes, 0, (int)putLen);
-                    PutByteArray(bytes, 0, (uint)putLen);
-                    len -= putLen;
+                    int n = data.Read(bytes, 0, (int)putLen);
+                    if (n <= 0)
+                        throw new EndOfStreamException();
+                    PutByteArray(bytes, 0, (uint)n);
+                    len -= n;
                 }
             }
         }
