@@ -190,8 +190,8 @@ namespace Reviewer.Common.IHE
 						CStorageCommitmentResult fileResult = new CStorageCommitmentResult();
 						fileResult.Read(item);
 
-						// Check message id 
-						if (rq.GetFirst_MessageID() == m_MessageId && fileResult.GetFirst_TransactionUID(String.Empty) == m_TransactionUID)
+						// Check transaction uid
+						if (fileResult.GetFirst_TransactionUID(String.Empty) == m_TransactionUID)
 						{
 							lock (this)
 							{
@@ -284,11 +284,6 @@ namespace Reviewer.Common.IHE
 					if (eventTypeId != EventCode_StoreCommitSuccessfull && eventTypeId != EventCode_StoreCommitErrors)
 					{
 						throw DicomException.FailInvalidAttributeValue(DicomTag.EventTypeID, "Invalid EventTypeId");
-					}
-
-					if (rq.GetFirst_MessageID() != m_MessageId)
-					{
-						throw DicomException.FailInvalidAttributeValue(DicomTag.MessageID, "Invalid MessageId");
 					}
 
 					if (rq.GetFirst_AffectedSOPClassUID(String.Empty) != StorageCommitmentPushModelUID)
@@ -409,7 +404,7 @@ namespace Reviewer.Common.IHE
 				// Request action
 				try
 				{
-					UInt16 status = m_SCUAction.SendNAction(ActionCode_StoreCommit, StorageCommitmentPushModelUID, m_StorageCommitmentRequest);
+					UInt16 status = m_SCUAction.SendNAction(ActionCode_StoreCommit, StorageCommitmentPushModelInstanceUID, m_StorageCommitmentRequest);
 					if (status != 0x0000)
 					{
 						throw new ApplicationException(String.Format("SCUStoreClassCommitPush.Commit. NAction returned error code {0}", status));
