@@ -338,6 +338,33 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void StreamsKeepWrittenBytesAndSeekFromTheirOwnOrigins()
+        {
+            // A large write is kept even when the caller then refills its array.
+            BufferStream buffer = new BufferStream();
+            byte[] chunk = new byte[5000];
+            for (byte value = 1; value <= 2; value++)
+            {
+                for (int i = 0; i < chunk.Length; i++)
+                    chunk[i] = value;
+                buffer.Write(chunk, 0, chunk.Length);
+            }
+            Assert.Equal(9990, buffer.Seek(-10, SeekOrigin.End));
+            Assert.Equal(2, buffer.ReadByte());
+            buffer.Seek(0, SeekOrigin.Begin);
+            Assert.Equal(1, buffer.ReadByte());
+
+            // A view 100 bytes into a stream counts its positions from its own start.
+            byte[] data = new byte[300];
+            for (int i = 0; i < data.Length; i++)
+                data[i] = (byte)i;
+            StreamDataReference view = new StreamDataReference(new MemoryStream(data)).CreateLink(100, 50);
+            Assert.Equal(10, view.Seek(10, SeekOrigin.Begin));
+            Assert.Equal(15, view.Seek(5, SeekOrigin.Current));
+            Assert.Equal(115, view.ReadByte());
+        }
+
+        [Fact]
         public void UnknownTransferSyntaxRaisesUnknownTransferSyntaxException()
         {
             Assert.Throws<UnknownTransferSyntaxException>(() => DicomStreamManager.CreateReader("1.2.3.999", new MemoryStream(), null, DicomReadMode.Normal));

@@ -148,6 +148,19 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ADicomDirThatCannotBeWrittenFailsTheWrite()
+        {
+            DicomDir dicomDir = new DicomDir();
+            dicomDir.BasePath = Path.Combine(m_Dir, "gone");
+            CPatientDirectoryRecord patient;
+            CStudyDirectoryRecord study;
+            CSeriesDirectoryRecord series;
+            DirectoryRecordBase image;
+            dicomDir.AddComposite(MakeImage(m_Dir, "DATA/IM1", 1), new[] { "DATA", "IM1" }, out patient, out study, out series, out image);
+            Assert.ThrowsAny<IOException>(() => dicomDir.Write());
+        }
+
+        [Fact]
         public void ReadsAPart10FileInTwoPiecesAndWritesOneDcmtkReads()
         {
             string path = MakeImage(m_Dir, "DATA/IM1", 1);
