@@ -101,6 +101,20 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void OneBitImageReportsItsPixelValuesAndHistogram()
+        {
+            DicomImage image = Loaded(PixelDataSets.Image("MONOCHROME2", 1, 8, 1, 1, 1, new byte[] { 0x80, 0 }));
+
+            Assert.Equal(1, image.GetPixelValue(new ImagePointF(0, 0))[0]);
+            Assert.Equal(0, image.GetPixelValue(new ImagePointF(1, 0))[0]);
+            Assert.Equal(new[] { 1, 0, 0 }, image.GetPixelValues(out int samples, new Rectangle(0, 0, 3, 1)));
+            int[] histogram;
+            int first;
+            image.ComputeHistogram(0, out histogram, out first);
+            Assert.Equal(new[] { 7, 1 }, histogram);
+        }
+
+        [Fact]
         public void SignedImageWindowsInTheUnitsOfItsRescale()
         {
             Sequence ds = PixelDataSets.Image("MONOCHROME2", 1, 3, 16, 16, 1, PixelDataSets.Words(0, 500, 1000), pixelRepresentation: 1);
@@ -171,6 +185,21 @@ namespace Reviewer.Tests
             Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), pixels[0, 0].ToArgb());
             Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), pixels[2, 5].ToArgb());
             Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), pixels[127, 127].ToArgb());
+        }
+
+        [Fact]
+        public void SixteenBitPaletteImageRendersWhole()
+        {
+            // 16-bit indices on 256 rows reach the frame in more than one write.
+            int[] indices = new int[256 * 256];
+            for (int i = 0; i < indices.Length; i++)
+                indices[i] = i / 256 % 4;
+            DicomImage image = Loaded(Part013DisplayCLibTests.PaletteImage(256, PixelDataSets.Words(indices), 16));
+            Color[,] pixels = Render(image, Window(128, 256));
+
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), pixels[0, 0].ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), pixels[130, 7].ToArgb());
+            Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), pixels[255, 255].ToArgb());
         }
 
         [Fact]
