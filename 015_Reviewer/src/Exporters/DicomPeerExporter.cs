@@ -521,7 +521,7 @@ namespace Reviewer.Exporters
                     }
                 }
 
-                else
+                else if (Status != QueueItemStatus.Cancelled)
                 {
                     ExporterTracer.WriteFormatted(TraceLevel.Verbose, "Sending messages done");
                     Status = QueueItemStatus.Complete;
