@@ -334,6 +334,7 @@ namespace Reviewer.AttributeContentPages
                     {
                         case 0x0000:    // done
                         case 0xFF00:   //pending
+                        case 0xFF01:
                             // process this rsp
                             this.sequences.Add(ir.Message);
                             break;
