@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
     /// <summary>
     ///The IProgressItem interface describes one progress interval (a range of blocks) of a formatting operation.
     ///</summary>
+    [ComImport]
     [Guid("2C941FD5-975B-59BE-A960-9A2A262853A5")]
     [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)))]
     public interface IProgressItem {
