@@ -207,6 +207,33 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void AttributesFormPutsEachStudysOwnOriginalBackAndTakesAnEmptyList()
+        {
+            List<ReviewerStudy> studies = new[] { "ORIG1", "ORIG2" }.Select(id =>
+            {
+                ReviewerStudy study = new ReviewerStudy { Patient = new ReviewerPatient() };
+                study.Patient.SetPatientID(id);
+                return study;
+            }).ToList();
+            using (origStudyDateTextBox form = new origStudyDateTextBox(studies))
+            {
+                // An ID typed for all studies, then the field unchecked again.
+                field<CheckBox>(form, "applyAllCheckBox").Checked = true;
+                field<CheckBox>(form, "patientIDCheckBox").Checked = true;
+                field<TextBox>(form, "newPatientIDTextBox").Text = "TYPED1";
+                field<CheckBox>(form, "patientIDCheckBox").Checked = false;
+                Assert.Equal(new[] { "ORIG1", "ORIG2" }, form.Result.Select(study => study.Patient.GetPatientID()));
+            }
+            using (origStudyDateTextBox form = new origStudyDateTextBox(new List<ReviewerStudy>()))
+            {
+                field<CheckBox>(form, "patientIDCheckBox").Checked = true;
+                field<TextBox>(form, "newPatientIDTextBox").Text = "TYPED1";
+                field<CheckBox>(form, "patientIDCheckBox").Checked = false;
+                Assert.Empty(form.Result);
+            }
+        }
+
+        [Fact]
         public void FolderExportAfterAutoAnonymisedSendKeepsThePatient()
         {
             int port = NetworkFixture.FreePort();
