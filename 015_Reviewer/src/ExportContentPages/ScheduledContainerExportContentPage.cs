@@ -269,7 +269,7 @@ namespace Reviewer.ExportContentPages
                     {
                         study.Set_StudyInstanceUID(gsm.GetFirst_StudyInstanceUID());
                     }
-                    if (study.ReferencedStudySequence.Count == 0)
+                    if (study.ReferencedStudySequence.Count == 0 && gsm.ReferencedStudySequence.Count > 0)
                     {
                         study.ReferencedStudySequence.Append(gsm.GetFirst_ReferencedStudySequence());
                     }
