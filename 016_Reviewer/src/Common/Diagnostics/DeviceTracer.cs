@@ -5,10 +5,10 @@ namespace Reviewer.Common.Diagnostics
 {
 	public class DeviceTracer : Tracer
 	{
+		private static new TraceSwitch Switch;
+
 		static DeviceTracer() 
 		{
-			// Note that Switch is one static field on Tracer, so each static constructor here
-			// replaces the switch used by every tracer.
 			Switch = new TraceSwitch(TraceSwitchNames.Device, TraceSwitchNames.Device);
 		}
 		public static TraceLevel Level { set { Switch.Level = value; } }
