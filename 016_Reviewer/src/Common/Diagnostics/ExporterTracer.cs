@@ -5,10 +5,10 @@ namespace Reviewer.Common.Diagnostics
 {
 	public class ExporterTracer : Tracer
 	{
+		private static new TraceSwitch Switch;
+
 		static ExporterTracer() 
 		{
-			// This assignment replaces the one shared Tracer.Switch, not a field that belongs to
-			// this class.
 			Switch = new TraceSwitch(TraceSwitchNames.Export, TraceSwitchNames.Export);
 		}
 		public static TraceLevel Level { set { Switch.Level = value; } }
