@@ -5,10 +5,10 @@ namespace Reviewer.Common.Diagnostics
 {
 	public class IOTracer : Tracer
 	{
+		private static new TraceSwitch Switch;
+
 		static IOTracer() 
 		{
-			// The shared Tracer.Switch is set again here, so the last tracer to load decides the
-			// level for all.
 			Switch = new TraceSwitch(TraceSwitchNames.IO, TraceSwitchNames.IO);
 		}
 		public static TraceLevel Level { set { Switch.Level = value; } }
