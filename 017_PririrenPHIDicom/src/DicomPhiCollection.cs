@@ -154,7 +154,11 @@ namespace Pririren.PHI.Dicom
         /// <returns>The matching series or null if not found</returns>
         public static Series Series(this System.Collections.Generic.IEnumerable<Series> series, string seriesUid)
         {
-            return series.Where(se => (se[DicomTag.SeriesInstanceUID] as UI)[0] == seriesUid).FirstOrDefault();
+            return series.Where(se =>
+            {
+                var elem = se[DicomTag.SeriesInstanceUID] as UI;
+                return elem != null && elem.Count > 0 && elem[0] == seriesUid;
+            }).FirstOrDefault();
         }
 
 
@@ -164,7 +168,11 @@ namespace Pririren.PHI.Dicom
         /// <returns>The matching instance or null if not found</returns>
         public static Instance Instance(this System.Collections.Generic.IEnumerable<Instance> instances, string instanceUid)
         {
-            return instances.Where(inst => (inst[DicomTag.SOPInstanceUID] as UI)[0] == instanceUid).FirstOrDefault();
+            return instances.Where(inst =>
+            {
+                var elem = inst[DicomTag.SOPInstanceUID] as UI;
+                return elem != null && elem.Count > 0 && elem[0] == instanceUid;
+            }).FirstOrDefault();
         }
 
         /// <summary>
