@@ -517,6 +517,21 @@ namespace Reviewer.Tests
         }
 
         /// <summary>
+        /// An empty text file is dicomized too, as a blank page.
+        /// </summary>
+        [Fact]
+        public void EmptyTextFileIsConvertedToADicomImage()
+        {
+            string source = Path.Combine(m_Dir, "empty.txt");
+            File.WriteAllText(source, "");
+            using (FileConverter converter = ConverterFactory.Create(".txt"))
+            {
+                Sequence image = converter.Convert(source, -1);
+                Assert.NotNull(image.FindElement(DicomTag.PixelData));
+            }
+        }
+
+        /// <summary>
         /// A one-bit image whose palette puts white first (a white page with one black dot) keeps
         /// its black and white when it is dicomized as MONOCHROME2.
         /// </summary>
