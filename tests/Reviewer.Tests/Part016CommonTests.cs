@@ -598,5 +598,30 @@ namespace Reviewer.Tests
         }
 
         #endregion
+
+        #region studies
+
+        /// <summary>
+        /// A copied series writes the equipment (manufacturer) of the series it was copied from.
+        /// </summary>
+        [Fact]
+        public void CopiedSeriesKeepsItsEquipment()
+        {
+            Sequence data = new Sequence();
+            data.Add(new UI(DicomTag.SeriesInstanceUID, "1.2.826.0.1.3680043.2.1143.16.2"));
+            data.Add(new LO(DicomTag.Manufacturer, "ACME"));
+            using (ReviewerSeries series = new ReviewerSeries())
+            {
+                series.Read(data);
+                using (ReviewerSeries copy = (ReviewerSeries)series.Copy())
+                {
+                    Sequence written = new Sequence();
+                    copy.Write(written);
+                    Assert.Equal("ACME", ((LO)written.FindElement(DicomTag.Manufacturer))[0]);
+                }
+            }
+        }
+
+        #endregion
     }
 }
