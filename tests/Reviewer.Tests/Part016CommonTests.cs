@@ -10,6 +10,7 @@ using Pririren.Ini;
 using Reviewer.Common;
 using Reviewer.Common.Activation;
 using Reviewer.Common.Conversion;
+using Reviewer.Common.IHE;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Storage;
 using Reviewer.Common.Utility;
@@ -619,6 +620,32 @@ namespace Reviewer.Tests
                     copy.Write(written);
                     Assert.Equal("ACME", ((LO)written.FindElement(DicomTag.Manufacturer))[0]);
                 }
+            }
+        }
+
+        /// <summary>
+        /// An image is loaded into the import procedure step for a worklist entry that names no
+        /// referenced study: the scheduled step takes the image's study, with no referenced study.
+        /// </summary>
+        [Fact]
+        public void ImportStepTakesAWorklistEntryWithoutReferencedStudy()
+        {
+            Sequence image = new Sequence();
+            image.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.7"));
+            image.Add(new UI(DicomTag.SOPInstanceUID, "1.2.826.0.1.3680043.2.1143.16.3"));
+            image.Add(new UI(DicomTag.StudyInstanceUID, "1.2.826.0.1.3680043.2.1143.16.1"));
+            image.Add(new UI(DicomTag.SeriesInstanceUID, "1.2.826.0.1.3680043.2.1143.16.2"));
+            image.Add(new SH(DicomTag.AccessionNumber, "A100"));
+            image.Add(new LO(DicomTag.PatientID, "P100"));
+            Sequence worklist = new Sequence();
+            worklist.Add(new SH(DicomTag.AccessionNumber, "A100"));
+            worklist.Add(new LO(DicomTag.PatientID, "P100"));
+            using (SCUImportProcedureStep step = new SCUImportProcedureStep("localhost", 11112, "REVIEWER", "MPPS"))
+            {
+                step.LoadSOPInstance(image, worklist);
+                var scheduled = step.PerformedProcedureStepRelationshipModule.ScheduledStepAttributesSequence[0];
+                Assert.Equal("1.2.826.0.1.3680043.2.1143.16.1", scheduled.StudyInstanceUID[0]);
+                Assert.Equal(0, scheduled.ReferencedStudySequence.Count);
             }
         }
 
