@@ -211,9 +211,7 @@ namespace LorbeRio.Common.Lib.DataElement
             {
                 throw DicomException.FailInvalidAttributeValue(Tag, "Invalid Length Multipicity");
             }
-            // The count is cut to 16 bits, so a value length of 262144 bytes (65536 tags) or more
-            // wraps and fewer items are read than the length declares.
-            ushort nItems = (ushort)(m_ValueLength / 4); // number of int32 values. 
+            int nItems = (int)(m_ValueLength / 4); // number of int32 values. 
             // Items are allocated before the loop so each one can be assigned by index.
             Count = nItems;
             for (int ni = 0; ni < nItems; ni++)
@@ -259,7 +257,7 @@ namespace LorbeRio.Common.Lib.DataElement
         public override void WriteData(IDicomStreamWriter dicomWriter)
         {
             int nItems = Count;
-            for (ushort ni = 0; ni < nItems; ni++)
+            for (int ni = 0; ni < nItems; ni++)
             {
                 dicomWriter.PutUInt16(m_Items[ni].GroupNumber);
                 dicomWriter.PutUInt16(m_Items[ni].ElementNumber);
@@ -273,7 +271,7 @@ namespace LorbeRio.Common.Lib.DataElement
         {
             int valueCount = Count;
             XmlElement wkElem = WriteXmlHeader(doc, parent);
-            for (ushort idx = 0; idx < valueCount; idx++)
+            for (int idx = 0; idx < valueCount; idx++)
             {
                 XmlElement attrElem = doc.CreateElement("item");
                 XmlAttribute attrAttr = doc.CreateAttribute("value");
