@@ -164,7 +164,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			// up to 10.
 			long result = 0;
 			long cnt = this.Count;
-			for(ushort i=0; i<cnt; i++)
+			for(int i=0; i<cnt; i++)
 			{
 				if(i>0) result++;				// '\' char
 
@@ -342,7 +342,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			// Setting Count allocates one empty slot per split value, which the loop then fills.
 			Count = data.Count;
 
-			for(ushort i=0; i < data.Count; i++)
+			for(int i=0; i < data.Count; i++)
 			{
 				string s1 = (string) data[i];
 
@@ -373,7 +373,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			long currPos = dicomWriter.Checkpoint();
 
 			int cnt = Count;
-			for(ushort i=0; i < cnt; i++)
+			for(int i=0; i < cnt; i++)
 			{
 				// Multiple values are separated by a backslash, which DataLength counts as one
 				// byte each.
@@ -430,7 +430,7 @@ namespace LorbeRio.Common.Lib.DataElement
 			int cnt = this.Count;
 			XmlElement top = WriteXmlHeader(doc, parent);
 
-			for(ushort i=0; i < cnt; i++)
+			for(int i=0; i < cnt; i++)
 			{
 				string val = (string)m_Items[i];
 
