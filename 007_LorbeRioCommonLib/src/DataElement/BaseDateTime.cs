@@ -113,7 +113,7 @@ namespace LorbeRio.Common.Lib.DataElement
             long st = 0;
             long count = Count;
             string dtString = "";
-            for (ushort ix = 0; ix < count; ix++)
+            for (int ix = 0; ix < count; ix++)
             {
                 DicomDateTime dt = (DicomDateTime)m_Items[ix];
                 dtString = GetDateTimeString(dt);
@@ -363,7 +363,7 @@ namespace LorbeRio.Common.Lib.DataElement
             StringBuilder allData = new StringBuilder();
             // Values are joined with backslashes. Odd total lengths get one trailing space so the
             // written length matches DataLength.
-            for (ushort ix = 0; ix < count; ix++)
+            for (int ix = 0; ix < count; ix++)
             {
                 string dtData = GetDateTimeString((DicomDateTime)m_Items[ix]);
                 allData.Append(dtData);
@@ -394,7 +394,7 @@ namespace LorbeRio.Common.Lib.DataElement
         {
             int count = Count;
             XmlElement node = WriteXmlHeader(doc, parent);
-            for (ushort ix = 0; ix < count; ix++)
+            for (int ix = 0; ix < count; ix++)
             {
                 DicomDateTime dt = (DicomDateTime)m_Items[ix];
                 node.AppendChild(dt.WriteXml(doc));
