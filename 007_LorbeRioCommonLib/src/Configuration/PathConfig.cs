@@ -171,8 +171,7 @@ namespace LorbeRio.Common.Lib.Configuration
 			return ds;
 		}
 		/// <summary>
-		/// Rebuilds every path from the rows; a DBNull Name or Location throws on the string cast
-		/// after the old entries are gone.
+		/// Rebuilds every path from the rows; a DBNull Name or Location gives an empty string.
 		/// </summary>
 		public void SetDSData(DSData data)
 		{
@@ -286,8 +285,8 @@ namespace LorbeRio.Common.Lib.Configuration
 		}
 		public void CopyFromDataRow(DataRow dr)
 		{
-			Name = (string)dr[0];
-			Location = (string)dr[1];
+			Name = Convert.ToString(dr[0]);
+			Location = Convert.ToString(dr[1]);
 		}
 	}
 } // Eof: namespace LorbeRio.Common.Lib.Configuration
