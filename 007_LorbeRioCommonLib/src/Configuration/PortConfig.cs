@@ -306,14 +306,16 @@ namespace LorbeRio.Common.Lib.Configuration
 			dr[2] = UseTls;
 		}
 		/// <summary>
-		/// Casts expect an int, a string and a bool, in the column order from Init; DBNull in any
-		/// cell throws.
+		/// Casts expect an int, a string and a bool, in the column order from Init; a DBNull cell
+		/// gives an empty string or leaves the value unset.
 		/// </summary>
 		public void CopyFromDataRow(DataRow dr)
 		{
-			PortNumber = (int)dr[0];
-			IPAddress = (string)dr[1];
-			UseTls = (bool)dr[2];
+			if (dr[0] != DBNull.Value)
+				PortNumber = (int)dr[0];
+			IPAddress = Convert.ToString(dr[1]);
+			if (dr[2] != DBNull.Value)
+				UseTls = (bool)dr[2];
 		}
 	}
 } // Eof: namespace LorbeRio.Common.Lib.Configuration
