@@ -108,10 +108,10 @@ namespace LorbeRio.Common.Lib.Configuration
 
 		public void CopyFromDataRow(DataRow dr)
 		{
-			// Casts throw on a DBNull cell, so every column of the row must hold a string.
-			Name = (string)dr[APTitlesCollection.DSData.inxName];
-			CallingName = (string)dr[APTitlesCollection.DSData.inxCallingName];
-			CalledName = (string)dr[APTitlesCollection.DSData.inxCalledName];
+			// A DBNull cell gives an empty string.
+			Name = Convert.ToString(dr[APTitlesCollection.DSData.inxName]);
+			CallingName = Convert.ToString(dr[APTitlesCollection.DSData.inxCallingName]);
+			CalledName = Convert.ToString(dr[APTitlesCollection.DSData.inxCalledName]);
 		}
 	}
 }
