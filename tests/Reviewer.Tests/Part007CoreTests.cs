@@ -266,9 +266,9 @@ namespace Reviewer.Tests
             US us = new US(DicomTag.Rows);
             us.Count = 3;
             Assert.Equal(6, us.DataLength(null));
-            // IS converts digits only; a sign or other character gives 0.
+            // IS converts digits with an optional leading sign; any other character gives 0.
             Assert.Equal(42, new IS(DicomTag.InstanceNumber, "42").ToInt32(0));
-            Assert.Equal(0, new IS(DicomTag.InstanceNumber, "-5").ToInt32(0));
+            Assert.Equal(-5, new IS(DicomTag.InstanceNumber, "-5").ToInt32(0));
             Assert.Equal(1500.0, new DS(DicomTag.SliceThickness, "1.5E3").GetDoubleValue(0));
             Assert.Throws<ApplicationException>(() => new DS(DicomTag.SliceThickness, "1.5").GetInt32Value(0));
             // A date range is written start-end, padded to even.
