@@ -234,6 +234,54 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void LookupTableOf65536EntriesIsReadAndWrittenWhole()
+        {
+            // Implicit VR little endian: LUTData (0028,3006), a 16-bit VOI LUT of 65536 words,
+            // then RequestedProcedureDescription (0032,1060).
+            byte[] data = new byte[8 + 131072 + 12];
+            new byte[] { 0x28, 0x00, 0x06, 0x30, 0, 0, 2, 0 }.CopyTo(data, 0);
+            for (int i = 0; i < 65536; i++)
+            {
+                data[8 + 2 * i] = (byte)i;
+                data[9 + 2 * i] = (byte)(i >> 8);
+            }
+            new byte[] { 0x32, 0x00, 0x60, 0x10, 4, 0, 0, 0, (byte)'H', (byte)'E', (byte)'A', (byte)'D' }.CopyTo(data, 8 + 131072);
+
+            Sequence back = ReadImplicit(data);
+            US lut = (US)back.FindElement(new DicomTag(0x00283006));
+            Assert.Equal(65536, lut.Count);
+            Assert.Equal((ushort)65535, lut[65535]);
+            Assert.Equal("HEAD", ((LO)back.FindElement(new DicomTag(0x00321060)))[0]);
+            Assert.Equal(data, WriteImplicit(back));
+        }
+
+        [Fact]
+        public void ConfigurationKeepsAPathOutsideAsciiWhenStoredAndLoaded()
+        {
+            // As Global.Start stores the configuration after loading it: a path in a user's folder.
+            string location = "C:\\Users\\J\u00fcrgen\\Bilder";
+            string file = Path.Combine(Path.GetTempPath(), "part007-config-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                ConfigurationManager config = new ConfigurationManager();
+                config.Load(Path.Combine(Part007Global.Start(), "LorbeRio.Config.xml"));
+                PathItem item = config.Paths.AddNew();
+                item.Name = "Export";
+                item.Location = location;
+                config.Store(file, "Part007");
+
+                ConfigurationManager back = new ConfigurationManager();
+                back.Load(file);
+                Assert.Equal(location, back.Paths[back.Paths.Count - 1].Location);
+                Assert.Equal(config.Streams.Factories.Count, back.Streams.Factories.Count);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void BadValuesOnTheStreamGoToTheParseErrorCallback()
         {
             // Implicit VR little endian: StudyDate (0008,0020), 8 bytes that are no date.
