@@ -283,7 +283,7 @@ namespace Reviewer.Controls
 		/// <summary>
 		/// All column toggles below share one pattern: on check, add the column if absent, rebuild
 		/// rows so they gain the new sub-item, then set its width. On uncheck, remove it if
-		/// present.
+		/// present and rebuild the rows, so later columns keep their own values.
 		/// </summary>
 		private void accessionToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
 		{
@@ -305,6 +305,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.accessionNumberColumn))
 				{
 					Columns.Remove(this.accessionNumberColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -325,6 +326,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.studyIdColumn))
 				{
 					Columns.Remove(this.studyIdColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -345,6 +347,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.studyDescriptionColumn))
 				{
 					Columns.Remove(this.studyDescriptionColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -365,6 +368,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.studyDateColumn))
 				{
 					Columns.Remove(this.studyDateColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -385,6 +389,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.patientIdColumn))
 				{
 					Columns.Remove(this.patientIdColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -405,6 +410,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.patientSexColumn))
 				{
 					Columns.Remove(this.patientSexColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -425,6 +431,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.patientNameColumn))
 				{
 					Columns.Remove(this.patientNameColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -445,6 +452,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.patientBirthdateColumn))
 				{
 					Columns.Remove(this.patientBirthdateColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -465,6 +473,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.studyTimeColumn))
 				{
 					Columns.Remove(this.studyTimeColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -485,6 +494,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.referringPhysColumn))
 				{
 					Columns.Remove(this.referringPhysColumn);
+					refreshDisplay();
 				}
 			}
 		}
