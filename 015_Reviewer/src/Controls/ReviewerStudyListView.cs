@@ -321,7 +321,7 @@ namespace Reviewer.Controls {
         /// <summary>
         /// All column toggles follow this pattern. On check, the column is appended at the end,
         /// sized, and every row is rebuilt, because existing rows have no sub-item for it. On
-        /// uncheck, the column is only removed; the rows are not rebuilt. The Contains guards stop
+        /// uncheck, the column is removed and the rows are rebuilt. The Contains guards stop
         /// duplicates when Checked is set from updateContextMenu.
         /// </summary>
         private void psToolStripMenuItem_CheckedChanged(object sender, EventArgs e) {
@@ -335,6 +335,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.presentationStatesColumn)) {
                     this.Columns.Remove(this.presentationStatesColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -350,6 +351,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.reportsColumn)) {
                     this.Columns.Remove(this.reportsColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -365,6 +367,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.accessionNumberColumn)) {
                     this.Columns.Remove(this.accessionNumberColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -380,6 +383,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.studyImageCountColumn)) {
                     this.Columns.Remove(this.studyImageCountColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -400,6 +404,7 @@ namespace Reviewer.Controls {
                 if (this.Columns.Contains(this.sizeColumn))
                 {
                     this.Columns.Remove(this.sizeColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -415,6 +420,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.studyIdColumn)) {
                     this.Columns.Remove(this.studyIdColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -430,6 +436,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.studyDescriptionColumn)) {
                     this.Columns.Remove(this.studyDescriptionColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -446,6 +453,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.studyDateColumn)) {
                     this.Columns.Remove(this.studyDateColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -461,6 +469,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.patientIdColumn)) {
                     this.Columns.Remove(this.patientIdColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -476,6 +485,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.patientSexColumn)) {
                     this.Columns.Remove(this.patientSexColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -491,6 +501,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.patientNameColumn)) {
                     this.Columns.Remove(this.patientNameColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -506,6 +517,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.patientBirthdateColumn)) {
                     this.Columns.Remove(this.patientBirthdateColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -521,6 +533,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.studyTimeColumn)) {
                     this.Columns.Remove(this.studyTimeColumn);
+                    this.refreshDisplay();
                 }
             }
         }
@@ -536,6 +549,7 @@ namespace Reviewer.Controls {
             else {
                 if (this.Columns.Contains(this.referringPhysColumn)) {
                     this.Columns.Remove(this.referringPhysColumn);
+                    this.refreshDisplay();
                 }
             }
         }
