@@ -243,7 +243,7 @@ namespace Reviewer.Controls
 		}
 
 		/// <summary>
-		/// used to refresh all the column items when a column is added
+		/// used to refresh all the column items when a column is added or removed
 		/// </summary>
 		private void refreshDisplay()
 		{
@@ -297,8 +297,7 @@ namespace Reviewer.Controls
 
 		private void uidToolStripMenuItem_CheckedChanged(object sender, System.EventArgs e)
 		{
-			// Add rebuilds all rows so the new column gets sub items; removing needs no rebuild
-			// because sub items left unshown stay unseen.
+			// Add and remove both rebuild all rows, so each column shows its own sub items.
 			if (uidToolStripMenuItem.Checked == true)
 			{
 				if (!(Columns.Contains(this.uidColumn)))
@@ -313,6 +312,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.uidColumn))
 				{
 					Columns.Remove(this.uidColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -333,6 +333,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(sizeColumn))
 				{
 					Columns.Remove(sizeColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -353,6 +354,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(creationTimeColumn))
 				{
 					Columns.Remove(creationTimeColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -373,6 +375,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(creationDateColumn))
 				{
 					Columns.Remove(creationDateColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -393,6 +396,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.sopClassUidColumn))
 				{
 					Columns.Remove(this.sopClassUidColumn);
+					refreshDisplay();
 				}
 			}
 		}
@@ -413,6 +417,7 @@ namespace Reviewer.Controls
 				if (Columns.Contains(this.numberColumn))
 				{
 					Columns.Remove(this.numberColumn);
+					refreshDisplay();
 				}
 			}
 		}
