@@ -365,5 +365,39 @@ namespace Reviewer.Tests
                 QueueManager.Instance.Items.Remove(importer);
             });
         }
+
+        /// <summary>The text of the first row under the named column.</summary>
+        private static string cell(ListView list, string column)
+        {
+            return list.Items[0].SubItems[field<ColumnHeader>(list, column).Index].Text;
+        }
+
+        [Fact]
+        public void StudyAndSeriesListsShowEachValueUnderItsOwnColumn()
+        {
+            // A study with no patient record, then its patient ID column unchecked as the list's menu does.
+            using (ReviewerStudyListView studies = new ReviewerStudyListView())
+            {
+                ReviewerStudy study = new ReviewerStudy();
+                study.Set_StudyInstanceUID("1.2.826.0.1.3680043.2.1143.77.9");
+                study.Set_StudyDescription("Head");
+                studies.AddStudy(study);
+                Assert.Equal("Head", cell(studies, "studyDescriptionColumn"));
+                field<ToolStripMenuItem>(studies, "patientIdToolStripMenuItem").Checked = false;
+                Assert.Equal("Head", cell(studies, "studyDescriptionColumn"));
+            }
+
+            // A series with its image count column unchecked.
+            using (ReviewerSeriesListView list = new ReviewerSeriesListView())
+            using (ReviewerSeries series = new ReviewerSeries())
+            {
+                series.Set_SeriesDescription("Axial");
+                series.Set_Modality("CT");
+                list.AddSeries(series);
+                field<ToolStripMenuItem>(list, "imagesToolStripMenuItem").Checked = false;
+                Assert.Equal("Axial", cell(list, "seriesDescColumn"));
+                Assert.Equal("CT", cell(list, "modalityColumn"));
+            }
+        }
     }
 }
