@@ -1,6 +1,6 @@
 // Native half of LorbeRio.Common.DcmJpegAsm: thin C glue over DCMTK's dcmjpeg codec classes
 // (DJCompressIJG8/12/16Bit, DJDecompressIJG8/12/16Bit, DJCodecParameter) and dcmdata's RLE
-// decoder, P/Invoked by Module1.cs. Built by the csproj with g++ against libdcmtk-dev.
+// decoder, P/Invoked by NativeMethods.cs. Built by the csproj with g++ against libdcmtk-dev.
 // Each call returns NULL on success or the error text of the failing DCMTK condition.
 #include "dcmtk/config/osconfig.h"
 #include "dcmtk/dcmjpeg/djcparam.h"

@@ -214,7 +214,7 @@ namespace LorbeRio.Common.DcmJpegAsm
             // The raw native block is allocated first and the encoder is then built inside it. If
             // construction throws, the finally block frees the block. Once construction finishes,
             // the block belongs to the returned encoder and is not freed here.
-            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)Module1.@new(40u);
+            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG8Bit* encoder;
             try
@@ -222,7 +222,7 @@ namespace LorbeRio.Common.DcmJpegAsm
                 // If the allocation returned null, no constructor runs and null is returned as the
                 // encoder. A caller must be ready for a null encoder.
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Sequential, (byte)90)
+                    ? NativeMethods.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Sequential, (byte)90)
                     : null;
                 // This is set only after the constructor returns. Any exception before this point
                 // leaves it false, so the allocation is released.
@@ -234,7 +234,7 @@ namespace LorbeRio.Common.DcmJpegAsm
                 // construction failed. Deleting it after success would leave the returned encoder
                 // pointing at freed memory.
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -269,20 +269,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This follows the same allocate, construct and release-on-failure pattern as the
             // baseline encoder. The only difference is the extended mode.
-            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)Module1.@new(40u);
+            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG8Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
+                    ? NativeMethods.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -313,20 +313,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This follows the same pattern as the other encoders. Ownership of the block passes
             // to the caller only after the constructor completes.
-            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)Module1.@new(40u);
+            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG12Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
+                    ? NativeMethods.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Extended, (byte)90)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -357,7 +357,7 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // The lossless constructor takes two trailing integers in place of the quality byte,
             // here 6 and 0. The SV1 variants pass 1 and 0 instead.
-            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)Module1.@new(40u);
+            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG8Bit* encoder;
             try
@@ -365,14 +365,14 @@ namespace LorbeRio.Common.DcmJpegAsm
                 // Only the lossless mode and the two trailing values separate this encoder from
                 // the SV1 8-bit encoder.
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
+                    ? NativeMethods.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -403,20 +403,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This uses the 12-bit encoder type, so the allocation and the constructor must both
             // refer to that type.
-            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)Module1.@new(40u);
+            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG12Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
+                    ? NativeMethods.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -447,20 +447,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // The 16-bit encoder uses a different allocation size from the 8 and 12-bit encoders.
             // The size must stay paired with the type being constructed here.
-            DJCompressIJG16Bit* buffer = (DJCompressIJG16Bit*)Module1.@new(36u);
+            DJCompressIJG16Bit* buffer = (DJCompressIJG16Bit*)NativeMethods.@new(36u);
             bool constructed = false;
             DJCompressIJG16Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG16Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
+                    ? NativeMethods.ConstructCompressIJG16Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 6, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -491,20 +491,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This is a lossless encoder with first value 1, against 6 in CompressLossless8Bit.
             // Release on failure works the same way.
-            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)Module1.@new(40u);
+            DJCompressIJG8Bit* buffer = (DJCompressIJG8Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG8Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
+                    ? NativeMethods.ConstructCompressIJG8Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -535,20 +535,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This is the 12-bit lossless encoder with first value 1. The block is freed only if
             // construction throws.
-            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)Module1.@new(40u);
+            DJCompressIJG12Bit* buffer = (DJCompressIJG12Bit*)NativeMethods.@new(40u);
             bool constructed = false;
             DJCompressIJG12Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
+                    ? NativeMethods.ConstructCompressIJG12Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }
@@ -579,20 +579,20 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             // This is the 16-bit lossless encoder with first value 1. Its allocation size is the
             // same as CompressLossless16Bit.
-            DJCompressIJG16Bit* buffer = (DJCompressIJG16Bit*)Module1.@new(36u);
+            DJCompressIJG16Bit* buffer = (DJCompressIJG16Bit*)NativeMethods.@new(36u);
             bool constructed = false;
             DJCompressIJG16Bit* encoder;
             try
             {
                 encoder = buffer != null
-                    ? Module1.ConstructCompressIJG16Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
+                    ? NativeMethods.ConstructCompressIJG16Bit(buffer, m_DJCodecParameter, EJ_Mode.EJM_Lossless, 1, 0)
                     : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete(buffer);
+                    NativeMethods.delete(buffer);
             }
             return (DJEncoder*)encoder;
         }

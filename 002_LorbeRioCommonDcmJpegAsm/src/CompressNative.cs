@@ -3,7 +3,7 @@ using System;
 namespace LorbeRio.Common.DcmJpegAsm
 {
     // The half of the Compress classes that was native C++/CLI: the codec parameters and the
-    // frame compression, done by DCMTK through the glue in Module1.
+    // frame compression, done by DCMTK through the glue in NativeMethods.
     public abstract partial class Compress
     {
         protected Compress(int bits, PInterpretations inputColorSpaceInterpretation,
@@ -20,14 +20,14 @@ namespace LorbeRio.Common.DcmJpegAsm
             bool subsampled = outputColorSpaceInterpretation >= PInterpretations.YBR_Full_422;
             unsafe
             {
-                m_DJCodecParameter = Module1.CreateCodecParameter(ybr ? Module1.ECC_lossyYCbCr : Module1.ECC_lossyRGB,
-                    Module1.EDC_never, subsampled ? Module1.ESS_422 : Module1.ESS_444);
+                m_DJCodecParameter = NativeMethods.CreateCodecParameter(ybr ? NativeMethods.ECC_lossyYCbCr : NativeMethods.ECC_lossyRGB,
+                    NativeMethods.EDC_never, subsampled ? NativeMethods.ESS_422 : NativeMethods.ESS_444);
             }
         }
 
         protected unsafe void FinalDestroy()
         {
-            Module1.DestroyCodecParameter(m_DJCodecParameter);
+            NativeMethods.DestroyCodecParameter(m_DJCodecParameter);
             m_DJCodecParameter = null;
         }
 
@@ -42,13 +42,13 @@ namespace LorbeRio.Common.DcmJpegAsm
         {
             try
             {
-                Module1.Encode(encoder, m_Columns, m_Rows, m_InputColorSpaceInterpretation, m_SamplesPerPixel,
+                NativeMethods.Encode(encoder, m_Columns, m_Rows, m_InputColorSpaceInterpretation, m_SamplesPerPixel,
                     uncompressedFrameBuffer, uncompressedFrameBufferSize, compressedFrameBuffer, compressedFrameBufferSize,
                     compressedBytes, GetType().Name + ".CompressFrame");
             }
             finally
             {
-                Module1.DestroyEncoder(encoder);
+                NativeMethods.DestroyEncoder(encoder);
             }
         }
     }

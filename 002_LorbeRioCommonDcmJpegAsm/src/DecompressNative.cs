@@ -9,13 +9,13 @@ namespace LorbeRio.Common.DcmJpegAsm
         protected unsafe Decompress([MarshalAs(UnmanagedType.U1)] bool convertColor)
         {
             // convertColor lets DCMTK turn colour JPEG data that it finds to be YCbCr into RGB.
-            m_DJCodecParameter = Module1.CreateCodecParameter(Module1.ECC_lossyYCbCr,
-                convertColor ? Module1.EDC_guess : Module1.EDC_never, Module1.ESS_444);
+            m_DJCodecParameter = NativeMethods.CreateCodecParameter(NativeMethods.ECC_lossyYCbCr,
+                convertColor ? NativeMethods.EDC_guess : NativeMethods.EDC_never, NativeMethods.ESS_444);
         }
 
         protected unsafe void FinalDestroy()
         {
-            Module1.DestroyCodecParameter(m_DJCodecParameter);
+            NativeMethods.DestroyCodecParameter(m_DJCodecParameter);
             m_DJCodecParameter = null;
         }
 
@@ -24,7 +24,7 @@ namespace LorbeRio.Common.DcmJpegAsm
             byte* uncompressedFrameBuffer, uint uncompressedFrameBufferSize,
             bool isSigned, bool isYBR)
         {
-            Module1.Decode(m_DJCodecParameter, bits, isYBR, compressedFrameBuffer, compressedFrameBufferSize,
+            NativeMethods.Decode(m_DJCodecParameter, bits, isYBR, compressedFrameBuffer, compressedFrameBufferSize,
                 uncompressedFrameBuffer, uncompressedFrameBufferSize, isSigned, GetType().Name + ".DecompressFrame");
         }
     }

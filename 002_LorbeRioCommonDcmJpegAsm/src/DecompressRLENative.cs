@@ -15,7 +15,7 @@ namespace LorbeRio.Common.DcmJpegAsm
             byte* uncompressedFrameBuffer, uint uncompressedFrameBufferSize,
             [MarshalAs(UnmanagedType.U1)] bool isSigned)
         {
-            Module1.DecodeRLE(compressedFrameBuffer, compressedFrameBufferSize, uncompressedFrameBuffer, uncompressedFrameBufferSize,
+            NativeMethods.DecodeRLE(compressedFrameBuffer, compressedFrameBufferSize, uncompressedFrameBuffer, uncompressedFrameBufferSize,
                 m_PlanarData, m_DJCodecParameter->ReverseDecompressionByteOrder, "DecompressRLE.DecompressFrame");
         }
 

@@ -54,7 +54,7 @@ namespace LorbeRio.Common.DcmJpegAsm
         }
     }
 
-    internal static unsafe class Module1
+    internal static unsafe class NativeMethods
     {
         private const string Glue = "lorberio_dcmjpeg";
 
