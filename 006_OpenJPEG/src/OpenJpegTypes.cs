@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace LorbeRio.Common.DicomStreams.OpenJPEG
 {
-	// The OpenJPEG 2.5 structures and enumerations that Module1 and the readers and writers use,
+	// The OpenJPEG 2.5 structures and enumerations that NativeMethods and the readers and writers use,
 	// laid out as openjpeg.h declares them for 64-bit machines (LP64: pointers and size_t are 8 bytes).
 
 	/// <summary>

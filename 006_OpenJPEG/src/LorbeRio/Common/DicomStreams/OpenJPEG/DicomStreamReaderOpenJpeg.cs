@@ -299,7 +299,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			{
 				if (image != null)
 				{
-					Module1.opj_image_destroy(image);
+					NativeMethods.opj_image_destroy(image);
 				}
 			}
 		}

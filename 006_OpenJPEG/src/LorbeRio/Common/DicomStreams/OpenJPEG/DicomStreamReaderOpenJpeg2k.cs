@@ -15,22 +15,22 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
             { 
                 // Tries the JP2 file format first; a null image means it did not decode, so the
                 // bare J2K codestream is tried next.
-                s = Module1.opj_create_decompress(CODEC_FORMAT.OPJ_CODEC_JP2);
+                s = NativeMethods.opj_create_decompress(CODEC_FORMAT.OPJ_CODEC_JP2);
                 opj_image* cv = DecodeToImage(compressedData, offset, length, s);
                 if (cv != null)
                     return cv;
-                Module1.opj_destroy_codec(s);
+                NativeMethods.opj_destroy_codec(s);
                 // Cleared so the finally block does not destroy it a second time.
                 s = null;
 
-                s = Module1.opj_create_decompress(CODEC_FORMAT.OPJ_CODEC_J2K);
+                s = NativeMethods.opj_create_decompress(CODEC_FORMAT.OPJ_CODEC_J2K);
                 return DecodeToImage(compressedData, offset, length, s);
             }
             finally
             {
                 // Frees whichever codec is still held, including when decoding throws.
                 if (s != null)
-                    Module1.opj_destroy_codec(s);
+                    NativeMethods.opj_destroy_codec(s);
             }
         }
 

@@ -17,28 +17,28 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 		protected unsafe opj_image *DecodeToImage(byte[] compressedData, int offset, int length, void **codec)
 		{
 			opj_dparameters parameters;
-			Module1.opj_set_default_decoder_parameters(&parameters);
-			if (Module1.opj_setup_decoder(codec, &parameters) == 0)
+			NativeMethods.opj_set_default_decoder_parameters(&parameters);
+			if (NativeMethods.opj_setup_decoder(codec, &parameters) == 0)
 			{
 				return null;
 			}
 
 			JP2Stream *stream = (JP2Stream *)Marshal.AllocHGlobal(sizeof(JP2Stream));
-			Module1.create_jp2_stream(stream);
+			NativeMethods.create_jp2_stream(stream);
 			opj_image *image = null;
 			try
 			{
-				Module1.jp2_get_stream(stream).Write(compressedData, offset, length);
-				Module1.jp2_get_stream(stream).Position = 0;
-				void **s = Module1.open_jp2_stream(stream, true);
+				NativeMethods.jp2_get_stream(stream).Write(compressedData, offset, length);
+				NativeMethods.jp2_get_stream(stream).Position = 0;
+				void **s = NativeMethods.open_jp2_stream(stream, true);
 
-				if (Module1.opj_read_header(s, codec, &image) == 0
-					|| Module1.opj_decode(codec, s, image) == 0
-					|| Module1.opj_end_decompress(codec, s) == 0)
+				if (NativeMethods.opj_read_header(s, codec, &image) == 0
+					|| NativeMethods.opj_decode(codec, s, image) == 0
+					|| NativeMethods.opj_end_decompress(codec, s) == 0)
 				{
 					if (image != null)
 					{
-						Module1.opj_image_destroy(image);
+						NativeMethods.opj_image_destroy(image);
 					}
 					return null;
 				}
@@ -46,7 +46,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			}
 			finally
 			{
-				Module1.destroy_jp2_stream(stream);
+				NativeMethods.destroy_jp2_stream(stream);
 				Marshal.FreeHGlobal((IntPtr)stream);
 			}
 		}
@@ -182,7 +182,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			}
 			finally
 			{
-				Module1.opj_image_destroy(image);
+				NativeMethods.opj_image_destroy(image);
 			}
 		}
 	}

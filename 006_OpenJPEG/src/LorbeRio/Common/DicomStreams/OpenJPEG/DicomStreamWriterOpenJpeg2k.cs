@@ -22,7 +22,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
             if (m_SamplesPerPixel >= 3)
                 s->tcp_mct = 1;
 
-            return Module1.opj_create_compress(CODEC_FORMAT.OPJ_CODEC_J2K);
+            return NativeMethods.opj_create_compress(CODEC_FORMAT.OPJ_CODEC_J2K);
         }
 
         public DicomStreamWriterOpenJpeg2k(string transferSyntax, Stream input)

@@ -14,7 +14,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
             // Uses the reversible wavelet, which exact reconstruction requires.
             s->irreversible=0;
 
-            return Module1.opj_create_compress(CODEC_FORMAT.OPJ_CODEC_J2K);
+            return NativeMethods.opj_create_compress(CODEC_FORMAT.OPJ_CODEC_J2K);
         }
 
         public DicomStreamWriterOpenJpeg2kLossless(string transferSyntax, Stream input)

@@ -17,7 +17,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			compressedBytes = 0;
 
 			opj_cparameters parameters;
-			Module1.opj_set_default_encoder_parameters(&parameters);
+			NativeMethods.opj_set_default_encoder_parameters(&parameters);
 			// The rates of the layers are used only with distortion allocation on.
 			parameters.cp_disto_alloc = 1;
 			// Each resolution level halves the image, so small images take fewer levels.
@@ -29,32 +29,32 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			void **codec = null;
 			opj_image *image = null;
 			IntPtr handle;
-			Module1.create_writer_handle(&handle);
-			Module1.set_writer_handle(&handle, this);
+			NativeMethods.create_writer_handle(&handle);
+			NativeMethods.set_writer_handle(&handle, this);
 			JP2Stream *stream = (JP2Stream *)Marshal.AllocHGlobal(sizeof(JP2Stream));
-			Module1.create_jp2_stream(stream);
+			NativeMethods.create_jp2_stream(stream);
 			try
 			{
 				codec = CreateCompressor(&parameters);
-				Module1.opj_set_error_handler(codec, Module1.s_ErrorFn, &handle);
-				Module1.opj_set_warning_handler(codec, Module1.s_WarningFn, &handle);
-				Module1.opj_set_info_handler(codec, Module1.s_InfoFn, &handle);
+				NativeMethods.opj_set_error_handler(codec, NativeMethods.s_ErrorFn, &handle);
+				NativeMethods.opj_set_warning_handler(codec, NativeMethods.s_WarningFn, &handle);
+				NativeMethods.opj_set_info_handler(codec, NativeMethods.s_InfoFn, &handle);
 
 				image = CreateImage(uncompressedData, 0, uncompressedData.Length);
-				if (Module1.opj_setup_encoder(codec, &parameters, image) == 0)
+				if (NativeMethods.opj_setup_encoder(codec, &parameters, image) == 0)
 				{
 					throw new ApplicationException("DicomStreamWriterOpenJpeg::EncodeFrame. Invalid encoder parameters");
 				}
 
-				void **s = Module1.open_jp2_stream(stream, false);
-				if (Module1.opj_start_compress(codec, image, s) == 0
-					|| Module1.opj_encode(codec, s) == 0
-					|| Module1.opj_end_compress(codec, s) == 0)
+				void **s = NativeMethods.open_jp2_stream(stream, false);
+				if (NativeMethods.opj_start_compress(codec, image, s) == 0
+					|| NativeMethods.opj_encode(codec, s) == 0
+					|| NativeMethods.opj_end_compress(codec, s) == 0)
 				{
 					throw new ApplicationException("DicomStreamWriterOpenJpeg::EncodeFrame. Jpeg 2000 compression failed");
 				}
 
-				MemoryStream output = Module1.jp2_get_stream(stream);
+				MemoryStream output = NativeMethods.jp2_get_stream(stream);
 				if (output.Length > compressedData.Length)
 				{
 					throw new ApplicationException(string.Format("DicomStreamWriterOpenJpeg::EncodeFrame. Compressed frame ({0} bytes) larger than the frame", output.Length));
@@ -65,15 +65,15 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 			}
 			finally
 			{
-				Module1.destroy_jp2_stream(stream);
+				NativeMethods.destroy_jp2_stream(stream);
 				Marshal.FreeHGlobal((IntPtr)stream);
 				if (image != null)
 				{
-					Module1.opj_image_destroy(image);
+					NativeMethods.opj_image_destroy(image);
 				}
 				if (codec != null)
 				{
-					Module1.opj_destroy_codec(codec);
+					NativeMethods.opj_destroy_codec(codec);
 				}
 				GCHandle.FromIntPtr(handle).Free();
 			}
@@ -111,7 +111,7 @@ namespace LorbeRio.Common.DicomStreams.OpenJPEG
 				parameters[i].sgnd = m_Signed;
 			}
 
-			opj_image *image = Module1.opj_image_create((uint)components, parameters, colorSpace);
+			opj_image *image = NativeMethods.opj_image_create((uint)components, parameters, colorSpace);
 			if (image == null)
 			{
 				throw new ApplicationException("DicomStreamWriterOpenJpeg::CreateImage. Cannot create the image");

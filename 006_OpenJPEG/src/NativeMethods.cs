@@ -5,7 +5,7 @@ using System.Security;
 using LorbeRio.Common.DicomStreams;
 using LorbeRio.Common.DicomStreams.OpenJPEG;
 
-internal class Module1
+internal class NativeMethods
 {
     // Image functions
 
