@@ -10,7 +10,7 @@ namespace Reviewer
 {
     public class ConfigurationForm : ReviewerForm
     {
-        #region OPB-398
+        #region Device configuration
         /// <summary>
         /// Null unless one of the device features is licensed.
         /// </summary>

@@ -322,7 +322,7 @@ namespace Reviewer
 
                     bool shouldAdd = false;
 
-                    // CLINICAL-1864 : Poll drive on a separate thread with a timeout
+                    // Poll drive on a separate thread with a timeout
                     System.Threading.Thread pollerThread = new System.Threading.Thread(
                         delegate(object arg)
                         {
@@ -335,7 +335,7 @@ namespace Reviewer
                                 && drive.RootDirectory.FullName[0] != 'A' && drive.RootDirectory.FullName[0] != 'B';
                         });
 
-                    //Sort out managed/unmanaged thread issue - CLINICAL-4538
+                    //Sort out managed/unmanaged thread issue
                     pollerThread.Start(drive);
 
                     // Polling IsReady on a drive that doesn't respond can block, so the check runs
