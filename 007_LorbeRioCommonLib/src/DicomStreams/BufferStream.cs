@@ -189,18 +189,14 @@ namespace LorbeRio.Common.Lib.DicomStreams
 		public override void Write(byte[] buffer, int offset, int count)
 		{
 			int length = count;
-			if(this.m_Buffer != null && this.m_Buffer.FreeSpace >= length)
+			if(this.m_Buffer == null || this.m_Buffer.FreeSpace < length)
 			{
-				Buffer.BlockCopy(buffer, offset, this.m_Buffer.Data, (int)this.m_Buffer.EndIndex, length);
-				this.m_Buffer.EndIndex += (UInt32)length;
-				this.m_Counter += length;
-				return;
+				this.Append((UInt32)length);
 			}
 
-			this.Append((UInt32)count);
-			Buffer.BlockCopy(buffer, offset, this.m_Buffer.Data, (int)this.m_Buffer.EndIndex, count);
-			this.m_Buffer.EndIndex += (UInt32)count;
-			this.m_Counter += count;
+			Buffer.BlockCopy(buffer, offset, this.m_Buffer.Data, (int)this.m_Buffer.EndIndex, length);
+			this.m_Buffer.EndIndex += (UInt32)length;
+			this.m_Counter += length;
 		}
 
 		/// <summary>
