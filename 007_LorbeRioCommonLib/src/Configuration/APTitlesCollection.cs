@@ -101,7 +101,7 @@ namespace LorbeRio.Common.Lib.Configuration
 		public void RemoveAt(int i)
 		{
 			// Removes the XML node belonging to the i-th item, then the item itself.
-			Node.RemoveChild(((APTitlesItem)m_Items[i]).Node);
+			Node.RemoveChild(this[i].Node);
 
 			m_Items.RemoveAt(i);
 		}
