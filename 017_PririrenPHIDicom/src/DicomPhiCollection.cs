@@ -134,17 +134,22 @@ namespace Pririren.PHI.Dicom
     public static class DicomPhiNavigation
     {
         /// <summary>
+        /// True when the UID element is present with a first value equal to uid; an item without
+        /// the UID, such as a series stub's blank instance, does not match.
+        /// </summary>
+        private static bool FirstValueIs(UI elem, string uid)
+        {
+            return elem != null && elem.Count > 0 && elem[0] == uid;
+        }
+
+        /// <summary>
         /// Locate a study by its study instance UID
         /// </summary>
         /// <returns>The matching study or null if not found</returns>
         public static Study Study(this System.Collections.Generic.IEnumerable<Study> studies, string studyUid)
         {
             // Compares only the first UID value of each study and returns the first match.
-            return studies.Where(st =>
-            {
-                var elem = st[DicomTag.StudyInstanceUID] as UI;
-                return elem != null && elem.Count > 0 && elem[0] == studyUid;
-            }).FirstOrDefault();
+            return studies.Where(st => FirstValueIs(st[DicomTag.StudyInstanceUID] as UI, studyUid)).FirstOrDefault();
         }
 
 
@@ -154,11 +159,7 @@ namespace Pririren.PHI.Dicom
         /// <returns>The matching series or null if not found</returns>
         public static Series Series(this System.Collections.Generic.IEnumerable<Series> series, string seriesUid)
         {
-            return series.Where(se =>
-            {
-                var elem = se[DicomTag.SeriesInstanceUID] as UI;
-                return elem != null && elem.Count > 0 && elem[0] == seriesUid;
-            }).FirstOrDefault();
+            return series.Where(se => FirstValueIs(se[DicomTag.SeriesInstanceUID] as UI, seriesUid)).FirstOrDefault();
         }
 
 
@@ -168,11 +169,7 @@ namespace Pririren.PHI.Dicom
         /// <returns>The matching instance or null if not found</returns>
         public static Instance Instance(this System.Collections.Generic.IEnumerable<Instance> instances, string instanceUid)
         {
-            return instances.Where(inst =>
-            {
-                var elem = inst[DicomTag.SOPInstanceUID] as UI;
-                return elem != null && elem.Count > 0 && elem[0] == instanceUid;
-            }).FirstOrDefault();
+            return instances.Where(inst => FirstValueIs(inst[DicomTag.SOPInstanceUID] as UI, instanceUid)).FirstOrDefault();
         }
 
         /// <summary>
