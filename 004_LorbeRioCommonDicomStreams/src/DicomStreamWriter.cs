@@ -510,7 +510,7 @@ namespace LorbeRio.Common.DicomStreams
                                 *(pByte++) = *(pData++);
                             }
                         }
-                        m_Stream.Write(bytes, 0, fullwlen);
+                        PutByteArray(bytes, 0, (uint)fullwlen);
                     }
                 }
             }

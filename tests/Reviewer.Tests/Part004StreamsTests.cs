@@ -233,6 +233,20 @@ namespace Reviewer.Tests
             }
         }
 
+        [Theory]
+        [InlineData(ExplicitLE)]
+        public void WordArrayAdvancesTheWriterPosition(string transferSyntax)
+        {
+            using (MemoryStream output = new MemoryStream())
+            using (IDicomStreamWriter writer = DicomStreamManager.CreateWriter(transferSyntax, output))
+            {
+                long start = writer.Checkpoint();
+                writer.PutUInt16Array(new ushort[] { 0x1234, 0x5678 });
+                Assert.Equal(4, writer.BytesSinceCheckpoint(start));
+                Assert.Equal(4, output.Length);
+            }
+        }
+
         [Fact]
         public void LossyJpegOfADataSetWithoutGroup0020EncodesPixelDataOnce()
         {
