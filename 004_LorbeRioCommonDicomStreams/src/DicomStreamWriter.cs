@@ -738,7 +738,7 @@ namespace LorbeRio.Common.DicomStreams
                                 pData += 2;
                             }
                         }
-                        m_Stream.Write(bytes, 0, fullwlen);
+                        PutByteArray(bytes, 0, (uint)fullwlen);
                     }
                 }
             }

@@ -235,6 +235,7 @@ namespace Reviewer.Tests
 
         [Theory]
         [InlineData(ExplicitLE)]
+        [InlineData("1.2.840.10008.1.2.2")]
         public void WordArrayAdvancesTheWriterPosition(string transferSyntax)
         {
             using (MemoryStream output = new MemoryStream())
