@@ -335,6 +335,23 @@ namespace Reviewer.Tests
 
             DT dt = (DT)ReadImplicit(data).FindElement(new DicomTag(0x0008002A));
             Assert.Equal(new DateTime(2024, 1, 31, 9, 11, 12), dt[0].Start.ToDateTime());
+
+            // A negative offset belongs to its value, alone or in a range; years still make a range.
+            dt = ReadDateTime("20240131101112-0500 ");
+            Assert.False(dt[0].IsARange);
+            Assert.Equal(new DateTime(2024, 1, 31, 15, 11, 12), dt[0].Start.ToDateTime());
+            dt = ReadDateTime("2024013110-0500-2024013112-0500 ");
+            Assert.Equal(new DateTime(2024, 1, 31, 15, 0, 0), dt[0].Start.ToDateTime());
+            Assert.Equal(new DateTime(2024, 1, 31, 17, 0, 0), dt[0].End.ToDateTime());
+            Assert.Equal(2020, ReadDateTime("2019-2020 ")[0].End.Year);
+        }
+
+        private static DT ReadDateTime(string text)
+        {
+            byte[] data = new byte[8 + text.Length];
+            new byte[] { 0x08, 0x00, 0x2A, 0x00, (byte)text.Length, 0, 0, 0 }.CopyTo(data, 0);
+            System.Text.Encoding.ASCII.GetBytes(text).CopyTo(data, 8);
+            return (DT)ReadImplicit(data).FindElement(new DicomTag(0x0008002A));
         }
 
         [Fact]

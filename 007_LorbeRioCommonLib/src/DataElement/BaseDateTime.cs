@@ -303,7 +303,9 @@ namespace LorbeRio.Common.Lib.DataElement
         /// <summary>
         /// Reads characters from index until it reaches a backslash or '-', or the end of the
         /// string. lastChar is left as the stop character so the caller can tell whether a range
-        /// end follows. Index ends just past that stop character.
+        /// end follows. Index ends just past that stop character. In a DT, a '-' and four digits
+        /// of at most 12 hours that end the value or come before the range '-' are a negative UTC
+        /// offset, as in "20240131101112-0500", and are kept in the value.
         /// </summary>
         DicomDateTime.DT ReadSingleDate(String dateStr, ref int index, ref char lastChar)
         {
@@ -312,7 +314,8 @@ namespace LorbeRio.Common.Lib.DataElement
             while (index < dateStr.Length)
             {
                 lastChar = dateStr[index++];
-                if ((lastChar == '\\') || (lastChar == '-'))
+                if ((lastChar == '\\') || ((lastChar == '-') && !((TypeCode == VR.DT) && (fchrs.Length > 0) &&
+                    System.Text.RegularExpressions.Regex.IsMatch(dateStr.Substring(index), @"^(0\d|1[0-2])\d\d(-| *$)"))))
                     break;
                 fchrs += lastChar;
             }
