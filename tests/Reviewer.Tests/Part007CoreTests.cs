@@ -335,6 +335,8 @@ namespace Reviewer.Tests
 
             DT dt = (DT)ReadImplicit(data).FindElement(new DicomTag(0x0008002A));
             Assert.Equal(new DateTime(2024, 1, 31, 9, 11, 12), dt[0].Start.ToDateTime());
+            // Written back without a fraction, it keeps its offset.
+            Assert.Equal("20240131101112+0100", dt[0].Start.ToString("YMDHMS.FO"));
 
             // A negative offset belongs to its value, alone or in a range; years still make a range.
             dt = ReadDateTime("20240131101112-0500 ");

@@ -633,8 +633,11 @@ namespace LorbeRio.Common.Lib.DataElement
                         }
                         sb.Append(Second.ToString("d02"));
 
-                        if (FractionSec == NullFractionSec) break;
-                        if (FractionSec <= 0) break;
+                        if (FractionSec == NullFractionSec || FractionSec <= 0)
+                        {
+                            sb.Append(os.ToString());
+                            break;
+                        }
                         sb.Append(".");
                         // Remove trailing zeros
                         {
