@@ -438,5 +438,15 @@ namespace Reviewer.Tests
             Assert.Throws<UnknownTransferSyntaxException>(() => DicomStreamManager.CreateWriter("1.2.3.999", new MemoryStream()));
             Assert.Equal(-1, DicomStreamManager.Precedence("1.2.3.999"));
         }
+
+        [Fact]
+        public void TransferSyntaxesComeInOrderOfPrecedence()
+        {
+            // Precedence 1 (explicit little endian) first, although implicit (2) is configured first.
+            List<string> syntaxes = DicomStreamManager.TransferSyntaxes();
+            Assert.Equal(ExplicitLE, syntaxes[0]);
+            for (int i = 1; i < syntaxes.Count; i++)
+                Assert.True(DicomStreamManager.Precedence(syntaxes[i - 1]) <= DicomStreamManager.Precedence(syntaxes[i]));
+        }
     }
 }

@@ -102,16 +102,17 @@ public class DicomStreamManager {
 				sortkey[index] = DicomStreamManager.Precedence(transferSyntax);
 
 				// Walks back from the newest item and stops at the first neighbour whose key is
-				// greater than or equal to its own. This is an insertion-sort pass.
+				// less than or equal to its own, so precedence 1 comes first. This is an
+				// insertion-sort pass.
 				for( int search = index; search > 0; search--) {
-					if( sortkey[search] <= sortkey[search-1]) {
+					if( sortkey[search] >= sortkey[search-1]) {
                         break;
                     }
 					
 					//-- only executed if we loop, in which case we know we need to swap	
-					string swap1 = transferSyntaxes[search];
-					transferSyntaxes[search]   = transferSyntaxes[search-1];
-					transferSyntaxes[search-1] = swap1;
+					string swap1 = sorted[search];
+					sorted[search]   = sorted[search-1];
+					sorted[search-1] = swap1;
 
 					int swap2 = sortkey[search];
 					sortkey[search]   = sortkey[search-1];
