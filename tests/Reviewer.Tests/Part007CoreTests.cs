@@ -314,6 +314,9 @@ namespace Reviewer.Tests
             US us = new US(DicomTag.Rows);
             us.Count = 3;
             Assert.Equal(6, us.DataLength(null));
+            // Converted to SS, the values keep their bits, as SS to US does.
+            us[0] = 65535;
+            Assert.Equal(-1, Assert.IsType<SS>(us.ConvertTo(typeof(SS)))[0]);
             // IS converts digits with an optional leading sign; any other character gives 0.
             Assert.Equal(42, new IS(DicomTag.InstanceNumber, "42").ToInt32(0));
             Assert.Equal(-5, new IS(DicomTag.InstanceNumber, "-5").ToInt32(0));

@@ -334,11 +334,11 @@ namespace LorbeRio.Common.Lib.DataElement
         {
             if (dataElementType == typeof(SS))
             {
-                US us = new US(Tag);
-                us.Count = this.Count;
+                SS ss = new SS(Tag);
+                ss.Count = this.Count;
                 for (int i = 0; i < Count; i++)
-                    us[i] = this[i];
-                return us;
+                    ss[i] = (short)this[i];
+                return ss;
             }
 
             else if (dataElementType == typeof(US))
