@@ -11,6 +11,7 @@ using Reviewer.Common.IOD;
 using Reviewer.Configuration;
 using Reviewer.Configuration.Application;
 using Reviewer.DataStructure;
+using Reviewer.Devices.ElesysDevices;
 using Reviewer.ExportContentPages;
 using Reviewer.Exporters;
 using Reviewer.Nmsdvd;
@@ -202,6 +203,45 @@ namespace Reviewer.Tests
                     }
                 });
             }
+        }
+
+        /// <summary>
+        /// The Duet job's label print, the device reporting the given states in turn: the job ends
+        /// failed when the device had no disc and aborted the print.
+        /// </summary>
+        [Fact]
+        public void TheDuetPrintEndsAsTheDeviceReportsIt()
+        {
+            Duet saved = MainForm.Duet;
+            ConfigurationManager.AppConfig.AdvancedConfig.DuetPrintWaitTime = 0;
+            try
+            {
+                Assert.Equal(QueueItemStatus.Failed, duetPrint(Duet.DuetStatus.NoDiscMedia, Duet.DuetStatus.PrintingCancelled));
+            }
+            finally
+            {
+                MainForm.Duet = saved;
+            }
+        }
+
+        private QueueItemStatus duetPrint(params Duet.DuetStatus[] states)
+        {
+            // A Duet with one print job whose progress it cannot read.
+            Duet duet = MainForm.Duet = new Duet();
+            field<System.Collections.IList>(duet, "printJobs").Add(null);
+            IQueueItem job = (IQueueItem)Activator.CreateInstance(typeof(ExporterBase).Assembly.GetType("Reviewer.Exporters.DuetExporter"),
+                m_Studies, new ImapiDiscRecorder(), DataDestinationType.DicomDisc, "", "label.std", null, false, false, null);
+            System.Threading.Thread printing = new System.Threading.Thread(() => call(job, "print"));
+            printing.Start();
+            waitFor(() => field<Delegate>(duet, "StatusChanged") != null);
+            foreach (Duet.DuetStatus state in states)
+            {
+                duet.CurrentStatus.Clear();
+                duet.CurrentStatus.Add(state);
+                call(duet, "OnStatusChanged");
+            }
+            printing.Join();
+            return job.GetStatus();
         }
 
         [Fact]

@@ -451,8 +451,8 @@ namespace Reviewer.Exporters
         private void Duet_StatusChanged()
         {
             StringBuilder sb = new StringBuilder();
-            // prevStatus starts as the current status and is only changed locally for fault
-            // states. The final comparison decides whether to raise one more status event.
+            // prevStatus keeps the status on entry. Fault states fail the job, and the final
+            // comparison decides whether to raise one more status event.
             QueueItemStatus prevStatus  = this.Status;
 
             foreach (Duet.DuetStatus status in MainForm.Duet.CurrentStatus)
@@ -466,12 +466,12 @@ namespace Reviewer.Exporters
                         break;
                     case Duet.DuetStatus.LowInkError:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} is out of ink", MainForm.Duet.PrinterName);
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysNoInk));
                         break;
                     case Duet.DuetStatus.CartridgeMissing:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} is missing its cartridge", MainForm.Duet.PrinterName);
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysCartridgeMissing));
                         break;
                     case Duet.DuetStatus.CartridgeBad:
@@ -481,12 +481,12 @@ namespace Reviewer.Exporters
                         break;
                     case Duet.DuetStatus.CartridgeDoorOpen:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0} cartridge door is open", MainForm.Duet.PrinterName);
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysCartridgeDoorOpen));
                         break;
                     case Duet.DuetStatus.DiscDoorOpen:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0}: Disc door is open", MainForm.Duet.PrinterName);
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysDiscDoorOpen));
                         break;
                     case Duet.DuetStatus.NoDiscMedia:
@@ -495,14 +495,14 @@ namespace Reviewer.Exporters
                         // With no disc or the wrong disc loaded, the device is told to abort
                         // instead of waiting for the user.
                         MainForm.Duet.SendResponseAbort();
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysNoDisc));
                         break;
                     case Duet.DuetStatus.IncorrectDiscMedia:
                         ExporterTracer.WriteFormatted(TraceLevel.Error, "Elesys device {0}: Incorrect disc media", MainForm.Duet.PrinterName);
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Aborting", MainForm.Duet.PrinterName);
                         MainForm.Duet.SendResponseAbort();
-                        prevStatus = QueueItemStatus.Failed;
+                        this.Status = QueueItemStatus.Failed;
                         sb.Append(LocalizationHelper.GetString(LErrorCodes.ElesysInvalidDisc));
                         break;
                     case Duet.DuetStatus.PrintingCancelled:
