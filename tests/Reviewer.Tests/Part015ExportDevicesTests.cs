@@ -207,7 +207,7 @@ namespace Reviewer.Tests
 
         /// <summary>
         /// The Duet job's label print, the device reporting the given states in turn: the job ends
-        /// failed when the device had no disc and aborted the print.
+        /// cancelled when the device cancels the print, and failed when it had no disc and aborted.
         /// </summary>
         [Fact]
         public void TheDuetPrintEndsAsTheDeviceReportsIt()
@@ -216,6 +216,7 @@ namespace Reviewer.Tests
             ConfigurationManager.AppConfig.AdvancedConfig.DuetPrintWaitTime = 0;
             try
             {
+                Assert.Equal(QueueItemStatus.Cancelled, duetPrint(Duet.DuetStatus.PrintingCancelled));
                 Assert.Equal(QueueItemStatus.Failed, duetPrint(Duet.DuetStatus.NoDiscMedia, Duet.DuetStatus.PrintingCancelled));
             }
             finally

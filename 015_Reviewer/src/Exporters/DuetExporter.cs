@@ -397,9 +397,9 @@ namespace Reviewer.Exporters
                     OnStatusChanged(this);
                 }
 
-                // A device fault that Duet_StatusChanged recorded as Failed must not be
-                // overwritten by Complete.
-                if (this.Status != QueueItemStatus.Failed)
+                // A device fault or cancel that Duet_StatusChanged recorded as Failed or
+                // Cancelled must not be overwritten by Complete.
+                if (this.Status != QueueItemStatus.Failed && this.Status != QueueItemStatus.Cancelled)
                 {
                     this.Status = QueueItemStatus.Complete;
                     this.PercentComplete = 100;
@@ -508,6 +508,12 @@ namespace Reviewer.Exporters
                     case Duet.DuetStatus.PrintingCancelled:
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Printing was cancelled", MainForm.Duet.PrinterName);
                         isPrinting = false;
+                        // A print aborted after a fault stays Failed.
+                        if (this.Status != QueueItemStatus.Failed)
+                        {
+                            this.Status = QueueItemStatus.Cancelled;
+                            sb.Append(LocalizationHelper.GetString("Cancelled"));
+                        }
                         break;
                     case Duet.DuetStatus.MultiplePrintFinished:
                         ExporterTracer.WriteFormatted(TraceLevel.Info, "Elesys device {0}: Multiple print complete", MainForm.Duet.PrinterName);
