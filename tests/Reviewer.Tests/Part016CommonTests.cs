@@ -649,6 +649,36 @@ namespace Reviewer.Tests
             }
         }
 
+        /// <summary>
+        /// Images of two series, one of them loaded twice: the step lists each series with its own
+        /// images, each image once.
+        /// </summary>
+        [Fact]
+        public void ImportStepListsEachImageOnceUnderItsSeries()
+        {
+            using (SCUImportProcedureStep step = new SCUImportProcedureStep("localhost", 11112, "REVIEWER", "MPPS"))
+            {
+                foreach (string uid in new[] { "2.1", "2.2", "2.1", "3.1" })
+                {
+                    Sequence image = new Sequence();
+                    image.Add(new UI(DicomTag.SOPClassUID, "1.2.840.10008.5.1.4.1.1.7"));
+                    image.Add(new UI(DicomTag.SOPInstanceUID, "1.2.826.0.1.3680043.2.1143.16." + uid));
+                    image.Add(new UI(DicomTag.StudyInstanceUID, "1.2.826.0.1.3680043.2.1143.16.1"));
+                    image.Add(new UI(DicomTag.SeriesInstanceUID, "1.2.826.0.1.3680043.2.1143.16." + uid[0]));
+                    image.Add(new SH(DicomTag.AccessionNumber, "A100"));
+                    step.LoadSOPInstance(image, new Sequence());
+                }
+                var series = step.ImageAcquisitionResultsModule.PerformedSeriesSequence;
+                Assert.Equal(2, series.Count);
+                Assert.Equal("1.2.826.0.1.3680043.2.1143.16.2", series[0].SeriesInstanceUID[0]);
+                Assert.Equal(new[] { "1.2.826.0.1.3680043.2.1143.16.2.1", "1.2.826.0.1.3680043.2.1143.16.2.2" },
+                    new[] { series[0].ReferencedImageSequence[0].ReferencedSOPInstanceUID[0], series[0].ReferencedImageSequence[1].ReferencedSOPInstanceUID[0] });
+                Assert.Equal(2, series[0].ReferencedImageSequence.Count);
+                Assert.Equal("1.2.826.0.1.3680043.2.1143.16.3", series[1].SeriesInstanceUID[0]);
+                Assert.Equal("1.2.826.0.1.3680043.2.1143.16.3.1", series[1].ReferencedImageSequence[0].ReferencedSOPInstanceUID[0]);
+            }
+        }
+
         #endregion
     }
 }

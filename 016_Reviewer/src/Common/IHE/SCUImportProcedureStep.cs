@@ -448,21 +448,30 @@ namespace Reviewer.Common.IHE
 			return true;
 		}
 		/// <summary>
-		/// Keeps a single series item, whose UID is taken from the first image loaded. Every call
-		/// appends one referenced image to that item. Loading the same image twice therefore lists
-		/// it twice, and images from other series are listed under the first series UID.
+		/// Keeps one series item for each series UID, in the order first loaded. Each call appends
+		/// the image to the item of its own series, unless that item already lists it.
 		/// </summary>
 		private bool LoadPerformedSeriesSequence(Sequence s)
 		{
 			ImageAcquisitionResults.PerformedSeriesSequence.Item mine = null;
-			if (ImageAcquisitionResultsModule.PerformedSeriesSequence.Count == 0)
+			for (int i = 0; i < ImageAcquisitionResultsModule.PerformedSeriesSequence.Count; i++)
+			{
+				if (ImageAcquisitionResultsModule.PerformedSeriesSequence[i].SeriesInstanceUID.CompareTo(s.FindElement(0x0020000E)))
+				{
+					mine = ImageAcquisitionResultsModule.PerformedSeriesSequence[i];
+				}
+			}
+			if (mine == null)
 			{
 				mine = ImageAcquisitionResultsModule.PerformedSeriesSequence.Append();
 				((UI)s.FindElement(0x0020000E)).CopyTo(mine.SeriesInstanceUID);
 			}
-			else
+			foreach (ImageAcquisitionResults.PerformedSeriesSequence.ReferencedImageSequence.Item listed in mine.ReferencedImageSequence)
 			{
-				mine = ImageAcquisitionResultsModule.PerformedSeriesSequence[0];
+				if (listed.ReferencedSOPInstanceUID.ToString() == s.FindElement(0x00080018).ToString())
+				{
+					return true;
+				}
 			}
 			ImageAcquisitionResults.PerformedSeriesSequence.ReferencedImageSequence.Item refImgItem = null;
 			refImgItem = mine.ReferencedImageSequence.Append();
