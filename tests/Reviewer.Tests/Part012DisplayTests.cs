@@ -410,6 +410,29 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ExplicitVoiPresetsShowTheirOwnTables()
+        {
+            using (ShownView shown = new ShownView())
+            {
+                // Two 8 bit tables over the same range: identity, then inverted.
+                foreach (int black in new[] { 0, 255 })
+                {
+                    US descriptor = new US((DicomTag)0x00283002u);
+                    descriptor.Count = 3;
+                    descriptor[0] = 256;
+                    descriptor[2] = 8;
+                    US data = new US((DicomTag)0x00283006u);
+                    data.Count = 256;
+                    for (int i = 0; i < 256; i++)
+                        data[i] = (ushort)Math.Abs(black - i);
+                    shown.View.SetPresetWindowing(new LUTModifierVOI("", descriptor, data));
+                    using (Bitmap painted = shown.Paint())
+                        AssertGrey(black, painted.GetPixel(25, 50));
+                }
+            }
+        }
+
+        [Fact]
         public void LineAnnotationIsDrawnHitAndDragged()
         {
             using (ShownView shown = new ShownView())

@@ -180,5 +180,14 @@ namespace LorbeRio.Display.LUT {
             // The table array is shared by reference between the clone and the source.
             lutModifier.m_ExplicitLookupTable = m_ExplicitLookupTable;
         }
+
+        /// <summary>
+        /// Equal when both map the same input range through the same table entries.
+        /// </summary>
+        public override bool CompareTo(LUTModifier to) {
+            LUTModifierExplicit lutModifier = to as LUTModifierExplicit;
+            return lutModifier != null && lutModifier.m_MinPixelValue == m_MinPixelValue && lutModifier.m_MaxPixelValue == m_MaxPixelValue &&
+                System.Linq.Enumerable.SequenceEqual(lutModifier.m_ExplicitLookupTable, m_ExplicitLookupTable);
+        }
     }
 }
