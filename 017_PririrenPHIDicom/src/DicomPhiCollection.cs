@@ -24,6 +24,14 @@ namespace Pririren.PHI.Dicom
         private ObservableCollection<T> _sources = new ObservableCollection<T>();
 
         /// <summary>
+        /// The entries an edit is fanned out to: Sources, unless a stub keeps a list of its own.
+        /// </summary>
+        protected virtual System.Collections.Generic.IEnumerable<ISequenceSource> Targets
+        {
+            get { return Sources.Cast<ISequenceSource>(); }
+        }
+
+        /// <summary>
         /// An empty DICOM sequence used by locators when attempting to locate the object and then instantiate it
         /// </summary>
         public abstract Sequence SampleSequence { get; }
@@ -59,27 +67,27 @@ namespace Pririren.PHI.Dicom
         /// </summary>
         public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
         {
-            Parallel.ForEach(this.Sources, source => source.Add(data, duplication));
+            Parallel.ForEach(this.Targets, source => source.Add(data, duplication));
         }
 
         public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
         {
-            Parallel.ForEach(this.Sources, source => source.Add(sequence, duplication));
+            Parallel.ForEach(this.Targets, source => source.Add(sequence, duplication));
         }
 
         public void Delete(DicomTag tag)
         {
-            Parallel.ForEach(this.Sources, source => source.Delete(tag));
+            Parallel.ForEach(this.Targets, source => source.Delete(tag));
         }
 
         public void Delete(ushort group, ushort element)
         {
-            Parallel.ForEach(this.Sources, source => source.Delete(group, element));
+            Parallel.ForEach(this.Targets, source => source.Delete(group, element));
         }
 
         public void Delete(Sequence sequence)
         {
-            Parallel.ForEach(this.Sources, source => source.Delete(sequence));
+            Parallel.ForEach(this.Targets, source => source.Delete(sequence));
         }
 
         /// <summary>
@@ -88,7 +96,7 @@ namespace Pririren.PHI.Dicom
         /// </summary>
         public void Clear()
         {
-            Parallel.ForEach(this.Sources, source => source.Clear());
+            Parallel.ForEach(this.Targets, source => source.Clear());
         }
     }
 
@@ -224,6 +232,16 @@ namespace Pririren.PHI.Dicom
         public StudyStub()
         {
             Sources.Add(new SequenceSource());
+        }
+
+        protected override System.Collections.Generic.IEnumerable<ISequenceSource> Targets
+        {
+            get { return Sources; }
+        }
+
+        public override Sequence SampleSequence
+        {
+            get { return Sources[0].Sequence; }
         }
         
         /// <summary>

@@ -72,6 +72,17 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void AStubKeepsWhatIsAddedUntilItIsDeleted()
+        {
+            DicomTag accessionNumber = new DicomTag(0x0008, 0x0050);
+            StudyStub study = new StudyStub();
+            study.Add(new SH(accessionNumber, "ACC-017"));
+            Assert.Equal("ACC-017", ((SH)study[accessionNumber])[0]);
+            study.Delete(accessionNumber);
+            Assert.Null(study[accessionNumber]);
+        }
+
+        [Fact]
         public void CreatesAFileSetWithADicomDirOfItsInstances()
         {
             Patient patient = Collect(new List<string>());
