@@ -273,6 +273,16 @@ namespace Pririren.PHI.Dicom
             Sources.Add(new SequenceSource());
         }
 
+        protected override System.Collections.Generic.IEnumerable<ISequenceSource> Targets
+        {
+            get { return Sources; }
+        }
+
+        public override Sequence SampleSequence
+        {
+            get { return Sources[0].Sequence; }
+        }
+
         /// <summary>
         /// This method must always return a list of studies. It does so by returning an empty list, and so is not supported for
         /// a patient stub object. Once this object is converted into a proper patient object, then this method will work.

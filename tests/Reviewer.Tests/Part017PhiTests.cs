@@ -80,6 +80,12 @@ namespace Reviewer.Tests
             Assert.Equal("ACC-017", ((SH)study[accessionNumber])[0]);
             study.Delete(accessionNumber);
             Assert.Null(study[accessionNumber]);
+
+            PatientStub patient = new PatientStub();
+            patient.Add(new LO(DicomTag.PatientID, "PID-017"));
+            Assert.Equal("PID-017", ((LO)patient[DicomTag.PatientID])[0]);
+            patient.Delete(DicomTag.PatientID);
+            Assert.Null(patient[DicomTag.PatientID]);
         }
 
         [Fact]
