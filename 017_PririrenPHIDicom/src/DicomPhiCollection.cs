@@ -65,12 +65,12 @@ namespace Pririren.PHI.Dicom
         /// source come back together in one AggregateException, and sources that already succeeded
         /// keep their change. An empty Sources list makes this a no-op.
         /// </summary>
-        public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+        public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
         {
             Parallel.ForEach(this.Targets, source => source.Add(data, duplication));
         }
 
-        public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+        public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
         {
             Parallel.ForEach(this.Targets, source => source.Add(sequence, duplication));
         }
@@ -343,13 +343,13 @@ namespace Pririren.PHI.Dicom
         /// The sequence is created lazily on the first add, so adding to an empty source never
         /// fails on null.
         /// </summary>
-        public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+        public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
         {
             if (Sequence == null) { Sequence = new Sequence(); }
             Sequence.Add(data, duplication);
         }
 
-        public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+        public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
         {
             if (Sequence == null) { Sequence = new Sequence(); }
             Sequence.Add(sequence, duplication);

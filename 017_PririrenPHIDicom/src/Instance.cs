@@ -287,7 +287,7 @@ namespace Pririren.PHI.Dicom
 		/// <param name="duplication">
 		/// The duplication.
 		/// </param>
-		public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+		public void Add(DataElementBase data, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
 		{
 			if (this.Sequence == null)
 			{
@@ -310,7 +310,7 @@ namespace Pririren.PHI.Dicom
 		/// <param name="duplication">
 		/// The duplication.
 		/// </param>
-		public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Error)
+		public void Add(Sequence sequence, Sequence.DupFlag duplication = Sequence.DupFlag.Replace)
 		{
 			if (this.Sequence == null)
 			{

@@ -72,6 +72,24 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void AnElementAddedAgainWithoutAFlagReplacesTheFirst()
+        {
+            Instance instance = new Instance();
+            SequenceSource source = new SequenceSource();
+            Series series = new Series();
+            series.Instances.Add(new Instance());
+            foreach (string id in new[] { "PID-1", "PID-2" })
+            {
+                instance.Add(new LO(DicomTag.PatientID, id));
+                source.Add(new LO(DicomTag.PatientID, id));
+                series.Add(new LO(DicomTag.PatientID, id));
+            }
+            Assert.Equal("PID-2", ((LO)instance[DicomTag.PatientID])[0]);
+            Assert.Equal("PID-2", ((LO)source[DicomTag.PatientID])[0]);
+            Assert.Equal("PID-2", ((LO)series[DicomTag.PatientID])[0]);
+        }
+
+        [Fact]
         public void AStubKeepsWhatIsAddedUntilItIsDeleted()
         {
             DicomTag accessionNumber = new DicomTag(0x0008, 0x0050);
