@@ -38,26 +38,28 @@ namespace Pririren.PHI.Dicom
         
         /// <summary>
         /// Reads come from a single representative sequence, not from every source, so they show
-        /// only what SampleSequence holds.
+        /// only what SampleSequence holds; without one, every lookup gives null.
         /// </summary>
         public DataElementBase this[DicomTag tag]
         {
-            get { return SampleSequence.FindElement(tag); }
+            get { Sequence sample = SampleSequence; return sample == null ? null : sample.FindElement(tag); }
         }
 
         public DataElementBase this[ushort group, ushort element]
         {
-            get { return SampleSequence.FindElement(new DicomTag(group, element)); }
+            get { Sequence sample = SampleSequence; return sample == null ? null : sample.FindElement(new DicomTag(group, element)); }
         }
 
         public DataElementBase Find(DicomTag tag)
         {
-            return SampleSequence.FindElement(tag);
+            Sequence sample = SampleSequence;
+            return sample == null ? null : sample.FindElement(tag);
         }
 
         public DataElementBase Find(ushort group, ushort element)
         {
-            return SampleSequence.FindElement(new DicomTag(group, element));
+            Sequence sample = SampleSequence;
+            return sample == null ? null : sample.FindElement(new DicomTag(group, element));
         }
         
         /// <summary>

@@ -94,6 +94,7 @@ namespace Reviewer.Tests
         {
             DicomTag accessionNumber = new DicomTag(0x0008, 0x0050);
             StudyStub study = new StudyStub();
+            Assert.Null(study[accessionNumber]);
             study.Add(new SH(accessionNumber, "ACC-017"));
             Assert.Equal("ACC-017", ((SH)study[accessionNumber])[0]);
             study.Delete(accessionNumber);
