@@ -454,9 +454,9 @@ namespace LorbeRio.Common.Media.DirectoryRecords
 
 
 		/// <summary>
-		/// Type4 fields are never written. Type1 fields are always written, even when empty. Every
-		/// other type, including the Type2 and Type1C fields set up in Create, is written only when
-		/// it holds at least one value, so an empty Type2 field is left out of the output.
+		/// DontSend fields are never written. ReqEmpty (Type2) fields, such as those set up in
+		/// Create, are always written, even when empty. Every other field, Type1 included, is
+		/// written only when it holds at least one value.
 		/// </summary>
 		public override void DoWrite(Sequence outputMsg)
 		{
