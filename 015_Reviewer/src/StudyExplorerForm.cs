@@ -384,25 +384,23 @@ namespace Reviewer
                             resultsTabPage.ImageIndex = (drive.DriveType == System.IO.DriveType.CDRom) ? cdImageIndex : removableDiskImageIndex;
 
                             // RemovableDrives is keyed by the first character of the drive name. A
-                            // new content page is created only when that letter isn't registered
-                            // yet. Otherwise the code below reuses whatever
-                            // tmpDirectoryExplorerContent was last assigned, which may be null or
-                            // belong to another tab.
+                            // letter is registered only when it isn't yet (a rebuild of the tabs
+                            // finds it still there); each tab gets a content page of its own.
                             if (!DirectoryBrowser.RemovableDrives.ContainsKey(drive.Name[0]))
                             {
                                 RemovableDrive newdrive = new RemovableDrive(drive);
 
                                 DirectoryBrowser.RemovableDrives.Add(newdrive.DriveLetter, newdrive);
+                            }
 
-                                if (drive.DriveType == System.IO.DriveType.CDRom)
-                                {
-                                    tmpDirectoryExplorerContent = new DirectoryExplorerContentPage(this, "cdrom", drive);
-                                    tmpDirectoryExplorerContent.Browser.DcmDirWriteMode = DicomDirWriteMode.DoNotWrite;
-                                }
-                                else
-                                {
-                                    tmpDirectoryExplorerContent = new DirectoryExplorerContentPage(this, "removable", drive);
-                                }
+                            if (drive.DriveType == System.IO.DriveType.CDRom)
+                            {
+                                tmpDirectoryExplorerContent = new DirectoryExplorerContentPage(this, "cdrom", drive);
+                                tmpDirectoryExplorerContent.Browser.DcmDirWriteMode = DicomDirWriteMode.DoNotWrite;
+                            }
+                            else
+                            {
+                                tmpDirectoryExplorerContent = new DirectoryExplorerContentPage(this, "removable", drive);
                             }
 
                             tmpDirectoryExplorerContent.AllowDirectoryBrowse = false;
@@ -466,7 +464,7 @@ namespace Reviewer
                 {
                     // Each drive tab visited before the match has its letter removed from
                     // RemovableDrives, not only the removed drive. A later insert of those letters
-                    // then creates a new page for them.
+                    // then registers them again.
                     DirectoryBrowser.RemovableDrives.Remove((page.Tag as System.IO.DriveInfo).Name[0]);
 
                     // Drives are matched by their first two characters, the letter and colon. For
