@@ -222,7 +222,7 @@ namespace Reviewer
             // Directory Browser tab isn't created generically so we can pre-load it with the command line directory
             if (ActivationManager.Activation.HasFeature(Feature.VertexLaunched))
             {
-                // browseTabContent is only set when the LocalDirectoryObserver feature built the
+                // browseTabContent is only set when the BrowseDirectory feature built the
                 // browse tab. Without it, a command-line directory would hit a null page.
                 bool cmdLineDir = !String.IsNullOrEmpty(AppInfo.CommandLineVertexDir);
                 if (cmdLineDir)
