@@ -42,12 +42,12 @@ namespace Pririren.PHI.Dicom
         /// </summary>
         public DataElementBase this[DicomTag tag]
         {
-            get { Sequence sample = SampleSequence; return sample == null ? null : sample.FindElement(tag); }
+            get { return Find(tag); }
         }
 
         public DataElementBase this[ushort group, ushort element]
         {
-            get { Sequence sample = SampleSequence; return sample == null ? null : sample.FindElement(new DicomTag(group, element)); }
+            get { return Find(new DicomTag(group, element)); }
         }
 
         public DataElementBase Find(DicomTag tag)
@@ -58,8 +58,7 @@ namespace Pririren.PHI.Dicom
 
         public DataElementBase Find(ushort group, ushort element)
         {
-            Sequence sample = SampleSequence;
-            return sample == null ? null : sample.FindElement(new DicomTag(group, element));
+            return Find(new DicomTag(group, element));
         }
         
         /// <summary>
