@@ -158,14 +158,16 @@ int CloseHandle(void *handle)
     return 1;
 }
 
-/* The layout of FrameMap.SYSTEM_INFO: only the page size and the allocation granularity (the
+/* The layout of the Windows SYSTEM_INFO, whose addresses and processor mask are pointer-sized,
+   as FrameMap.SYSTEM_INFO declares it: only the page size and the allocation granularity (the
    page size here, the unit mmap offsets need) are read. */
 typedef struct
 {
     uint16_t processorArchitecture, reserved;
     uint32_t pageSize;
-    int32_t minimumApplicationAddress, maximumApplicationAddress;
-    uint32_t activeProcessorMask, numberOfProcessors, processorType, allocationGranularity;
+    void *minimumApplicationAddress, *maximumApplicationAddress;
+    uintptr_t activeProcessorMask;
+    uint32_t numberOfProcessors, processorType, allocationGranularity;
     uint16_t processorLevel, processorRevision;
 } SystemInfo;
 

@@ -162,9 +162,9 @@ namespace LorbeRio.Display.Images.Frames
             public PROCESSOR_ARCHITECTURE wProcessorArchitecture;
             public ushort wReserved;
             public uint dwPageSize;
-            public int lpMinimumApplicationAddress;
-            public int lpMaximumApplicationAddress;
-            public uint dwActiveProcessorMask;
+            public IntPtr lpMinimumApplicationAddress;
+            public IntPtr lpMaximumApplicationAddress;
+            public UIntPtr dwActiveProcessorMask;
             public uint dwNumberOfProcessors;
             public PROCESSOR_TYPE dwProcessorType;
             public uint dwAllocationGranularity;
