@@ -624,6 +624,22 @@ namespace Reviewer.Tests
         }
 
         /// <summary>
+        /// An instance with no data set in memory is copied with the file it names, whether that
+        /// file is gone or no file is set yet.
+        /// </summary>
+        [Fact]
+        public void InstanceWithoutItsFileIsCopied()
+        {
+            string gone = Path.Combine(m_Dir, "gone.dcm");
+            File.WriteAllText(gone, "x");
+            ReviewerInstance instance = new ReviewerInstance();
+            Assert.Null(((ReviewerInstance)instance.Copy()).DataPath);
+            instance.SetDataPath(gone);
+            File.Delete(gone);
+            Assert.Equal(gone, ((ReviewerInstance)instance.Copy()).DataPath);
+        }
+
+        /// <summary>
         /// An image is loaded into the import procedure step for a worklist entry that names no
         /// referenced study: the scheduled step takes the image's study, with no referenced study.
         /// </summary>

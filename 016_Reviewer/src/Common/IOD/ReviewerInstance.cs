@@ -243,11 +243,17 @@ namespace Reviewer.Common.IOD
             {
                 to.Sequence = Sequence;
             }
-            else
+            else if (File.Exists(DataPath))
             {
                 // This re-reads the file length over the Size set above and raises the copy's own
                 // DataPathChanged.
                 to.SetDataPath(DataPath);
+            }
+            else
+            {
+                // With no path set, or its file gone, there is no length to read: the copy takes
+                // the path as it is and keeps the Size set above.
+                to.DataPath = DataPath;
             }
 
 			return (to);
