@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -10,6 +11,7 @@ using Pririren.Ini;
 using Reviewer.Common;
 using Reviewer.Common.Activation;
 using Reviewer.Common.Conversion;
+using Reviewer.Common.Devices;
 using Reviewer.Common.IHE;
 using Reviewer.Common.IOD;
 using Reviewer.Common.Storage;
@@ -437,6 +439,25 @@ namespace Reviewer.Tests
             Assert.Equal("11", new IniFile(path).Read("Robot", "DiscsRemaining"));
             Assert.Equal("Done", ini.Read("Job1", "Status"));
             Assert.Throws<IniKeyNotFoundException>(() => ini.Read("Job1", "Missing"));
+        }
+
+        /// <summary>
+        /// A job request that cannot be written (the robot's job folder is missing) fails, so the
+        /// export does not wait for a job that was never submitted.
+        /// </summary>
+        [Fact]
+        public void JobRequestThatCannotBeWrittenFails()
+        {
+            Environment.SetEnvironmentVariable("REVIEWER_SHARES", m_Dir);
+            try
+            {
+                using (Se se = new Se())
+                    Assert.ThrowsAny<IOException>(() => se.CreateJobRequest("1", DiscType.CdrData, new StringDictionary(), "label.std", "merge.txt"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REVIEWER_SHARES", null);
+            }
         }
 
         #region conversion

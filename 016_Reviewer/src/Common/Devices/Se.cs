@@ -1147,8 +1147,10 @@ namespace Reviewer.Common.Devices
             }
             catch( Exception)
             {
-                // Write failures are only traced; the caller gets no error.
+                // Write failures are traced and passed on, so the caller does not wait for a job
+                // that was never submitted.
                 DeviceTracer.WriteFormatted( TraceLevel.Info, string.Format( "Robot {0} failed writing request file {1}", this.seStatus.Description, jobRequestPath));
+                throw;
             }
             finally
             {
