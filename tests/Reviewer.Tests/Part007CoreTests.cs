@@ -282,6 +282,20 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void FactoriesKeepTheirTransferSyntaxesThroughTheEditTable()
+        {
+            ConfigurationManager config = new ConfigurationManager();
+            config.Load(Path.Combine(Part007Global.Start(), "LorbeRio.Config.xml"));
+            StreamsItem.FactoriesCollection factories = config.Streams.Factories;
+            string xml = factories.Node.InnerXml;
+
+            // An editor reads the table and sets it back unchanged.
+            factories.SetDSData(factories.GetDSData());
+            Assert.Equal(3, factories[0].TransferSyntaxes.Count);
+            Assert.Equal(xml, factories.Node.InnerXml);
+        }
+
+        [Fact]
         public void BadValuesOnTheStreamGoToTheParseErrorCallback()
         {
             // Implicit VR little endian: StudyDate (0008,0020), 8 bytes that are no date.

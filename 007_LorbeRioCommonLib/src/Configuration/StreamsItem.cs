@@ -162,7 +162,7 @@ namespace LorbeRio.Common.Lib.Configuration
 			}
 			/// <summary>
 			/// A flat table for editing, with one row per factory and only the assembly column;
-			/// transfer syntaxes are not carried.
+			/// transfer syntaxes are not carried, SetDSData keeps them by assembly.
 			/// </summary>
 			[Serializable]
 			public class DSData : DataSet
@@ -224,15 +224,24 @@ namespace LorbeRio.Common.Lib.Configuration
 				return ds;
 			}
 			/// <summary>
-			/// Replaces the whole list; each row becomes a new factory whose transfer syntaxes
-			/// start empty.
+			/// Replaces the whole list; a row keeps the transfer syntaxes of the factory that had
+			/// its assembly, and any other row becomes a new factory whose transfer syntaxes start
+			/// empty.
 			/// </summary>
 			public void SetDSData(DSData data)
 			{
+				List<FactoriesItem> kept = new List<FactoriesItem>();
+				foreach (FactoriesItem item in this)
+					kept.Add(item);
 				RemoveAll();
 				foreach (DataRow dr in data.TblFactories.Rows)
 				{
-					AddNew().CopyFromDataRow(dr);
+					FactoriesItem item = kept.Find(k => k.Assembly == Convert.ToString(dr[0]));
+					if (item == null)
+						item = CreateItem();
+					kept.Remove(item);
+					AddNew(item);
+					item.CopyFromDataRow(dr);
 				}
 			}
 
