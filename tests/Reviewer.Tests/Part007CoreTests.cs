@@ -457,6 +457,19 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void ReadOnlyStreamsAreNotOfferedForWriting()
+        {
+            // A syntax whose factory can read it but not write it.
+            const string readOnly = "1.2.3.998";
+            if (DicomStreamManager.Precedence(readOnly) == -1)
+                DicomStreamManager.MapFactory(readOnly, 9, StreamCapabilities.Read, new LorbeRio.Common.DicomStreams.DicomStreamFactory());
+            Sequence image = Part004StreamsTests.CreateImage(2, 2, 1, 8, 8, new byte[4]);
+            List<string> writeable = DicomStreamManager.WriteableTransferSyntaxes(image, true);
+            Assert.Contains(ImplicitLE, writeable);
+            Assert.DoesNotContain(readOnly, writeable);
+        }
+
+        [Fact]
         public void TransferSyntaxesComeInOrderOfPrecedence()
         {
             // Precedence 1 (explicit little endian) first, although implicit (2) is configured first.

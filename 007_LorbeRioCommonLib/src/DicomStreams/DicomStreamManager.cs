@@ -192,9 +192,12 @@ public class DicomStreamManager {
 			return OrderByPrecedence(vec);
 		}
 
-		// CreateWriter throws for any registered UID that has no Write flag, so every entry must
-		// be able to write when fullList is true.
+		// CreateWriter throws for any registered UID that has no Write flag, so such entries are
+		// skipped.
 		foreach( string uid in s_Streams.Keys) {
+			if( !HasWriter(uid) ) {
+				continue;
+			}
 			IDicomStreamWriter encoder = CreateWriter(uid,null);
 			if( encoder.CanEncode(sequence) ) { 
 				// This check stops the sequence's own UIDs from being added twice.
