@@ -457,7 +457,7 @@ namespace Reviewer.Tests
         }
 
         [Fact]
-        public void ReadOnlyStreamsAreNotOfferedForWriting()
+        public void ReadOnlyAndDisabledStreamsAreNotOfferedOrMade()
         {
             // A syntax whose factory can read it but not write it.
             const string readOnly = "1.2.3.998";
@@ -467,6 +467,18 @@ namespace Reviewer.Tests
             List<string> writeable = DicomStreamManager.WriteableTransferSyntaxes(image, true);
             Assert.Contains(ImplicitLE, writeable);
             Assert.DoesNotContain(readOnly, writeable);
+
+            Assert.True(DicomStreamManager.HasReader(readOnly));
+            DicomStreamManager.EnableStream(false, readOnly);
+            try
+            {
+                Assert.False(DicomStreamManager.HasReader(readOnly));
+                Assert.Throws<UnknownTransferSyntaxException>(() => DicomStreamManager.CreateReader(readOnly, new MemoryStream(), null, DicomReadMode.Normal));
+            }
+            finally
+            {
+                DicomStreamManager.EnableStream(true, readOnly);
+            }
         }
 
         [Fact]

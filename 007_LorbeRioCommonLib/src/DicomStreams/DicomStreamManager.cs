@@ -192,8 +192,8 @@ public class DicomStreamManager {
 			return OrderByPrecedence(vec);
 		}
 
-		// CreateWriter throws for any registered UID that has no Write flag, so such entries are
-		// skipped.
+		// CreateWriter throws for any registered UID that has no Write flag or is disabled, so
+		// such entries are skipped.
 		foreach( string uid in s_Streams.Keys) {
 			if( !HasWriter(uid) ) {
 				continue;
@@ -239,7 +239,7 @@ public class DicomStreamManager {
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Reader ) {
+		if( !info.Enabled || !info.Reader ) {
 			return false;
 		}
 
@@ -258,7 +258,7 @@ public class DicomStreamManager {
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Reader ) {
+		if( !info.Enabled || !info.Reader ) {
 			return false;
 		}
 
@@ -281,7 +281,7 @@ public class DicomStreamManager {
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Writer ) {
+		if( !info.Enabled || !info.Writer ) {
 			return false;
 		}
 
@@ -300,7 +300,7 @@ public class DicomStreamManager {
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Reader ) {
+		if( !info.Enabled || !info.Reader ) {
 			return false;
 		}
 
@@ -318,13 +318,13 @@ public class DicomStreamManager {
 	/// <param name="transferSyntax">UID of TransferSyntax</param>
 	/// <returns></returns>
 	public static IDicomStreamWriter CreateWriter(string transferSyntax, Stream stream) {
-		// Both an unknown UID and a UID without write capability raise the same message.
+		// An unknown UID, a disabled one and a UID without write capability raise the same message.
 		if( !s_Streams.ContainsKey(transferSyntax) ) {
 			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Writer ) {
+		if( !info.Enabled || !info.Writer ) {
 			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
@@ -338,13 +338,13 @@ public class DicomStreamManager {
 	/// <param name="transferSyntax">UID of TransferSyntax</param>
 	/// <returns></returns>
 	public static IDicomStreamReader CreateReader(string transferSyntax, Stream stream, Sequence filter, DicomReadMode readMode) {
-		// Both an unknown UID and a UID without read capability raise the same message.
+		// An unknown UID, a disabled one and a UID without read capability raise the same message.
 		if( !s_Streams.ContainsKey(transferSyntax) ) {
 				throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
 		FactoryInfo info = s_Streams[transferSyntax];
-		if( !info.Reader ) {
+		if( !info.Enabled || !info.Reader ) {
 			throw new Exceptions.UnknownTransferSyntaxException(string.Format("Unknown transfer syntax {0}",transferSyntax));
 		}
 
