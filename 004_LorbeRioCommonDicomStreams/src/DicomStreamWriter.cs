@@ -965,7 +965,7 @@ namespace LorbeRio.Common.DicomStreams
         }
 
         /// <summary>
-        /// Default 0xFF pads an odd total length; it can be replaced through FramePadChar.
+        /// Default 0xFF pads a frame of odd length; it can be replaced through FramePadChar.
         /// </summary>
         private byte m_FramePadChar = 0xff;
 
@@ -1034,10 +1034,9 @@ namespace LorbeRio.Common.DicomStreams
                     uint compressedSizeWithPadding = frameCompSize;
                     totalCompressedLength += compressedSizeWithPadding;
                     bool MadePad = false;
-                    // Only the last frame is padded, and only when the running total is odd, so
-                    // that the whole run ends on an even length. For totals 5 and 4 the last frame
-                    // gets one pad byte.
-                    if (frame == frames - 1 && ((totalCompressedLength & 0x1) != 0))
+                    // Each frame of odd length gets one pad byte, so that every fragment, and so
+                    // the whole run, has an even length.
+                    if ((frameCompSize & 0x1) != 0)
                     {
                         compressedSizeWithPadding++;
                         MadePad = true;

@@ -268,6 +268,33 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void EachFrameOfAMultiFrameImageIsAFragmentOfEvenLength()
+        {
+            // Two 8-bit frames; the first one's JPEG 2000 code stream has an odd length.
+            byte[] pixels = new byte[2 * 16 * 16];
+            pixels[0] = 1;
+            pixels[1] = 51;
+            Sequence image = CreateImage(16, 16, 1, 8, 8, pixels);
+            image.Add(new IS(DicomTag.NumberOfFrames, "2"));
+            string path = Path.Combine(m_Dir, "frames.ds");
+            Write(image, "1.2.840.10008.1.2.4.90", path);
+
+            // The fragments follow the empty offset table item; dcmdump would show odd lengths
+            // rounded up.
+            byte[] bytes = File.ReadAllBytes(path);
+            int at = 0;
+            while (BitConverter.ToUInt64(bytes, at) != 0xE000FFFEu)
+                at++;
+            for (int frame = 0; frame < 2; frame++)
+            {
+                at += 8 + (int)BitConverter.ToUInt32(bytes, at + 4);
+                Assert.Equal(0xE000FFFEu, BitConverter.ToUInt32(bytes, at));
+                Assert.Equal(0u, BitConverter.ToUInt32(bytes, at + 4) % 2);
+            }
+            Assert.Equal(pixels, PixelBytes(Read("1.2.840.10008.1.2.4.90", path)));
+        }
+
+        [Fact]
         public void JpegDataSetFromDcmtkIsConvertedToBigEndianWordByWord()
         {
             // dcmtk keeps JPEG pixel data as OB; decoded it holds 16-bit words.
