@@ -268,5 +268,40 @@ namespace Reviewer.Tests
                 Assert.StartsWith(Localization.LocalizationHelper.GetString("Error0", "").Trim().Split(' ')[0], list.EmptyMsg);
             });
         }
+
+        /// <summary>The attributes form's PACS page on the configured devices, shown in a form: the device picked, fill sets its fields, then it searches as its button does.</summary>
+        private static void withQueryPage(DicomDeviceConfiguration device, Action<Control> fill, Action<DicomStudyListView> check)
+        {
+            using (Form host = new Form())
+            using (AttributeContentPages.QueryContentPage page = new AttributeContentPages.QueryContentPage(null, true))
+            {
+                host.Controls.Add(page);
+                host.Show();
+                field<ComboBox>(page, "deviceComboBox").SelectedItem = device;
+                fill(page);
+                call(page, "searchButton_Click", page, EventArgs.Empty);
+                check(field<DicomStudyListView>(page, "dicomStudyListView"));
+            }
+        }
+
+        [Fact]
+        public void AttributesQueryPageFiltersByStudyIdAndShowsAFailedSearch()
+        {
+            int port;
+            using (m_Net.QueryRetrievePeer(out port, NetworkFixture.FreePort()))
+            {
+                DicomDeviceConfiguration device = qrscp(port);
+                Func<string, Action<Control>> studyId = id => page =>
+                {
+                    field<ComboBox>(page, "dateRangeComboBox").SelectedItem = Localization.LocalizationHelper.GetString("DateRangeAllDates");
+                    field<TextBox>(page, "studyIdTextBox").Text = id;
+                };
+                withDevice(device, (form, explorer) =>
+                {
+                    withQueryPage(device, studyId(""), list => Assert.Single(list.Items));
+                    withQueryPage(device, studyId("NOSUCH"), list => Assert.Empty(list.Items));
+                });
+            }
+        }
     }
 }

@@ -107,6 +107,7 @@ namespace Reviewer.AttributeContentPages
             LorbeRio.Common.Lib.DataElement.PN pName = null;
             LorbeRio.Common.Lib.DataElement.DA studyDate = null;
             LorbeRio.Common.Lib.DataElement.SH aNumber = null;
+            LorbeRio.Common.Lib.DataElement.SH sId = null;
 
             try
             {
@@ -138,6 +139,11 @@ namespace Reviewer.AttributeContentPages
                 if (this.accessionTextBox.Text.Length > 0)
                 {
                     aNumber = new LorbeRio.Common.Lib.DataElement.SH(Tags.AccessionNumber, this.accessionTextBox.Text); 
+                }
+
+                if (this.studyIdTextBox.Text.Length > 0)
+                {
+                    sId = new LorbeRio.Common.Lib.DataElement.SH(Tags.StudyID, this.studyIdTextBox.Text);
                 }
 
                 if (this.patientNameTextBox.Text.Length > 0)
@@ -275,7 +281,16 @@ namespace Reviewer.AttributeContentPages
                     }
 
                     request.Add(new LorbeRio.Common.Lib.DataElement.TM(Tags.StudyTime));	    
-                    request.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.StudyID));	    
+
+                    if (sId != null)
+                    {
+                        request.Add(sId);
+                    }
+                    else
+                    {
+                        request.Add(new LorbeRio.Common.Lib.DataElement.SH(Tags.StudyID));
+                    }
+
                     request.Add(new LorbeRio.Common.Lib.DataElement.UI(Tags.StudyInstanceUID));    
                     request.Add(new LorbeRio.Common.Lib.DataElement.PN(Tags.ReferringPhysicianName));	    
                     request.Add(new LorbeRio.Common.Lib.DataElement.LO(Tags.StudyDescription));   
