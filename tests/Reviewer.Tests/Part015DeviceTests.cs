@@ -288,6 +288,7 @@ namespace Reviewer.Tests
         public void AttributesQueryPageFiltersByStudyIdAndShowsAFailedSearch()
         {
             int port;
+            DicomDeviceConfiguration silent = qrscp(NetworkFixture.FreePort());
             using (m_Net.QueryRetrievePeer(out port, NetworkFixture.FreePort()))
             {
                 DicomDeviceConfiguration device = qrscp(port);
@@ -301,6 +302,9 @@ namespace Reviewer.Tests
                     withQueryPage(device, studyId(""), list => Assert.Single(list.Items));
                     withQueryPage(device, studyId("NOSUCH"), list => Assert.Empty(list.Items));
                 });
+                // Nothing listens there: the search's error stays on the list.
+                withDevice(silent, (form, explorer) => withQueryPage(silent, studyId(""), list =>
+                    Assert.StartsWith(Localization.LocalizationHelper.GetString("Error0", "").Trim().Split(' ')[0], list.EmptyMsg)));
             }
         }
     }

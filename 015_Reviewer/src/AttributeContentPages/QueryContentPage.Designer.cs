@@ -416,7 +416,12 @@ namespace Reviewer.AttributeContentPages
                 querying = true;
                 updateDisplay();
                 doQuery();
-                this.dicomStudyListView.EmptyMsg = LocalizationHelper.GetString("NoStudies");
+
+                if (this.dicomStudyListView.EmptyMsg == LocalizationHelper.GetString("Searching"))
+                {
+                    this.dicomStudyListView.EmptyMsg = LocalizationHelper.GetString("NoStudies");
+                }
+
                 querying = false;
                 updateDisplay();
             }
