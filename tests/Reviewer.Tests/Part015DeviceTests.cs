@@ -307,5 +307,29 @@ namespace Reviewer.Tests
                     Assert.StartsWith(Localization.LocalizationHelper.GetString("Error0", "").Trim().Split(' ')[0], list.EmptyMsg)));
             }
         }
+
+        [Fact]
+        public void AttributesQueryPageMatchesAWorklistDateRangeOnTheScheduledDate()
+        {
+            string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Net.Root, "qwl", "WLMSCP")).FullName;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "lockfile"), "");
+            // One entry scheduled today, one yesterday; the page's date range starts at today.
+            foreach (string day in new[] { "Today", "Yesterday" })
+            {
+                string dump = System.IO.Path.Combine(dir, day + ".txt");
+                System.IO.File.WriteAllText(dump, "(0008,0050) SH [" + day + "]\n(0010,0010) PN [" + day + "^Entry]\n(0010,0020) LO [WL" + day + "]\n(0020,000d) UI [1.2.826.0.1.3680043.9.7.9." + day.Length + "]\n" +
+                    "(0032,1032) PN\n(0032,1060) LO [Exam]\n(0040,1001) SH [RP1]\n(0040,1003) SH\n(0040,0100) SQ\n(fffe,e000) -\n(0008,0060) CS [OT]\n(0040,0001) AE [STATION]\n" +
+                    "(0040,0002) DA [" + DateTime.Today.AddDays(day == "Today" ? 0 : -1).ToString("yyyyMMdd") + "]\n(0040,0003) TM [1200]\n(0040,0006) PN\n(0040,0007) LO [Step]\n" +
+                    "(0040,0009) SH [SPS1]\n(0040,0010) SH\n(0040,0011) SH\n(0040,0012) LO\n(0040,0400) LT\n(fffe,e00d) -\n(fffe,e0dd) -\n");
+                Assert.Equal(0, NetworkFixture.Run("dump2dcm", "\"" + dump + "\" \"" + System.IO.Path.Combine(dir, day + ".wl") + "\""));
+            }
+            int port = NetworkFixture.FreePort();
+            DicomDeviceConfiguration device = new DicomDeviceConfiguration() { Name = "wlmscp " + port, Host = "127.0.0.1", Port = port, AeTitle = "WLMSCP", IsModalityWorklist = true, IsQuerySCP = true };
+            using (NetworkFixture.Peer("wlmscpfs", "-dfp \"" + System.IO.Path.GetDirectoryName(dir) + "\" " + port, port))
+            {
+                withDevice(device, (form, explorer) => withQueryPage(device, page => { }, list =>
+                    Assert.Contains(list.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>(), s => s.Text.Contains("Today"))));
+            }
+        }
     }
 }

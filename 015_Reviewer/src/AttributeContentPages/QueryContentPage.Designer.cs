@@ -125,7 +125,7 @@ namespace Reviewer.AttributeContentPages
 
                 if (this.dateRangeComboBox.SelectedItem.ToString() != LocalizationHelper.GetString("DateRangeAllDates"))
                 {
-                    studyDate = new LorbeRio.Common.Lib.DataElement.DA(Tags.StudyDate);
+                    studyDate = new LorbeRio.Common.Lib.DataElement.DA(selectedDevice.IsModalityWorklist ? Tags.ScheduledProcedureStepStartDate : Tags.StudyDate);
                     studyDate.Count = 1;
                     studyDate[0].IsARange = true;
                     studyDate[0].Start.Year = (short)this.fromDateTimePicker.Value.Year;
