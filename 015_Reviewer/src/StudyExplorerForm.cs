@@ -76,6 +76,8 @@ namespace Reviewer
 
         private void Cleanup()
         {
+            Configuration.ConfigurationManager.DeviceConfigurationChanged -= new Reviewer.Configuration.ConfigurationManager.DeviceConfigurationChangedEventHandler(this.ConfigurationManager_DeviceConfigurationChanged);
+
             if (this.m_WMIVolumnEventHandler != null)
             {
                 try
@@ -490,8 +492,8 @@ namespace Reviewer
 
         protected override void Dispose(bool disposing)
         {
-            // Runs whether disposing is true or false, so the watcher handler is detached on
-            // either path.
+            // Runs whether disposing is true or false, so the device configuration and watcher
+            // handlers are detached on either path.
             Cleanup();
             if (disposing && components != null)
             {

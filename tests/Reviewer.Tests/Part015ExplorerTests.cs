@@ -237,6 +237,32 @@ namespace Reviewer.Tests
         }
 
         [Fact]
+        public void AnExplorerClosedWithItsWindowIsNotRebuiltWhenTheDevicesChange()
+        {
+            StudyExplorerForm closed = null;
+            m_View.withMainForm(new string[0], (form, container) =>
+            {
+                call(form, "standardStudyExplorerReviewerToolStripButton_Click", form, EventArgs.Empty);
+                closed = explorer(form);
+            });
+            Crownwood.DotNetMagic.Controls.TabControl tabs = field<Crownwood.DotNetMagic.Controls.TabControl>(closed, "tabControl");
+            int count = tabs.TabPages.Count;
+            // As the configuration form's OK saves a new query device.
+            Configuration.Application.DicomDeviceConfiguration device = new Configuration.Application.DicomDeviceConfiguration() { Name = "qrscp", Host = "127.0.0.1", Port = 104, AeTitle = "QRSCP", IsQuerySCP = true };
+            Configuration.ConfigurationManager.AppConfig.Devices.Add(device);
+            try
+            {
+                Configuration.ConfigurationManager.SetConfig(Configuration.ConfigurationManager.AppConfig, null);
+                Assert.Equal(count, tabs.TabPages.Count);
+            }
+            finally
+            {
+                Configuration.ConfigurationManager.AppConfig.Devices.Remove(device);
+                Configuration.ConfigurationManager.SetConfig(Configuration.ConfigurationManager.AppConfig, null);
+            }
+        }
+
+        [Fact]
         public void RebuildsTheLocalDatabaseFromItsFolder()
         {
             m_View.withMainForm(new string[0], (form, container) =>
