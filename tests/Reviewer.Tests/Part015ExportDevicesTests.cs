@@ -189,6 +189,15 @@ namespace Reviewer.Tests
                     waitFor(() => field<ListBox>(sonyMonitor, "jobStatusListBox").Items.Contains(SonyUPB.UPBEnumToStr(JobStatusEnums.J000)));
                     Assert.Equal(id, field<Label>(sonyMonitor, "jobIdValLabel").Text);
 
+                    // A Sony job cancelled as it starts ends cancelled, with no job file.
+                    SonyUPBExporter cancelled = new SonyUPBExporter(m_Studies, "", label, null, false, false, null);
+                    cancelled.StatusChanged += item => { if (item.GetStatus() == QueueItemStatus.Running) cancelled.Cancel(); };
+                    System.Threading.Thread run = new System.Threading.Thread(cancelled.Run) { IsBackground = true };
+                    run.Start();
+                    Assert.True(run.Join(TimeSpan.FromSeconds(30)));
+                    Assert.Equal(QueueItemStatus.Cancelled, cancelled.GetStatus());
+                    Assert.Single(Directory.GetFiles(Path.Combine(upb, "Jobs")));
+
                     // The Duet monitor knows no publisher, and a Duet burn asked for anyway fails.
                     Assert.Contains("Unknown", field<TextBox>(field<DuetMonitorForm>(main, "duetMonitorForm"), "currentStatusValueTextBox").Text);
                     using (ExportForm form = new ExportForm(m_Studies, m_Studies, new List<ReviewerSeries>(), new List<ReviewerInstance>(), new DataSource()))

@@ -325,10 +325,24 @@ namespace Reviewer.Exporters
                 dicomFileProcessor.StatusChanged += dicomFileProcessor_StatusChanged;
                 dicomFileProcessor.Process();
 
-                // Processing may end in Failed, Cancelled or Paused through
-                // dicomFileProcessor_StatusChanged; no job is submitted in those cases.
+                // Processing may end in Failed, Cancelled, PendingCancel, Idle or Paused through
+                // dicomFileProcessor_StatusChanged or Cancel; no job is submitted in those cases. A
+                // pending cancel ends as Cancelled and Idle or Paused as Failed, so Run is released.
                 if (Status != QueueItemStatus.Running)
+                {
+                    if (Status == QueueItemStatus.PendingCancel)
+                    {
+                        Status = QueueItemStatus.Cancelled;
+                        StatusDescription = LocalizationHelper.GetString("Cancelled");
+                        OnStatusChanged(this);
+                    }
+                    else if (Status == QueueItemStatus.Idle || Status == QueueItemStatus.Paused)
+                    {
+                        Status = QueueItemStatus.Failed;
+                        OnStatusChanged(this);
+                    }
                     return;
+                }
 
                 List<string> mergetTextInfo = new List<string>();
                 mergetTextInfo = GetMergeText();
@@ -605,8 +619,8 @@ namespace Reviewer.Exporters
             IAsyncResult result = exporterMethod.BeginInvoke(null, null);
             exporterMethod.EndInvoke(result);
 
-            // If export returns early without reaching Complete, Failed or Cancelled (for example
-            // after a Paused or Idle result), this wait does not end.
+            // Export ends the item as Failed or Cancelled when it returns without submitting, so
+            // only a submitted job waits here for the device.
             exportAutoResetEvent.WaitOne();
             clean();
         }
@@ -618,8 +632,8 @@ namespace Reviewer.Exporters
 
                 case QueueItemStatus.Running:
                     {
-                        // PendingCancel does not release Run; the processor's own cancel status is
-                        // what later leads back here.
+                        // PendingCancel does not release Run; the processor's own cancel status, or
+                        // export once processing is over, is what later ends the item.
                         Status = QueueItemStatus.PendingCancel;
                         if (dicomFileProcessor != null)
                         {
