@@ -1019,7 +1019,6 @@ namespace LorbeRio.Common.DicomStreams
             {
                 // First item is left empty, with length 0, so no offsets are written.
                 PutFragmentHeader(writer, (uint)0);
-                long totalCompressedLength = 0;
                 // Now create a buffer for the uncompressed data
                 byte[] uncompressedData = new byte[uncompressedSize];
                 // The compressed buffer leaves room for the codec's headers and for data that grows
@@ -1032,7 +1031,6 @@ namespace LorbeRio.Common.DicomStreams
                     EncodeFrame(sequence, uncompressedData, compressedData, out frameCompSize);
                     // If needed zero pad after each compression frame
                     uint compressedSizeWithPadding = frameCompSize;
-                    totalCompressedLength += compressedSizeWithPadding;
                     bool MadePad = false;
                     // Each frame of odd length gets one pad byte, so that every fragment, and so
                     // the whole run, has an even length.
